@@ -1,0 +1,9 @@
+namespace Us.FrameWork
+{
+    /// <summary>
+    /// 基类对象
+    /// </summary>
+    internal class Entity
+    {
+    }
+}

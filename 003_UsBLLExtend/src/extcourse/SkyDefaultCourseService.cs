@@ -1,0 +1,133 @@
+using System;
+using System.Linq;
+using System.Data;
+using System.Runtime.CompilerServices;
+using Us.FrameWork;
+using Us.FrameWork.WebTools;
+using Us.FrameWork.Utils;
+using Us.FrameWork.UsTools;
+using Us.Entity.Extend;
+
+namespace Us.BLL.Extend.extcourse
+{
+    /// <summary>
+    /// 功能模块：SkyDefaultCourse的Business Logic Layer类
+    /// 创建时间:2018-05-06 17:27:56 
+    /// </summary> 
+    public class SkyDefaultCourseService : BaseService, IService<SkyDefaultCourse>
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetList(SkyDefaultCourse entity, ref PaginationPage pPage)
+        {
+            int iRet = 0;
+            sSQL = smMessage.sSelectTable + entity.GetType().Name + smMessage.sFrom1;
+            //形成查询SQL
+            sSQL = smMessage.sBasicSQL;
+            if (!string.IsNullOrEmpty(entity.sCourseID))
+            {
+                sSearch = sSearch + " and SkyCourseID like '%" + entity.sCourseID.Replace("'", "''") + "%'";
+            }
+            if (!string.IsNullOrEmpty(entity.sCourseName))
+            {
+                sSearch = sSearch + " and SkyCourseName like '%" + entity.sCourseName.Replace("'", "''") + "%'";
+            }
+            if (!string.IsNullOrEmpty(entity.sCourseType))
+            {
+                sSearch = sSearch + " and SkyCourseType  like '%" + entity.sCourseType.Replace("'", "''") + "%'";
+            }
+            if (!string.IsNullOrEmpty(entity.sCourseSType))
+            {
+                sSearch = sSearch + " and SkyCourseSType  like '%" + entity.sCourseSType.Replace("'", "''") + "%'";
+            }
+            if (!string.IsNullOrEmpty(entity.sRoomType))
+            {
+                sSearch = sSearch + " and SkyRoomType  like '%" + entity.sRoomType.Replace("'", "''") + "%'";
+            }
+            //分页排序
+            SkySortInit(ref pPage);
+            this.sSearch += " order by " + pPage.sKeyID + " " + pPage.sOrder;
+            sSQL += sSearch;
+            pPage.sSQL = sSQL;
+            iRet=res.PaginationPage(sSQL, ref pPage);
+            return iRet;
+        }
+        /// <summary>
+        /// 功能：根据Entity查询对应的实体
+        /// 参数：entity
+        /// 返回：Entity
+        /// </summary>       
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkyDefaultCourse GetEntityByEntity(SkyDefaultCourse entity)
+        {
+            SkyDefaultCourse retvalue = (SkyDefaultCourse)res.GetEntityByEntity(entity);
+            return retvalue;
+        }
+        /// <summary>
+        /// 功能：根据Entity查询对应的实体
+        /// 参数：entity
+        /// 返回：Entity
+        /// </summary>       
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkyDefaultCourse GetEntityByEntitySQL(SkyDefaultCourse entity)
+        {
+            SkyDefaultCourse retvalue = (SkyDefaultCourse)res.GetEntityByEntity(entity);
+            return retvalue;
+        }
+        /// <summary>
+        /// 功能：添加entity
+        /// 参数：entity
+        /// 返回：逻辑1成功 2 失败 
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int AddByEntity(SkyDefaultCourse entity)
+        {
+            //过滤后台
+            if (this.KeyIDIsHave(entity.sCourseID)) { return 1; }
+            int iRet = res.AddByEntity(entity);
+            return iRet;
+        }
+        /// <summary>
+        /// 功能：根据Entity 修改Entity，where 主键条件
+        /// 参数：entity
+        /// 返回：逻辑1成功 2 失败 
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int UpdateByEntity(SkyDefaultCourse entity)
+        {
+            int iRet = res.UpdateByEntity(entity);
+            return iRet;
+        }
+        /// <summary>
+        /// 根据主题Id获取配置
+        /// </summary>
+        /// <param name="sCourseID">主题ID</param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DataTable GetDefaultByCourseID(string sCourseID)
+        {
+            DataTable rDt = new DataTable();
+            sSQL = @" select * from SkyDefaultCourse where SkyCourseID='SPM20173814599'";
+            sSQL = sSQL.Replace(@"SPM20173814599", (sCourseID ?? string.Empty).Replace("'", "''"));
+            res.ExecuteSQL(sSQL, ref rDt);
+            return rDt;
+        }
+
+        /// <summary>
+        ///  判断系统是否存在
+        /// </summary>
+        /// <param name="sKeyID"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool KeyIDIsHave(string sKeyID)
+        {
+            bool tRet = true;
+            sSQL = @"select count(*) from SkyDefaultCourse where SkyCourseID='" + (sKeyID ?? string.Empty).Replace("'", "''") + "'";
+            sSQL = res.ExecuteSQLScalar(sSQL);
+            if (sSQL == "0")
+            {
+                tRet = false;
+            }
+            return tRet;
+        }
+    }
+}

@@ -1,0 +1,250 @@
+using System;
+
+
+using Us.BLL;
+using Us.Entity;
+using Us.FrameWork;
+using Us.Util;
+using Us.Util.Data;
+using Us.DAL;
+using Us.Entity.Extend;
+
+namespace Us.BLL.Extend.exttrain
+{
+    /// <summary>
+    /// 奖惩明细服务类 
+    /// </summary>
+    public class TB_ExtRewardDetailService : BaseService, Us.FrameWork.IService<Us.Entity.Extend.TB_ExtRewardDetail>
+    {
+        private static string SqlSafe(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// 获取奖惩明细列表
+        /// </summary>
+        /// <param name="entity">奖惩明细实体类</param>
+        /// <param name="pPage">传出参数,底部控件用的实体类</param>
+        /// <returns>奖惩明细列表</returns>
+        public int GetList(TB_ExtRewardDetail entity, ref PaginationPage pPage)
+        {
+            int iReturn = 0;
+            sSQL = "select * from " + entity.GetType().Name + " ";
+            sSearch = "";//查询条件初始化
+
+            //优化SQL
+            sSQL = @"
+SELECT
+a.RID,             
+a.RDName,             
+a.RewardType,             
+a.UserID,             
+a.UserName,             
+a.SkyDID,             
+a.SkyCID,             
+a.RTitle,             
+a.Notes,             
+a.RewardSum,             
+a.PunishSum,             
+a.wftimes,             
+a.Wfstate,             
+a.IsDel
+from TB_ExtRewardDetail a
+";
+            if (!String.IsNullOrEmpty(entity.sRID))
+            {
+                sSearch += "and a.RID ='" + SqlSafe(entity.sRID) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sRDName))
+            {
+                sSearch += "and a.RDName like '%" + SqlSafe(entity.sRDName) + "%'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sRewardType))
+            {
+                sSearch += "and a.RewardType ='" + SqlSafe(entity.sRewardType) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sUserID))
+            {
+                sSearch += "and a.UserID ='" + SqlSafe(entity.sUserID) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sUserName))
+            {
+                sSearch += "and a.UserName ='" + SqlSafe(entity.sUserName) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sSkyDID))
+            {
+                sSearch += "and a.SkyDID ='" + SqlSafe(entity.sSkyDID) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sSkyCID))
+            {
+                sSearch += "and a.SkyCID like '" + SqlSafe(entity.sSkyCID) + "%'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sWFState))
+            {
+                sSearch += "and a.wfstate='" + SqlSafe(entity.sWFState) + "'" + " ";
+            }
+            SkySortInit(ref pPage);
+            sSearch = sSearch + " " + " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
+            sSQL += sSearch;
+
+            pPage.sSQL = sSQL;
+            iReturn = res.PaginationPage(sSQL, ref pPage);
+
+
+            return iReturn;
+        }
+        /// <summary>
+        /// 根据实体条件获取实体
+        /// </summary>
+        /// <param name="entity"></param>
+        /// <returns></returns>
+        public TB_ExtRewardDetail GetEntityByEntity(TB_ExtRewardDetail entity)
+        {
+            return (TB_ExtRewardDetail)res.GetEntityByEntity(entity);
+        }
+        /// <summary>
+        /// 根据SQL获取根据SQL实体
+        /// </summary>
+        /// <param name="entity"></param>
+        /// <returns></returns>
+        public TB_ExtRewardDetail GetEntityByEntitySQL(TB_ExtRewardDetail entity)
+        {
+            
+            //暂未启用,请勿使用
+            return (TB_ExtRewardDetail)res.GetEntityByEntity(entity);
+        }
+        /// <summary>
+        /// 插入实体(直接实体类，内部默认连接数据库)
+        /// </summary>
+        /// <param name="entity"></param>
+        /// <returns></returns>
+        public int AddByEntity(TB_ExtRewardDetail entity)
+        {
+            return res.AddByEntity(entity);
+        }
+        /// <summary>
+        /// 修改实体(直接实体类，内部默认连接数据库)
+        /// </summary>
+        /// <param name="entity"></param>
+        /// <returns></returns>
+        public int UpdateByEntity(TB_ExtRewardDetail entity)
+        {
+            return res.UpdateByEntity(entity);
+        }
+         
+         
+                
+        /// <summary>
+        /// 获取奖惩明细列表_流程用
+        /// </summary>
+        /// <param name="entity">奖惩明细实体类</param>
+        /// <param name="pPage">传出参数,底部控件用的实体类</param>
+        /// <returns>奖惩明细列表</returns>
+        public int GetListWF(TB_ExtRewardDetail entity, ref PaginationPage pPage)
+        {
+            int iReturn = 0;
+            sSQL = "select * from " + entity.GetType().Name + " ";
+            sSearch = "";//查询条件初始化
+
+            //优化SQL
+            sSQL = @"
+SELECT
+a.RID,             
+a.RDName,             
+a.RewardType,             
+a.UserID,             
+a.UserName,             
+a.SkyDID,             
+a.SkyCID,             
+a.RTitle,             
+a.Notes,             
+isnull(a.RewardSum,0) as RewardSum,             
+isnull(a.PunishSum,0) as PunishSum,             
+a.wftimes,             
+a.Wfstate,             
+a.IsDel
+,a.createby
+from TB_ExtRewardDetail a
+where wfstate>=3 and wfid='TB_ExtReward'";
+            if (!String.IsNullOrEmpty(entity.sRID))
+            {
+                sSearch += "and a.RID ='" + SqlSafe(entity.sRID) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sRDName))
+            {
+                sSearch += "and a.RDName like '%" + SqlSafe(entity.sRDName) + "%'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sRewardType))
+            {
+                sSearch += "and a.RewardType ='" + SqlSafe(entity.sRewardType) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sUserID))
+            {
+                sSearch += "and a.UserID ='" + SqlSafe(entity.sUserID) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sUserName))
+            {
+                sSearch += "and a.UserName ='" + SqlSafe(entity.sUserName) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sSkyDID))
+            {
+                sSearch += "and a.SkyDID ='" + SqlSafe(entity.sSkyDID) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sSkyCID))
+            {
+                sSearch += "and a.SkyCID like '" + SqlSafe(entity.sSkyCID) + "%'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sWFState))
+            {
+                sSearch += "and a.wfstate='" + SqlSafe(entity.sWFState) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sIsDel))
+            {
+                sSearch += "and a.isdel='" + SqlSafe(entity.sIsDel) + "'" + " ";
+            }
+            if(!String.IsNullOrEmpty(entity.sCreateBy))
+            {
+                sSearch += "and a.createby like '" + SqlSafe(entity.sCreateBy) + "%'" + " ";
+            }
+            SkySortInit(ref pPage);
+            sSearch = sSearch + " " + " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
+            sSQL += sSearch;
+
+            pPage.sSQL = sSQL;
+            iReturn = res.PaginationPage(sSQL, ref pPage);
+
+
+            return iReturn;
+        }
+        
+        /// <summary>
+        /// 获取奖惩列表_统计合计
+        /// </summary>
+        /// <param name="entity">奖惩明细实体类</param>
+        /// <param name="pPage">传出参数,底部控件用的实体类</param>
+        /// <returns>奖惩明细列表</returns>
+        public int GetListSum(TB_ExtRewardDetail entity, ref PaginationPage pPage)
+        {
+            int iReturn = 0;
+            sSQL = @"SELECT a.RID FROM TB_ExtReward a";
+            if (!String.IsNullOrEmpty(entity.sSkyDID))
+            {
+                sSearch += "and a.SkyDID ='" + SqlSafe(entity.sSkyDID) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sIsDel))
+            {
+                sSearch += "and a.IsDel ='" + SqlSafe(entity.sIsDel) + "'" + " ";
+            }
+            SkySortInit(ref pPage);
+            sSearch = sSearch + " " + " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
+            sSQL += sSearch;
+
+            pPage.sSQL = sSQL;
+            iReturn = res.PaginationPage(sSQL, ref pPage);
+
+
+            return iReturn;
+        }
+    }
+}

@@ -1,0 +1,191 @@
+using System;
+
+
+using Us.BLL;
+using Us.Entity;
+using Us.FrameWork;
+using Us.Util;
+using Us.Util.Data;
+using Us.DAL;
+using Us.Entity.Extend;
+
+namespace Us.BLL.Extend.exttrain
+{
+    /// <summary>
+    /// 培训计划服务类 
+    /// </summary>
+    public class TB_ExtTrainPlanService : BaseService, Us.FrameWork.IService<Us.Entity.Extend.TB_ExtTrainPlan>
+    {
+        private static string SqlSafe(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// 获取培训计划列表
+        /// </summary>
+        /// <param name="entity">培训计划实体类</param>
+        /// <param name="pPage">传出参数,底部控件用的实体类</param>
+        /// <returns>培训计划列表</returns>
+        public int GetList(TB_ExtTrainPlan entity, ref PaginationPage pPage)
+        {
+            int iReturn = 0;
+            sSQL = "select * from " + entity.GetType().Name + " ";
+            sSQL = @"
+select 
+a.TrainID,           
+a.TrainName,           
+a.StartTime,           
+a.EndTime,           
+a.Participant,           
+a.UserName,           
+a.TPState,          
+a.CreateBy,           
+a.CreateDate,           
+a.UpdateBy,           
+a.UpdateDate,           
+a.ExtTPState
+from TB_ExtTrainPlan  a
+";
+            if (!String.IsNullOrEmpty(entity.sTrainID))
+            {
+                sSearch += "and a.TrainID ='" + SqlSafe(entity.sTrainID) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sTrainName))
+            {
+                sSearch += "and a.TrainName like '%" + SqlSafe(entity.sTrainName) + "%'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sUserName))
+            {
+                sSearch += "and a.UserName like '%" + SqlSafe(entity.sUserName) + "%'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sTPState))
+            {
+                sSearch += "and a.TPState ='" + SqlSafe(entity.sTPState) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sExtTPState))
+            {
+                sSearch += "and a.ExtTPState ='" + SqlSafe(entity.sExtTPState) + "'" + " ";
+            }
+            SkySortInit(ref pPage);
+            sSearch = sSearch + " " + " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
+            sSQL += sSearch;
+
+            pPage.sSQL = sSQL;
+            iReturn = res.PaginationPage(sSQL, ref pPage);
+
+
+            return iReturn;
+        }
+        /// <summary>
+        /// 根据实体条件获取实体
+        /// </summary>
+        /// <param name="entity"></param>
+        /// <returns></returns>
+        public TB_ExtTrainPlan GetEntityByEntity(TB_ExtTrainPlan entity)
+        {
+            return (TB_ExtTrainPlan)res.GetEntityByEntity(entity);
+        }
+        /// <summary>
+        /// 根据SQL获取根据SQL实体
+        /// </summary>
+        /// <param name="entity"></param>
+        /// <returns></returns>
+        public TB_ExtTrainPlan GetEntityByEntitySQL(TB_ExtTrainPlan entity)
+        {
+            sSQL = @"
+            select a.TrainID,
+ a.TrainName,
+ a.StartTime,
+ a.EndTime,
+ a.Participant,
+ a.UserName,
+ a.TPState,
+ a.CreateBy,
+ a.CreateDate,
+ a.UpdateBy,
+ a.UpdateDate,
+ISNULL(a.ExtTPState,'') as ExtTPState
+ from TB_ExtTrainPlan  a" +
+                  @" where a.TrainID = '" + SqlSafe(entity.sTrainID) + "'";
+            return (TB_ExtTrainPlan)res.GetEntityByEntity(entity,sSQL);
+        }
+        /// <summary>
+        /// 插入实体(直接实体类，内部默认连接数据库)
+        /// </summary>
+        /// <param name="entity"></param>
+        /// <returns></returns>
+        public int AddByEntity(TB_ExtTrainPlan entity)
+        {
+            return res.AddByEntity(entity);
+        }
+        /// <summary>
+        /// 修改实体(直接实体类，内部默认连接数据库)
+        /// </summary>
+        /// <param name="entity"></param>
+        /// <returns></returns>
+        public int UpdateByEntity(TB_ExtTrainPlan entity)
+        {
+            return res.UpdateByEntity(entity);
+        }
+        
+        /// <summary>
+        /// 获取培训计划列表_普通用户
+        /// </summary>
+        /// <param name="entity">培训计划实体类</param>
+        /// <param name="pPage">传出参数,底部控件用的实体类</param>
+        /// <returns>培训计划列表</returns>
+        public int GetListSelf(TB_ExtTrainPlan entity, ref PaginationPage pPage)
+        {
+            int iReturn = 0;
+            sSQL = "select * from " + entity.GetType().Name + " ";
+            sSQL = @"
+select 
+a.TrainID,           
+a.TrainName,           
+a.StartTime,           
+a.EndTime,           
+a.Participant,           
+a.UserName,           
+a.TPState,          
+a.CreateBy,           
+a.CreateDate,           
+a.UpdateBy,           
+a.UpdateDate,           
+a.ExtTPState
+from TB_ExtTrainPlan  a
+where a.createby='{0}' or a.UpdateBy='{1}'
+";
+            sSQL = string.Format(sSQL, SqlSafe(entity.sUpdateBy), SqlSafe(entity.sCreateBy));
+            if (!String.IsNullOrEmpty(entity.sTrainID))
+            {
+                sSearch += "and a.TrainID ='" + SqlSafe(entity.sTrainID) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sTrainName))
+            {
+                sSearch += "and a.TrainName like '%" + SqlSafe(entity.sTrainName) + "%'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sUserName))
+            {
+                sSearch += "and a.UserName like '%" + SqlSafe(entity.sUserName) + "%'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sTPState))
+            {
+                sSearch += "and a.TPState ='" + SqlSafe(entity.sTPState) + "'" + " ";
+            }
+            if (!String.IsNullOrEmpty(entity.sExtTPState))
+            {
+                sSearch += "and a.ExtTPState ='" + SqlSafe(entity.sExtTPState) + "'" + " ";
+            }
+            SkySortInit(ref pPage);
+            sSearch = sSearch + " " + " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
+            sSQL += sSearch;
+
+            pPage.sSQL = sSQL;
+            iReturn = res.PaginationPage(sSQL, ref pPage);
+
+
+            return iReturn;
+        }
+    }
+}

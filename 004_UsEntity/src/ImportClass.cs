@@ -1,0 +1,32 @@
+namespace Us.Entity
+{
+    /// <summary>
+    /// 导入信息
+    /// </summary>
+    public class ImportClass
+    {
+        /// <summary>
+        /// 导入文件路径
+        /// </summary>
+        public string sFilePath { get; set; }
+        /// <summary>
+        /// 操作类型，增加，修改 替换
+        /// </summary>
+        public int iOprType { get; set; }
+        /// <summary>
+        /// 导入时暂停时间
+        /// </summary>
+        public int iSleepTime { get; set; }
+
+
+        /// <summary>
+        /// 其它需要的参数
+        /// </summary>
+        public string sAdd1 { get; set; }
+
+        /// <summary>
+        /// 要导入的类型
+        /// </summary>
+        public ImportEnum iImpType { get; set; }
+    }
+}

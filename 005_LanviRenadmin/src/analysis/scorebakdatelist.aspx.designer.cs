@@ -1,0 +1,29 @@
+namespace LanviRen.admin.analysis
+{
+    public partial class scorebakdatelist
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm Form1;
+
+        protected global::System.Web.UI.WebControls.CheckBoxList cblDateID;
+
+        protected global::System.Web.UI.WebControls.DropDownList drpLType;
+
+        protected global::System.Web.UI.WebControls.TextBox txtDeptID;
+
+        protected global::System.Web.UI.WebControls.TextBox txtUserID;
+
+        protected global::System.Web.UI.WebControls.Button btnSearch;
+
+        protected global::System.Web.UI.WebControls.LinkButton LnkBList;
+
+        protected global::System.Web.UI.WebControls.LinkButton LnkBReport;
+
+        protected global::System.Web.UI.WebControls.LinkButton LnkBExcel;
+
+        protected global::System.Web.UI.WebControls.Repeater rptInfo;
+
+        protected global::Us.FrameWork.UsChart UsChart1;
+
+        protected global::Wuqi.Webdiyer.AspNetPager Pager;
+    }
+}

@@ -1,0 +1,7 @@
+namespace LanviRen.admin.calendars
+{
+    public partial class calendarslist
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,19 @@
+namespace LanviRen.admin.export
+{
+    public partial class exporuserstudentwordgzgy
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm Form1;
+
+        protected global::System.Web.UI.WebControls.DropDownList drpSkyDID;
+
+        protected global::System.Web.UI.WebControls.DropDownList drpSkyPID;
+
+        protected global::System.Web.UI.WebControls.DropDownList drpSkyCID;
+
+        protected global::System.Web.UI.WebControls.DropDownList drpFileType;
+
+        protected global::System.Web.UI.WebControls.Button btnSubmit;
+    }
+}

@@ -1,0 +1,23 @@
+namespace LanviRen.admin.workdaily
+{
+    public partial class workdailyselflist
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm Form1;
+        protected global::System.Web.UI.WebControls.DropDownList drpDateID;
+        protected global::System.Web.UI.WebControls.TextBox txtWorkID;
+        protected global::System.Web.UI.WebControls.TextBox txtWorkName;
+        protected global::System.Web.UI.WebControls.DropDownList drpBITypeID;
+        protected global::System.Web.UI.WebControls.DropDownList drpSITypeID;
+        protected global::System.Web.UI.WebControls.DropDownList drpWorkState;
+        protected global::System.Web.UI.WebControls.TextBox txtPUserName;
+        protected global::System.Web.UI.WebControls.TextBox txtPFUserName;
+        protected global::System.Web.UI.WebControls.TextBox txtDeptID;
+        protected global::System.Web.UI.WebControls.TextBox txtPostID;
+        protected global::System.Web.UI.WebControls.TextBox txtBeginDate;
+        protected global::System.Web.UI.WebControls.TextBox txtEndDate;
+        protected global::System.Web.UI.WebControls.Button btnSearch;
+        protected global::System.Web.UI.WebControls.LinkButton LnkBExcel;
+        protected global::System.Web.UI.WebControls.Repeater rptInfo;
+        protected global::Wuqi.Webdiyer.AspNetPager Pager;
+    }
+}

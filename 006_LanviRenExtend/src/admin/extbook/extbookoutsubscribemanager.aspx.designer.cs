@@ -1,0 +1,27 @@
+namespace LanviRen.Extend.admin.extbook
+{
+    public partial class extbookoutsubscribemanager
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.WebControls.Literal litregscript;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.TextBox txtBSID;
+        protected global::System.Web.UI.WebControls.TextBox txtISBN;
+        protected global::System.Web.UI.WebControls.TextBox txtBName;
+        protected global::System.Web.UI.WebControls.TextBox txtBookPrice;
+        protected global::System.Web.UI.WebControls.TextBox txtBookAuthor;
+        protected global::System.Web.UI.WebControls.TextBox txtBookALLPrice;
+        protected global::System.Web.UI.WebControls.DropDownList drpSkyDID;
+        protected global::System.Web.UI.WebControls.DropDownList drpSkyPID;
+        protected global::System.Web.UI.WebControls.DropDownList drpSkyCID;
+        protected global::System.Web.UI.WebControls.TextBox txtBSUser;
+        protected global::System.Web.UI.WebControls.TextBox txtBSUserTel;
+        protected global::System.Web.UI.WebControls.TextBox txtBCount;
+        protected global::System.Web.UI.WebControls.TextBox txtBCountYC;
+        protected global::System.Web.UI.WebControls.TextBox txtBCountSave;
+        protected global::System.Web.UI.WebControls.TextBox txtBCountALL;
+        protected global::System.Web.UI.WebControls.TextBox txtBookInfo;
+        protected global::System.Web.UI.WebControls.Button btnSubmit;
+        protected global::System.Web.UI.WebControls.Button btnExit;
+    }
+}

@@ -1,0 +1,16 @@
+namespace LanviRen.Extend.admin.extbook
+{
+    public partial class extbookstockmanager
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.WebControls.Literal litregscript;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.TextBox txtISBN;
+        protected global::System.Web.UI.WebControls.TextBox txtBookPrice;
+        protected global::System.Web.UI.WebControls.TextBox txtBCount;
+        protected global::System.Web.UI.WebControls.TextBox txtBookALLPrice;
+        protected global::System.Web.UI.WebControls.TextBox txtBAllCount;
+        protected global::System.Web.UI.WebControls.Button btnSubmit;
+        protected global::System.Web.UI.WebControls.Button btnExit;
+    }
+}

@@ -1,0 +1,21 @@
+namespace LanviRen.Extend.admin.extcourse
+{
+    public partial class courseattendancesearchlist
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm Form1;
+        protected global::System.Web.UI.WebControls.DropDownList drpSkyTID;
+        protected global::System.Web.UI.WebControls.DropDownList drpSkyDID;
+        protected global::System.Web.UI.WebControls.TextBox txtCourseName;
+        protected global::System.Web.UI.WebControls.TextBox txtUserID;
+        protected global::System.Web.UI.WebControls.TextBox txtUserName;
+        protected global::System.Web.UI.WebControls.TextBox txtSkyCID;
+        protected global::System.Web.UI.WebControls.DropDownList drpAttState;
+        protected global::System.Web.UI.WebControls.Button btnSearch;
+        protected global::System.Web.UI.WebControls.LinkButton LnkBAdd;
+        protected global::System.Web.UI.WebControls.LinkButton LnkBEdit;
+        protected global::System.Web.UI.WebControls.LinkButton LnkBDelete;
+        protected global::System.Web.UI.WebControls.LinkButton LnkBExcel;
+        protected global::System.Web.UI.WebControls.Repeater rptInfo;
+        protected global::Wuqi.Webdiyer.AspNetPager Pager;
+    }
+}

@@ -1,0 +1,185 @@
+using System;
+using System.Web.UI.WebControls;
+
+namespace LanviRen.Extend.admin.extexam
+{
+    /*
+     * <id>5212</id>
+     * <para>文件名称：extexamcollectionlist.aspx.cs</para>
+     * <para>功能说明：题库信息-信息列表(公共)</para>
+     * <para>功能目录：文件/extend/admin/extexam/extexamcollectionlist.aspx</para>
+     * <para>生成日期：2018/12/12</para>
+     */
+    public class extexamcollectionlist : BasePageV5
+    {
+        /// <summary>
+        /// One service and one entity per page instance. The entity doubles as the search filter,
+        /// and BindRepeater refills it on every call.
+        /// </summary>
+        Us.BLL.Extend.extexam.TB_ExtExamCollectionService SkyBTB_ExtExamCollection = new Us.BLL.Extend.extexam.TB_ExtExamCollectionService();
+        Us.Entity.Extend.TB_ExtExamCollection SkyETB_ExtExamCollection = new Us.Entity.Extend.TB_ExtExamCollection();
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm Form1;
+        protected global::System.Web.UI.WebControls.TextBox txtDID;
+        protected global::System.Web.UI.WebControls.DropDownList drpEECType;
+        protected global::System.Web.UI.WebControls.Button btnSearch;
+        protected global::System.Web.UI.WebControls.LinkButton LnkBAdd;
+        protected global::System.Web.UI.WebControls.LinkButton LnkBEdit;
+        protected global::System.Web.UI.WebControls.LinkButton LnkBDelete;
+        protected global::System.Web.UI.WebControls.LinkButton LnkBExcel;
+        protected global::System.Web.UI.WebControls.Repeater rptInfo;
+        protected global::Wuqi.Webdiyer.AspNetPager Pager;
+
+        /// <summary>
+        /// 页面载入
+        /// </summary>
+        /// <param name="sender">事件发起者</param>
+        /// <param name="e">事件参数</param>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            // These settings run on every request, postbacks included, because add, delete and
+            // export read them inside button events.
+            pDefault.sSize = "extexam_Default";
+            pDefault.sTInfo = "题库信息";
+            pDefault.sAddUrl = "extexamcollectionmanager.aspx";
+            // Titles and field names are paired by position, three of each here. A new column must
+            // go into both lists at the same place.
+            pDefault.sExcelTitle = "序号,题库名称,题库类型";
+            pDefault.sExcelValue = "SkyIndex,sDID,sEECType";
+            // The entity's class name is passed to the delete as the table name, so renaming the
+            // class changes which table is used.
+            pDefault.sTName = SkyETB_ExtExamCollection.GetType().Name;
+            // Add and edit share one manager page.
+            pDefault.sEditUrl = pDefault.sAddUrl;
+            if (!Page.IsPostBack)
+            {
+                base.UsShowDefaultInfo();
+                //Url传值：题型
+                string sParam = "";
+                // When the type comes in the URL, the list is locked to it: the drop-down is
+                // preset and disabled. This happens on first load only.
+                sParam = Request.Params["eec_sEECType"] == null ? "" : Request.Params["eec_sEECType"];
+                if (!string.IsNullOrEmpty(sParam))
+                {
+                    base.UsToolsDrpSetDefaultValue(drpEECType, sParam);
+                    drpEECType.Enabled = false;
+                }
+                // The bind runs after the preset, so the first listing is already filtered by
+                // type.
+                BindRepeater();
+            }
+        }
+        /// <summary>
+        /// 绑定显示信息
+        /// </summary>
+        protected override void BindRepeater()
+        {
+            //赋值
+            SkyETB_ExtExamCollection.sDID = base.UsToolsBadCharSQL(txtDID.Text.Trim());
+            // The drop-down must hold at least one item, since SelectedItem is null otherwise. Its
+            // value is used as posted, without the bad-character filter the text box gets.
+            SkyETB_ExtExamCollection.sEECType = drpEECType.SelectedItem.Value.ToString();
+            Us.FrameWork.PaginationPage SkyPPage = new Us.FrameWork.PaginationPage();
+            SkyPPage.iPageIndex = Pager.CurrentPageIndex;
+            SkyPPage.iPageSize = Pager.PageSize;
+            //排序
+            base.SkySortInit(ref SkyPPage);
+            int iFlag = SkyBTB_ExtExamCollection.GetList(SkyETB_ExtExamCollection, ref SkyPPage);
+            // Zero means success. On any other result the repeater, the pager count and the saved
+            // SQL keep their previous values.
+            if (iFlag == 0)
+            {
+                Pager.RecordCount = SkyPPage.iRecordCount;
+                rptInfo.DataSource = SkyPPage.dt;
+                rptInfo.DataBind();
+                //ViewStat记录Sql语句
+                ViewState["SkySql"] = SkyPPage.sSQL;
+            }
+        }
+        /// <summary>
+        ///   查询按钮单击事件
+        /// </summary>
+        /// <param name="sender">事件发起者</param>
+        /// <param name="e">事件参数</param>
+        protected void btnSearch_Click(object sender, EventArgs e)
+        {
+            //第一页的时候,点击搜索的时，刷新
+            if (base.UsIsMoveFirstPage())
+            {
+                // This branch only moves the pager back to page 1 (pages count from 1). It does
+                // not call BindRepeater itself.
+                Pager.CurrentPageIndex = 1;
+            }
+            else
+            {
+                BindRepeater();
+            }
+        }
+
+        /// <summary>
+        ///   公共按钮单击事件
+        /// </summary>
+        /// <param name="sender">事件发起者</param>
+        /// <param name="e">事件参数</param>
+        protected void SkyLnkBAMD_Click(object sender, EventArgs e)
+        {
+            LinkButton lnkBtn = (LinkButton)sender;
+            // Dispatch goes by the lower-cased control ID. A renamed link button falls to the
+            // default branch and does nothing.
+            string sLnkBtnId = lnkBtn.ID.ToLower();
+            int CurrentPageIndex = Pager.CurrentPageIndex;
+            switch (sLnkBtnId)
+            {
+                case "lnkbadd":
+                    if (pDefault.sAddUrl != "")
+                    {
+                        // Redirect ends the current response, so nothing after it runs in this
+                        // request.
+                        Response.Redirect(pDefault.sAddUrl);
+                    }
+                    break;
+                case "lnkbedit":
+                    break;
+                case "lnkbdelete":
+                    UsDeleteList();
+                    break;
+                case "lnkbexcel":
+                    UsExcelDataTable(pDefault.sExcelTitle, pDefault.sExcelValue, pDefault.sTInfo);
+                    break;
+                default:
+                    break;
+
+            }
+        }
+
+        /// <summary>
+        /// 页面跳转事件
+        /// </summary>
+        /// <param name="sender">事件发起者</param>
+        /// <param name="e">事件参数</param>
+        protected void Pager_PageChanged(object sender, EventArgs e)
+        {
+            BindRepeater();
+        }
+        /// <summary>
+        /// 删除选中的信息
+        /// </summary>
+        protected void UsDeleteList()
+        {
+            UsDeleteList(pDefault.sTName, pDefault.sTInfo);
+        }
+        /// <summary>
+        /// 删除选中的信息
+        /// </summary>
+        /// <param name="sTName">表名</param>
+        /// <param name="sLogInfo">日志信息</param>
+        protected void UsDeleteList(string sTName, string sLogInfo)
+        {
+            // The rows to delete are taken from the repeater. The rebind then removes them from
+            // view, using the filters now in the search boxes.
+            base.UsDeleteList(Us.FrameWork.FuncID.None, sTName, sLogInfo, rptInfo);
+            BindRepeater();
+        }
+
+    }
+}

@@ -1,0 +1,20 @@
+namespace LanviRen.Extend.admin.extexport
+{
+    public partial class exportexamdata
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.WebControls.Literal litregscript;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.RadioButton radOutput;
+        protected global::System.Web.UI.WebControls.RadioButton radInput;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl tbOutput;
+        protected global::System.Web.UI.WebControls.RadioButton radPDF;
+        protected global::System.Web.UI.WebControls.RadioButton radRTF;
+        protected global::System.Web.UI.WebControls.RadioButton radCVS;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl tbInput;
+        protected global::System.Web.UI.WebControls.TextBox txtPath;
+        protected global::System.Web.UI.WebControls.RadioButton radUpdate;
+        protected global::System.Web.UI.WebControls.RadioButton radNoOpr;
+        protected global::System.Web.UI.WebControls.Button btnSubmit;
+    }
+}

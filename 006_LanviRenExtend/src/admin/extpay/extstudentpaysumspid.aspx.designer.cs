@@ -1,0 +1,19 @@
+namespace LanviRen.Extend.admin.extpay
+{
+    public partial class extstudentpaysumspid
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm Form1;
+        protected global::System.Web.UI.WebControls.DropDownList drpSkyDID;
+        protected global::System.Web.UI.WebControls.DropDownList drpSkyCID;
+        protected global::System.Web.UI.WebControls.DropDownList drpSkyTID;
+        protected global::System.Web.UI.WebControls.TextBox txtSPName;
+        protected global::System.Web.UI.WebControls.DropDownList drpSPState;
+        protected global::System.Web.UI.WebControls.Button btnSearch;
+        protected global::System.Web.UI.WebControls.LinkButton LnkBList;
+        protected global::System.Web.UI.WebControls.LinkButton LnkBReport;
+        protected global::System.Web.UI.WebControls.LinkButton LnkBExcel;
+        protected global::System.Web.UI.WebControls.Repeater rptInfo;
+        protected global::Us.FrameWork.UsChart UsChart1;
+        protected global::Wuqi.Webdiyer.AspNetPager Pager;
+    }
+}

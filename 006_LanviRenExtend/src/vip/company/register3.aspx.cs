@@ -1,0 +1,68 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using Us.Entity;
+using Us.BLL;
+using Newtonsoft.Json.Linq;
+using LanviRen;
+using Us.Entity.Extend;
+using Us.BLL.Extend.extjob;
+using Us.BLL.Extend;
+using Us.Entity.Extend.Job;
+using System.Web.SessionState;
+using Us.Entity.MailParam;
+using LanviRen.Mail;
+using Us.FrameWork.Utils;
+using Us.FrameWork.WebTools;
+using Us.FrameWork.UsTools;
+using ICSharpCode.SharpZipLib.Zip;
+
+namespace LanviRen.Extend.vip.company
+{
+    /// <summary>
+    /// 注册3那页完成的
+    /// </summary>
+    public class register3 : BasePageV5
+    {
+        TB_ExtJobCompanyService companyBll;
+        public TB_ExtJobCompany entity;
+        #region 处理过程
+        /// <summary>
+        /// 处理过程设置
+        /// </summary>
+        protected override void OnPreInit(EventArgs e)
+        {
+            isCheckCookiesGoURL = false;//不验证是否cookies登录
+
+            base.OnPreInit(e);
+        }
+        #endregion
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            entity.sCName = "注册信息";
+            CheckSessionValue();
+
+        }
+
+        private void CheckSessionValue()
+        {
+            if (Session["svGetCode"] != null)
+            {
+                entity = (TB_ExtJobCompany)Session["svGetCode"];
+                Session.Abandon();
+            }
+            else
+            {
+                Response.Redirect("register_default.aspx?i=1");
+            }
+        }
+
+        public register3()
+        {
+            companyBll = new TB_ExtJobCompanyService();
+            entity = new TB_ExtJobCompany();
+        }
+    }
+}

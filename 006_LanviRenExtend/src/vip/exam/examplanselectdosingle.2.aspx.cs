@@ -1,0 +1,21 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+using Us.FrameWork.UsTools;
+using Us.FrameWork.Utils;
+  
+
+namespace LanviRen.Extend.vip.exam
+{
+    public class examplanselectdosingle : System.Web.UI.Page
+    {
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

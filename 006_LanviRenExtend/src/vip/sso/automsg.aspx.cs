@@ -1,0 +1,55 @@
+using System;
+using System.Web;
+
+namespace LanviRen.Extend.vip.sso{
+    public class automsg : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            #region 检查 sso_ses 是否存在 并返回数据
+            String sSSO_Session = Request.Params["sso_ses"] ?? "";
+
+            String sSQLPHPJA32 = "";
+            if (sSSO_Session == "")
+            {
+                sSQLPHPJA32 = "00000";
+            }
+            else
+            {
+                sSQLPHPJA32 = "select count(*) from js_sess where sesid=" + Server.UrlDecode(sSSO_Session) + "";
+            }
+
+            String strJSONEnd = "{\"recv\":\"ok\",\"jaid32\":\"" + HttpUtility.JavaScriptStringEncode(sSQLPHPJA32) + "\"}";
+            WriteEnd(strJSONEnd);
+            #endregion
+        }
+
+        /// <summary>
+        /// 输出结尾
+        /// </summary>
+        public void WriteEnd(String sInfo)
+        {
+            String sSSOCallback = Request.Params["callback"] ?? "";
+            if (!string.IsNullOrEmpty(sSSOCallback) && IsCallbackName(sSSOCallback))
+            {
+                sInfo = sSSOCallback + "(" + sInfo + ");";
+            }
+            Response.Write(sInfo);
+            Response.End();
+        }
+
+        private static bool IsCallbackName(String sName)
+        {
+            foreach (char c in sName)
+            {
+                bool bOk = (c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9')
+                    || c == '_' || c == '$' || c == '.';
+                if (!bOk)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,122 @@
+using System;
+
+using Us.Entity;
+using Us.FrameWork;
+using System.Web;
+
+namespace Us.BLL.work
+{
+    /// <summary> 
+    /// 功能：工作任务 业务处理类
+    /// </summary>
+    public class TB_WorkService : BaseService, IServiceV2<TB_Work>
+    {
+        /// <summary> 
+        /// 查询 - 分页列表
+        /// </summary> 
+        /// <param name="entity">实体类 - 工作任务</param>
+        /// <param name="pPage">分页参数</param> 
+        public int GetList(TB_Work entity, ref PaginationPage pPage)
+        {
+            int res = 0;
+            sSQL = "SELECT * FROM " + entity.GetType().Name + Res.Str.WHERE;
+            sSearch = "";
+
+            sSQL = @"SELECT * FROM ( SELECT *,(CASE DATEDIFF(sFileTime,CURDATE()) WHEN DATEDIFF(sFileTime,CURDATE())<0 THEN '0' ELSE DATEDIFF(sFileTime,CURDATE()) END) AS fileday FROM (SELECT W.* ,U.UserName,U.sMail,PU.UserName AS PUserName,PFU.UserName AS PFUserName,
+                        U.UserPhoto,U.sMobile,D.DeptName FROM TB_Work W
+                     LEFT JOIN TB_User U ON W.CreateBy=U.UserID
+                     LEFT JOIN TB_Department D ON U.DeptID=D.DeptID
+                     LEFT JOIN TB_User PU ON W.PUserID=PU.UserID
+                     LEFT JOIN TB_User PFU ON W.PFUserID=PFU.UserID
+                    ";
+
+            if (!string.IsNullOrEmpty(entity.sWorkID))
+                sSearch += " AND W.WorkID='" + entity.sWorkID.Replace("'", "''") + "'";
+
+            if (!string.IsNullOrEmpty(entity.sDateID))
+                sSearch += " AND W.DateID='" + entity.sDateID.Replace("'", "''") + "'";
+
+            if (!string.IsNullOrEmpty(entity.sWorkName))
+                sSearch += " AND W.WorkName like '%" + entity.sWorkName.Replace("'", "''") + "%'";
+
+            if (!string.IsNullOrEmpty(entity.sBITypeID))
+                sSearch += " AND W.BITypeID='" + entity.sBITypeID.Replace("'", "''") + "'";
+
+            if (!string.IsNullOrEmpty(entity.sSITypeID))
+                sSearch += " AND W.SITypeID='" + entity.sSITypeID.Replace("'", "''") + "'";
+
+            if (!string.IsNullOrEmpty(entity.sEvalID))
+                sSearch += " AND W.EvalID='" + entity.sEvalID.Replace("'", "''") + "'";
+
+            if (!string.IsNullOrEmpty(entity.sWorkState))
+                sSearch += " AND W.sWorkState='" + entity.sWorkState.Replace("'", "''") + "'";
+
+            if (!string.IsNullOrEmpty(entity.sPUserName))
+                sSearch += " AND PU.UserName='" + entity.sPUserName.Replace("'", "''") + "'";
+
+            if (!string.IsNullOrEmpty(entity.sPFUserName))
+                sSearch += " AND PFU.UserName='" + entity.sPFUserName.Replace("'", "''") + "'";
+
+            if (!string.IsNullOrEmpty(entity.sPFUserName))
+                sSearch += " AND PFU.UserName='" + entity.sPFUserName.Replace("'", "''") + "'";
+
+            if (!string.IsNullOrEmpty(entity.sPUserID) && !string.IsNullOrEmpty(entity.sPFUserID))
+                sSearch += " AND (W.PUserID='" + entity.sPUserID.Replace("'", "''") + "' OR W.PFUserID='" + entity.sPFUserID.Replace("'", "''") + "')";
+
+            if (!string.IsNullOrEmpty(entity.sCreateBy))
+                sSearch += " AND W.CreateBy='" + entity.sCreateBy.Replace("'", "''") + "' ";
+
+            if (!string.IsNullOrEmpty(entity.sIsDel))
+            {
+                sSearch += entity.sIsDel;
+            }
+
+            SkySortInit(ref pPage);
+            sSearch += " ) AS A WHERE ROW > " + pPage.sKeyID + " ) B ) C ORDER BY " + pPage.sOrder;
+
+            sSQL += sSearch;
+            pPage.sSQL = sSQL;
+
+            res = this.res.PaginationPage(sSQL, ref pPage);
+
+            return res;
+        }
+
+        /// <summary> 
+        /// 查询 - 根据ID
+        /// </summary>  
+        /// <param name="entity">实体类 - 工作任务</param>
+        public TB_Work GetEntityByEntity(TB_Work entity)
+        {
+            return (TB_Work)res.GetEntityByEntity(entity);
+        }
+
+        /// <summary> 
+        /// 查询 - 根据ID SQL
+        /// </summary>  
+        /// <param name="entity">实体类 - 工作任务</param>
+        public TB_Work GetEntityByEntitySQL(TB_Work entity)
+        {
+            sSQL = "SELECT * FROM TB_Work WHERE WorkID='" + (entity.sWorkID ?? "").Replace("'", "''") + "'";
+            return (TB_Work)res.GetEntityByEntity(entity, sSQL);
+        }
+
+        /// <summary> 
+        /// 添加
+        /// </summary>  
+        /// <param name="entity">实体类 - 工作任务</param>
+        public int AddByEntity(TB_Work entity)
+        {
+            return res.AddByEntity(entity);
+        }
+
+        /// <summary> 
+        /// 修改
+        /// </summary>  
+        /// <param name="entity">实体类 - 工作任务</param>
+        public int UpdateByEntity(TB_Work entity)
+        {
+            return res.UpdateByEntity(entity);
+        }
+    }
+}
