@@ -91,5 +91,100 @@ namespace Us.FrameWork
             get { return _sSize; }
             set { _sSize = value; }
         }
+
+        /// <summary>
+        /// The names and words below start with fixed defaults (not null), since pages use them as
+        /// keys and message text without setting them.
+        /// </summary>
+        string _s_iID = "iID";
+        string _sSTSQLKey = "sSQL";
+        string _sSSoureSysID = "sSysID";
+        string _sLookAName = "look";
+        string _sOptAdd = "添加";
+        string _sOptModify = "修改";
+        string _sOptSucceed = "成功！";
+        string _sOptFailed = "失败！";
+        string _sTDay;
+
+        /// <summary>
+        /// 记录ID的 ViewState 键
+        /// </summary>
+        public string s_iID
+        {
+            get { return _s_iID; }
+            set { _s_iID = value; }
+        }
+
+        /// <summary>
+        /// 列表SQL的 ViewState 键（导出使用）
+        /// </summary>
+        public string sSTSQLKey
+        {
+            get { return _sSTSQLKey; }
+            set { _sSTSQLKey = value; }
+        }
+
+        /// <summary>
+        /// 来源系统ID的参数名
+        /// </summary>
+        public string sSSoureSysID
+        {
+            get { return _sSSoureSysID; }
+            set { _sSSoureSysID = value; }
+        }
+
+        /// <summary>
+        /// 查看（只读）命令名，小写
+        /// </summary>
+        public string sLookAName
+        {
+            get { return _sLookAName; }
+            set { _sLookAName = value; }
+        }
+
+        /// <summary>
+        /// 操作文字：添加
+        /// </summary>
+        public string sOptAdd
+        {
+            get { return _sOptAdd; }
+            set { _sOptAdd = value; }
+        }
+
+        /// <summary>
+        /// 操作文字：修改
+        /// </summary>
+        public string sOptModify
+        {
+            get { return _sOptModify; }
+            set { _sOptModify = value; }
+        }
+
+        /// <summary>
+        /// 操作文字：成功
+        /// </summary>
+        public string sOptSucceed
+        {
+            get { return _sOptSucceed; }
+            set { _sOptSucceed = value; }
+        }
+
+        /// <summary>
+        /// 操作文字：失败
+        /// </summary>
+        public string sOptFailed
+        {
+            get { return _sOptFailed; }
+            set { _sOptFailed = value; }
+        }
+
+        /// <summary>
+        /// 当天日期（yyyy-MM-dd），未设置时为今天
+        /// </summary>
+        public string sTDay
+        {
+            get { return _sTDay ?? System.DateTime.Now.ToString("yyyy-MM-dd"); }
+            set { _sTDay = value; }
+        }
     }
 }

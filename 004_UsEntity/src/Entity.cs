@@ -11,7 +11,16 @@ namespace Us.Entity
         /// </summary>
         public static string sortKeyID = "sortKeyID";
         public static string sortOrder = "sortOrder";
+        public static string sSQL = "sSQL";
         public static string JSVersion = "20170929";
         public static string CssVersion = "20170929";
+        /// <summary>
+        /// 系统管理员角色编号
+        /// </summary>
+        public static string UserAdmin = "1";
+        /// <summary>
+        /// 工作日志状态：3
+        /// </summary>
+        public static string BASE_VO181_1_sWorkState_3 = "3";
     }
 }

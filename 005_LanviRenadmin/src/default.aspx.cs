@@ -4,6 +4,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Us.FrameWork;
+using Us.Entity;
+using Us.BLL.basic;
 
 namespace LanviRen.admin
 {
@@ -26,6 +28,17 @@ public class _default : Us.FrameWork.UserBasePage
 	{
 		if ( Page.IsPostBack == false )
 		{
+		}
+		else
+		{
+			// 登录：按用户编号读取 TB_UserInfo，密码比对 MD5 后写入登录 Cookies
+			TB_UserInfo user = new TB_UserInfoService().GetEntityByEntityChina(new TB_UserInfo { sUserID = Request.Form["sLoginID"] });
+			if (user.sUserPwd != null && user.sUserPwd == UsBasePage.MD5Encrypt2013(Request.Form["sUserPwd"], ""))
+			{
+				UsWriteLoginCookies(new TB_LoginUserInfo { iID = user.iID, sUserID = user.sUserID, sUserName = user.sUserName, sRoleID = user.sRoleID, sDeptID = user.sDeptID, sPostID = user.sPostID, sLoginID = user.sLoginID, sPUserDepartmentID = user.sPUserDepartmentID });
+				Response.Redirect("uscenter.aspx");
+			}
+			LabScript.Text = "<script>alert('用户名或密码错误！');</script>";
 		}
 		sCopyRight = AppConfig.sSoftCopyRight;
 

@@ -10,7 +10,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using Us.Entity.Extend;
 using Aspose.Words;
-using Aspose.Words.Vba;
 using LanviRen.Extend;
 using Aspose.Words.Tables;
 using Us.BLL;

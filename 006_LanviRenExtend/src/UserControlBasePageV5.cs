@@ -5,7 +5,6 @@ using Us.BLL;
 using Us.Entity;
 using Us.FrameWork;
 
-using Us.FrameWork.Utils;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace LanviRen.Extend

@@ -2,22 +2,13 @@ using System;
 using System.Web;
 using System.Drawing.Imaging;
 using Aspose.Words;
-using Aspose.Words.Bookmarks;
 using System.Data.Odbc;
 using Aspose.Words.Tables;
 using Aspose.Words.Reporting;
 using Us.Entity;
-using Us.Entity.Extend.Job;
-using Aspose.Words.Layout;
 using Aspose.Words.Drawing;
-using Aspose.Words.Drawing.Charts;
-using Us.FrameWork.UsTools;
-using LanviRen.Extend.Job;
-using Us.BLL.Extend.Job;
-using Us.FrameWork.Utils;
 using Us.BLL;
 using System.Web.UI.HtmlControls;
-using Us.FrameWork.WebTools;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace LanviRen.Extend

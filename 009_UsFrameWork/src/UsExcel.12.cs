@@ -102,14 +102,14 @@ namespace Us.FrameWork
             ICellStyle style1 = book.CreateCellStyle();
             // Styles and fonts are created inside the class loop, so every class adds seven cell
             // styles and six fonts to the workbook.
-            style1.Alignment = HorizontalAlignment.CENTER;
-            style1.VerticalAlignment = VerticalAlignment.DISTRIBUTED;
+            style1.Alignment = HorizontalAlignment.Center;
+            style1.VerticalAlignment = VerticalAlignment.Distributed;
 
             //边框
-            style1.BorderBottom = BorderStyle.THIN;
-            style1.BorderLeft = BorderStyle.THIN;
-            style1.BorderRight = BorderStyle.THIN;
-            style1.BorderTop = BorderStyle.THIN;
+            style1.BorderBottom = BorderStyle.Thin;
+            style1.BorderLeft = BorderStyle.Thin;
+            style1.BorderRight = BorderStyle.Thin;
+            style1.BorderTop = BorderStyle.Thin;
 
             //换行
             style1.WrapText = true;
@@ -122,14 +122,14 @@ namespace Us.FrameWork
             #endregion
             #region 标题sub
             ICellStyle styleSub1 = book.CreateCellStyle();
-            styleSub1.Alignment = HorizontalAlignment.CENTER;
-            styleSub1.VerticalAlignment = VerticalAlignment.CENTER;
+            styleSub1.Alignment = HorizontalAlignment.Center;
+            styleSub1.VerticalAlignment = VerticalAlignment.Center;
 
             //边框
-            styleSub1.BorderBottom = BorderStyle.THIN;
-            styleSub1.BorderLeft = BorderStyle.THIN;
-            styleSub1.BorderRight = BorderStyle.THIN;
-            styleSub1.BorderTop = BorderStyle.THIN;
+            styleSub1.BorderBottom = BorderStyle.Thin;
+            styleSub1.BorderLeft = BorderStyle.Thin;
+            styleSub1.BorderRight = BorderStyle.Thin;
+            styleSub1.BorderTop = BorderStyle.Thin;
 
             //换行
             styleSub1.WrapText = true;
@@ -145,18 +145,18 @@ namespace Us.FrameWork
             //内容-2
             ICellStyle styleCell = book.CreateCellStyle();
             ICellStyle style2 = book.CreateCellStyle();
-            style2.Alignment = HorizontalAlignment.CENTER;
-            style2.VerticalAlignment = VerticalAlignment.CENTER;
+            style2.Alignment = HorizontalAlignment.Center;
+            style2.VerticalAlignment = VerticalAlignment.Center;
             //边框
-            style2.BorderBottom = BorderStyle.THIN;
-            style2.BorderLeft = BorderStyle.THIN;
-            style2.BorderRight = BorderStyle.THIN;
-            style2.BorderTop = BorderStyle.THIN;
+            style2.BorderBottom = BorderStyle.Thin;
+            style2.BorderLeft = BorderStyle.Thin;
+            style2.BorderRight = BorderStyle.Thin;
+            style2.BorderTop = BorderStyle.Thin;
 
             IFont fontCell = book.CreateFont();
             fontCell.FontHeightInPoints = 10;
             // This red font marks scores that carry a decorator code.
-            fontCell.Color = NPOI.HSSF.Util.HSSFColor.RED.index;
+            fontCell.Color = NPOI.HSSF.Util.HSSFColor.Red.Index;
             fontCell.FontName = "宋体";
 
             style2.WrapText = true;
@@ -167,23 +167,23 @@ namespace Us.FrameWork
             //-->名称/学号
             Color RGB = Color.FromArgb((Int32)242, (Int32)242, (Int32)242);
             ICellStyle styleStudentCode = book.CreateCellStyle();
-            styleStudentCode.Alignment = HorizontalAlignment.CENTER;
-            styleStudentCode.VerticalAlignment = VerticalAlignment.DISTRIBUTED;
+            styleStudentCode.Alignment = HorizontalAlignment.Center;
+            styleStudentCode.VerticalAlignment = VerticalAlignment.Distributed;
 
             //边框
-            styleStudentCode.BorderBottom = BorderStyle.THIN;
-            styleStudentCode.BorderLeft = BorderStyle.THIN;
-            styleStudentCode.BorderRight = BorderStyle.THIN;
-            styleStudentCode.BorderTop = BorderStyle.THIN;
+            styleStudentCode.BorderBottom = BorderStyle.Thin;
+            styleStudentCode.BorderLeft = BorderStyle.Thin;
+            styleStudentCode.BorderRight = BorderStyle.Thin;
+            styleStudentCode.BorderTop = BorderStyle.Thin;
 
             //换行
             styleStudentCode.WrapText = true;
 
             IFont fontStudentCode = book.CreateFont();
             fontStudentCode.FontHeightInPoints = 10;
-            fontStudentCode.Color = NPOI.HSSF.Util.HSSFColor.BLACK.index;
+            fontStudentCode.Color = NPOI.HSSF.Util.HSSFColor.Black.Index;
             fontStudentCode.FontName = "宋体";
-            fontStudentCode.Boldweight = (Int16)FontBoldWeight.BOLD;
+            fontStudentCode.Boldweight = (Int16)FontBoldWeight.Bold;
 
             styleStudentCode.SetFont(fontStudentCode);
             #endregion
@@ -191,14 +191,14 @@ namespace Us.FrameWork
             #region 表头
             //表头
             ICellStyle styleHead = book.CreateCellStyle();
-            styleHead.Alignment = HorizontalAlignment.CENTER;
-            styleHead.VerticalAlignment = VerticalAlignment.DISTRIBUTED;
+            styleHead.Alignment = HorizontalAlignment.Center;
+            styleHead.VerticalAlignment = VerticalAlignment.Distributed;
 
             //边框
-            styleHead.BorderBottom = BorderStyle.NONE;
-            styleHead.BorderLeft = BorderStyle.NONE;
-            styleHead.BorderRight = BorderStyle.NONE;
-            styleHead.BorderTop = BorderStyle.NONE;
+            styleHead.BorderBottom = BorderStyle.None;
+            styleHead.BorderLeft = BorderStyle.None;
+            styleHead.BorderRight = BorderStyle.None;
+            styleHead.BorderTop = BorderStyle.None;
 
             //换行
             styleHead.WrapText = true;
@@ -212,14 +212,14 @@ namespace Us.FrameWork
             #region
             //
             ICellStyle styleSub2 = book.CreateCellStyle();
-            styleSub2.Alignment = HorizontalAlignment.LEFT;
-            styleSub2.VerticalAlignment = VerticalAlignment.DISTRIBUTED;
+            styleSub2.Alignment = HorizontalAlignment.Left;
+            styleSub2.VerticalAlignment = VerticalAlignment.Distributed;
 
             //边框
-            styleSub2.BorderBottom = BorderStyle.NONE;
-            styleSub2.BorderLeft = BorderStyle.NONE;
-            styleSub2.BorderRight = BorderStyle.NONE;
-            styleSub2.BorderTop = BorderStyle.NONE;
+            styleSub2.BorderBottom = BorderStyle.None;
+            styleSub2.BorderLeft = BorderStyle.None;
+            styleSub2.BorderRight = BorderStyle.None;
+            styleSub2.BorderTop = BorderStyle.None;
 
             //换行
             styleSub2.WrapText = true;
@@ -254,7 +254,7 @@ namespace Us.FrameWork
                 sheet.PrintSetup.Scale = 100;               //缩放比例
 
 
-                sheet.Header.Right = "第 " + HSSFHeader.Page + " 页,共 " + HSSFHeader.NumberOfPages + " 页";
+                sheet.Header.Right = "第 " + HSSFHeader.Page + " 页,共 " + HSSFHeader.NumPages + " 页";
                 // Rows 0–4 (title, info line, three header rows) repeat on every printed page.
                 sheet.RepeatingRows = new CellRangeAddress(0, 4, 0, int.MaxValue);
             }

@@ -485,7 +485,7 @@ namespace Us.FrameWork
                DataRow[] darrySchoolTeacher = DCourse.Select("F_TEACHER = '" + stunum + "'");
                string sTerm = SCourseToSkyTerm(darrySchoolTeacher);
                
-               DataRow[] darryTerm = dTerm.Select("F_NUNMBER='" + sTerm + "' order by F_CALLNAME");
+               DataRow[] darryTerm = dTerm.Select("F_NUNMBER in " + sTerm, "F_CALLNAME");
                int icout0 = 0;
                iRow = 3;
                int icoutx = 0;

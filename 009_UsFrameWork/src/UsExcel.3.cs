@@ -130,12 +130,12 @@ namespace Us.FrameWork
                 // The styles and fonts are created inside the loop, so each sheet gets its own
                 // set.
                 styleTitle = wb.CreateCellStyle();
-                styleTitle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-                styleTitle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.DISTRIBUTED;
-                styleTitle.BorderBottom = BorderStyle.THIN;
-                styleTitle.BorderLeft = BorderStyle.THIN;
-                styleTitle.BorderRight = BorderStyle.THIN;
-                styleTitle.BorderTop = BorderStyle.THIN;
+                styleTitle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                styleTitle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Distributed;
+                styleTitle.BorderBottom = BorderStyle.Thin;
+                styleTitle.BorderLeft = BorderStyle.Thin;
+                styleTitle.BorderRight = BorderStyle.Thin;
+                styleTitle.BorderTop = BorderStyle.Thin;
                 styleTitle.WrapText = true;
                 fontTitle = wb.CreateFont();
                 fontTitle.FontHeightInPoints = 10;
@@ -143,12 +143,12 @@ namespace Us.FrameWork
                 styleTitle.SetFont(fontTitle);
 
                 styleSubTitle = wb.CreateCellStyle();
-                styleSubTitle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-                styleSubTitle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
-                styleSubTitle.BorderBottom = BorderStyle.THIN;
-                styleSubTitle.BorderLeft = BorderStyle.THIN;
-                styleSubTitle.BorderRight = BorderStyle.THIN;
-                styleSubTitle.BorderTop = BorderStyle.THIN;
+                styleSubTitle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                styleSubTitle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
+                styleSubTitle.BorderBottom = BorderStyle.Thin;
+                styleSubTitle.BorderLeft = BorderStyle.Thin;
+                styleSubTitle.BorderRight = BorderStyle.Thin;
+                styleSubTitle.BorderTop = BorderStyle.Thin;
                 styleSubTitle.WrapText = true;
                 fontSubTitle = wb.CreateFont();
                 fontSubTitle.FontHeightInPoints = 10;
@@ -158,37 +158,37 @@ namespace Us.FrameWork
 
                 styleCellBody = wb.CreateCellStyle();
                 styleCellLeft = wb.CreateCellStyle();
-                styleCellLeft.Alignment = NPOI.SS.UserModel.HorizontalAlignment.LEFT;
-                styleCellLeft.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+                styleCellLeft.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
+                styleCellLeft.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
                 styleCellLeft.WrapText = true;
                 styleCellLeft.SetFont(fontSubTitle);
 
                 styleCellBody2 = wb.CreateCellStyle();
-                styleCellBody2.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-                styleCellBody2.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER; 
-                styleCellBody2.BorderBottom = BorderStyle.THIN;
-                styleCellBody2.BorderLeft = BorderStyle.THIN;
-                styleCellBody2.BorderRight = BorderStyle.THIN;
-                styleCellBody2.BorderTop = BorderStyle.THIN;
+                styleCellBody2.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                styleCellBody2.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center; 
+                styleCellBody2.BorderBottom = BorderStyle.Thin;
+                styleCellBody2.BorderLeft = BorderStyle.Thin;
+                styleCellBody2.BorderRight = BorderStyle.Thin;
+                styleCellBody2.BorderTop = BorderStyle.Thin;
                 styleCellBody2.WrapText = true;
                 fontCellBody2 = wb.CreateFont();
                 fontCellBody2.FontHeightInPoints = 10;
-                fontCellBody2.Color = IndexedColors.RED.Index;
+                fontCellBody2.Color = IndexedColors.Red.Index;
                 fontCellBody2.FontName = "黑体";
                 styleCellBody2.SetFont(fontCellBody2);
 
 
                 styleBlueSea = wb.CreateCellStyle();
-                styleBlueSea.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-                styleBlueSea.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.DISTRIBUTED;
-                styleBlueSea.BorderBottom = BorderStyle.THIN;
-                styleBlueSea.BorderLeft = BorderStyle.THIN;
-                styleBlueSea.BorderRight = BorderStyle.THIN;
-                styleBlueSea.BorderTop = BorderStyle.THIN;
+                styleBlueSea.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                styleBlueSea.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Distributed;
+                styleBlueSea.BorderBottom = BorderStyle.Thin;
+                styleBlueSea.BorderLeft = BorderStyle.Thin;
+                styleBlueSea.BorderRight = BorderStyle.Thin;
+                styleBlueSea.BorderTop = BorderStyle.Thin;
                 styleBlueSea.WrapText = true;
                 fontBlueSea = wb.CreateFont();
                 fontBlueSea.FontHeightInPoints = 10;
-                fontBlueSea.Color = IndexedColors.BLACK.Index;
+                fontBlueSea.Color = IndexedColors.Black.Index;
                 fontBlueSea.FontName = "黑体";
                 // 700 is the bold font weight.
                 fontBlueSea.Boldweight = 700;
@@ -198,12 +198,12 @@ namespace Us.FrameWork
 
                 //标题
                 stylecellBorderTitle = wb.CreateCellStyle();
-                stylecellBorderTitle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-                stylecellBorderTitle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.DISTRIBUTED; 
-                stylecellBorderTitle.BorderBottom = BorderStyle.NONE;
-                stylecellBorderTitle.BorderLeft = BorderStyle.NONE;
-                stylecellBorderTitle.BorderRight = BorderStyle.NONE;
-                stylecellBorderTitle.BorderTop = BorderStyle.NONE;
+                stylecellBorderTitle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                stylecellBorderTitle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Distributed; 
+                stylecellBorderTitle.BorderBottom = BorderStyle.None;
+                stylecellBorderTitle.BorderLeft = BorderStyle.None;
+                stylecellBorderTitle.BorderRight = BorderStyle.None;
+                stylecellBorderTitle.BorderTop = BorderStyle.None;
                 stylecellBorderTitle.WrapText = true;
                 stylefontBorderTitle = wb.CreateFont();
                 stylefontBorderTitle.FontHeightInPoints = 20;
@@ -214,12 +214,12 @@ namespace Us.FrameWork
                 ICellStyle styleMatchTitle;
                 IFont fontMatchTitle;
                 styleMatchTitle = wb.CreateCellStyle();
-                styleMatchTitle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.LEFT;
-                styleMatchTitle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.DISTRIBUTED;
-                styleMatchTitle.BorderBottom = BorderStyle.NONE;
-                styleMatchTitle.BorderLeft = BorderStyle.NONE;
-                styleMatchTitle.BorderRight = BorderStyle.NONE;
-                styleMatchTitle.BorderTop = BorderStyle.NONE;
+                styleMatchTitle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
+                styleMatchTitle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Distributed;
+                styleMatchTitle.BorderBottom = BorderStyle.None;
+                styleMatchTitle.BorderLeft = BorderStyle.None;
+                styleMatchTitle.BorderRight = BorderStyle.None;
+                styleMatchTitle.BorderTop = BorderStyle.None;
                 styleMatchTitle.WrapText = true;
                 fontMatchTitle = wb.CreateFont();
                 fontMatchTitle.FontHeightInPoints = 10;

@@ -365,7 +365,7 @@ namespace Us.FrameWork
 				// further down.
 				nRow++;
 				//数据
-				DataRow[] dvcource = dtCourse.Select("c_id=" + stclassid + " order by t_order,Uk98PYeKTjXkoGRQA6aH8YrB0c6Dx asc");
+				DataRow[] dvcource = dtCourse.Select("c_id=" + stclassid, "t_order,Uk98PYeKTjXkoGRQA6aH8YrB0c6Dx asc");
 				for (int j = 0; j < dvcource.Length; j++)
 				{
 					var yDataRow = dvcource[j];
@@ -569,7 +569,7 @@ namespace Us.FrameWork
 				UsExcelSetCellMerge(oSheet, nRow, nRow, nColumnCount, cell);
 				nRow++;
 				//数据
-				dvcource = dtCourse.Select("c_id=" + stclassid + " order by t_order,Uk98PYeKTjXkoGRQA6aH8YrB0c6Dx asc");
+				dvcource = dtCourse.Select("c_id=" + stclassid, "t_order,Uk98PYeKTjXkoGRQA6aH8YrB0c6Dx asc");
 				for (int j = 0; j < dvcource.Length; j++)
 				{
 					var yDataRow = dvcource[j];

@@ -14,13 +14,12 @@ namespace Us.FrameWork
     {
         #region 读取Excel文件
         /// <summary>
-        /// Lowercases the path before picking a reader, so ".XLSX" and ".xls" match too. Any other
+        /// Lowercases the extension (not the path, which is case-sensitive on Linux) before picking a reader, so ".XLSX" and ".xls" match too. Any other
         /// extension returns an empty table with no columns, and nothing is thrown.
         /// </summary>
         public static DataTable UsReadExcelFile(string filePath, string SheetName = "Sheet1")
         {
-            filePath = filePath.ToLower();
-            string extension = Path.GetExtension(filePath);
+            string extension = Path.GetExtension(filePath).ToLower();
 
             DataTable dt = new DataTable();
 
@@ -40,8 +39,7 @@ namespace Us.FrameWork
         /// </summary>
         public static DataSet UsReadExcelFileDs(string filePath)
         {
-            filePath = filePath.ToLower();
-            string extension = Path.GetExtension(filePath);
+            string extension = Path.GetExtension(filePath).ToLower();
 
             DataSet ds = new DataSet();
 

@@ -50,6 +50,7 @@ namespace Us.FrameWork
         //-----start 变量定义-----
         private static UsFileWatcher _fileWatcher;
         private OnChangeEventHandler _onChange;//文件状态变化后的事件句柄
+        private List<FileSystemWatcher> _watchers = new List<FileSystemWatcher>();//监控对象（保持引用，否则被回收后不再通知）
         //-----end-----
 
         #region 构造析构
@@ -131,6 +132,7 @@ namespace Us.FrameWork
             // several Changed events.
             watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Attributes | NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.LastAccess | NotifyFilters.CreationTime | NotifyFilters.Security;
             watcher.IncludeSubdirectories = true;//是否监控子目录
+            _watchers.Add(watcher);
             // Returns the shared instance so calls can be chained. The FileSystemWatcher itself is
             // not returned.
             return _fileWatcher;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Web;
-using System.Windows.Forms;
 using System.Data;
 using System.IO;
 using NPOI.HSSF.UserModel;

@@ -4,8 +4,6 @@ using Us.Entity.Extend;
 using System.Web;
 using System.Web.Security;
 using Us.FrameWork;
-using Us.FrameWork.PublicClass;
-using Us.Adapter;
 using System.Data;
 
 namespace Us.BLL.Extend.extbook

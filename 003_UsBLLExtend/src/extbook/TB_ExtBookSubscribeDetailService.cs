@@ -1,6 +1,5 @@
 using System;
 using Us.FrameWork;
-using Us.FrameWork.PublicClass;
 
 namespace Us.BLL.Extend.extbook
 {

@@ -1,7 +1,5 @@
 using System;
 using Us.FrameWork;
-using Us.FrameWork.Tools;
-using Us.FrameWork.UsTools;
 // ReSharper disable once CheckNamespace
 
 

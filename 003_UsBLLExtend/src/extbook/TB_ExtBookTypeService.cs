@@ -3,7 +3,6 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using Us.Entity.Extend;
 using Us.FrameWork;
-using Us.Common.Ext;
 using StringProtection;
 
 namespace Us.BLL.Extend.extbook

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using Us.Entity.Extend;
 using Us.FrameWork;
-using Us.Common.Ext;
 using StringProtection;
 
 namespace Us.BLL.Extend.extcourse

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using Us.FrameWork;
 using Us.Entity.Extend;
 using System.Web.UI;
 using System.Web.UI.WebControls;

@@ -4,8 +4,6 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using Us.FrameWork;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.Utils;
-using Us.FrameWork.UsTools;
 using Us.Entity.Extend;
 
 namespace Us.BLL.Extend.extcourse

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Us.FrameWork;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.Utils;
-using Us.FrameWork.UsTools;
 using Us.Entity.Extend;
 
 namespace Us.BLL.Extend.extcourse

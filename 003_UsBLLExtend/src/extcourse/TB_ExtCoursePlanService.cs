@@ -5,8 +5,6 @@ using System.Web;
 using System.Data;
 using Us.FrameWork;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.Utils;
-using Us.FrameWork.UsTools;
 
 using System.Web.UI.WebControls;
 using Us.Entity.Extend;

@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace Us.BLL.Extend.extexam
 {
-    public class TB_ExtExamTypeService : BaseService, Us.FrameWork.Interface.IService<Us.Entity.Extend.TB_ExtExamType>
+    public class TB_ExtExamTypeService : BaseService, Us.FrameWork.IService<Us.Entity.Extend.TB_ExtExamType>
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetList(Us.Entity.Extend.TB_ExtExamType entity, ref Us.FrameWork.PaginationPage pPage)

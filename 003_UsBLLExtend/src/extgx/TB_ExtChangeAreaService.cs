@@ -141,7 +141,7 @@ namespace Us.BLL.Extend.extgx
         /// This overload does not read any field of the SkyStudent argument. It pages over all
         /// TB_ExtChangeArea rows, newest first.
         /// </summary>
-        public int GetList(SkyStudent entity, ref PaginationPage pPage)
+        public int GetList(Us.Entity.Extend.GX.SkyStudent entity, ref PaginationPage pPage)
         {
             int iCount = 0;
             sSQL = "--Get" + entity.GetType().Name + " By " + Environment.NewLine;

@@ -24,7 +24,7 @@ namespace Us.BLL.Extend.extgx
         public int GetList(TB_ExtChangeState entity, ref PaginationPage pPage)
         {
             int iReturn = 0;
-            sSQL = "SELECT ROW_NUMBER() OVER(ORDER BY @id) AS SkylineRow,";
+            sSQL = "SELECT ROW_NUMBER() OVER(ORDER BY iID) AS SkylineRow,";
             sSQL += SkyField.TB_ExtChangeState_Array;
             sSQL += ")cc from " + SkyTable.TB_ExtChangeState + " where 1=1 ";
 
@@ -124,10 +124,10 @@ namespace Us.BLL.Extend.extgx
         /// </summary> 
         /// <param name="entity">实体</param>
         /// <param name="pPage">分页</param>
-        public int GetList(SkyStudent entity, ref PaginationPage pPage)
+        public int GetList(Us.Entity.Extend.GX.SkyStudent entity, ref PaginationPage pPage)
         {
             int iReturn = 0;
-            sSQL = "SELECT ROW_NUMBER() OVER(ORDER BY @id) AS SkylineRow,";
+            sSQL = "SELECT ROW_NUMBER() OVER(ORDER BY a.iID) AS SkylineRow,";
             sSQL += SkyField.SkyStudent;
             sSQL += " FROM " + SkyTable.TB_ExtChangeState + " a where (a.sCAType='学生证' or a.sCAType='毕业证')";
 
@@ -152,7 +152,7 @@ namespace Us.BLL.Extend.extgx
         public int GetListWorkFlow(TB_ExtChangeState entity, ref PaginationPage pPage)
         {
             int iReturn = 0;
-            sSQL = "SELECT ROW_NUMBER() OVER(ORDER BY @id) AS SkylineRow,";
+            sSQL = "SELECT ROW_NUMBER() OVER(ORDER BY a.iID) AS SkylineRow,";
             sSQL += SkyField.TB_ExtChangeState_Array_wf;
             sSQL += ")cc from " + SkyTable.TB_ExtChangeState + " a inner join " + SkyTable.SkyUser + " b on a.sUserID=b.sUserID inner join " + SkyTable.TB_Student + " c on c.sUserID=b.sUserID where 1=1 ";
 

@@ -22,7 +22,7 @@ namespace Us.BLL.Extend.extjob
         public int GetList(TB_ExtJobCompany entity, ref PaginationPage pPage)
         {
             int iReturn = 0;
-            sSQL = "SELECT ROW_NUMBER() OVER(ORDER BY @id) AS SkylineRow,";
+            sSQL = "SELECT ROW_NUMBER() OVER(ORDER BY iID) AS SkylineRow,";
             sSQL += SkyField.TB_ExtJobCompany_Array;
             sSQL += ")cc from " + SkyTable.TB_ExtJobCompany + " where 1=1 ";
 

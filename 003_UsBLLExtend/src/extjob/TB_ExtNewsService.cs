@@ -1,8 +1,6 @@
 using System;
 using Us.Entity.Extend;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
-using Us.FrameWork.BasicExceptions;
 
 namespace Us.BLL.Extend.extjob
 {

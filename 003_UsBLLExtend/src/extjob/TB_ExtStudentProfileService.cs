@@ -12,16 +12,8 @@ namespace Us.BLL.Extend.extjob
 	using System.Web.UI.HtmlControls;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.WebControls.WebParts;
-	using Us.FrameWork.Tools;
-	using Us.FrameWork.UsTools;
-	using Us.FrameWork._000_UsTools;
-	using Us.FrameWork._001_UsTools;
-	using Us.FrameWork._004_WebTools;
-	using Us.FrameWork._005_UsTools;
-	using Us.FrameWork._006_UsTools;
-	using Us.Entity.ModelBase;
+	using Us.FrameWork;
 	using Us.Entity.Extend;
-	using Us.Tools;
 
 
 	/// <summary>

@@ -3,14 +3,13 @@ using System.Linq;
 using Us.FrameWork;
 using Us.Entity.Extend;
 using System.Data;
-using Us.BLL.Common;
 
 namespace Us.BLL.Extend.extjpcourse
 {
     ///<summary>
     ///TB_ExtMessage
     ///</summary>
-    public class TB_ExtMessageService : Us.BLL.__Base.BaseService, IService<Us.Entity.Extend.TB_ExtMessage>
+    public class TB_ExtMessageService : BaseService, IService<Us.Entity.Extend.TB_ExtMessage>
     {
         private static string SqlText(string value)
         {

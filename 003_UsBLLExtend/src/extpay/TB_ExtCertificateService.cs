@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
+using Us.FrameWork;
 using Us.Entity.Extend;
-using Us.FrameWork.Extension;
 
 namespace Us.BLL.Extend.extpay
 {

@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using Us.FrameWork;
 using Us.Entity.Extend;
-using Us.BLL.System;
 
 namespace Us.BLL.Extend.extpay
 {

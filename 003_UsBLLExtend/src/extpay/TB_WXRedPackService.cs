@@ -1,6 +1,5 @@
 using System;
 using Us.FrameWork;   //数据库操作工具
-using Us.FrameWork.Utils;  //一些功能
 using System.Data;//数据访问
 using Us.Entity.Extend;//实体
 using System.Runtime.CompilerServices;

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Us.FrameWork;
 using Us.Entity.Extend;
 
 namespace Us.BLL.Extend.extreg

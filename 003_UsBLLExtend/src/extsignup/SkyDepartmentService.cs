@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Us.FrameWork;
 using Us.Entity.Extend;
 
 namespace Us.BLL.Extend.extsignup

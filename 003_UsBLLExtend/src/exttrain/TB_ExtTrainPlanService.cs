@@ -4,8 +4,6 @@ using System;
 using Us.BLL;
 using Us.Entity;
 using Us.FrameWork;
-using Us.Util;
-using Us.Util.Data;
 using Us.DAL;
 using Us.Entity.Extend;
 

@@ -3,16 +3,13 @@ using System.Linq;
 using Us.FrameWork;
 using Us.Entity.Extend;
 using System.Data;
-using Us.BLL.__Base;
-using Us.BLL.Common;
-using Us.Entity.Common;
 
 namespace Us.BLL.Extend.exttrain
 {
     ///<summary>
     ///TB_ExtTrainReg
     ///</summary>
-    public class TB_ExtTrainRegService : Us.BLL.__Base.BaseService, IService<Us.Entity.Extend.TB_ExtTrainReg>
+    public class TB_ExtTrainRegService : BaseService, IService<Us.Entity.Extend.TB_ExtTrainReg>
     {
         private static string SqlText(string value)
         {

@@ -9,9 +9,7 @@ using System.Security.Cryptography;
 using System.Xml.Schema;
 using System.Data.SqlClient;
 using Us.FrameWork;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.UsTools;
 using Us.Entity;
 using Us.Entity.Extend;
 

@@ -1,8 +1,5 @@
 using System;
-using Us.Bll.Tools;
-using Us.Entity.Category;
-using Us.Entity.ProjectEntry;
-using Us.Entity.SystemPublic;
+using Us.FrameWork;
 
 namespace LanviRen
 {

@@ -1,7 +1,7 @@
 using System;
+using Us.FrameWork;
 using System.Data;
 using System.Web.UI.WebControls;
-using Sky.Education.Upload;
 
 namespace LanviRen.admin.analysis
 {

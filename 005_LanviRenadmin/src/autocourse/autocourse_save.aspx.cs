@@ -3,16 +3,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Newtonsoft.Json;
-using Sky.Education.Upload;
-using Us.BLL.BizCourse;
-using Us.BLL.SystemObject;
-using Us.Entity.BizCourse;
-using Us.Entity.SystemObject;
 using LanviRen.admin.autocourse;
 using LanviRen.admin.b2other;
-using LanviRen.common;
 using LanviRen.editor;
-using ICSharpCode.SharpZipLib.Zip.Compression;
 
 
 

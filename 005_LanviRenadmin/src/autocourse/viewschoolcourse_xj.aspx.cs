@@ -149,14 +149,14 @@ namespace LanviRen.admin.autocourse
 
             string myGuid = string.Empty;
             myGuid = "0";
-            clsPublic.WebConfigXML scServer = new clsPublic.WebConfigXML();
+            Us.BLL.clsPublic.WebConfigXML scServer = new Us.BLL.clsPublic.WebConfigXML();
             S_SkyConfigXML myConfigXML = new S_SkyConfigXML();
 
             myConfigXML = scServer.BasicGetConfigXMLByID(myGuid);
 
 
 
-            clsPublic.WebSoftConfig scSoftServer = new clsPublic.WebSoftConfig();
+            Us.BLL.clsPublic.WebSoftConfig scSoftServer = new Us.BLL.clsPublic.WebSoftConfig();
 
             S_DorteVexConfig _SS = scSoftServer.BasicGetSoftConfigByID("0");
 

@@ -1,12 +1,6 @@
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using Sky.Education.Upload;
-using Us.BLL.BizCourse;
-using Us.BLL.SystemObject;
-using Us.Entity.BizCourse;
-using Us.Entity.SystemObject;
-using LanviRen.common;
 
 
 

@@ -1,12 +1,11 @@
 using System;
+using Us.FrameWork;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Us.Entity;
-using AspNetPager;
 using Us.BLL.basic;
-using LanviRen.basic;
 using System.Data;
 
 

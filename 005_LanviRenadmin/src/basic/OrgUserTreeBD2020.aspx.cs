@@ -1,11 +1,10 @@
 using System;
+using Us.FrameWork;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Us.Entity;
-using AspNetPager;
 using Us.BLL.basic;
-using LanviRen.basic;
 
 namespace LanviRen.admin.basic
 {

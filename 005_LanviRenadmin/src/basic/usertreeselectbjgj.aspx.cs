@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Us.FrameWork;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
 using Us.BLL.basic;
 using Us.Entity;

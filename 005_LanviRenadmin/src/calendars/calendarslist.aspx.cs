@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using LanviRen.admin;
-using Us.Model;
 using Us.BLL;
 
 namespace LanviRen.admin.calendars

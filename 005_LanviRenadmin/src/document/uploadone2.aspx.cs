@@ -1,11 +1,10 @@
 using System;
-using Sky.CL;
+using Us.FrameWork;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Us.BLL;
-using Us.Model;
 
 namespace LanviRen.admin.document
 {

@@ -3,12 +3,8 @@ using System.Text;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using LanviRen.usercontrol;
-using Us.Common;
-using Us.Model;
 using Us.BLL;
 using System.Data;
-using Us.Tools;
 
 namespace LanviRen.admin.exam
 {

@@ -3,12 +3,8 @@ using System.Text;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using LanviRen.mssv.UserCenter;
 using System.Data;
-using Us.Tools;
-using Us.Model;
 using Us.BLL;
-using Us.Common;
 
 
 namespace LanviRen.admin.exam

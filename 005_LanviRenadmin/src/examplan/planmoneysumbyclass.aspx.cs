@@ -13,7 +13,6 @@ using Us.BLL;
 
 using Wuqi.Webdiyer;
 
-using LanviRen.commonFunction;
 
 namespace LanviRen.admin.examplan
 {
@@ -64,13 +63,13 @@ namespace LanviRen.admin.examplan
         }
         protected void SkyProfessional()
         {
-            clsPublic.WebProfessional clsP = new clsPublic.WebProfessional();
+            Us.BLL.clsPublic.WebProfessional clsP = new Us.BLL.clsPublic.WebProfessional();
             DataTable dt = clsP.BasicGetProfessionalByDID(drpSkyDID.SelectedValue);
             SkyInitDropDownList(drpSkyPID, dt, P_Sky_Select);
         }
         protected void SkyClass()
         {
-            clsPublic.WebClass clsP = new clsPublic.WebClass();
+            Us.BLL.clsPublic.WebClass clsP = new Us.BLL.clsPublic.WebClass();
             DataTable dt = clsP.BasicGetClassByPID(drpSkyPID.SelectedValue);
             SkyInitDropDownList(drpSkyCID, dt, P_Sky_Select);
         }

@@ -13,7 +13,6 @@ using Us.BLL;
 
 using Wuqi.Webdiyer;
 
-using LanviRen.commonFunction;
 
 namespace LanviRen.admin.examplan
 {
@@ -250,7 +249,7 @@ namespace LanviRen.admin.examplan
         }
         public void SkyTeacher()
         {
-            clsStudent.WebTeacher clsT = new clsStudent.WebTeacher();
+            Us.BLL.clsStudent.WebTeacher clsT = new Us.BLL.clsStudent.WebTeacher();
             DataTable dt = clsT.BasicGetTeacherByDepartmentID(drpSkyDID.SelectedValue);
             SkyInitDropDownList(drpUserID, dt, P_Sky_Select);
         }

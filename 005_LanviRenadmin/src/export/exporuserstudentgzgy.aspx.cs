@@ -85,7 +85,7 @@ namespace LanviRen.admin.export
         {
             //#1:定义实体
             Us.BLL.ver3.clsV3Basic.SkyDefaultCourseService defaultService = new Us.BLL.ver3.clsV3Basic.SkyDefaultCourseService();
-            Us.Entity.SkyDefaultCourse pDefault = new Us.Entity.SkyDefaultCourse();
+            Us.Entity.SkyDefaultCourse pCourse = new Us.Entity.SkyDefaultCourse();
             //##绑定主页数据
             string sTableName = "SkyDefaultCourse";
 
@@ -97,7 +97,7 @@ namespace LanviRen.admin.export
             UsExcelDataTable(pDefault.sExcelTitle, pDefault.sExcelValue, pDefault.sTInfo);
 
             //#3:操作日志
-            Log(FuncID.aCycle, OprType.Export, "导出默认课程列表信息", pDefault);
+            Log(FuncID.aCycle, OprType.Export, "导出默认课程列表信息", pCourse);
         }
         #endregion
     }

@@ -14,8 +14,6 @@ using LanviRen;
 using Us.Entity;
 using Us.BLL.ver3.clsV3Basic;
 using Us.Entity.Add;
-using Us.FrameWork.DBFactory;
-using Us.FrameWork.Utils;
 using Us.BLL;
 
 namespace LanviRen.admin.export

@@ -16,7 +16,7 @@ namespace LanviRen.admin.score
     /// <summary>
     /// 教研管理 - 备课组成绩统计
     /// </summary>
-    public partial class classscoresumbk : LanviRen.NewBasicWeb
+    public partial class classscoresumbk : NewBasicWeb
     {
         #region 定义公共变量
         /// <summary>

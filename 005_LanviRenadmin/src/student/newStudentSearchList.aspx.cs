@@ -103,7 +103,7 @@ namespace LanviRen.admin.student
 
         protected void SkyProfessional()
         {
-            clsPublic.WebProfessional res = new clsPublic.WebProfessional();
+            Us.BLL.clsPublic.WebProfessional res = new Us.BLL.clsPublic.WebProfessional();
             DataTable dt = res.BasicGetProfessionalByDID(drpSkyDID.SelectedValue);
 
             SkyInitDropDownList(drpSkyPID, dt, P_Sky_Select);
@@ -111,7 +111,7 @@ namespace LanviRen.admin.student
 
         protected void SkyClass()
         {
-            clsPublic.WebClass cla = new clsPublic.WebClass();
+            Us.BLL.clsPublic.WebClass cla = new Us.BLL.clsPublic.WebClass();
             DataTable dt = cla.BasicGetClassByPID(drpSkyPID.SelectedValue);
             SkyInitDropDownList(drpSkyCID, dt, P_Sky_Select);
         }

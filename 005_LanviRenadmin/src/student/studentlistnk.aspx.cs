@@ -9,11 +9,8 @@ using System.Web.UI.HtmlControls;
 using LanviRen;
 using Us.BLL;
 using Us.BLL.clsPublic;
-using Us.Tools;
 using Us.Entity;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.Utils;
-using Us.FrameWork.Utils.Helper;
 
 namespace LanviRen.admin.student
 {

@@ -9,7 +9,7 @@ namespace LanviRen.admin.work
     {
         #region 全局变量定义：
         Us.BLL.work.TB_WorkService serviceInfo = new Us.BLL.work.TB_WorkService();
-        Us.Entity.TB_Work userInfo = new Entity.TB_Work();
+        Us.Entity.TB_Work userInfo = new Us.Entity.TB_Work();
         #endregion
 
         #region 加载UI：
@@ -59,7 +59,7 @@ namespace LanviRen.admin.work
             userInfo.sDateID = drpDateID.SelectedItem.Value;
             userInfo.sCreateBy = LoginUserInfo.sUserID;
 
-            if (LoginUserInfo.sRoleID == Entity.entity.UserAdmin)
+            if (LoginUserInfo.sRoleID == Us.Entity.entity.UserAdmin)
             {
                 userInfo.sCreateBy = "";
             }

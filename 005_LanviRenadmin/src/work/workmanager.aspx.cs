@@ -4,7 +4,6 @@ using Us.FrameWork.WebTools;
 using Us.BLL;
 using Us.Entity;
 using Us.BLL.work;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.admin.work
 {
@@ -12,7 +11,7 @@ namespace LanviRen.admin.work
     {
         #region 全局变量定义：
         Us.BLL.work.TB_WorkService serviceInfo = new Us.BLL.work.TB_WorkService();
-        Us.Entity.TB_Work userInfo = new Entity.TB_Work();
+        Us.Entity.TB_Work userInfo = new Us.Entity.TB_Work();
         #endregion
 
         #region 加载UI：
@@ -51,7 +50,7 @@ namespace LanviRen.admin.work
         {
             string sValue = string.Empty;
 
-            sValue = Request[lcase.sID];
+            sValue = Request["sID"];
             if (sValue != null)
             {
                 sValue = UsToolsMath_IsInt(sValue);
@@ -69,7 +68,7 @@ namespace LanviRen.admin.work
                 this.ViewState["Edit"] = sValue;
                 drpDateID.Enabled = false;
 
-                if (LoginUserInfo.sRoleID != Entity.entity.UserAdmin)
+                if (LoginUserInfo.sRoleID != Us.Entity.entity.UserAdmin)
                 {
                     if (userInfo.sWorkState == "1")
                     {
@@ -107,7 +106,7 @@ namespace LanviRen.admin.work
                 string sMsg = "";
                 int iResult = 0;
 
-                userInfo = (Entity.TB_Work)this.FormToEntity(this.Page, userInfo);
+                userInfo = (Us.Entity.TB_Work)this.FormToEntity(this.Page, userInfo);
 
                 sValue = Convert.ToString(this.ViewState["Edit"]);
                 if (sValue == "")

@@ -10,7 +10,7 @@ namespace LanviRen.admin.work
     {
         #region 全局变量定义：
         Us.BLL.work.TB_WorkScoreService serviceInfo = new Us.BLL.work.TB_WorkScoreService();
-        Us.Entity.TB_WorkScore userInfo = new Entity.TB_WorkScore();
+        Us.Entity.TB_WorkScore userInfo = new Us.Entity.TB_WorkScore();
         #endregion
 
         #region 加载UI：

@@ -110,8 +110,8 @@ namespace LanviRen.admin.workdaily
             float result = 0;
             for (int i = 0; i < drs.Length; i++)
             {
-                string tm = drs[i]["rtValue"].UsIsDBNull();
-                float ti = tm.ExtExcelToSingle();
+                string tm = UsExten.UsIsDBNull(drs[i]["rtValue"]);
+                float ti = UsExten.ExtExcelToSingle(tm);
                 result += ti;
             }
             return result;
@@ -179,8 +179,8 @@ namespace LanviRen.admin.workdaily
             float result = 0;
             for (int i = 0; i < drs.Length; i++)
             {
-                string tm = drs[i]["rtValue"].UsIsDBNull();
-                float ti = tm.ExtExcelToSingle();
+                string tm = UsExten.UsIsDBNull(drs[i]["rtValue"]);
+                float ti = UsExten.ExtExcelToSingle(tm);
                 result += ti;
             }
             result += 100;
@@ -227,7 +227,7 @@ namespace LanviRen.admin.workdaily
             {
                 DataRow dr = dt.Rows[i];
                 Highcharts_Item_DetailV2 detail = new Highcharts_Item_DetailV2();
-                detail.name = dr[USet.sConfigCName].UsIsDBNull();//"分类字段"
+                detail.name = UsExten.UsIsDBNull(dr[USet.sConfigCName]);//"分类字段"
                 item.categories.Add(detail.name);
             }
             for (int k = 0; k < fmt.Length; k++)
@@ -239,7 +239,7 @@ namespace LanviRen.admin.workdaily
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     DataRow dr = dt.Rows[i];
-                    float fv = UsExten.ExtExcelToSingle(dr[detail.key].UsIsDBNull());
+                    float fv = UsExten.ExtExcelToSingle(UsExten.UsIsDBNull(dr[detail.key]));
                     detail.data.Add(fv);
                 }
                 item.series.Add(detail);
@@ -311,8 +311,8 @@ namespace LanviRen.admin.workdaily
             float result = 0;
             for (int i = 0; i < drs.Length; i++)
             {
-                string tm = drs[i]["rtValue"].UsIsDBNull();
-                float ti = tm.ExtExcelToSingle();
+                string tm = UsExten.UsIsDBNull(drs[i]["rtValue"]);
+                float ti = UsExten.ExtExcelToSingle(tm);
                 result += ti;
             }
             if (sEvalName == "TotalFS")
@@ -386,8 +386,8 @@ namespace LanviRen.admin.workdaily
             float result = 0;
             for (int i = 0; i < drs.Length; i++)
             {
-                string tm = drs[i]["rtValue"].UsIsDBNull();
-                float ti = tm.ExtExcelToSingle();
+                string tm = UsExten.UsIsDBNull(drs[i]["rtValue"]);
+                float ti = UsExten.ExtExcelToSingle(tm);
                 result += ti;
             }
             if (ftype == 1)
@@ -405,7 +405,7 @@ namespace LanviRen.admin.workdaily
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 DataRow dr = dt.Rows[i];
-                string zbname = dr["sEval"].UsIsDBNull();
+                string zbname = UsExten.UsIsDBNull(dr["sEval"]);
                 if (!string.IsNullOrEmpty(zbname))
                 {
                     if (!cclist.Contains(zbname))
@@ -437,8 +437,8 @@ namespace LanviRen.admin.workdaily
             float result = 0;
             for (int i = 0; i < drs.Length; i++)
             {
-                string tm = drs[i]["rtValue"].UsIsDBNull();
-                float ti = tm.ExtExcelToSingle();
+                string tm = UsExten.UsIsDBNull(drs[i]["rtValue"]);
+                float ti = UsExten.ExtExcelToSingle(tm);
                 result += ti;
             }
             return result;
@@ -508,8 +508,8 @@ namespace LanviRen.admin.workdaily
             float result = 0;
             for (int i = 0; i < drs.Length; i++)
             {
-                string tm = drs[i]["rtValue"].UsIsDBNull();
-                float ti = tm.ExtExcelToSingle();
+                string tm = UsExten.UsIsDBNull(drs[i]["rtValue"]);
+                float ti = UsExten.ExtExcelToSingle(tm);
                 result += ti;
             }
             return result;

@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 namespace LanviRen.admin.workdaily
 {
-    public partial class workdailyselfsumuser : LanviRen.UserBasePage
+    public partial class workdailyselfsumuser : Us.FrameWork.UserBasePage
     {
         #region  成员变量定义
         Us.BLL.work.TB_WorkDailyService BllTB_WorkService = new Us.BLL.work.TB_WorkDailyService();

@@ -1,4 +1,5 @@
 using System;
+using Us.FrameWork;
 using System.Data;
 using System.Web.UI;
 using System.Web.UI.WebControls;

@@ -108,6 +108,11 @@ namespace Us.BLL.basic
 
         }
 
+        public UsCodeDefine GetEntityByEntitySQL(UsCodeDefine entity)
+        {
+            return (UsCodeDefine)res.GetEntityByEntity(entity);
+        }
+
         public int AddByEntity(UsCodeDefine entity)
         {
             return res.AddByEntity(entity);

@@ -5,7 +5,6 @@ using Microsoft.ApplicationBlocks.Data;
 using Us.Entity;
 using Us.FrameWork;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.Utils;
 using System.Data.SqlClient;
 
 namespace Us.BLL.basic

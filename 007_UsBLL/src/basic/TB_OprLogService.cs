@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Us.FrameWork;
 
 namespace Us.BLL.basic
 {

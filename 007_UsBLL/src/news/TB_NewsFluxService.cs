@@ -2,8 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using Us.Entity;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
-using Us.FrameWork.Utils;
 
 namespace Us.BLL.news
 {

@@ -294,5 +294,13 @@ namespace Us.BLL.work
             return iRecordCount;
         }
         #endregion
+
+        /// <summary>
+        /// 判断主键（iID）是否存在
+        /// </summary>
+        public bool KeyIDIsHave(string sKeyID)
+        {
+            return KeyIDIsHave("TB_WorkDaily", "iID", sKeyID);
+        }
     }
 }

@@ -61,6 +61,14 @@ namespace Us.BLL.work
 
         }
 
+
+        /// <summary>
+        /// 判断主键（iID）是否存在
+        /// </summary>
+        public bool KeyIDIsHave(string sKeyID)
+        {
+            return KeyIDIsHave("TB_WorkFeedback", "iID", sKeyID);
+        }
     }
 
 }

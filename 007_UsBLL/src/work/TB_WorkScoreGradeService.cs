@@ -83,5 +83,14 @@ namespace Us.BLL.work
         }
 
 
-   }
+   
+
+        /// <summary>
+        /// 判断主键（iID）是否存在
+        /// </summary>
+        public bool KeyIDIsHave(string sKeyID)
+        {
+            return KeyIDIsHave("TB_WorkScoreGrade", "iID", sKeyID);
+        }
+    }
 }

@@ -187,5 +187,13 @@ namespace Us.BLL.work
             return res;
         }
         #endregion
+
+        /// <summary>
+        /// 判断主键（iID）是否存在
+        /// </summary>
+        public bool KeyIDIsHave(string sKeyID)
+        {
+            return KeyIDIsHave("TB_WorkScore", "iID", sKeyID);
+        }
     }
 }

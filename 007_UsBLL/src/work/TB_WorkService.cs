@@ -118,5 +118,13 @@ namespace Us.BLL.work
         {
             return res.UpdateByEntity(entity);
         }
+
+        /// <summary>
+        /// 判断主键（iID）是否存在
+        /// </summary>
+        public bool KeyIDIsHave(string sKeyID)
+        {
+            return KeyIDIsHave("TB_Work", "iID", sKeyID);
+        }
     }
 }

@@ -221,7 +221,7 @@ namespace DataAccess
                     entity.dt = SqlHelper.ExecuteDataset(this.ConnectionString.ToString(), CommandType.StoredProcedure, "ustopRows", vParameter).Tables[0];
 
                     entity.iRecordCount = int.Parse(vParameter[4].Value.ToString());
-                    entity.iPageCount = entity.dt.Rows.Count;
+                    entity.iPageCount = (int)Math.Ceiling(entity.iRecordCount / (double)entity.iPageSize);
                     LastStatus = 0;
                 }
                 catch (Exception ex)

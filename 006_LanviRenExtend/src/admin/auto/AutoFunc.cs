@@ -120,6 +120,14 @@ namespace LanviRen.Extend.admin.auto
         /// 数据库连接；
         /// </summary>
         public DbTools res;
+
+        /// <summary>
+        /// 数据库连接（同 res）；
+        /// </summary>
+        public DbTools EntityMapper
+        {
+            get { return res; }
+        }
         
         /// <summary>
         /// This holds the last AutoPara assigned through ConditionPara. Setting ConditionString
@@ -175,7 +183,6 @@ namespace LanviRen.Extend.admin.auto
 
 
 
-        public delegate void LiEventHandler(string sCode);
 
         public event LiEventHandler OnLiEventHandler;
 

@@ -9,12 +9,10 @@ using System.Web.UI.HtmlControls;
 using Us.Entity;
 using Us.BLL;
 using Us.FrameWork;
-using Us.FrameWork.WebTools;
 using Us.Entity.Extend;
 using Us.BLL.Extend;
 using Aspose.Words;
 using Aspose.Words.Tables;
-using LitJSON;
 using System.Collections.Generic;
 using Aspose.Words.Drawing;
 
@@ -39,7 +37,7 @@ namespace LanviRen.Extend.admin.auto
 
         //单表名称
         private Us.BLL.Extend.auto.TB_Auto_ConfigurationService autoService = new Us.BLL.Extend.auto.TB_Auto_ConfigurationService();
-        private Us.Entity.Extend.TB_Auto_Configuration pConfigEntity = new TB_Auto_Configuration();
+        private Us.Entity.Extend.TB_Auto_Configuration pConfigEntity = new Us.Entity.Extend.TB_Auto_Configuration();
 
         protected System.Web.UI.WebControls.Literal litAutoTitle1;
         protected System.Web.UI.HtmlControls.HtmlForm Form2;

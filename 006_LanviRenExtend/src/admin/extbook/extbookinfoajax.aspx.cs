@@ -3,9 +3,6 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Us.Entity.Extend.Job; 
-using Us.BLL.Extend.Job;
-using Us.FrameWork.UsTools;
 namespace LanviRen.Extend.admin.extbook
 {
     /// <summary>

@@ -1,9 +1,6 @@
 using System;
 using System.Web.UI.WebControls;
-using Us.Entity.Extend.Job; 
-using Us.BLL.Extend.Job;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 namespace LanviRen.Extend.admin.extbook
 {
     //记录信息列表，信息包含图书信息以及页面特定信息

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Us.FrameWork;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.extbook
 {

@@ -8,10 +8,8 @@ using System.Web.UI.WebControls.WebParts;
 
 using Us.Entity;
 using Us.Entity.Extend;
-using Us.Entity.Extend.Job;
 using Us.FrameWork;
 using Us.BLL.Extend.extbook;
-using Us.BLL.Extend.Job;
 using Wuqi.Webdiyer;
 
 namespace LanviRen.Extend.admin.extbook

@@ -10,12 +10,8 @@ using System.Text;
 using Us.Entity;
 using Us.FrameWork;
 using Us.BLL;
-using Us.Entity.library;
-using Us.FrameWork.UsTools;
-using Us.BLL.library.extbook;
 using Us.Entity.Extend;
 using Us.BLL.Extend.extbook;
-using Us.Entity.Extend.extbook;
 
 namespace LanviRen.Extend.admin.extbook
 {

@@ -4,12 +4,10 @@ using System.Web.UI.WebControls;
 using System.Data;
 
 using System.Security.Cryptography;
-using LanviRen.WebSites;
 using Us.Entity.Extend;
 
 using Us.BLL.Extend.extbook;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.extbook
 {

@@ -3,7 +3,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using System.Security.Cryptography;
-using LanviRen.WebSites;
 using Us.Entity.Extend;
 
 using Us.BLL.Extend.extbook;

@@ -9,7 +9,6 @@ using Us.Entity;
 using Us.Entity.Extend;
 using Us.BLL.Extend.extbook;
 using Us.FrameWork;
-using Us.FrameWork.Tools;
 
 namespace LanviRen.Extend.admin.extbook
 {

@@ -74,13 +74,13 @@ namespace LanviRen.Extend.admin.extbook
         /// <param name="dt"></param>
         private void UsChartOut(DataTable dt)
         {
-            // Title left blank. The axis and series labels come from the LanguageSet keys below.
+            // Title left blank. The axis and series labels come from the resource keys below.
             UsChartSet UCS = new UsChartSet();
             UCS.dt = dt;
             UCS.sTitle = "";
-            UCS.sConfigCName = LanguageSet.GetValue("C_ISBN");
-            UCS.sConfigGroupName = LanguageSet.GetValue("G_C_Count");
-            UCS.sConfigGroupEN = LanguageSet.GetValue("G_C_EN_Count");
+            UCS.sConfigCName = GetExtResources("C_ISBN");
+            UCS.sConfigGroupName = GetExtResources("G_C_Count");
+            UCS.sConfigGroupEN = GetExtResources("G_C_EN_Count");
             UsChart1.UsCharts(UCS);
         }
         /// <summary>

@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using Us.BLL.Extend.extbook;
 using Us.Entity.Extend;
 using Us.FrameWork;
-using Us.FrameWork.Tools;
 
 namespace LanviRen.Extend.admin.extbook
 {

@@ -1,6 +1,5 @@
 using System;
 using Us.Entity;
-using Us.Entity.SQLServer;
 
 using Us.Entity.Extend;
 using Us.BLL.Extend.extbook;
@@ -12,7 +11,6 @@ using Us.FrameWork;
 using Us.FrameWork.WebTools;
 
 using Us.BLL;
-using Us.BLL.QYCheck;
 
 namespace LanviRen.Extend.admin.extbook
 {

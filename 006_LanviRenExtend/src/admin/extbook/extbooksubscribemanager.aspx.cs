@@ -1,6 +1,5 @@
 using System;
 using Us.Entity;
-using Us.Entity.SQLServer;
 
 using Us.Entity.Extend;
 using Us.BLL.Extend.extbook;
@@ -10,11 +9,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Us.FrameWork;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.Utils;
-using Us.FrameWork.UsTools;
 
 using Us.BLL;
-using Us.BLL.QYCheck;
 
 namespace LanviRen.Extend.admin.extbook
 {

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using LanviRen;
 using Us.BLL.Extend.extbook;
-using LanviRen.Method;
 using Us.FrameWork;
 using Us.Entity.Extend;
 

@@ -81,7 +81,7 @@ namespace LanviRen.Extend.admin.extexam
         {
             //赋值
             SkyETB_ExtExamData.sDID = base.UsToolsBadCharSQL(txtDID.Text.Trim());
-            SkyETB_ExtExamData.dUpdateDate = base.UsToolsBadCharSQL(txtSID.Text.Trim());
+            SkyETB_ExtExamData.sSID = base.UsToolsBadCharSQL(txtSID.Text.Trim());
             // Each drop-down must hold at least one item, since SelectedItem is null otherwise.
             // These values are used as posted, unlike the filtered text boxes.
             SkyETB_ExtExamData.sTID = drpTID.SelectedItem.Value.ToString();

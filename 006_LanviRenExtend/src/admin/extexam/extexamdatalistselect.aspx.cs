@@ -11,8 +11,8 @@ namespace LanviRen.Extend.admin.extexam
 {
     public class extexamdatalistselect : BasePageV5
     {
-        Us.BLL.Extend.extexam.TB_ExtExamDataService bll = new BLL.Extend.extexam.TB_ExtExamDataService();
-        Us.Entity.Extend.TB_ExtExamData model = new Entity.Extend.TB_ExtExamData();
+        Us.BLL.Extend.extexam.TB_ExtExamDataService bll = new Us.BLL.Extend.extexam.TB_ExtExamDataService();
+        Us.Entity.Extend.TB_ExtExamData model = new Us.Entity.Extend.TB_ExtExamData();
         string sPaperID = "";
         string sPaperTypeID = "";
 
@@ -95,7 +95,7 @@ namespace LanviRen.Extend.admin.extexam
             model.sEnableState = "1";
             #region 分页页面
             Pager.PageSize = 50;    //固定
-            FrameWork.PaginationPage pp = new FrameWork.PaginationPage();
+            Us.FrameWork.PaginationPage pp = new Us.FrameWork.PaginationPage();
             pp.iPageIndex = Pager.CurrentPageIndex;
             pp.iPageSize = Pager.PageSize;
             SkySortInit(ref pp);
@@ -160,7 +160,7 @@ namespace LanviRen.Extend.admin.extexam
 
         protected void UsDeleteList(string sTName, string sLogInfo)
         {
-            UsDeleteList(FrameWork.FuncID.None, sTName, sLogInfo, rptInfo);
+            UsDeleteList(Us.FrameWork.FuncID.None, sTName, sLogInfo, rptInfo);
             BindRepeater();
         }
         #endregion
@@ -276,7 +276,7 @@ namespace LanviRen.Extend.admin.extexam
         protected void btnSubmit_Click(object sender, EventArgs e)
         {
             Us.BLL.Extend.extexam.TB_ExtExamPaperTypeItemService bll = new Us.BLL.Extend.extexam.TB_ExtExamPaperTypeItemService();
-            Entity.Extend.TB_ExtExamPaperTypeItem model = new Entity.Extend.TB_ExtExamPaperTypeItem();
+            Us.Entity.Extend.TB_ExtExamPaperTypeItem model = new Us.Entity.Extend.TB_ExtExamPaperTypeItem();
             sSQL = " delete from TB_ExtExamPaperTypeItem where sPaperID='{0}' and sPaperTypeID='{1}'";
             sSQL = string.Format(sSQL, sPaperID.Replace("'", "''"), sPaperTypeID.Replace("'", "''"));
             bll.dbTools.ExecuteSQL(sSQL);

@@ -3,11 +3,7 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Us.FrameWork;
-using Us.FrameWork.Utils;
-using Us.FrameWork.UsTools;
 using Us.Entity.Extend;
-using LanviRen.Extend.Business;
-using Us.BLL.WF;
 using Us.BLL.Extend.extexam;
 using Us.Entity;
 using Us.FrameWork.WebTools;
@@ -179,18 +175,18 @@ namespace  LanviRen.Extend.admin.extexam
                     rt = otbExtExamDataService.UpdateByEntity(otbExtExamData);
                 }
                 sTemp += pDefault.sTInfo;
-                // A return of 0 means the add or update failed. A successful edit gives the
+                // A return of 0 means the add or update succeeded. A successful edit gives the
                 // message "修改了extExam题库成功;".
                 if (rt == 0)
                 {
-                    sTemp += "不成功;";
+                    sTemp += "成功;";
                 }
                 else
                 {
-                    sTemp += "成功;";
+                    sTemp += "不成功;";
                 }
                 Log(FuncID.EditClick, sTemp, otbExtExamData);
-                // The alert takes 1 for failure and 2 for success, so the result code is remapped
+                // The alert takes 1 for success and 2 for failure, so the result code is remapped
                 // after logging.
                 if (rt == 0)
                 {

@@ -3,11 +3,7 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Us.FrameWork;
-using Us.FrameWork.Utils;
-using Us.FrameWork.UsTools;
 using Us.Entity.Extend;
-using LanviRen.Extend.Business;
-using Us.BLL.WF;
 using Us.BLL.Extend.extexam;
 using Us.Entity;
 using Us.FrameWork.WebTools;
@@ -200,15 +196,15 @@ namespace  LanviRen.Extend.admin.extexam
                     rt = otbExtExamDataService.UpdateByEntity(otbExtExamData);
                 }
                 sTemp += pDefault.sTInfo;
-                // 0 means the add or update failed. The alert then gets 1 for failure and 2 for
-                // success.
+                // 0 means the add or update succeeded. The alert then gets 1 for success and 2 for
+                // failure.
                 if (rt == 0)
                 {
-                    sTemp += "不成功;";
+                    sTemp += "成功;";
                 }
                 else
                 {
-                    sTemp += "成功;";
+                    sTemp += "不成功;";
                 }
                 Log(FuncID.EditClick, sTemp, otbExtExamData);
                 if (rt == 0)

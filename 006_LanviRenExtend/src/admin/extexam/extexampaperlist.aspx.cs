@@ -5,10 +5,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Us.FrameWork;
-using Us.FrameWork.Utils;
-using Us.FrameWork.UsTools;
 using Us.Entity.Extend;
-using Us.BLL.WF;
 using Us.BLL.Extend.extexam;
 
 namespace  LanviRen.Extend.admin.extexam
@@ -42,7 +39,7 @@ namespace  LanviRen.Extend.admin.extexam
             pDefault.sAddUrl = "extexampapermanager.aspx";
             // Column headers for the spreadsheet export. sExcelValue names the entity properties
             // the export reads.
-            pDefault.sExcelTitle = "ID,试卷编码,试卷名称,试卷分数,试卷配置,试卷考试时间,合格分数,抽题方式,试卷说明,试卷类型,试卷分类,试卷标签,试卷作者,试卷创建部门,试卷创建时间,备注信息,李四最帅";
+            pDefault.sExcelTitle = "ID,试卷编码,试卷名称,试卷来源,试卷分数,试卷配置,试卷考试时间,合格分数,抽题方式,试卷说明,试卷类型,试卷分类,试卷标签,试卷作者,试卷创建部门,试卷创建时间";
             pDefault.sExcelValue = "iID,sEPID,sEPName,sEPSource,sEPAllScore,sEPStructure,sEPTime,sEPPassScore,sEPGetType,sEPRemark,sEPType,sEPCType,sEPTag,sEPAuthor,sEPADID,sEPADDate";
             // The entity type name, TB_ExtExamPaper, is what UsDeleteList passes on as the table
             // name.
@@ -70,7 +67,7 @@ namespace  LanviRen.Extend.admin.extexam
             pageQuery.iPageSize = Pager.PageSize;
             this.SkySortInit(ref pageQuery);
             int rt = otbExtExamPaperService.GetList(otbExtExamPaper, ref pageQuery);
-            // For GetList, 0 means success, the reverse of the add and update results on the edit
+            // For GetList, 0 means success, as for the add and update results on the edit
             // pages. On any other value, the repeater and pager keep their previous contents.
             if (rt == 0)
             {

@@ -11,7 +11,7 @@ namespace LanviRen.Extend.admin.extexam
     {
         #region 定义类
         Us.BLL.Extend.extexam.TB_ExtExamPaperService aTB_ExtExamPaperService = new Us.BLL.Extend.extexam.TB_ExtExamPaperService();
-        Us.Entity.Extend.TB_ExtExamPaper aTB_ExtExamPaper = new Entity.Extend.TB_ExtExamPaper();
+        Us.Entity.Extend.TB_ExtExamPaper aTB_ExtExamPaper = new Us.Entity.Extend.TB_ExtExamPaper();
         #endregion
         #region 定义属性
         public string list = "";

@@ -1,5 +1,4 @@
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using System;
 using System.Data.SqlClient;
 using System.Web;
@@ -19,7 +18,7 @@ namespace LanviRen.Extend.admin.extexam
     {
         #region 定义类
         Us.BLL.Extend.extexam.TB_ExtExamPaperService aTB_ExtExamPaperService = new Us.BLL.Extend.extexam.TB_ExtExamPaperService();
-        Us.Entity.Extend.TB_ExtExamPaper aTB_ExtExamPaper = new Entity.Extend.TB_ExtExamPaper();
+        Us.Entity.Extend.TB_ExtExamPaper aTB_ExtExamPaper = new Us.Entity.Extend.TB_ExtExamPaper();
         #endregion
         #region 主方法
         protected void Page_Load(object sender, System.EventArgs e)
@@ -77,7 +76,7 @@ namespace LanviRen.Extend.admin.extexam
                 string sID = string.Empty;
                 string sLogInfo = "";
                 int re = 0;
-                aTB_ExtExamPaper = (Entity.Extend.TB_ExtExamPaper)this.FormToEntity(Page, aTB_ExtExamPaper);
+                aTB_ExtExamPaper = (Us.Entity.Extend.TB_ExtExamPaper)this.FormToEntity(Page, aTB_ExtExamPaper);
                 // A missing ViewState entry converts to an empty string, which selects the add
                 // branch.
                 sID = System.Convert.ToString(this.ViewState["ID"]);

@@ -1,5 +1,4 @@
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using System;
 using System.Data.SqlClient;
 using System.Web;
@@ -59,7 +58,7 @@ namespace LanviRen.Extend.admin.extexam
                 string sID = string.Empty;
                 string sLogInfo = "";
                 int re = 0;
-                aTB_ExtExamPaperTypeItem = (Entity.Extend.TB_ExtExamPaperTypeItem)this.FormToEntity(Page, aTB_ExtExamPaperTypeItem);
+                aTB_ExtExamPaperTypeItem = (Us.Entity.Extend.TB_ExtExamPaperTypeItem)this.FormToEntity(Page, aTB_ExtExamPaperTypeItem);
                 // A missing ViewState entry converts to "", so the add branch runs.
                 sID = System.Convert.ToString(this.ViewState["ID"]);
                 if (sID == "") //添加信息

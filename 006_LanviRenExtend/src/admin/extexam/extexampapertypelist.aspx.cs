@@ -4,12 +4,8 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Us.BLL.Extend.extexam;
-using Us.BLL.Extend.Job;
 using Us.Entity.Extend;
-using Us.EntityManager;
-using Us.Entity.Extend.Job;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.FrameWork.WebTools;
 using Us.Entity;
 

@@ -4,12 +4,8 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Us.BLL.Extend.extexam;
-using Us.BLL.Extend.Job;
 using Us.Entity.Extend;
-using Us.EntityManager;
-using Us.Entity.Extend.Job;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.FrameWork.WebTools;
 using Us.Entity;
 
@@ -97,18 +93,18 @@ namespace LanviRen.Extend.admin.extexam
                 }
                 // Yields, for example, "新增试卷分类成功" or "修改试卷分类失败".
                 sLogInfo += pDefault.sTInfo;
-                if (fResult == 0) //失败
-                {
-                    sLogInfo += "失败";
-                }
-                else //成功处理
+                if (fResult == 0) //成功处理
                 {
                     sLogInfo += "成功";
+                }
+                else //失败
+                {
+                    sLogInfo += "失败";
                 }
                 // The log is written on failure as well as on success.
                 Log(FuncGrant.FD_Save, sLogInfo, p_Entity);
 
-                // The service's 0 (failure) becomes 1 for the alert, and any other result becomes
+                // The service's 0 (success) becomes 1 for the alert, and any other result becomes
                 // 2.
                 if (fResult == 0)
                 {

@@ -157,11 +157,11 @@ namespace LanviRen.Extend.admin.extexam
                 sLogInfo += pDefault.sTInfo;
                 if (result == 0)
                 {
-                    sLogInfo += "失败";
+                    sLogInfo += "成功";
                 }
                 else
                 {
-                    sLogInfo += "成功";
+                    sLogInfo += "失败";
                 }
                 Log(FuncID.Other, sLogInfo, model);
                 // Same remap as the plan editor: 0 becomes 1, and any other value becomes 2.

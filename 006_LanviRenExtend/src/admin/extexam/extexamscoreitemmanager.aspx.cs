@@ -103,14 +103,14 @@ namespace LanviRen.Extend.admin.extexam
                 sLogInfo += pDefault.sTInfo;
                 if (result == 0)
                 {
-                    sLogInfo += "失败";
+                    sLogInfo += "成功";
                 }
                 else
                 {
-                    sLogInfo += "成功";
+                    sLogInfo += "失败";
                 }
                 Log(FuncID.Other, sLogInfo, model);
-                // Remaps the result for the alert: 0 (failure) becomes 1, and any other value
+                // Remaps the result for the alert: 0 (success) becomes 1, and any other value
                 // becomes 2.
                 if (result == 0) { result = 1; }
                 else { result = 2; }

@@ -2,7 +2,6 @@ using System;
 using Us.BLL.Extend.extexam;
 using Us.Entity.Extend;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.extexam
 {

@@ -153,16 +153,16 @@ namespace LanviRen.Extend.admin.extgx
             string strthisID = lnkbtn.ID.ToLower();
             switch (strthisID)
             {
-                case "add":///表示增加操作
+                case "lnkbadd":///表示增加操作
                     if (pDefault.sAddUrl != "")
                         Response.Redirect(pDefault.sAddUrl);
                     break;
-                case "edit":///表示修改操作
+                case "lnkbedit":///表示修改操作
                     break;
-                case "delete":///表示删除指定的记录
+                case "lnkbdelete":///表示删除指定的记录
                     UsDeleteList();
                     break;
-                case "excel":///表示导出记录
+                case "lnkbexcel":///表示导出记录
                      UsExcelDataTable(pDefault.sExcelTitle,pDefault.sExcelValue,pDefault.sTInfo);
                     break;
                 default:
@@ -258,7 +258,7 @@ namespace LanviRen.Extend.admin.extgx
         // For user name X and record ID 15 this reads "X提交了变更审批,编号为15".
         show = LoginUserInfo.sUserName + "提交了变更审批,编号为" + detailModel.sFormID;
         detailModel.sFShow = show;
-        ((Us.BLL.Extend.BaseService)_BLL).res.AddByEntity(detailModel);
+        ((Us.BLL.BaseService)_BLL).res.AddByEntity(detailModel);
         UsToolMessage(sLogInfo);
         
     }

@@ -3,10 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Us.BLL.Extend;
-using Us.BLL.Extend.AutoID;
 using Us.BLL.Extend.extgx;
-using Us.BLL.Extend.system;
-using Us.BLL.Extend.Web;
 using Us.Entity.Extend.GX;
 
 namespace LanviRen.Extend.admin.extgx

@@ -7,9 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Us.FrameWork.WebTools;
-using LanviRen.App_GlobalResource;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.Entity.Extend.GX;
 
 namespace LanviRen.Extend.admin.extgx

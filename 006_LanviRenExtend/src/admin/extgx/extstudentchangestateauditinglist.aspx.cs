@@ -6,9 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Us.FrameWork.WebTools;
-using LanviRen.App_GlobalResource;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.Entity.Extend.GX;
 using Us.Entity.Extend;
 

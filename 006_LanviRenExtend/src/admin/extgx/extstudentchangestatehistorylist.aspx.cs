@@ -16,7 +16,7 @@ namespace LanviRen.Extend.admin.extgx
     /// Status-change list page. The filters leave the creator unset, so requests are not narrowed
     /// to the logged-in user.
     /// </summary>
-    public class extstudentchangestatehistorylist : LanviRen.BasePageV5
+    public class extstudentchangestatehistorylist : BasePageV5
     {
         private TB_ExtChangeStateService BLL = new TB_ExtChangeStateService();
         private TB_ExtChangeState entity = new TB_ExtChangeState();
@@ -194,7 +194,7 @@ namespace LanviRen.Extend.admin.extgx
 
             string log = "退学";
             
-            this.Log(FrameWork.FuncID.Update, log, enUpdate);
+            this.Log(Us.FrameWork.FuncID.Update, log, enUpdate);
             // Rebinds before the workflow entry is written. The grid reflects the updated request,
             // not the entry.
             BindRepeater();

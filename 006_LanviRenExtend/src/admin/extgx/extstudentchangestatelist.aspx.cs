@@ -15,7 +15,7 @@ namespace LanviRen.Extend.admin.extgx
     /// <summary>
     ///extstudentchangestatelist 的摘要说明
     /// </summary>
-    public class extstudentchangestatelist : LanviRen.BasePageV5
+    public class extstudentchangestatelist : BasePageV5
     {
         /// <summary>
         /// Status-change list page limited to requests whose creator is the logged-in user.
@@ -198,7 +198,7 @@ namespace LanviRen.Extend.admin.extgx
 
             string log = "退学";
             
-            this.Log(FrameWork.FuncID.Update, log, enUpdate);
+            this.Log(Us.FrameWork.FuncID.Update, log, enUpdate);
             // Rebinds before the workflow entry is written. The grid reflects the updated request,
             // not the entry.
             BindRepeater();

@@ -142,7 +142,7 @@ namespace LanviRen.Extend.admin.extgx
                 }
 
                 sLogInfo += pDefault.sTInfo;
-                if (iRecordCount == 0)
+                if (iRecordCount != 0)
                 {
                     sLogInfo += "；错误编号：0080018；错误描述：操作异常";
                 }
@@ -154,8 +154,7 @@ namespace LanviRen.Extend.admin.extgx
                 Log(0, sLogInfo, changeState);
 
                 string sStatusMsg = "ID：" + changeState.iID + "；流程：" + changeState.sFLowID + "；学生：" + changeState.sUserName + "；";
-                // The count is reused as the alert type: 1 for a failed save, 2 for success. For
-                // example, one updated row gives 2.
+                // The result is reused as the alert type: 0 (success) becomes 1, anything else 2.
                 if (iRecordCount == 0)
                 {
                     iRecordCount = 1;

@@ -9,7 +9,7 @@ namespace LanviRen.Extend.admin.extgx
     public partial class extstudentgraduationlist : BasePageV5
     {
         ExtStudentService studentService = new ExtStudentService();
-        SkyStudent student = new SkyStudent();
+        Us.Entity.Extend.GX.SkyStudent student = new Us.Entity.Extend.GX.SkyStudent();
         DataTable departmentStateTable = new DataTable();
         DataTable professionalStateTable = new DataTable();
         protected void Page_Load(object sender, EventArgs e)
@@ -155,7 +155,7 @@ namespace LanviRen.Extend.admin.extgx
                     Log(FuncID.FUNC_ID_EXT_STUDENT, sLogInfo, null);
                     BindRepeater();
                     break;
-                case "lnkbdelmul":
+                case "lnkbdelete":
                     UsDeleteList();
                     break;
                 case "lnkbexportexcel":

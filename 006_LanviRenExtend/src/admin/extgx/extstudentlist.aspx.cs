@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.Entity.Extend.GX;
 using Us.BLL.Extend.extgx;
 using LanviRen;

@@ -182,11 +182,11 @@ namespace LanviRen.Extend.admin.extgx
             String cjson = UsJsonGetData();
             if (!string.IsNullOrEmpty(cjson))
             {
-                 var returnResult= JsonConvert.DeserializeObject<List<Entity.Extend.GX.TB_ExtExcel2017>>(cjson);
+                 var returnResult= JsonConvert.DeserializeObject<List<Us.Entity.Extend.GX.TB_ExtExcel2017>>(cjson);
                 int isl = 0;//循环次数计数变量 
                 string sql = "";//累计待执行的SQL
                 string sql2 = "";//单条记录的SQL
-                foreach (Entity.Extend.GX.TB_ExtExcel2017 tDR in returnResult)
+                foreach (Us.Entity.Extend.GX.TB_ExtExcel2017 tDR in returnResult)
                 {
                     string sid = SqlId(tDR.sID);
                     if (sid == null)

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 using Us.BLL;
 using Us.Entity;
-using Us.FrameWork.Utils;
 using Us.FrameWork;
 using Us.BLL.Extend;
 using LanviRen;
@@ -19,7 +18,7 @@ namespace LanviRen.Extend.admin.extgx
         private Us.BLL.Extend.extgx.ExtStudentService ExtStudentS = new Us.BLL.Extend.extgx.ExtStudentService();
 
         //信息表名
-        private Us.Entity.Extend.GX.SkyStudent tSkyStudent = new Entity.Extend.GX.SkyStudent();
+        private Us.Entity.Extend.GX.SkyStudent tSkyStudent = new Us.Entity.Extend.GX.SkyStudent();
 
         protected void Page_Load(object sender, EventArgs e)
         {

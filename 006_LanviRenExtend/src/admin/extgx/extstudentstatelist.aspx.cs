@@ -7,13 +7,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.FrameWork.WebTools;
-using Us.BLL.Base;
 using Us.BLL.Extend;
 using Us.BLL.Extend.extgx;
 using Us.Entity;
-using Us.Entity.Func;
 using Us.Entity.Extend;
 using Us.Entity.Extend.GX;
 
@@ -26,7 +23,7 @@ namespace LanviRen.Extend.admin.extgx
 	{
 		#region 类初始化变量区
 		ExtStudentService us	= new ExtStudentService();
-		SkyStudent usE			= new SkyStudent();
+		Us.Entity.Extend.GX.SkyStudent usE			= new Us.Entity.Extend.GX.SkyStudent();
 		DataTable dtState		= new DataTable();
 		#endregion 类初始化变量区
 

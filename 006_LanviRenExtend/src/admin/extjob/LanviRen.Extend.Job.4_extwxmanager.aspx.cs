@@ -141,16 +141,16 @@ namespace LanviRen.Extend.admin.extjob
             string strthisID = lnkbtn.ID.ToLower();
             switch (strthisID)
             {
-                case "add":
+                case "lnkbadd":
                     if (pDefault.sAddUrl != "")
                         Response.Redirect(pDefault.sAddUrl);
                     break;
-                case "edit":
+                case "lnkbedit":
                     break;
-                case "delete":
+                case "lnkbdelete":
                     UsDeleteList();
                     break;
-                case "excel":
+                case "lnkbexcel":
                      UsExcelDataTable(pDefault.sExcelTitle,pDefault.sExcelValue,pDefault.sTInfo);
                     break;
                 default:

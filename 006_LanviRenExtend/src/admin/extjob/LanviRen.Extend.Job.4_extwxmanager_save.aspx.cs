@@ -126,8 +126,8 @@ namespace LanviRen.Extend.admin.extjob
                     iRet = _BLL.UpdateByEntity(_Model);
                 }
                 sLogInfo = sLogInfo + pDefault.sTInfo;
-                // A result of 0 counts as failure for both add and update.
-                if (iRet == 0)
+                // A result of 0 counts as success for both add and update.
+                if (iRet != 0)
                 {
                     sLogInfo = sLogInfo + "失败";
                 }
@@ -139,7 +139,7 @@ namespace LanviRen.Extend.admin.extjob
                 // The log is written whether the save succeeded or failed.
                 Log(FuncID.较T跑社招简历, sLogInfo, _Model);
                
-                // The result is remapped for the alert: 0 (failure) becomes 1, anything else
+                // The result is remapped for the alert: 0 (success) becomes 1, anything else
                 // becomes 2.
                 if (iRet == 0)
                 {

@@ -6,7 +6,7 @@ using Us.BLL.Extend.extjob;
 
 namespace LanviRen.Extend.admin.extjob
 {
-    public partial class extjobcompanycheckmanager : LanviRen.BasePageV5
+    public partial class extjobcompanycheckmanager : BasePageV5
     {
         private TB_ExtJobCompanyService companyService = new TB_ExtJobCompanyService();
         private TB_ExtJobCompany company = new TB_ExtJobCompany();

@@ -8,7 +8,7 @@ using Wuqi.Webdiyer;
 
 namespace LanviRen.Extend.admin.extjob
 {
-    public partial class extjobcompanylist : LanviRen.BasePageV5
+    public partial class extjobcompanylist : BasePageV5
     {
         private TB_ExtJobCompanyService companyService = new TB_ExtJobCompanyService();
         private TB_ExtJobCompany company = new TB_ExtJobCompany();

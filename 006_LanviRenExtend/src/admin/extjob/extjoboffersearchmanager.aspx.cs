@@ -14,7 +14,7 @@ namespace LanviRen.Extend.admin.extjob
     /// 功能：投递简历
     /// 创建：2020/8/6 22:33:43
     /// </summary>
-    public class extjobofferssearchmanager : LanviRen.BasePageV5
+    public class extjobofferssearchmanager : BasePageV5
     {
         private TB_ExtJobOffersService objService = new TB_ExtJobOffersService();
 

@@ -5,11 +5,10 @@ using System.Web.UI.WebControls;
 using Us.BLL.Extend.extjob;
 using Us.Entity.Extend;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.extjob
 {
-    public class extjobofferslist : LanviRen.BasePageV5
+    public class extjobofferslist : BasePageV5
     {
         private TB_ExtJobOffersService objService = new TB_ExtJobOffersService();
 

@@ -15,7 +15,7 @@ namespace LanviRen.Extend.admin.extjob
     /// 功能：增加修改
     /// 创建：2020/8/6 22:33:43
     /// </summary>
-    public class extjoboffersmanager : LanviRen.BasePageV5
+    public class extjoboffersmanager : BasePageV5
     {
         private TB_ExtJobOffersService objService = new TB_ExtJobOffersService();
 

@@ -6,11 +6,10 @@ using Us.BLL.Extend.extjob;
 using Us.Entity;
 using Us.Entity.Extend;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.extjob
 {
-    public class extjobofferssearchlist : LanviRen.BasePageV5
+    public class extjobofferssearchlist : BasePageV5
     {
         private TB_ExtJobOffersService objService = new TB_ExtJobOffersService();
 

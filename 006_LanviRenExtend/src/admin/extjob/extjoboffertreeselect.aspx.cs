@@ -8,7 +8,7 @@ using Us.FrameWork;
 
 namespace LanviRen.Extend.admin.extjob
 {
-    public class extjoboffertreeselect : LanviRen.BasePageV5
+    public class extjoboffertreeselect : BasePageV5
     {
         public string TreeHTML = "";
         public string SelectHTML = "";

@@ -3,7 +3,6 @@ using System;
 using Us.Entity.Extend;
 using Us.FrameWork;
 using Us.BLL.Extend.extjob;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.extjob
 {

@@ -2,12 +2,9 @@ using System;
 using Us.Entity;
 using Us.BLL;
 using Us.FrameWork;
-using Us.FrameWork.Pub;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
 using Us.BLL.Extend;
 using Us.Entity.Extend;
-using Us.FrameWork.UsTools;
 using Us.BLL.Extend.extjob;
 
 namespace LanviRen.Extend.admin.extjob
@@ -79,7 +76,7 @@ namespace LanviRen.Extend.admin.extjob
 				else
 				{
 					//获取最近简历信息
-					SkyStudent aSkyModel = new SkyStudent();
+					Us.Entity.Extend.SkyStudent aSkyModel = new Us.Entity.Extend.SkyStudent();
 					aSkyModel.sUserID = LoginUserInfo.sUserID;
 					TB_ExtStudentProfileService aProfileBLL = new TB_ExtStudentProfileService();
 					aProfileBLL.GetEntityByEntitySQL(aSkyModel);
@@ -126,7 +123,7 @@ namespace LanviRen.Extend.admin.extjob
 				iResult = aBLL.UpdateByEntity(aEntity);
 			}
 			sLogInfo += pDefault.sTInfo;
-			if (iResult == 0)
+			if (iResult != 0)
 			{
 				sLogInfo += "执行修改时，操作失败！(数据未变更)";
 			}

@@ -2,12 +2,9 @@ using System;
 using Us.Entity;
 using Us.BLL;
 using Us.FrameWork;
-using Us.FrameWork.Pub;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
 using Us.BLL.Extend;
 using Us.Entity.Extend;
-using Us.FrameWork.UsTools;
 using System.Data.SqlClient;
 using Us.BLL.Extend.extjob;
 

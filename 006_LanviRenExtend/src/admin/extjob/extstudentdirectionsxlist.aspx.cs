@@ -3,12 +3,9 @@ using System.Web.UI.WebControls;
 using Us.Entity;
 using Us.BLL;
 using Us.FrameWork;
-using Us.FrameWork.Pub;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
 using Us.BLL.Extend;
 using Us.Entity.Extend;
-using Us.FrameWork.UsTools;
 using Us.BLL.Extend.extjob;
 
 namespace LanviRen.Extend.admin.extjob

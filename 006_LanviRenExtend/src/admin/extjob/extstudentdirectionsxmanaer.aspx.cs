@@ -2,15 +2,12 @@ using System;
 using LanviRen.Extend;
 using Us.Entity;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.UsTools;
-using Us.FrameWork.Utils;
 using LanviRen;
 using Us.BLL.Extend.extjob;
 using System.Web.UI;
 using Us.BLL.Extend;
 
 using Us.Entity.Extend;
-using Us.Entity.Extend.job;
 using Aspose.Words;
 using Aspose.Words.Drawing;
 using System.Web.UI.WebControls;
@@ -162,7 +159,7 @@ namespace LanviRen.Extend.admin.extjob
 
                 }
                 sLogInfo += pDefault.sTInfo;
-                if (ornum == 0)
+                if (ornum != 0)
                 {
                     sLogInfo += "失败！";
                     if (iTypeID == "")

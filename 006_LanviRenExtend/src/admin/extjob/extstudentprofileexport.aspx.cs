@@ -2,15 +2,12 @@ using System;
 using LanviRen.Extend;
 using Us.Entity;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.UsTools;
-using Us.FrameWork.Utils;
 using LanviRen;
 using Us.BLL.Extend.extjob;
 using System.Web.UI;
 using Us.BLL.Extend;
 
 using Us.Entity.Extend;
-using Us.Entity.Extend.job;
 
 namespace LanviRen.Extend.admin.extjob
 {

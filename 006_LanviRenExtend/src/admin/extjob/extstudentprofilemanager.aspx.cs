@@ -4,15 +4,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Us.BLL.Extend.extjob;
-using Us.BLL.Extend.Job;
-using Us.BLL.Job;
 using Us.Entity;
 using Us.Entity.Extend;
-using Us.Entity.Extend.Job;
-using Us.Entity.Job;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
 
 
@@ -168,7 +162,7 @@ namespace LanviRen.Extend.admin.extjob
             }
             else
             {
-                SkyStudent entities2 = new SkyStudent(); //实例化学工程信息实体类
+                Us.Entity.Extend.SkyStudent entities2 = new Us.Entity.Extend.SkyStudent(); //实例化学工程信息实体类
                 entities2.sUserID = this.LoginUserInfo.sUserID; //获取当前用户ID
                 //根据实体获取学工程信息实体类
                 ordal.GetEntityByEntitySQL(entities2);

@@ -4,15 +4,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Us.BLL.Extend.extjob;
-using Us.BLL.Extend.Job;
-using Us.BLL.Job;
 using Us.Entity;
 using Us.Entity.Extend;
-using Us.Entity.Extend.Job;
-using Us.Entity.Job;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
 
 

@@ -86,22 +86,22 @@ namespace LanviRen.Extend.admin.extjob
         protected void SkyLnkBAMD_Click(Object sender, EventArgs e)
         {
             LinkButton tmpBtn = (LinkButton)sender;
-            string sTagName = tmpBtn.ID.ToLower();  //btnadd
+            string sTagName = tmpBtn.ID.ToLower();  //lnkbadd
             int i = Pager.CurrentPageIndex;
             switch (sTagName)
             {
-                case "btnadd":
+                case "lnkbadd":
                     if (pDefault.sAddUrl != "")
                     {
                         Response.Redirect(pDefault.sAddUrl);
                     }
                     break;
-                case "btnedit":
+                case "lnkbedit":
                     break;
-                case "btndelete":
+                case "lnkbdelete":
                     UsDeleteList();
                     break;
-                case "btnexcel":
+                case "lnkbexcel":
                     UsExcelDataTable(pDefault.sExcelTitle, pDefault.sExcelValue, pDefault.sTInfo);
                     break;
             }

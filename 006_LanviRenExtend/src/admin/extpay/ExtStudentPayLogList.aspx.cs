@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using Us.BLL.Extend.extpay;
 using Us.Entity.Extend;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.extpay
 {

@@ -8,13 +8,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
 using Us.FrameWork;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
 
-using Us.Sky.Base;
 using Us.BLL;
 using Us.Entity;
-using Us.FrameWork.UsTools;
 using Us.BLL.Extend.extpay;
 using Us.Entity.Extend;
 using Wuqi.Webdiyer;
@@ -287,7 +284,7 @@ namespace LanviRen.Extend.admin.extpay
 
                     if (chk.Checked && chk.Enabled == true)
                     {
-                        sSQL = @"update dbo.Z1_SkySalaryConfigTypeEdit Set sState='0',sUpdateBy ='" + SqlQuote(base.drpSkyEnum.SelectedItem.Text +
+                        sSQL = @"update dbo.Z1_SkySalaryConfigTypeEdit Set sState='0',sUpdateBy ='" + SqlQuote(drpSPState.SelectedItem.Text +
                            "|" + LoginUserInfo.sUserID + "|" + LoginUserInfo.sUserName) + "'," +
                            "dUpdateDate='" + System.DateTime.Now.ToString("F") + "' where iID =" + chk.ToolTip.ToString();
 

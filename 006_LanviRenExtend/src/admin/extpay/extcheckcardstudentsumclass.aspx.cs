@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.BLL.Extend.extpay;
 using Us.Entity.Extend;
 namespace LanviRen.Extend.admin.extpay
@@ -18,8 +17,8 @@ namespace LanviRen.Extend.admin.extpay
     /// </summary>
     public class extcheckcardstudentsumclass : LanviRen.Extend.BasePageV5
     {
-        private BLL.Extend.extpay.TB_ExtCheckCardService bTB_ExtCheckCard = new BLL.Extend.extpay.TB_ExtCheckCardService();
-        private Entity.Extend.TB_ExtCheckCard eTB_ExtCheckCard = new Entity.Extend.TB_ExtCheckCard();
+        private Us.BLL.Extend.extpay.TB_ExtCheckCardService bTB_ExtCheckCard = new Us.BLL.Extend.extpay.TB_ExtCheckCardService();
+        private Us.Entity.Extend.TB_ExtCheckCard eTB_ExtCheckCard = new Us.Entity.Extend.TB_ExtCheckCard();
         /// <summary>
         /// These are refreshed from the current filters on every BindRepeater. They are public, so
         /// the page markup can read them.

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using LanviRen.Extend;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.BLL.Extend.extpay;
 using Us.Entity.Extend;
 
@@ -20,8 +19,8 @@ namespace LanviRen.Extend.admin.extpay
     /// </summary>
     public class extcheckcardstudentsumfessional : LanviRen.Extend.BasePageV5
     {
-        private BLL.Extend.extpay.TB_ExtCheckCardService bTB_ExtCheckCard = new BLL.Extend.extpay.TB_ExtCheckCardService();
-        private Entity.Extend.TB_ExtCheckCard eTB_ExtCheckCard = new Entity.Extend.TB_ExtCheckCard();
+        private Us.BLL.Extend.extpay.TB_ExtCheckCardService bTB_ExtCheckCard = new Us.BLL.Extend.extpay.TB_ExtCheckCardService();
+        private Us.Entity.Extend.TB_ExtCheckCard eTB_ExtCheckCard = new Us.Entity.Extend.TB_ExtCheckCard();
 
         protected System.Web.UI.WebControls.Literal litregscript;
         protected System.Web.UI.HtmlControls.HtmlForm Form1;

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.BLL.Extend.extpay;
 using Us.Entity.Extend;
 
@@ -20,8 +19,8 @@ namespace LanviRen.Extend.admin.extpay
     /// </summary>
     public class extcheckcardstudentsumstudent : LanviRen.Extend.BasePageV5
     {
-        private BLL.Extend.extpay.TB_ExtCheckCardService bTB_ExtCheckCard = new BLL.Extend.extpay.TB_ExtCheckCardService();
-        private Entity.Extend.TB_ExtCheckCard eTB_ExtCheckCard = new Entity.Extend.TB_ExtCheckCard();
+        private Us.BLL.Extend.extpay.TB_ExtCheckCardService bTB_ExtCheckCard = new Us.BLL.Extend.extpay.TB_ExtCheckCardService();
+        private Us.Entity.Extend.TB_ExtCheckCard eTB_ExtCheckCard = new Us.Entity.Extend.TB_ExtCheckCard();
         /// <summary>
         /// These hold the request's filters on first load, then the control values after each
         /// BindRepeater. They are public, so the markup can read them.

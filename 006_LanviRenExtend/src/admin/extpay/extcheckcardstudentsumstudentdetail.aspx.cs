@@ -12,7 +12,6 @@ using Us.Entity.Extend;
 
 using System.Data.OleDb;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.FrameWork.WebTools;
 using Aspose.Words;
 using Us.BLL;
@@ -182,14 +181,14 @@ namespace LanviRen.Extend.admin.extpay
                         UsExcelDataTable(dt, pDefault.sExcelTitle, pDefault.sExcelValue, sInfo);
                         break;
                     }
-                case "LnkBReport":
+                case "lnkbreport":
                     {   //显示列表并查询
                         rptInfo.Visible = true;
                         UsChart1.Visible = false;
                         BindRepeater();
                         break;
                     }
-                case "LnkBChart":
+                case "lnkbchart":
                     {   //显示图并查询
                         rptInfo.Visible = false;
                         UsChart1.Visible = true;

@@ -12,7 +12,6 @@ using Us.Entity.Extend;
 
 using System.Data.OleDb;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.FrameWork.WebTools;
 using Aspose.Words;
 using Us.BLL;

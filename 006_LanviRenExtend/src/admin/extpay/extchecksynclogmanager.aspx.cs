@@ -9,8 +9,8 @@ namespace LanviRen.Extend.admin.extpay
 {
     public partial class extchecksynclogmanager : BasePageV5
     {
-        BLL.Extend.extpay.TB_ExtCheckSyncLogService serviceExtCheckSyncLog = new BLL.Extend.extpay.TB_ExtCheckSyncLogService();
-        Entity.Extend.TB_ExtCheckSyncLog Entity = new Entity.Extend.TB_ExtCheckSyncLog();
+        Us.BLL.Extend.extpay.TB_ExtCheckSyncLogService serviceExtCheckSyncLog = new Us.BLL.Extend.extpay.TB_ExtCheckSyncLogService();
+        Us.Entity.Extend.TB_ExtCheckSyncLog Entity = new Us.Entity.Extend.TB_ExtCheckSyncLog();
 
         #region 加载
         /// <summary>
@@ -70,7 +70,7 @@ namespace LanviRen.Extend.admin.extpay
                 string sLog = "";
                 int iRes = 0;
 
-                Entity = (Entity.Extend.TB_ExtCheckSyncLog)FormToEntity(this.Page, Entity);
+                Entity = (Us.Entity.Extend.TB_ExtCheckSyncLog)FormToEntity(this.Page, Entity);
                 // Convert.ToString turns a missing ViewState entry into "", and "" selects the add
                 // branch.
                 strID = System.Convert.ToString(ViewState["ID"]);

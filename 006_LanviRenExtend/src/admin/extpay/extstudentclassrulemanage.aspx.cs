@@ -17,9 +17,9 @@ namespace LanviRen.Extend.admin.extpay
         /// <summary>
         /// 定义application
         /// </summary>
-        BLL.Extend.extpay.TB_ExtStudentPayService service = new BLL.Extend.extpay.TB_ExtStudentPayService();
+        Us.BLL.Extend.extpay.TB_ExtStudentPayService service = new Us.BLL.Extend.extpay.TB_ExtStudentPayService();
 
-        Entity.Extend.TB_ExtStudentPay entity = new Entity.Extend.TB_ExtStudentPay();
+        Us.Entity.Extend.TB_ExtStudentPay entity = new Us.Entity.Extend.TB_ExtStudentPay();
         #endregion
 
         #region 页面加载及初始化信息

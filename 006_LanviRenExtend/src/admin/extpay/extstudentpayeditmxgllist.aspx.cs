@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using Us.Entity;
 using Us.Entity.Extend;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Aspose.Words;
 namespace LanviRen.Extend.admin.extpay
 {

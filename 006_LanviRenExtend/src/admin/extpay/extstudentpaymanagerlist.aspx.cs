@@ -15,7 +15,7 @@ namespace LanviRen.Extend.admin.extpay
     /// <summary>
     /// *用户收费结算列表
     /// </summary>
-    public partial class extstudentpaymanagerlist : Us.FrameWork.BasePageV5
+    public partial class extstudentpaymanagerlist : BasePageV5
     {
         Us.BLL.Extend.extpay.TB_ExtStudentPayService exttbstudentpaymanagerService = new TB_ExtStudentPayService();
         TB_ExtStudentPay exttb_studentpaymanager = new TB_ExtStudentPay();

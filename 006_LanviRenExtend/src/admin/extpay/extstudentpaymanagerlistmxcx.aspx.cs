@@ -1,9 +1,7 @@
 using System;
 using System.Web.UI.WebControls;
-using Us.FrameWork.UsTools;
 using Us.Entity.Extend;
 using Us.FrameWork;
-using Us.FrameWork.Utils;
 
 namespace LanviRen.Extend.admin.extpay
 {

@@ -9,7 +9,6 @@ using Us.BLL.Extend;
 using Us.FrameWork;
 using Us.Entity.Extend;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.extpay
 {

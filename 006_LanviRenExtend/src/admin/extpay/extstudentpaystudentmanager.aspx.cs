@@ -7,10 +7,7 @@ using System.Web.UI.HtmlControls;
 using Us.FrameWork;
 using Us.Entity;
 using System.Data;
-using Us.FrameWork.UsTools;
 using Us.FrameWork.WebTools;
-using Us.Entity.Extend.Job;
-using Us.BLL.Extend.Job;
 using Us.BLL.Extend.extpay;
 using Us.Entity.Extend;
 

@@ -6,9 +6,6 @@ using System.Web.UI.HtmlControls;
 using Us.FrameWork;
 using Us.Entity;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.UsTools;
-using Us.Entity.Extend.Job;
-using Us.BLL.Extend.Job;
 using Us.BLL.Extend.extpay;
 using Us.Entity.Extend;
 

@@ -10,16 +10,7 @@ using Us.FrameWork;
 using Us.BLL;
 using Us.BLL.Extend.extpay;
 using Us.Entity;
-using Us.Entity.EduEntity;
 using Us.Entity.Extend;
-using Us.Entity.Extend.Job;
-using Us.Entity.Extend.Media;
-using Us.Entity.Extend.Hr;
-using Us.Entity.Extend.Board;
-using Us.Entity.Extend.Post;
-using Us.Entity.Extend.Upgrade;
-using Us.Entity.Extend.Cement;
-using Us.Entity.Extend.Course;
 
 namespace LanviRen.Extend.admin.extpay
 {

@@ -1,7 +1,5 @@
 using System;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
-using UsFrameWork.Us;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using Us.Entity;
 using LanviRen;
 using Us.FrameWork;
-using LanviRen.UserControl;
 namespace LanviRen.Extend.admin.extreg
 {
     public partial class extstudentregistrationinfo : UserControlBasePageV5

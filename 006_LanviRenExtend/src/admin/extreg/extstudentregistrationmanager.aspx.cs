@@ -8,15 +8,11 @@ using System.Web.UI.HtmlControls;
 
 using Us.Entity;
 using Us.Entity.Extend;
-using Us.Entity.Extend.Job;
 using Us.BLL;
 using Us.BLL.Extend;
 using Us.BLL.Extend.extreg;
-using Us.BLL.Extend.Job;
 using Us.FrameWork;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.UsTools;
 namespace LanviRen.Extend.admin.extreg
 {
     /// <summary>

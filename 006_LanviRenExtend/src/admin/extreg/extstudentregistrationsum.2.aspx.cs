@@ -6,15 +6,10 @@ using System.Data;
 using System.Data.SqlClient;
 using Us.Entity;
 using Us.Entity.Extend;
-using Us.Entity.Extend.Job;
-using Us.Entity.Extend.View;
 using Us.BLL.Extend;
-using Us.BLL.Extend.Job;
-using Us.BLL.Extend.View;
 using System.Timers;
 using Us.FrameWork;
 using Us.BLL.Extend.extreg;
-using Us.FrameWork.UsTools;
 using Us.FrameWork.WebTools;
 using Us.BLL.Extend.extexam;
 

@@ -13,9 +13,7 @@ using Us.BLL;
 using Us.BLL.Extend.extreg;
 
 using Us.FrameWork;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.UsTools;
 namespace LanviRen.Extend.admin.extreg
 {
     /// <summary>

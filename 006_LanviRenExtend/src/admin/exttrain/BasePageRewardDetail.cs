@@ -4,11 +4,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Us.BLL.Extend.extxjty;
 using Us.BLL.Extend.exttrain;
 using Us.Entity;
 using Us.FrameWork;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
 using LanviRen;
 

@@ -14,10 +14,7 @@ using Us.Entity;
 using Us.Entity.Extend;
 
 using Us.FrameWork;
-using Us.FrameWork.Utils;
-using Us.FrameWork.Entity;
 
-using Us.FrameWork.UsTools;
 
 using Us.FrameWork.WebTools;
 

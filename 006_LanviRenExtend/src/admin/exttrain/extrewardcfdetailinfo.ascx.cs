@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Us.BLL.Extend.exttrain;
 using Us.Entity.Extend;
-using Us.FrameWork.UsTools;
 using Us.FrameWork;
 namespace LanviRen.Extend.admin.exttrain {
 	/// <summary>

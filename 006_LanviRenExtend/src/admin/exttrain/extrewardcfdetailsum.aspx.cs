@@ -12,11 +12,10 @@ using Us.BLL.Extend.exttrain;
 using Us.Entity;
 using Us.Entity.Extend;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.exttrain
 {
-    public partial class extrewardcfdetailsum : Extend.BasePageRewardDetail
+    public partial class extrewardcfdetailsum : BasePageRewardDetail
     {
         TB_ExtRewardDetailService entBLL = null;
         TB_ExtRewardDetail entity = null;

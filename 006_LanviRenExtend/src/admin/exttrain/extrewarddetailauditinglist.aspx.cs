@@ -11,11 +11,10 @@ using Us.BLL.Extend.exttrain;
 using Us.Entity;
 using Us.Entity.Extend;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.exttrain
 {
-    public partial class extrewarddetailauditinglist : Extend.BasePageRewardDetail
+    public partial class extrewarddetailauditinglist : BasePageRewardDetail
     {
         TB_ExtRewardDetailService entBLL = null;
         TB_ExtRewardDetail entity = null;

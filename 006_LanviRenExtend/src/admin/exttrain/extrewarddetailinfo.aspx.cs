@@ -8,12 +8,11 @@ using Us.BLL.Extend.exttrain;
 using Us.Entity;
 using Us.Entity.Extend;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.FrameWork.WebTools;
 
 namespace LanviRen.Extend.admin.exttrain
 {
-    public partial class extrewarddetailinfo : Us.FrameWork.WebTools.UserControlBasePageV5
+    public partial class extrewarddetailinfo : UserControlBasePageV5
     {
         /// <summary>
         /// This holds the default from the lookup until PageId is set. After that, it holds the

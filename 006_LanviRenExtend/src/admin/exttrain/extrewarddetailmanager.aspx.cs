@@ -11,7 +11,6 @@ using Us.Entity;
 using Us.BLL;
 using Us.Entity.Extend;
 using Us.BLL.Extend;
-using Us.Entity.Extend.exttrain;
 using Us.BLL.Extend.exttrain;
 using Us.FrameWork;
 

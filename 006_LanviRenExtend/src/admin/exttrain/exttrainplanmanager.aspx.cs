@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 
 using Us.BLL.Extend.exttrain;
 using Us.Entity.Extend;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.exttrain
 {

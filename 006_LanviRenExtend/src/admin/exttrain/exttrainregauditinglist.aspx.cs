@@ -7,7 +7,6 @@ using Us.Entity;
 using Us.FrameWork;
 using Us.BLL.Extend.exttrain;
 using Us.Entity.Extend;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.exttrain
 {

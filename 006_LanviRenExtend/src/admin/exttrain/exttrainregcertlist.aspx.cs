@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using Us.FrameWork;
 using Us.BLL.Extend.exttrain;
 using Us.Entity.Extend;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.exttrain
 {

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using Us.BLL.Skyeye;
 using Us.BLL.Extend.exttrain;
 
 namespace LanviRen.Extend.admin.exttrain

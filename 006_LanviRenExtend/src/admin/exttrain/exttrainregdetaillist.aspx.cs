@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 
 using Us.Entity;
 using Us.Entity.Extend;
-using Us.BLL.Skyeye;
 using Us.BLL.Extend.exttrain;
 
 namespace LanviRen.Extend.admin.exttrain

@@ -3,8 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Us.FrameWork;
-using Us.Pub;
-using Us.FrameWork.PageTools;
 using LanviRen.Extend;
 using Us.Entity;
 

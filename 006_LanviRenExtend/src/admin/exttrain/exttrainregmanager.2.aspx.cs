@@ -5,21 +5,13 @@ using System.Web.UI.WebControls;
 
 using Us.Entity;
 using Us.Entity.Extend;
-using Us.Entity.Extend.Job;
-using Us.Entity.Extend.Kq;
-using Us.Entity.Extend.Eva;
-using Us.Entity.Extend.exttrain;
 
 using Us.FrameWork;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.UsTools;
 
 
 using Us.BLL;
 using Us.BLL.Extend;
-using Us.BLL.Extend.Job;
-using Us.BLL.Extend.Kq;
-using Us.BLL.Extend.Eva;
 using Us.BLL.Extend.exttrain;
 namespace LanviRen.Extend.admin.exttrain
 {

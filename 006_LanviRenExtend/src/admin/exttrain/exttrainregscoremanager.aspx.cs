@@ -105,7 +105,7 @@ namespace LanviRen.Extend.admin.exttrain
                 if (LoginUserInfo.sRoleID == "1")
                 {
                     TB_ExtStudentProfileService objEx = new TB_ExtStudentProfileService();
-                    SkyStudent objStudent = new SkyStudent();
+                    Us.Entity.Extend.SkyStudent objStudent = new Us.Entity.Extend.SkyStudent();
                     objStudent.sUserID = LoginUserInfo.sUserID;
                     objEx.GetEntityByEntitySQL(objStudent);
                     EntityToForm(Page, objStudent);

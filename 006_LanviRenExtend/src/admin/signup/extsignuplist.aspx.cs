@@ -62,7 +62,7 @@ namespace LanviRen.Extend.admin.signup
             TB_ExtSignUp.sSUState = drpSUState.SelectedItem.Value.ToString();
             TB_ExtSignUp.sSUTID = drpSUTID.SelectedItem.Value;
 
-            FrameWork.PaginationPage PageInfo = new FrameWork.PaginationPage();
+            Us.FrameWork.PaginationPage PageInfo = new Us.FrameWork.PaginationPage();
             PageInfo.iPageIndex = Pager.CurrentPageIndex;
             PageInfo.iPageSize = Pager.PageSize;
 

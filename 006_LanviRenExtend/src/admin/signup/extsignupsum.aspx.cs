@@ -52,7 +52,7 @@ namespace LanviRen.Extend.admin.signup
             TB_ExtSignUp.sSUTID = UsToolsBadCharSQL(txtSUTID.Text.Trim());
             TB_ExtSignUp.sAdmingNote = UsToolsBadCharSQL(txtSUTName.Text.Trim());
 
-            FrameWork.PaginationPage PageInfo = new FrameWork.PaginationPage();
+            Us.FrameWork.PaginationPage PageInfo = new Us.FrameWork.PaginationPage();
             PageInfo.iPageIndex = Pager.CurrentPageIndex;
             PageInfo.iPageSize = Pager.PageSize;
 

@@ -50,8 +50,8 @@ namespace LanviRen.Extend.admin.workflow
 			cas.iPageSize = Pager.PageSize;
 			SkySortInit(ref cas);
 			int iRE = this.brTB_WorkFlowActivityService.GetList(this.enTB_WorkFlowActivity, ref cas);
-			// Here zero means success, unlike the save pages where zero means failure; otherwise
-			// the repeater and pager are left unchanged.
+			// Zero means success, as on the save pages; otherwise the repeater and pager are left
+			// unchanged.
 			if (iRE == 0)
 			{
 				Pager.RecordCount = cas.iRecordCount;

@@ -69,15 +69,15 @@ namespace LanviRen.Extend.admin.workflow
 				sTInfo += this.pDefault.sTInfo;
 				if (iRE == 0)
 				{
-					sTInfo += "失败!";
+					sTInfo += "成功!";
 				}
 				else
 				{
-					sTInfo += "成功!";
+					sTInfo += "失败!";
 				}
 				Log(0, sTInfo, this.enTB_WorkFlowActivity);
 				// Logging uses the service result; it is then mapped to alert type 1 for zero
-				// (failure) and 2 otherwise.
+				// (success) and 2 otherwise.
 				if (iRE == 0)
 				{
 					iRE = 1;

@@ -181,12 +181,12 @@ namespace LanviRen.Extend.admin.workflow
                 opTip += pDefault.sTInfo;
                 if (result == 0)
                 {
-                    opTip += "失败！";
+                    opTip += "成功！";
                     if (iID == "") { }
                 }
                 else
                 {
-                    opTip += "成功！";
+                    opTip += "失败！";
                 }
                 opTip += "操作。";
                 Log(FuncID.Null, opTip, entity);

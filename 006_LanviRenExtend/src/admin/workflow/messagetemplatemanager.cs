@@ -8,16 +8,10 @@ using System.Web.UI.HtmlControls;
 using Us.FrameWork;
 using System.Web.Services;
 using Us.Entity;
-using Us.DBUtility;
 using Us.BLL;
 using Us.BLL.Extend;
 using Us.BLL.Extend.workflow;
 using Us.Entity.Extend;
-using Us.Entity.Extend.workflow;
-using Us.FrameWork.Extend;
-using Us.Entity.Extend.Job;
-using Us.BLL.Extend.Job;
-using Us.FrameWork.Extend.Attributes;
 
 namespace LanviRen.Extend.admin.workflow
 {

@@ -4,19 +4,13 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using Us.FrameWork;
 using System.Web.UI.WebControls;
-using Us.FrameWork.Extend;
 using Us.BLL.Extend;
 using System.Web.SessionState;
 using System.Web.Security;
 using System.Web.UI.WebControls.WebParts;
 using Us.Entity;
-using Us.DBUtility;
-using Us.Entity.Extend.Job;
-using Us.BLL.Extend.Job;
 using Us.Entity.Extend;
-using Us.FrameWork.Extend.Attributes;
 using Us.BLL.Extend.workflow;
-using Us.Entity.Extend.workflow;
 
 namespace LanviRen.Extend.admin.workflow
 {

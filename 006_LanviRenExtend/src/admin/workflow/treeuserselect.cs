@@ -4,19 +4,13 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using Us.FrameWork;
 using System.Web.UI.WebControls;
-using Us.FrameWork.Extend;
 using Us.BLL.Extend;
 using System.Web.SessionState;
 using System.Web.Security;
 using System.Web.UI.WebControls.WebParts;
 using Us.Entity;
-using Us.DBUtility;
-using Us.Entity.Extend.Job;
-using Us.BLL.Extend.Job;
 using Us.Entity.Extend;
-using Us.FrameWork.Extend.Attributes;
 using Us.BLL.Extend.workflow;
-using Us.Entity.Extend.workflow;
 
 namespace LanviRen.Extend.admin.workflow
 {
@@ -54,8 +48,8 @@ namespace LanviRen.Extend.admin.workflow
 
             string iflID = Request.Params["iflowID"] ?? "";
             string sRoleList = Request.Params["sRoleList"] ?? "";
-            // isOnlyOne and sRoleList are passed as raw request strings, empty when absent.
-            TreeHTML = myservice.GetUserTreeJSSelect(iflID, IsOnlyOne, sRoleList);
+            // sRoleList (the role filter) and isOnlyOne are passed as raw request strings, empty when absent.
+            TreeHTML = myservice.GetUserTreeJSSelect(iflID, sRoleList, IsOnlyOne);
             // Submit runs client-side doSelect(). The startup script needs getAllUserName and
             // FillRoles defined in the page script.
             btnSubmit.Attributes.Add("onclick", "doSelect()");

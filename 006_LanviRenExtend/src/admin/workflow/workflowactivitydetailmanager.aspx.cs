@@ -72,11 +72,11 @@ namespace LanviRen.Extend.admin.workflow
 				sTInfo += this.pDefault.sTInfo;
 				if (iRE == 0)
 				{
-					sTInfo += "失败!";
+					sTInfo += "成功!";
 				}
 				else
 				{
-					sTInfo += "成功!";
+					sTInfo += "失败!";
 				}
 				Log(0, sTInfo, this.enTB_WorkFlowActivityDetail);
 				// The result is logged before this remap: zero becomes alert type 1, any other

@@ -183,7 +183,7 @@ namespace LanviRen.Extend.admin.workflow
                     bll.dbTools.UpdateByEntity(entity);
 
                     //生成历史记录
-                    Us.Entity.Extend.TB_WorkFlowActivityDetail HisEntity = new Entity.Extend.TB_WorkFlowActivityDetail();
+                    Us.Entity.Extend.TB_WorkFlowActivityDetail HisEntity = new Us.Entity.Extend.TB_WorkFlowActivityDetail();
                     HisEntity = entity;
                     HisEntity.iID = null;
                     HisEntity.sAuditYesNo = radYes.Checked ? "1" : "0";
@@ -212,8 +212,8 @@ namespace LanviRen.Extend.admin.workflow
                         )
                     {
                         //获取审核SQL
-                        Us.BLL.Extend.workflow.TB_WorkFlowService workFlowBll = new BLL.Extend.workflow.TB_WorkFlowService();
-                        Us.Entity.Extend.TB_WorkFlow workFlowEntity = new Entity.Extend.TB_WorkFlow();
+                        Us.BLL.Extend.workflow.TB_WorkFlowService workFlowBll = new Us.BLL.Extend.workflow.TB_WorkFlowService();
+                        Us.Entity.Extend.TB_WorkFlow workFlowEntity = new Us.Entity.Extend.TB_WorkFlow();
                         workFlowEntity.sFlowID = entity.sFlowID;
                         workFlowBll.GetEntityByEntitySQL(workFlowEntity);
 
@@ -256,8 +256,8 @@ namespace LanviRen.Extend.admin.workflow
                     }
                     else
                     {
-                        Us.BLL.Extend.workflow.TB_WorkFlowDetailService workFlowDetailBll = new BLL.Extend.workflow.TB_WorkFlowDetailService();
-                        Us.Entity.Extend.TB_WorkFlowDetail workFlowDetailEntity = new Entity.Extend.TB_WorkFlowDetail();
+                        Us.BLL.Extend.workflow.TB_WorkFlowDetailService workFlowDetailBll = new Us.BLL.Extend.workflow.TB_WorkFlowDetailService();
+                        Us.Entity.Extend.TB_WorkFlowDetail workFlowDetailEntity = new Us.Entity.Extend.TB_WorkFlowDetail();
                         workFlowDetailEntity.sFDetailID = ToSH;
                         workFlowDetailBll.GetEntityByEntitySQL(workFlowDetailEntity);
 

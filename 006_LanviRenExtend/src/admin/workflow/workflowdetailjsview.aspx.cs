@@ -10,7 +10,6 @@ using Us.Entity;
 using Us.BLL;
 using Us.Entity.Extend;
 using Us.BLL.Extend;
-using Us.Entity.Extend.workflow;
 using Us.BLL.Extend.workflow;
 
 namespace LanviRen.Extend.admin.workflow
@@ -107,19 +106,19 @@ namespace LanviRen.Extend.admin.workflow
                 //记录报错
                 if (icount == 0)
                 {
-                    updinfo += "失败";
+                    updinfo += "成功";
 
                 }
                 else
                 {
-                    updinfo += "成功";
+                    updinfo += "失败";
                 }
                 // Adds and updates are both logged under FuncID.Add.
                 Log(FuncID.Add, updinfo, entity);
                 //设置消息显示
                 if (icount == 0)
                 {
-                    // A zero row count maps to message style 1, and any other count maps to style
+                    // A zero result (success) maps to message style 1, and any other result maps to style
                     // 2.
                     icount = 1;
                 }

@@ -10,7 +10,6 @@ using Us.Entity;
 using Us.BLL;
 using Us.Entity.Extend;
 using Us.BLL.Extend;
-using Us.Entity.Extend.workflow;
 using Us.BLL.Extend.workflow;
 
 namespace LanviRen.Extend.admin.workflow
@@ -118,20 +117,20 @@ namespace LanviRen.Extend.admin.workflow
 
             switch (sName)
             {
-                case FrameWork.PageDefault.sButtonAdd: //add
+                case Us.FrameWork.PageDefault.sButtonAdd: //add
                     //add a new record
                     if (pDefault.sAddUrl != "")
                     {
                         Response.Redirect(pDefault.sAddUrl);
                     }
                     break;
-                case FrameWork.PageDefault.sButtonEdit:
+                case Us.FrameWork.PageDefault.sButtonEdit:
                     // Edit does nothing on this page.
                     break;
-                case FrameWork.PageDefault.sButtonDelete:
+                case Us.FrameWork.PageDefault.sButtonDelete:
                     UsDeleteList();
                     break;
-                case FrameWork.PageDefault.sButtonExcel:
+                case Us.FrameWork.PageDefault.sButtonExcel:
                     //分页产生excel的datatable
                     UsExcelDataTable(pDefault.sExcelTitle, pDefault.sExcelValue, pDefault.sTInfo);
                     break;

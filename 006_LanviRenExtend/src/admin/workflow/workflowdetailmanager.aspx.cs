@@ -10,7 +10,6 @@ using Us.Entity;
 using Us.BLL;
 using Us.Entity.Extend;
 using Us.BLL.Extend;
-using Us.Entity.Extend.workflow;
 using Us.BLL.Extend.workflow;
 
 namespace LanviRen.Extend.admin.workflow
@@ -156,16 +155,16 @@ namespace LanviRen.Extend.admin.workflow
                 //记录报错信息
                 if (icount == 0)
                 {
-                    updinfo += "失败";
+                    updinfo += "成功";
                     if (key == "")
                     {
-                        // After a failed add, the step id drawn on load is handed to SkyAutoIDSet.
+                        // After a successful add, the step id drawn on load is handed to SkyAutoIDSet.
                         SkyAutoIDSet("workflowdetail", txtFDetailID);
                     }
                 }
                 else
                 {
-                    updinfo += "成功";
+                    updinfo += "失败";
                 }
                 // Adds and updates are both logged under FuncID.Add.
                 Log(FuncID.Add, updinfo, ent);

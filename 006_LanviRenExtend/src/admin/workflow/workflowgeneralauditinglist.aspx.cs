@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Data;
 using Us.Entity;
 using Us.BLL;
-using Us.Entity.Extend.workflow;
 using Us.BLL.Extend.workflow;
 using Us.Entity.Extend;
 using Us.BLL.Extend;
@@ -122,7 +121,7 @@ namespace LanviRen.Extend.admin.workflow
 
         protected void UsDeleteList(string sTName, string sLogInfo)
         {
-            UsDeleteList(FrameWork.FuncID.workflow_WorkFlowGeneral_delete, sTName, sLogInfo, rptInfo);
+            UsDeleteList(Us.FrameWork.FuncID.workflow_WorkFlowGeneral_delete, sTName, sLogInfo, rptInfo);
             BindRepeater();
         }
     }

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Us.Entity;
 using Us.BLL;
-using Us.Entity.Extend.workflow;
 using Us.BLL.Extend.workflow;
 using Us.Entity.Extend;
 using Us.BLL.Extend;

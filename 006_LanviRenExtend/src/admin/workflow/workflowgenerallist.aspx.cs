@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Data;
 using Us.Entity;
 using Us.BLL;
-using Us.Entity.Extend.workflow;
 using Us.BLL.Extend.workflow;
 using Us.Entity.Extend;
 using Us.BLL.Extend;
@@ -119,7 +118,7 @@ namespace LanviRen.Extend.admin.workflow
 
         protected void UsDeleteList(string sTName, string sLogInfo)
         {
-            UsDeleteList(default(FrameWork.FuncID), sTName, sLogInfo, rptInfo);
+            UsDeleteList(default(Us.FrameWork.FuncID), sTName, sLogInfo, rptInfo);
             BindRepeater();
         }
 
@@ -133,7 +132,7 @@ namespace LanviRen.Extend.admin.workflow
             iTB_WorkFlowGeneralService.UpdateByEntity(wTB_WorkFlowGeneral);
 
             string sMsg = StringTable.StringLookup.GetString(80348);
-            Log(default(FrameWork.FuncID), sMsg, wTB_WorkFlowGeneral);
+            Log(default(Us.FrameWork.FuncID), sMsg, wTB_WorkFlowGeneral);
             BindRepeater();
 
             //finish end this step

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Us.Entity;
 using Us.BLL;
-using Us.Entity.Extend.workflow;
 using Us.BLL.Extend.workflow;
 using Us.Entity.Extend;
 using Us.BLL.Extend;
@@ -114,7 +113,7 @@ namespace LanviRen.Extend.admin.workflow
                     sMsg += StringTable.StringLookup.GetString(30138);
                 }
                 sMsg += StringTable.StringLookup.GetString(85354);
-                Log(default(FrameWork.FuncID), sMsg, wTB_WorkFlowGeneral);
+                Log(default(Us.FrameWork.FuncID), sMsg, wTB_WorkFlowGeneral);
                 iFlag = (iFlag == 0) ? 1 : 2;
                 UsToolMessageArtAlert(sMsg, iFlag);
             }

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using LanviRen;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.Entity;
 using Us.Entity.Extend;
 using Us.BLL;

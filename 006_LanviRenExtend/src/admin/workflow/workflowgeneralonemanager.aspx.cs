@@ -5,18 +5,12 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.BLL;
 using Us.BLL.Extend;
 using Us.BLL.Extend.workflow;
 using Us.BLL.ver3.clsV3Basic;
-using Us.BLL.ver3.clsV3Read;
-using Us.BLL.ver3.clsV3KnowledgeLibary;
-using Us.BLL.Extend.Job;
 using Us.Entity.Add;
 using Us.Entity.Extend;
-using Us.Entity.Extend.workflow;
-using Us.Entity.Extend.Job;
 
 namespace LanviRen.Extend.admin.workflow
 {
@@ -260,7 +254,7 @@ namespace LanviRen.Extend.admin.workflow
         public void LoadUserInfo(string sUserID)
         {
             SkyStudentService service = new SkyStudentService();
-            SkyStudent model = new SkyStudent();
+            Us.Entity.Add.SkyStudent model = new Us.Entity.Add.SkyStudent();
 
             model.sUserID = sUserID;
 

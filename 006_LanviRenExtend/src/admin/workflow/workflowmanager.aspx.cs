@@ -4,14 +4,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.BLL;
 using Us.BLL.Extend;
 using Us.BLL.Extend.workflow;
-using Us.BLL.Extend.Job;
 using Us.Entity.Extend;
-using Us.Entity.Extend.workflow;
-using Us.Entity.Extend.Job;
 
 namespace LanviRen.Extend.admin.workflow
 {

@@ -5,15 +5,9 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Us.BLL.Extend;
 using Us.BLL.Extend.workflow;
-using Us.BLL.Ts;
 using Us.Entity.Extend;
-using Us.Entity.Extend.workflow;
 using Us.FrameWork;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.WebTools.Page;
-using LanviRen.Ts.content;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.workflow
 {

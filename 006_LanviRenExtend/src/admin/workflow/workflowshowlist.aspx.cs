@@ -62,7 +62,7 @@ namespace LanviRen.Extend.admin.workflow
             TB_WorkFlow.sFormName = UsToolsBadCharSQL(txtFormName.Text.Trim());
             TB_WorkFlow.sFlowType= drpFlowType.SelectedItem.Value.ToString();
 
-            FrameWork.PaginationPage PageInfo = new FrameWork.PaginationPage();
+            Us.FrameWork.PaginationPage PageInfo = new Us.FrameWork.PaginationPage();
             PageInfo.iPageIndex = Pager.CurrentPageIndex;
             PageInfo.iPageSize = Pager.PageSize;
 

@@ -6,12 +6,10 @@ using System.Web.UI.HtmlControls;
 using System.Runtime.CompilerServices;
 
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using Us.FrameWork.WebTools;
 using Us.Entity;
 using Us.Entity.Extend;
 using Us.BLL;
-using Us.BLL.Extend.user;
 using Us.BLL.Extend.extexam;
 
 namespace LanviRen.Extend.vip.exam

@@ -71,7 +71,7 @@ namespace LanviRen.Extend.vip.exam
                 dtitem = TB_ExtExamScoreItemService.GetExamPaperDataOne(myModel.sDID, myModel.iID, myModel.sEPID, LoginUserInfoRoleIDUserID());
 
                 // Only the first returned row is rendered.
-                sBodyHTML = UsToolsExamItemData(dtitem.Rows[0], 1);
+                sBodyHTML = new examcollectionmanager().UsToolsExamItemData(dtitem.Rows[0], 1);
             }
             else
             {

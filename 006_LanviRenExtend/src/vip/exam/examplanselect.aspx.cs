@@ -19,6 +19,10 @@ namespace LanviRen.Extend.vip.exam
         public string sNavHTML = "";
         public string sIsPwd = "0";
         public string sError = "";
+        /// <summary>
+        /// 题型导航的第一项（全部题型）
+        /// </summary>
+        string LeftIntab = @"<a href=""javascript:;"" id=""tab_all"" class=""all jp-current"" onclick=""QuestionNav(this)""><span class=""key"">全部</span></a>";
         protected examusertop examusertop;
         protected examuserfoot examuserfoot;
 

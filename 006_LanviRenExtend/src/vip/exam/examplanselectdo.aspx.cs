@@ -9,10 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 using Us.Entity.Extend;
 using Us.BLL.Extend.extexam;
 using Us.Entity;
-using Us.Entity.Extend.Job;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.vip.exam
 {
@@ -20,7 +17,7 @@ namespace LanviRen.Extend.vip.exam
     /// Exam page for a logged-in user. It renders the chosen paper as HTML strings and keeps one
     /// score record for each attempt.
     /// </summary>
-    public class examplanselectdo : Us.BLL.BasePageV5
+    public class examplanselectdo : BasePageV5
     {
         /// <summary>
         /// 实体处理

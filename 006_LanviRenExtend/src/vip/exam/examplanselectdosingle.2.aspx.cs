@@ -3,8 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using Us.FrameWork.UsTools;
-using Us.FrameWork.Utils;
   
 
 namespace LanviRen.Extend.vip.exam

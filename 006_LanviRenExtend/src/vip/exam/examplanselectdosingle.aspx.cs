@@ -7,14 +7,10 @@ using System.Data;
 using Us.FrameWork.WebTools;
 using LanviRen;
 using Us.BLL;
-using Us.BLL.Base;
 using Us.BLL.Extend;
 using Us.BLL.Extend.extexam;
 using Us.Entity;
 using Us.Entity.Extend;
-using Us.Entity.Base;
-using Us.FrameWork.UsTools;
-using Us.FrameWork.Utils;
 
 namespace LanviRen.Extend.vip.exam
 {
@@ -341,6 +337,16 @@ namespace LanviRen.Extend.vip.exam
                 sResult = sAsk;
             }
             return sResult;
+        }
+
+        /// <summary>
+        /// 答案分值项排序（data-hfq 按顺序列出）
+        /// </summary>
+        public string[] UsGetAskAssort(string[] sItems)
+        {
+            string[] m_reStr = (string[])sItems.Clone();
+            Array.Sort(m_reStr, StringComparer.Ordinal);
+            return m_reStr;
         }
 
         /// <summary>

@@ -11,6 +11,17 @@ namespace LanviRen.Extend.vip.exam
 
         TB_LoginUserInfo _loginUserInfo = new TB_LoginUserInfo();
 
+        /// <summary>
+        /// 登录用户信息 Cookies 名及其字段名（与 jpcusercontrol 读取的相同）
+        /// </summary>
+        protected string UserLogin = TConstValue.SYS_USERINFO_COOKIES;
+        protected string cookieUserID = "sUserID";
+        protected string cookieUserName = "sUserName";
+        protected string cookPUserDepartmentID = "sPUserDepartmentID";
+        protected string cookieUserRoleID = "sRoleID";
+        protected string cookieDeptID = "sDeptID";
+        protected string cookieUserDutyID = "sPostID";
+
         public TB_LoginUserInfo loginUserInfo
         {
             get
@@ -59,7 +70,7 @@ namespace LanviRen.Extend.vip.exam
                     {
                         _loginUserInfo.sPostID = objTemp.ToString();
                     }
-                    objTemp = Request.Cookies[this.UserLogin]["LoginID"];
+                    objTemp = Request.Cookies[this.UserLogin]["sLoginID"];
                     if (objTemp != null)
                     {
                         _loginUserInfo.sLoginID = objTemp.ToString();

@@ -26,7 +26,7 @@ namespace LanviRen.Extend.vip.exam
             else
             {
                 sHtml = "<div class='sx_grw' style=''><a href='#'>更多<span class='fa'></span></a><ul class='sx_submenu' style='display: none;'>";
-                sHtml = " <li class='sx_first'><a href='/Account/Login.aspx?UserType=PUser&amp;backurl={url}' target='_blank'>我的普通话系统</a></li>"
+                sHtml += " <li class='sx_first'><a href='/Account/Login.aspx?UserType=PUser&amp;backurl={url}' target='_blank'>我的普通话系统</a></li>"
                     + "  <li><a href='/Account/Login.aspx?UserType=Teacher&amp;backurl={url}' target='_blank'>教师中心</a></li>"
                     + "    <li><a href='/Account/Login.aspx?UserType=Student&amp;backurl={url}' target='_blank'>学生中心</a></li> </ul>  </div>";
                 sHtml = sHtml.Replace("{url}", getURL());

@@ -7,7 +7,6 @@ using System.Web;
 using System.Web.UI;
 using Us.BLL;
 using Us.FrameWork;
-using Us.FrameWork.Utils;
 
 namespace LanviRen.Extend.vip.sso
 {

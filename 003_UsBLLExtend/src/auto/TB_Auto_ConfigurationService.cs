@@ -3,10 +3,10 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
-using Us.Entity;
+using Us.Entity.Extend;
 using Us.FrameWork;
 
-namespace Us.BLL.auto
+namespace Us.BLL.Extend.auto
 {
     public class TB_Auto_ConfigurationService : BaseService, IService<TB_Auto_Configuration>
     {
@@ -17,7 +17,7 @@ namespace Us.BLL.auto
             sSQL = "select * from TB_Auto_Configuration where 1=1 ";
             if (!string.IsNullOrEmpty(Entity.iID))
             {
-                sSearch = sSearch + " and iID like '%" + Entity.iID.Replace("'", "''");
+                sSearch = sSearch + " and iID like '%" + Entity.iID.Replace("'", "''") + "%'";
             }
             sSQL = sSQL + sSearch;
             return (num = dbTools.PaginationPage(sSQL, ref pPage));
@@ -33,6 +33,18 @@ namespace Us.BLL.auto
         public TB_Auto_Configuration GetEntityByEntitySQL(TB_Auto_Configuration Entity)
         {
             return (TB_Auto_Configuration)dbTools.GetEntityByEntity(Entity);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int AddByEntity(TB_Auto_Configuration Entity)
+        {
+            return dbTools.AddByEntity(Entity);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int UpdateByEntity(TB_Auto_Configuration Entity)
+        {
+            return dbTools.UpdateByEntity(Entity);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,0 +1,31 @@
+namespace Us.Entity.Extend
+{
+    /// <summary>
+    /// 书架
+    /// </summary>
+    public class TB_ExtBookShelf
+    {
+        /// <summary>
+        /// 数据物理主键
+        /// </summary>
+        public string iID { get; set; }
+        /// <summary>
+        /// 书架编号
+        /// </summary>
+        public string sSID { get; set; }
+        /// <summary>
+        /// 名称
+        /// </summary>
+        public string sSName { get; set; }
+        /// <summary>
+        /// 管理人
+        /// </summary>
+        public string sSUser { get; set; }
+        /// <summary>
+        /// 书库
+        /// </summary>
+        public string sBookHouse { get; set; }
+
+        public TB_ExtBookShelf() { }
+    }
+}

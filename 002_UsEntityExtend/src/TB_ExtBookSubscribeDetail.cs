@@ -1,0 +1,39 @@
+namespace Us.Entity.Extend
+{
+    /// <summary>
+    /// 图书订购明细
+    /// </summary>
+    public class TB_ExtBookSubscribeDetail
+    {
+        /// <summary>
+        /// 数据物理主键
+        /// </summary>
+        public string iID { get; set; }
+        /// <summary>
+        /// 单据编号
+        /// </summary>
+        public string sBSID { get; set; }
+        /// <summary>
+        /// ISBN书号
+        /// </summary>
+        public string sISBN { get; set; }
+        /// <summary>
+        /// 书名
+        /// </summary>
+        public string sBName { get; set; }
+        /// <summary>
+        /// 订购数量
+        /// </summary>
+        public string iSubscribeNum { get; set; }
+        /// <summary>
+        /// 明细说明
+        /// </summary>
+        public string sSDDetail { get; set; }
+        /// <summary>
+        /// 数量
+        /// </summary>
+        public string sBCount { get; set; }
+
+        public TB_ExtBookSubscribeDetail() { }
+    }
+}

@@ -1,0 +1,43 @@
+namespace Us.Entity.Extend
+{
+    /// <summary>
+    /// 就业新闻
+    /// </summary>
+    public class TB_ExtNews
+    {
+        /// <summary>
+        /// 数据物理主键
+        /// </summary>
+        public string iID { get; set; }
+        /// <summary>
+        /// 信息类型（一般|紧急|重要）
+        /// </summary>
+        public string sNType { get; set; }
+        /// <summary>
+        /// 信息级别（系统|个人|部门）
+        /// </summary>
+        public string sNGrade { get; set; }
+        /// <summary>
+        /// 状态
+        /// </summary>
+        public string sNState { get; set; }
+        /// <summary>
+        /// 信息标题
+        /// </summary>
+        public string sNTitle { get; set; }
+        /// <summary>
+        /// 信息子类型
+        /// </summary>
+        public string sNSType { get; set; }
+        /// <summary>
+        /// 信息创建人
+        /// </summary>
+        public string sCreateBy { get; set; }
+        /// <summary>
+        /// 信息修改人
+        /// </summary>
+        public string sUpdateBy { get; set; }
+
+        public TB_ExtNews() { }
+    }
+}

@@ -1,0 +1,31 @@
+namespace Us.Entity.Extend
+{
+    /// <summary>
+    /// 奖惩类别
+    /// </summary>
+    public class TB_ExtReward
+    {
+        /// <summary>
+        /// 数据物理主键
+        /// </summary>
+        public string iID { get; set; }
+        /// <summary>
+        /// 退费编号
+        /// </summary>
+        public string sRID { get; set; }
+        /// <summary>
+        /// 资源名称
+        /// </summary>
+        public string sRName { get; set; }
+        /// <summary>
+        /// 奖惩类型
+        /// </summary>
+        public string sRewardType { get; set; }
+        /// <summary>
+        /// 奖惩子类型
+        /// </summary>
+        public string sRewardCType { get; set; }
+
+        public TB_ExtReward() { }
+    }
+}

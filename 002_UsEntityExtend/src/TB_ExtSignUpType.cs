@@ -1,0 +1,31 @@
+namespace Us.Entity.Extend
+{
+    /// <summary>
+    /// 报名类别
+    /// </summary>
+    public class TB_ExtSignUpType
+    {
+        /// <summary>
+        /// 数据物理主键
+        /// </summary>
+        public string iID { get; set; }
+        /// <summary>
+        /// 报名类别编号
+        /// </summary>
+        public string sSUTID { get; set; }
+        /// <summary>
+        /// 报名类别名称
+        /// </summary>
+        public string sSUTName { get; set; }
+        /// <summary>
+        /// 是否启用
+        /// </summary>
+        public string sIsEnable { get; set; }
+        /// <summary>
+        /// 用户姓名
+        /// </summary>
+        public string sUserName { get; set; }
+
+        public TB_ExtSignUpType() { }
+    }
+}

@@ -1,0 +1,67 @@
+namespace Us.Entity.Extend
+{
+    /// <summary>
+    /// 审批流程待办
+    /// </summary>
+    public class TB_WorkFlowActivity
+    {
+        /// <summary>
+        /// 数据物理主键
+        /// </summary>
+        public string iID { get; set; }
+        /// <summary>
+        /// 审批流编号
+        /// </summary>
+        public string sFlowID { get; set; }
+        /// <summary>
+        /// 表单数据编号
+        /// </summary>
+        public string sFormID { get; set; }
+        /// <summary>
+        /// 表单名称
+        /// </summary>
+        public string sFormName { get; set; }
+        /// <summary>
+        /// 表单标题
+        /// </summary>
+        public string sFormTitle { get; set; }
+        /// <summary>
+        /// 流程节点名称
+        /// </summary>
+        public string sFDetailName { get; set; }
+        /// <summary>
+        /// 审核状态
+        /// </summary>
+        public string sAuditState { get; set; }
+        /// <summary>
+        /// 表单地址
+        /// </summary>
+        public string sFormAddr { get; set; }
+        /// <summary>
+        /// 处理意见
+        /// </summary>
+        public string sFActivityInfo { get; set; }
+        /// <summary>
+        /// 用户编号
+        /// </summary>
+        public string sUserID { get; set; }
+        /// <summary>
+        /// 角色编号
+        /// </summary>
+        public string sRoleID { get; set; }
+        /// <summary>
+        /// 流程节点编号
+        /// </summary>
+        public string sFDetailID { get; set; }
+        /// <summary>
+        /// 用户姓名
+        /// </summary>
+        public string sUserName { get; set; }
+        /// <summary>
+        /// 信息创建时间
+        /// </summary>
+        public string dCreateDate { get; set; }
+
+        public TB_WorkFlowActivity() { }
+    }
+}

@@ -1,0 +1,25 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.admin.extbook.extbooksumbyclass" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<%@ Register Assembly="Us.FrameWork" Namespace="Us.FrameWork" TagPrefix="us" %>
+<%@ Register Src="extbooksum.ascx" TagName="extbooksum" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title>按班级统计</title></head>
+<body>
+<form id="Form1" runat="server">
+<asp:Literal ID="litregscript" runat="server" />
+<uc1:extbooksum ID="extbooksum" runat="server" />
+<div>部门 <asp:DropDownList ID="drpSkyDID" runat="server"></asp:DropDownList></div>
+<div>编号 <asp:TextBox ID="txtTrainID" runat="server" /></div>
+<div>名称 <asp:TextBox ID="txtTrainName" runat="server" /></div>
+<div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBList" runat="server" OnClick="SkyLnkBAMD_Click">列表</asp:LinkButton> <asp:LinkButton ID="LnkBReport" runat="server" OnClick="SkyLnkBAMD_Click">图表</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
+<asp:Repeater ID="rptInfo" runat="server">
+<HeaderTemplate><table border="1" cellspacing="0"></HeaderTemplate>
+<ItemTemplate><tr><%# string.Concat(System.Array.ConvertAll(((System.Data.DataRowView)Container.DataItem).Row.ItemArray, o => "<td>" + System.Web.HttpUtility.HtmlEncode(o) + "</td>")) %></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
+<us:UsChart ID="UsChart1" runat="server" Visible="false" />
+<webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />
+</form>
+</body>
+</html>

@@ -1,0 +1,21 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.admin.extpay.extcheckrulelist" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="Form1" runat="server">
+<div>规则编码 <asp:TextBox ID="txtCRID" runat="server" /></div>
+<div>规则名称 <asp:TextBox ID="txtCRName" runat="server" /></div>
+<div>角色 <asp:DropDownList ID="drpRoleID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>显示顺序 <asp:TextBox ID="txtShowID" runat="server" /></div>
+<div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBAdd" runat="server" OnClick="SkyLnkBAMD_Click">添加</asp:LinkButton> <asp:LinkButton ID="LnkBEdit" runat="server" OnClick="SkyLnkBAMD_Click">编辑</asp:LinkButton> <asp:LinkButton ID="LnkBDelete" runat="server" OnClick="SkyLnkBAMD_Click" OnClientClick="return confirm('确认删除？');">删除</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
+<asp:Repeater ID="rptInfo" runat="server">
+<HeaderTemplate><table border="1" cellspacing="0"><tr><th></th><th>规则编码</th><th>规则名称</th><th>适应对象</th><th>显示顺序</th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td><td><%# Eval("CRID") %></td><td><%# Eval("CRName") %></td><td><%# Eval("RoleID") %></td><td><%# Eval("ShowID") %></td></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
+<webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />
+</form>
+</body>
+</html>

@@ -1,0 +1,24 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.admin.extpay.extstudentpaymanagerlist" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="Form1" runat="server">
+<div>院系 <asp:DropDownList ID="DepartmentList" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>班级 <asp:DropDownList ID="ClassList" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>学期 <asp:DropDownList ID="TermList" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div><asp:Literal ID="labCName" runat="server" /></div>
+<div>批次名称 <asp:TextBox ID="txtSPName" runat="server" /></div>
+<div>状态 <asp:DropDownList ID="drpSPState" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div><input type="button" id="btnShow" runat="server" value="选择" /> <asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:Button ID="btnNext" runat="server" Text="提交" OnClick="btnNext_Click" /> <asp:LinkButton ID="LnkBAdd" runat="server" OnClick="SkyLnkBAMD_Click">添加</asp:LinkButton> <asp:LinkButton ID="LnkBEdit" runat="server" OnClick="SkyLnkBAMD_Click">编辑</asp:LinkButton> <asp:LinkButton ID="LnkBDelete" runat="server" OnClick="SkyLnkBAMD_Click" OnClientClick="return confirm('确认删除？');">删除</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
+<asp:Repeater ID="rptInfo" runat="server">
+<HeaderTemplate><table border="1" cellspacing="0"><tr><th></th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
+<webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />
+<div><%= sSPID %></div>
+</form>
+</body>
+</html>

@@ -1,0 +1,25 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.admin.exttrain.exttrainreglist" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title>培训报名</title></head>
+<body>
+<form id="Form1" runat="server">
+<div>报名编号 <asp:TextBox ID="txtSTNumber" runat="server" /></div>
+<div>学号/工号 <asp:TextBox ID="txtUserID" runat="server" /></div>
+<div>姓名 <asp:TextBox ID="txtUserName" runat="server" /></div>
+<div>身份证号 <asp:TextBox ID="txtUserInd" runat="server" /></div>
+<div>报名状态 <asp:DropDownList ID="drpBMState" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="0">待审核</asp:ListItem><asp:ListItem Value="1">通过</asp:ListItem><asp:ListItem Value="2">未通过</asp:ListItem></asp:DropDownList></div>
+<div>报名类型 <asp:DropDownList ID="drpBMType" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="个人">个人</asp:ListItem><asp:ListItem Value="单位">单位</asp:ListItem></asp:DropDownList></div>
+<div>专业 <asp:DropDownList ID="drpSkyPID" runat="server"></asp:DropDownList></div>
+<div>审核状态 <asp:DropDownList ID="drpWFState" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="0">驳回修改</asp:ListItem><asp:ListItem Value="1">未审核</asp:ListItem><asp:ListItem Value="2">审核中</asp:ListItem><asp:ListItem Value="3">审核完成</asp:ListItem></asp:DropDownList></div>
+<div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBAdd" runat="server" OnClick="SkyLnkBAMD_Click">添加</asp:LinkButton> <asp:LinkButton ID="LnkBEdit" runat="server" OnClick="SkyLnkBAMD_Click">编辑</asp:LinkButton> <asp:LinkButton ID="LnkBDelete" runat="server" OnClick="SkyLnkBAMD_Click" OnClientClick="return confirm('确认删除？');">删除</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
+<asp:Repeater ID="rptInfo" runat="server">
+<HeaderTemplate><table border="1" cellspacing="0"><tr><th></th><th>报名编号</th><th>学号</th><th>姓名</th><th>身份证号</th><th>培训</th><th>报名状态</th><th>审核状态</th><th></th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td><td><%# Eval("sSTNumber") %></td><td><%# Eval("sUserID") %></td><td><%# Eval("sUserName") %></td><td><%# Eval("sUserInd") %></td><td><%# Eval("sTrainName") %></td><td><%# Eval("sBMState") %></td><td><%# Eval("sWFState") %></td><td><a href='exttrainregmanager.aspx?id=<%# Eval("iID") %>'>编辑</a> <a href='exttrainregmanager.aspx?action=show&amp;id=<%# Eval("iID") %>'>查看</a> <a href='exttrainregmanagerclass.aspx?ID=<%# Eval("sSTNumber") %>'>分班</a> <asp:LinkButton ID="lnkLeaveQuit" runat="server" OnCommand="LeaveQuit" CommandArgument='<%# Eval("iID") %>'>离校</asp:LinkButton></td></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
+<webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />
+</form>
+</body>
+</html>

@@ -1,0 +1,25 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.admin.work.worklist" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title>资料</title></head>
+<body>
+<form id="Form1" runat="server">
+<div>期间 <asp:DropDownList ID="drpDateID" runat="server"></asp:DropDownList></div>
+<div>编号 <asp:TextBox ID="txtWorkID" runat="server" /></div>
+<div>名称 <asp:TextBox ID="txtWorkName" runat="server" /></div>
+<div>大类 <asp:DropDownList ID="drpBITypeID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpBITypeID_SelectedIndexChanged"></asp:DropDownList></div>
+<div>小类 <asp:DropDownList ID="drpSITypeID" runat="server"><asp:ListItem Value="">--请选择--</asp:ListItem></asp:DropDownList></div>
+<div>状态 <asp:DropDownList ID="drpWorkState" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="0">保留</asp:ListItem><asp:ListItem Value="1">申报</asp:ListItem><asp:ListItem Value="2">已评估</asp:ListItem><asp:ListItem Value="3">已完成</asp:ListItem></asp:DropDownList></div>
+<div>负责人 <asp:TextBox ID="txtPUserName" runat="server" /></div>
+<div>负责单位 <asp:TextBox ID="txtPFUserName" runat="server" /></div>
+<div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBAdd" runat="server" OnClick="SkyLnkBAMD_Click">添加</asp:LinkButton> <asp:LinkButton ID="LnkBEdit" runat="server" OnClick="SkyLnkBAMD_Click">编辑</asp:LinkButton> <asp:LinkButton ID="LnkBDelete" runat="server" OnClick="SkyLnkBAMD_Click" OnClientClick="return confirm('确认删除？');">删除</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
+<asp:Repeater ID="rptInfo" runat="server">
+<HeaderTemplate><table border="1" cellspacing="0"><tr><th></th><th>团队名称</th><th>填报类别</th><th>成果类别</th><th>级别</th><th>负责人</th><th>负责单位</th><th>操作标识</th><th>册数</th><th>成果简介</th><th>指导老师</th><th>工作量</th><th>备注</th><th>创建时间</th><th>创立人</th><th>是否参加竞赛</th><th>核定级别</th><th>竞赛成绩</th><th>发表刊物</th><th>刊物级别</th><th>刊物时间</th><th>是否作品特色</th><th>作品名称</th><th>特色证明</th><th></th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td><td id="sGroup1" runat="server" innertext='<%# Eval("WorkName") %>'></td><td><%# Eval("BITypeName") %></td><td><%# Eval("SITypeName") %></td><td><%# Eval("TLevelName") %></td><td><%# Eval("PUserName") %></td><td><%# Eval("PFUserName") %></td><td><%# Eval("OperaSign") %></td><td><%# Eval("BookCounts") %></td><td><%# Eval("WorkInfo") %></td><td><%# Eval("TGUserName") %></td><td><%# Eval("WorkWorkLoad") %></td><td><%# Eval("WorkRemark") %></td><td><%# Eval("pCDate") %></td><td><%# Eval("UserName") %></td><td><%# Eval("IsContest") %></td><td><%# Eval("ContestLevelName") %></td><td><%# Eval("ContestScore") %></td><td><%# Eval("Publication") %></td><td><%# Eval("PublishLevelName") %></td><td><%# Eval("PublicationDate") %></td><td><%# Eval("IsFeature") %></td><td><%# Eval("FeatureName") %></td><td><%# Eval("FtType") %></td><td><a href='workmanager.aspx?sID=<%# Eval("iID") %>'>编辑</a></td></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
+<webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />
+</form>
+</body>
+</html>

@@ -1,0 +1,26 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.admin.workdaily.workdailysumuser" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<%@ Register Assembly="Us.FrameWork" Namespace="Us.FrameWork" TagPrefix="us" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title>工作人员月度总结查看</title></head>
+<body>
+<form id="Form1" runat="server">
+<div>期间 <asp:DropDownList ID="drpDateID" runat="server"></asp:DropDownList></div>
+<div>部门 <asp:TextBox ID="txtDeptName" runat="server" /></div>
+<div>用户 <asp:TextBox ID="txtUserID" runat="server" /></div>
+<div>姓名 <asp:TextBox ID="txtUserName" runat="server" /></div>
+<div>岗位 <asp:TextBox ID="txtPostID" runat="server" /></div>
+<div>开始日期 <asp:TextBox ID="txtBeginDate" runat="server" /></div>
+<div>结束日期 <asp:TextBox ID="txtEndDate" runat="server" /></div>
+<div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBList" runat="server" OnClick="SkyLnkBAMD_Click">列表</asp:LinkButton> <asp:LinkButton ID="LnkBReport" runat="server" OnClick="SkyLnkBAMD_Click">图表</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
+<asp:Repeater ID="rptInfo" runat="server">
+<HeaderTemplate><table border="1" cellspacing="0"><tr><th>部门</th><th>总结人数(提交人数)</th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><%# Eval("sDeptmentN") %></td><td><%# Eval("sUserCount") %></td></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
+<us:UsChart ID="UsChart1" runat="server" Visible="false" />
+<webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />
+</form>
+</body>
+</html>

@@ -1,0 +1,54 @@
+using System;
+using System.Net;
+using System.Text;
+
+namespace LanviRen.Tests
+{
+    /// <summary>Requests to the running program (./start.sh), as a browser sends them.</summary>
+    public static class Site
+    {
+        public static readonly string Url = Environment.GetEnvironmentVariable("LANVIREN_URL") ?? "http://127.0.0.1:8080";
+
+        public static string Get(string path, CookieContainer cookies, out HttpStatusCode status)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(Url + path);
+            request.CookieContainer = cookies;
+            request.AllowAutoRedirect = true;
+            return Read(request, out status);
+        }
+
+        public static string Post(string path, string form, CookieContainer cookies, out HttpStatusCode status)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(Url + path);
+            request.CookieContainer = cookies;
+            request.Method = "POST";
+            request.ContentType = "application/x-www-form-urlencoded";
+            byte[] body = Encoding.UTF8.GetBytes(form);
+            using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
+            return Read(request, out status);
+        }
+
+        /// <summary>The form's hidden fields (view state) of a page, as a browser posts them back.</summary>
+        public static string Hidden(string html)
+        {
+            var form = new StringBuilder();
+            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(html,
+                "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                form.Append(m.Groups[1].Value).Append('=').Append(Uri.EscapeDataString(WebUtility.HtmlDecode(m.Groups[2].Value))).Append('&');
+            return form.ToString();
+        }
+
+        static string Read(HttpWebRequest request, out HttpStatusCode status)
+        {
+            HttpWebResponse response;
+            try { response = (HttpWebResponse)request.GetResponse(); }
+            catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
+            using (response)
+            using (var reader = new System.IO.StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                status = response.StatusCode;
+                return reader.ReadToEnd();
+            }
+        }
+    }
+}
