@@ -104,7 +104,7 @@ namespace Us.FrameWork
 
         #region 表单与实体
         /// <summary>
-        /// 表单取值到实体：控件ID去掉前缀（txt、drp、chk、rad、hid、lab、lbl）后与实体属性同名
+        /// 表单取值到实体：控件ID为前缀（txt、drp、chk、rad、hid、lab、lbl）加实体属性名去掉类型字母（sBName ↔ txtBName）
         /// </summary>
         public object FormToEntity(Control page, object entity)
         {
@@ -148,7 +148,7 @@ namespace Us.FrameWork
         }
 
         /// <summary>
-        /// 实体值到表单：控件ID去掉前缀后与实体属性同名
+        /// 实体值到表单：控件ID为前缀加实体属性名去掉类型字母
         /// </summary>
         public void EntityToForm(Control page, object entity)
         {
@@ -211,7 +211,7 @@ namespace Us.FrameWork
         {
             foreach (string sPrefix in new string[] { "txt", "drp", "chk", "rad", "hid", "lab", "lbl" })
             {
-                Control c = UsFindControl(controls, sPrefix + sName);
+                Control c = UsFindControl(controls, sPrefix + sName.Substring(1));
                 if (c != null)
                 {
                     return c;

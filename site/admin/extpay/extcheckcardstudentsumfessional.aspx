@@ -4,11 +4,11 @@
 <%@ Register Src="extcheckcardstudentsumnav.ascx" TagName="extcheckcardstudentsumnav" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
-<head><meta charset="utf-8" /><title></title><asp:Literal ID="litregscript" runat="server" /></head>
+<head><meta charset="utf-8" /><title>考勤统计(按专业)</title><asp:Literal ID="litregscript" runat="server" /></head>
 <body>
 <form id="Form1" runat="server">
 <uc1:extcheckcardstudentsumnav ID="extcheckcardstudentsumnav" runat="server" />
-<div>院系 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>院系 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"></asp:DropDownList></div>
 <div>学号 <asp:TextBox ID="txtSkyPID" runat="server" /></div>
 <div>班级 <asp:DropDownList ID="drpSkyCID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>学生类型 <asp:DropDownList ID="drpStudentType" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
@@ -16,8 +16,8 @@
 <div>截止日期 <asp:TextBox ID="txtEndDate" runat="server" /></div>
 <div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBList" runat="server" OnClick="SkyLnkBAMD_Click">列表</asp:LinkButton> <asp:LinkButton ID="LnkBReport" runat="server" OnClick="SkyLnkBAMD_Click">图表</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
 <asp:Repeater ID="rptInfo" runat="server">
-<HeaderTemplate><table border="1" cellspacing="0"><tr><th></th></tr></HeaderTemplate>
-<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td></tr></ItemTemplate>
+<HeaderTemplate><table border="1" cellspacing="0"><tr><th>专业名称</th><th>签到总计</th><th>签退总计</th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("专业名称") ? ((System.Data.DataRowView)Container.DataItem)["专业名称"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("签到总计") ? ((System.Data.DataRowView)Container.DataItem)["签到总计"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("签退总计") ? ((System.Data.DataRowView)Container.DataItem)["签退总计"] : "" %></td></tr></ItemTemplate>
 <FooterTemplate></table></FooterTemplate>
 </asp:Repeater>
 <us:UsChart ID="UsChart1" runat="server" />

@@ -1,1 +1,2 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.admin.extpay.extcheckcardstudentsumnav" %>
+<div><a href="extcheckcardstudentsum.aspx">考勤统计</a> | <a href="extcheckcardstudentsumclass.aspx">按班级</a> | <a href="extcheckcardstudentsumfessional.aspx">按专业</a> | <a href="extcheckcardstudentsumstudent.aspx">按学生</a> | <a href="extcheckcardstudentsumstudentdetail.aspx">明细</a> | <a href="extcheckcardteachersum.aspx">按教师</a></div>

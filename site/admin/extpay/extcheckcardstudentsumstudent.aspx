@@ -3,10 +3,10 @@
 <%@ Register Assembly="Us.FrameWork" Namespace="Us.FrameWork" TagPrefix="us" %>
 <!DOCTYPE html>
 <html>
-<head><meta charset="utf-8" /><title></title><asp:Literal ID="litregscript" runat="server" /></head>
+<head><meta charset="utf-8" /><title>考勤统计(按学生)</title><asp:Literal ID="litregscript" runat="server" /></head>
 <body>
 <form id="Form1" runat="server">
-<div>院系 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>院系 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"></asp:DropDownList></div>
 <div>班级 <asp:DropDownList ID="drpSkyCID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>学生类型 <asp:DropDownList ID="drpStudentType" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>学号 <asp:TextBox ID="txtUserID" runat="server" /></div>
@@ -14,13 +14,12 @@
 <div>截止日期 <asp:TextBox ID="txtEndDate" runat="server" /></div>
 <div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBList" runat="server" OnClick="SkyLnkBAMD_Click">列表</asp:LinkButton> <asp:LinkButton ID="LnkBReport" runat="server" OnClick="SkyLnkBAMD_Click">图表</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
 <asp:Repeater ID="rptInfo" runat="server">
-<HeaderTemplate><table border="1" cellspacing="0"><tr><th></th></tr></HeaderTemplate>
-<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td></tr></ItemTemplate>
+<HeaderTemplate><table border="1" cellspacing="0"><tr><th>学号</th><th>工号</th><th>班级名</th><th>签到次数</th><th>签退次数</th><th>异常次数</th><th>明细</th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("sUserID") ? ((System.Data.DataRowView)Container.DataItem)["sUserID"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("工号") ? ((System.Data.DataRowView)Container.DataItem)["工号"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("班级名") ? ((System.Data.DataRowView)Container.DataItem)["班级名"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("签到次数") ? ((System.Data.DataRowView)Container.DataItem)["签到次数"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("签退次数") ? ((System.Data.DataRowView)Container.DataItem)["签退次数"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("MVCOtherALL") ? ((System.Data.DataRowView)Container.DataItem)["MVCOtherALL"] : "" %></td><td><a href='extcheckcardstudentsumstudentdetail.aspx?userid=<%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("sUserID") ? ((System.Data.DataRowView)Container.DataItem)["sUserID"] : "" %>&skydid=<%# skydid %>&skycid=<%# skycid %>&stype=<%# stype %>&sdate=<%# sdate %>&edate=<%# edate %>'>明细</a></td></tr></ItemTemplate>
 <FooterTemplate></table></FooterTemplate>
 </asp:Repeater>
 <us:UsChart ID="UsChart1" runat="server" />
 <webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />
-<div><%= skydid %> <%= skycid %> <%= stype %> <%= sdate %> <%= edate %></div>
 </form>
 </body>
 </html>

@@ -1,10 +1,10 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.admin.extpay.extchecksynclogmanager" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><meta charset="utf-8" /><title></title><asp:Literal ID="litregscript" runat="server" /></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>扩展收费结账同步</title><asp:Literal ID="litregscript" runat="server" /></head>
 <body>
 <form id="form1" runat="server">
-<div>同步类型 <asp:DropDownList ID="drpSyncType" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>同步类型 <asp:DropDownList ID="drpSyncType" runat="server"><asp:ListItem Value="">--请选择--</asp:ListItem></asp:DropDownList></div>
 <div>返回信息 <asp:TextBox ID="txtSReturn" runat="server" /></div>
 <div>发送数据 <asp:TextBox ID="txtSData" runat="server" /></div>
 <div>接收数据 <asp:TextBox ID="txtRData" runat="server" /></div>

@@ -2,22 +2,22 @@
 <%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
 <!DOCTYPE html>
 <html>
-<head><meta charset="utf-8" /><title></title></head>
+<head><meta charset="utf-8" /><title>缴费策略生成</title></head>
 <body>
 <form id="Form1" runat="server">
-<div>院系 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>院系 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"></asp:DropDownList></div>
 <div>班级 <asp:DropDownList ID="drpSkyCID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
-<div>学期 <asp:DropDownList ID="drpSkyTID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>学期 <asp:DropDownList ID="drpSkyTID" runat="server"></asp:DropDownList></div>
 <div>班级名称 <asp:TextBox ID="txtSkyCName" runat="server" /></div>
 <div>批次名称 <asp:TextBox ID="txtSPName" runat="server" /></div>
 <div>姓名 <asp:TextBox ID="txtUserName" runat="server" /></div>
-<div>状态 <asp:DropDownList ID="drpSPState" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>状态 <asp:DropDownList ID="drpSPState" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="1">通过</asp:ListItem><asp:ListItem Value="0">拒绝</asp:ListItem></asp:DropDownList></div>
 <div>开始日期 <asp:TextBox ID="txtBeginDate" runat="server" /></div>
 <div>截止日期 <asp:TextBox ID="txtEndDate" runat="server" /></div>
 <div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBAdd" runat="server" OnClick="SkyLnkBAMD_Click">添加</asp:LinkButton> <asp:LinkButton ID="LnkBEdit" runat="server" OnClick="SkyLnkBAMD_Click">编辑</asp:LinkButton> <asp:LinkButton ID="LnkBDelete" runat="server" OnClick="SkyLnkBAMD_Click" OnClientClick="return confirm('确认删除？');">删除</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
 <asp:Repeater ID="rptInfo" runat="server">
-<HeaderTemplate><table border="1" cellspacing="0"><tr><th></th><th>序号</th><th>所属学期</th><th>所属班级</th><th>发起生成人</th><th>发起时间</th><th>状态</th></tr></HeaderTemplate>
-<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td><td><%# Eval("No") %></td><td><%# Eval("s缴费学期") %></td><td><%# Eval("s所属班级") %></td><td><%# Eval("s创建人员") %></td><td><%# Eval("dc创建日期") %></td><td><%# Eval("s状态") %></td></tr></ItemTemplate>
+<HeaderTemplate><table border="1" cellspacing="0"><tr><th></th><th>序号</th><th>所属学期</th><th>所属班级</th><th>发起生成人</th><th>发起时间</th><th>状态</th><th></th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("iID") ? ((System.Data.DataRowView)Container.DataItem)["iID"] : "" %>' /></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("No") ? ((System.Data.DataRowView)Container.DataItem)["No"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("s缴费学期") ? ((System.Data.DataRowView)Container.DataItem)["s缴费学期"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("s所属班级") ? ((System.Data.DataRowView)Container.DataItem)["s所属班级"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("s创建人员") ? ((System.Data.DataRowView)Container.DataItem)["s创建人员"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("dc创建日期") ? ((System.Data.DataRowView)Container.DataItem)["dc创建日期"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("s状态") ? ((System.Data.DataRowView)Container.DataItem)["s状态"] : "" %></td><td><a href='StudentPayItemEditPage.aspx?iID=<%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("iID") ? ((System.Data.DataRowView)Container.DataItem)["iID"] : "" %>'>编辑</a></td></tr></ItemTemplate>
 <FooterTemplate></table></FooterTemplate>
 </asp:Repeater>
 <webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.admin.extpay.extstudentpaylogmanager" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><meta charset="utf-8" /><title></title><asp:Literal ID="litregscript" runat="server" /></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>缴费商品详情</title><asp:Literal ID="litregscript" runat="server" /></head>
 <body>
 <form id="form1" runat="server">
 <div>批次 <asp:TextBox ID="txtSPID" runat="server" /></div>
@@ -15,7 +15,7 @@
 <div>名称 <asp:TextBox ID="txtPLName" runat="server" /></div>
 <div>内容 <asp:TextBox ID="txtPLInfo" runat="server" /></div>
 <div>日志状态 <asp:TextBox ID="txtPLState" runat="server" /></div>
-<div>状态 <asp:DropDownList ID="drpSPState" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>状态 <asp:DropDownList ID="drpSPState" runat="server"><asp:ListItem Value="0">未提交</asp:ListItem><asp:ListItem Value="1">已提交</asp:ListItem><asp:ListItem Value="2">已确认</asp:ListItem><asp:ListItem Value="5">已审核</asp:ListItem></asp:DropDownList></div>
 <div>说明 <asp:TextBox ID="txtSPInfo" runat="server" /></div>
 <div><asp:Button ID="btnSubmit" runat="server" Text="保存" OnClick="btnSubmit_Click" /> <asp:Button ID="btnExit" runat="server" Text="返回" OnClientClick="history.back();return false;" /></div>
 </form>

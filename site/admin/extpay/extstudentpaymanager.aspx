@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.admin.extpay.extstudentpaymanager" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><meta charset="utf-8" /><title></title><asp:Literal ID="litregscript" runat="server" /></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>缴费商品</title><asp:Literal ID="litregscript" runat="server" /></head>
 <body>
 <form id="form1" runat="server">
 <div>批次 <asp:TextBox ID="txtSPID" runat="server" /></div>

@@ -5,20 +5,20 @@
 <head><meta charset="utf-8" /><title></title></head>
 <body>
 <form id="Form1" runat="server">
-<div>院系 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>院系 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"></asp:DropDownList></div>
 <div>班级 <asp:DropDownList ID="drpSkyCID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
-<div>学期 <asp:DropDownList ID="drpSkyTID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>学期 <asp:DropDownList ID="drpSkyTID" runat="server"></asp:DropDownList></div>
 <div>学号 <asp:TextBox ID="txtUserID" runat="server" /></div>
 <div>姓名 <asp:TextBox ID="txtUserName" runat="server" /></div>
 <div>序号 <asp:TextBox ID="txtSInd" runat="server" /></div>
-<div>状态 <asp:DropDownList ID="drpSPState1" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
-<div>是否免除 <asp:DropDownList ID="drpISExempt" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>状态 <asp:DropDownList ID="drpSPState1" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="0">未提交</asp:ListItem><asp:ListItem Value="1">已提交</asp:ListItem><asp:ListItem Value="2">已确认</asp:ListItem><asp:ListItem Value="5">已审核</asp:ListItem></asp:DropDownList></div>
+<div>是否免除 <asp:DropDownList ID="drpISExempt" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="0">否</asp:ListItem><asp:ListItem Value="1">是</asp:ListItem></asp:DropDownList></div>
 <div><asp:Literal ID="labCName" runat="server" /></div>
-<div>状态 <asp:DropDownList ID="drpSPState" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>状态 <asp:DropDownList ID="drpSPState" runat="server"><asp:ListItem Value="0">未提交</asp:ListItem><asp:ListItem Value="1">已提交</asp:ListItem><asp:ListItem Value="2">已确认</asp:ListItem><asp:ListItem Value="5">已审核</asp:ListItem></asp:DropDownList></div>
 <div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:Button ID="btnNext" runat="server" Text="提交" OnClick="btnNext_Click" /> <asp:LinkButton ID="LnkBAdd" runat="server" OnClick="SkyLnkBAMD_Click">添加</asp:LinkButton> <asp:LinkButton ID="LnkBEdit" runat="server" OnClick="SkyLnkBAMD_Click">编辑</asp:LinkButton> <asp:LinkButton ID="LnkBDelete" runat="server" OnClick="SkyLnkBAMD_Click" OnClientClick="return confirm('确认删除？');">删除</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
 <asp:Repeater ID="rptInfo" runat="server">
-<HeaderTemplate><table border="1" cellspacing="0"><tr><th></th></tr></HeaderTemplate>
-<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td></tr></ItemTemplate>
+<HeaderTemplate><table border="1" cellspacing="0"><tr><th></th><th>学号</th><th>班级</th><th>姓名</th><th>应缴费用</th><th>实缴费用</th><th>费用状态</th><th>备注</th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("iID") ? ((System.Data.DataRowView)Container.DataItem)["iID"] : "" %>' /></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("sUserID") ? ((System.Data.DataRowView)Container.DataItem)["sUserID"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("sSkyCIDName") ? ((System.Data.DataRowView)Container.DataItem)["sSkyCIDName"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("sSkyUName") ? ((System.Data.DataRowView)Container.DataItem)["sSkyUName"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("sPSPayMoney") ? ((System.Data.DataRowView)Container.DataItem)["sPSPayMoney"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("sPSPaidMoney") ? ((System.Data.DataRowView)Container.DataItem)["sPSPaidMoney"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("sPSStateName") ? ((System.Data.DataRowView)Container.DataItem)["sPSStateName"] : "" %></td><td><%# ((System.Data.DataRowView)Container.DataItem).Row.Table.Columns.Contains("sPSRemark") ? ((System.Data.DataRowView)Container.DataItem)["sPSRemark"] : "" %></td></tr></ItemTemplate>
 <FooterTemplate></table></FooterTemplate>
 </asp:Repeater>
 <webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.admin.extpay.extstudentpayrefundmanager" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><meta charset="utf-8" /><title></title><asp:Literal ID="litregscript" runat="server" /></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>应收校服费退费</title><asp:Literal ID="litregscript" runat="server" /></head>
 <body>
 <form id="form1" runat="server">
 <div><asp:Literal ID="litBack" runat="server" /></div>
@@ -9,15 +9,15 @@
 <div>月 <asp:TextBox ID="txt月" runat="server" /></div>
 <div>用户编号 <asp:TextBox ID="txt用户编号" runat="server" /></div>
 <div>姓名 <asp:TextBox ID="txt姓名" runat="server" /></div>
-<div>性别 <asp:DropDownList ID="drpSSex" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>性别 <asp:DropDownList ID="drpSSex" runat="server"><asp:ListItem Value="男">男</asp:ListItem><asp:ListItem Value="女">女</asp:ListItem></asp:DropDownList></div>
 <div>序号 <asp:TextBox ID="txtsInd" runat="server" /></div>
-<div>所属院系 <asp:DropDownList ID="drp所属院系" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
-<div>所属班级 <asp:DropDownList ID="drp所属班级" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
-<div>缴费类型 <asp:DropDownList ID="drp缴费类型" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
-<div>缴费学期 <asp:DropDownList ID="drp缴费学期" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
-<div>状态 <asp:DropDownList ID="drpSPState" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
-<div>计算规则 <asp:DropDownList ID="drpRuleID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
-<div>是否免除 <asp:DropDownList ID="drpISExempt" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>所属院系 <asp:DropDownList ID="drp所属院系" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"></asp:DropDownList></div>
+<div>所属班级 <asp:DropDownList ID="drp所属班级" runat="server"></asp:DropDownList></div>
+<div>缴费类型 <asp:DropDownList ID="drp缴费类型" runat="server"><asp:ListItem Value="">--请选择--</asp:ListItem></asp:DropDownList></div>
+<div>缴费学期 <asp:DropDownList ID="drp缴费学期" runat="server"></asp:DropDownList></div>
+<div>状态 <asp:DropDownList ID="drpSPState" runat="server"><asp:ListItem Value="0">未提交</asp:ListItem><asp:ListItem Value="1">已提交</asp:ListItem><asp:ListItem Value="2">已确认</asp:ListItem><asp:ListItem Value="5">已审核</asp:ListItem></asp:DropDownList></div>
+<div>计算规则 <asp:DropDownList ID="drpRuleID" runat="server"></asp:DropDownList></div>
+<div>是否免除 <asp:DropDownList ID="drpISExempt" runat="server"><asp:ListItem Value="0">否</asp:ListItem><asp:ListItem Value="1">是</asp:ListItem></asp:DropDownList></div>
 <div>学费 <asp:TextBox ID="txt学费" runat="server" /></div>
 <div>住宿费 <asp:TextBox ID="txt住宿费" runat="server" /></div>
 <div>书本费 <asp:TextBox ID="txt书本费" runat="server" /></div>
@@ -33,7 +33,7 @@
 <div>可退金额 <asp:TextBox ID="txtKTMoney" runat="server" /></div>
 <div>收费人 <asp:TextBox ID="txt收费人" runat="server" /></div>
 <div>说明 <asp:TextBox ID="txt说明" runat="server" /></div>
-<div>退费类型 <asp:DropDownList ID="drpRefundType" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>退费类型 <asp:DropDownList ID="drpRefundType" runat="server"><asp:ListItem Value="">--请选择--</asp:ListItem></asp:DropDownList></div>
 <div>退费金额 <asp:TextBox ID="txtRefundMoney" runat="server" /></div>
 <div>退费说明 <asp:TextBox ID="txtRefundInfo" runat="server" /></div>
 <div><asp:Button ID="btnSubmit" runat="server" Text="保存" OnClick="btnSubmit_Click" /> <asp:Button ID="btnExit" runat="server" Text="返回" OnClientClick="history.back();return false;" /></div>

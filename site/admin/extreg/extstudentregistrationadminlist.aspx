@@ -8,8 +8,8 @@
 <div>学号/工号 <asp:TextBox ID="txtUserID" runat="server" /></div>
 <div>姓名 <asp:TextBox ID="txtUserName" runat="server" /></div>
 <div>身份证号 <asp:TextBox ID="txtSInd" runat="server" /></div>
-<div>系部 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"></asp:DropDownList></div>
-<div>班级 <asp:DropDownList ID="drpSkyCID" runat="server"></asp:DropDownList></div>
+<div>系部 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>班级 <asp:DropDownList ID="drpSkyCID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>缴费类型 <asp:DropDownList ID="drpSJType" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>是否缴费 <asp:DropDownList ID="drpSIsOutMoney" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="1">是</asp:ListItem><asp:ListItem Value="0">否</asp:ListItem></asp:DropDownList></div>
 <div>报名状态 <asp:DropDownList ID="drpExtRegState" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="0">未报名</asp:ListItem><asp:ListItem Value="1">已报名</asp:ListItem></asp:DropDownList></div>

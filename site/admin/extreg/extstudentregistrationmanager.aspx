@@ -5,10 +5,10 @@
 <body>
 <form id="Form1" runat="server">
 <div>流程号 <asp:TextBox ID="txtFlowID" runat="server" /></div>
-<div>系部 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"></asp:DropDownList></div>
+<div>系部 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>
 <div><asp:Image ID="imaSpic" runat="server" /></div>
-<div>专业 <asp:DropDownList ID="drpSkyPID" runat="server"></asp:DropDownList></div>
-<div>班级 <asp:DropDownList ID="drpSkyCID" runat="server"></asp:DropDownList></div>
+<div>专业 <asp:DropDownList ID="drpSkyPID" runat="server"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>
+<div>班级 <asp:DropDownList ID="drpSkyCID" runat="server"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>
 <div>性别 <asp:DropDownList ID="drpSSex" runat="server"><asp:ListItem Value="">请选择</asp:ListItem><asp:ListItem Value="男">男</asp:ListItem><asp:ListItem Value="女">女</asp:ListItem></asp:DropDownList></div>
 <div>学号/工号 <asp:TextBox ID="txtUserID" runat="server" /></div>
 <div>Spic <asp:TextBox ID="txtSpic" runat="server" /></div>
@@ -38,7 +38,7 @@
 <div>SSuShe <asp:TextBox ID="txtSSuShe" runat="server" /></div>
 <div>SZName <asp:TextBox ID="txtSZName" runat="server" /></div>
 <div>SkyStudentType <asp:DropDownList ID="drpSkyStudentType" runat="server"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>
-<div>收费标准 <asp:DropDownList ID="drpRuleID" runat="server"></asp:DropDownList></div>
+<div>收费标准 <asp:DropDownList ID="drpRuleID" runat="server"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>
 <div>SkyHoldover <asp:DropDownList ID="drpSkyHoldover" runat="server"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>
 <div>SLevel <asp:DropDownList ID="drpSLevel" runat="server"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>
 <div>SJName <asp:TextBox ID="txtSJName" runat="server" /></div>
@@ -115,8 +115,8 @@
 <div>SZonghe <asp:TextBox ID="txtSZonghe" runat="server" /></div>
 <div>SJiafang <asp:TextBox ID="txtSJiafang" runat="server" /></div>
 <div>SQita <asp:TextBox ID="txtSQita" runat="server" /></div>
-<div>SkyDSDID <asp:DropDownList ID="drpSkyDSDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDSDID_SelectedIndexChanged"></asp:DropDownList></div>
-<div>SkyDSUserID <asp:DropDownList ID="drpSkyDSUserID" runat="server"></asp:DropDownList></div>
+<div>SkyDSDID <asp:DropDownList ID="drpSkyDSDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDSDID_SelectedIndexChanged"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>
+<div>SkyDSUserID <asp:DropDownList ID="drpSkyDSUserID" runat="server"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>
 <div>StudentInType <asp:DropDownList ID="drpStudentInType" runat="server"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>
 <div>SBenKeZhuanye <asp:TextBox ID="txtSBenKeZhuanye" runat="server" /></div>
 <div>SCTel <asp:TextBox ID="txtSCTel" runat="server" /></div>

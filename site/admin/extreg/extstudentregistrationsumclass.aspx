@@ -8,7 +8,7 @@
 <body>
 <form id="Form1" runat="server">
 <uc1:extstudentregistrationsumnav ID="extstudentregistrationsumnav" runat="server" />
-<div>系部 <asp:DropDownList ID="drpSkyDID" runat="server"></asp:DropDownList></div>
+<div>系部 <asp:DropDownList ID="drpSkyDID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>编号 <asp:TextBox ID="txtTrainID" runat="server" /></div>
 <div>名称 <asp:TextBox ID="txtTrainName" runat="server" /></div>
 <div>开始日期 <asp:TextBox ID="txtBeginDate" runat="server" /></div>

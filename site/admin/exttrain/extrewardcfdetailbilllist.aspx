@@ -5,9 +5,9 @@
 <head runat="server"><meta charset="utf-8" /><title>处罚明细（单据）</title></head>
 <body>
 <form id="Form1" runat="server">
-<div>系部 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"></asp:DropDownList></div>
-<div>班级 <asp:DropDownList ID="drpSkyCID" runat="server"></asp:DropDownList></div>
-<div>奖惩项目 <asp:DropDownList ID="drpRID" runat="server"></asp:DropDownList></div>
+<div>系部 <asp:DropDownList ID="drpSkyDID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>班级 <asp:DropDownList ID="drpSkyCID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>奖惩项目 <asp:DropDownList ID="drpRID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>名称 <asp:TextBox ID="txtRDName" runat="server" /></div>
 <div>类型 <asp:DropDownList ID="drpRewardType" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="1">奖励</asp:ListItem><asp:ListItem Value="2">处罚</asp:ListItem></asp:DropDownList></div>
 <div>学号/工号 <asp:TextBox ID="txtUserID" runat="server" /></div>

@@ -5,13 +5,13 @@
 <head runat="server"><meta charset="utf-8" /><title>证书发放</title></head>
 <body>
 <form id="Form1" runat="server">
-<div>培训 <asp:DropDownList ID="drpTrainID" runat="server"></asp:DropDownList></div>
+<div>培训 <asp:DropDownList ID="drpTrainID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>报名编号 <asp:TextBox ID="txtSTNumber" runat="server" /></div>
 <div>学号/工号 <asp:TextBox ID="txtUserID" runat="server" /></div>
 <div>姓名 <asp:TextBox ID="txtUserName" runat="server" /></div>
 <div>身份证号 <asp:TextBox ID="txtUserInd" runat="server" /></div>
 <div>报名类型 <asp:DropDownList ID="drpBMType" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="个人">个人</asp:ListItem><asp:ListItem Value="单位">单位</asp:ListItem></asp:DropDownList></div>
-<div>专业 <asp:DropDownList ID="drpSkyPID" runat="server"></asp:DropDownList></div>
+<div>专业 <asp:DropDownList ID="drpSkyPID" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>成绩状态 <asp:DropDownList ID="drpCJState" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="合格">合格</asp:ListItem><asp:ListItem Value="不合格">不合格</asp:ListItem></asp:DropDownList></div>
 <div>是否发证 <asp:DropDownList ID="drpCertIsHave" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="是">是</asp:ListItem><asp:ListItem Value="否">否</asp:ListItem></asp:DropDownList></div>
 <div>证书发放 <asp:DropDownList ID="drpCertSendState" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="已发放">已发放</asp:ListItem><asp:ListItem Value="未发放">未发放</asp:ListItem></asp:DropDownList></div>

@@ -7,8 +7,8 @@
 <div>编号 <asp:TextBox ID="txtTrainID" runat="server" /></div>
 <div>名称 <asp:TextBox ID="txtTrainName" runat="server" /></div>
 <div>报名类型 <asp:DropDownList ID="drpBMType" runat="server"><asp:ListItem Value="">请选择</asp:ListItem><asp:ListItem Value="个人">个人</asp:ListItem><asp:ListItem Value="单位">单位</asp:ListItem></asp:DropDownList></div>
-<div>角色 <asp:DropDownList ID="drpRoleID" runat="server"></asp:DropDownList></div>
-<div>专业 <asp:DropDownList ID="drpSkyPID" runat="server"></asp:DropDownList></div>
+<div>角色 <asp:DropDownList ID="drpRoleID" runat="server"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>
+<div>专业 <asp:DropDownList ID="drpSkyPID" runat="server"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>
 <div>学号/工号 <asp:TextBox ID="txtUserID" runat="server" /></div>
 <div>姓名 <asp:TextBox ID="txtUserName" runat="server" /></div>
 <div>性别 <asp:DropDownList ID="drpUserSex" runat="server"><asp:ListItem Value="">请选择</asp:ListItem><asp:ListItem Value="男">男</asp:ListItem><asp:ListItem Value="女">女</asp:ListItem></asp:DropDownList></div>

@@ -23,7 +23,7 @@ namespace LanviRen.Extend.admin.extbook
     }
 
     /// <summary>
-    /// 列表按钮（LinkButton 的 ID 转小写）及图书接口
+    /// 列表按钮（LinkButton 的 ID 转小写）及图书信息地址
     /// </summary>
     internal static class UsTools
     {
@@ -33,9 +33,9 @@ namespace LanviRen.Extend.admin.extbook
         public const string sExcel = "lnkbexcel";
 
         /// <summary>
-        /// 隐藏字符串（不解码，见 README）
+        /// 按 ISBN 取图书信息的地址（后接 ISBN；同 extbookinfomanager.btnGetData_Click 所用）
         /// </summary>
-        public static string sBookInfoUrl { get { return HiddenString.Fail("UsTools.sBookInfoUrl"); } }
+        public const string sBookInfoUrl = "https://api.douban.com/v2/book/isbn/";
 
         /// <summary>
         /// 隐藏字符串（不解码，见 README）

@@ -34,9 +34,8 @@ namespace LanviRen.Extend.admin.extexam
                     TB_ExtExamPaperService p_PaperService = new TB_ExtExamPaperService();
                     TB_ExtExamPaper p_PaperEntity = new TB_ExtExamPaper();
                     p_PaperEntity.sEPID = sID;
-                    // drpEPCType is read from p_PaperEntity after the lookup, so the lookup has to
-                    // fill that same instance.
-                    p_PaperService.GetEntityByEntitySQL(p_PaperEntity);
+                    // drpEPCType is read from the paper that the lookup returns.
+                    p_PaperEntity = p_PaperService.GetEntityByEntitySQL(p_PaperEntity);
                     UsToolsDrpSetDefaultValue(drpEPCType, p_PaperEntity.sEPCType);
                 }
 

@@ -79,11 +79,11 @@ namespace LanviRen.Extend.admin.extexam
 
                 if (model.sEppIsPwd == "")
                 {
-                    model.sEppIsPwd = "是";
+                    model.sEppIsPwd = "否";
                 }
                 else
                 {
-                    model.sEppIsPwd = "否";
+                    model.sEppIsPwd = "是";
                 }
 
                 string info = "";

@@ -55,8 +55,8 @@ namespace LanviRen.Extend.admin.extexam
             String output = "";
             string sValue = Request.Params["sValue"] ?? "";
             string sID = Request.Params["sID"] ?? "";
-            sValue = sValue.Trim('0');            //排序值
-            sID = sID.Trim('0');  //主键ID
+            sValue = sValue.Trim();            //排序值
+            sID = sID.Trim();  //主键ID
             if (sValue != "" && sID != "")
             {
                 output = bll.AjaxSave(sID, sValue);
@@ -91,7 +91,7 @@ namespace LanviRen.Extend.admin.extexam
             if (DataCount.ToLower() == PSD.ToLower())
             {
                 output = "1";
-                Session["PSD"] = PSD;
+                Session["EPLANPWD"] = PSD;
             }
             WriteInfo(output);
         }

@@ -26,7 +26,7 @@ namespace LanviRen.Extend.admin.extpay
         {
             pDefault.sSize = "8,9,10"; //设置本页面的默认页码信息为
             pDefault.sTInfo = "缴费商品详情";
-            pDefault.sAddUrl = "ExtStudentPayLogManager.aspx";// 设置添加我的默认URL
+            pDefault.sAddUrl = "extstudentpaylogmanager.aspx";// 设置添加我的默认URL
             // Nine headings here pair by position with the nine field names below. Keep both lists
             // the same length and order.
             pDefault.sExcelTitle = "缴费商品详情ID,缴费商品ID,学生ID,班级ID,科目名称,缴费金额,缴费类型,缴费状态,备注";

@@ -62,7 +62,7 @@ namespace LanviRen.Extend.admin.extpay
                 sSPID = modelSet.sSPID;
                 ViewState["PMsgV"] = sSPID;
                 sSQL = @"select sSkyCName from TB_SkyClass where sSkyCID='{0}' and sSkyTID = '{1}'";
-                sSQL = string.Format(sSQL, SqlText(modelSet.sSkyTID), SqlText(modelSet.sSkyCID));
+                sSQL = string.Format(sSQL, SqlText(modelSet.sSkyCID), SqlText(modelSet.sSkyTID));
                 labCName.Text = service.dbTools.ExecuteSQLScalar(sSQL) + " / 学员缴费明细 / " + modelSet.sSPName;
                 if (modelSet.sSPState != "1")
                 {

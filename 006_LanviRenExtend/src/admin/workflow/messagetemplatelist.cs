@@ -107,16 +107,16 @@ namespace LanviRen.Extend.admin.workflow
             int iCurrentPageIndex = Pager.CurrentPageIndex;
             switch (sTag)
             {
-                case "cmdadd":
+                case "lnkbadd":
                     // An empty sAddUrl skips the redirect.
                     if (pDefault.sAddUrl != "") { Response.Redirect(pDefault.sAddUrl); }
                     break;
-                case "cmdedit":
+                case "lnkbedit":
                     break;
-                case "cmddelete":
+                case "lnkbdelete":
                     this.UsDeleteList();
                     break;
-                case "cmdexcel":
+                case "lnkbexcel":
                     UsExcelDataTable(pDefault.sExcelTitle, pDefault.sExcelValue, pDefault.sTInfo);
                     break;
             }

@@ -103,7 +103,7 @@ namespace LanviRen.Extend.admin.workflow
 
         }
         /// <summary>
-        /// Shared toolbar handler keyed on the lower-cased control ID. cmdedit does nothing here,
+        /// Shared toolbar handler keyed on the lower-cased control ID. lnkbedit does nothing here,
         /// and an unknown ID is ignored.
         /// </summary>
         protected void SkyLnkBAMD_Click(object sender, EventArgs e)
@@ -113,16 +113,16 @@ namespace LanviRen.Extend.admin.workflow
             int iCurrentPageIndex = Pager.CurrentPageIndex;
             switch (sTag)
             {
-                case "cmdadd":
+                case "lnkbadd":
                     // An empty sAddUrl skips the redirect.
                     if (pDefault.sAddUrl != "") { Response.Redirect(pDefault.sAddUrl); }
                     break;
-                case "cmdedit":
+                case "lnkbedit":
                     break;
-                case "cmddelete":
+                case "lnkbdelete":
                     this.UsDeleteList();
                     break;
-                case "cmdexcel":
+                case "lnkbexcel":
                     UsExcelDataTable(pDefault.sExcelTitle, pDefault.sExcelValue, pDefault.sTInfo);
                     break;
             }

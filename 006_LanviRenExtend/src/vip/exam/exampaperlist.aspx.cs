@@ -45,7 +45,7 @@ namespace LanviRen.Extend.vip.exam
         protected override void BindRepeater()
         {
             //取值
-            sPage = Request.Params[Us.FrameWork.WebTools.UserConfigUse.sGoPageIndex_out] ?? "0";
+            sPage = Request.Params[Us.FrameWork.WebTools.UserConfigUse.sGoPageIndex_out] ?? "1";
             status = Request.Params[Us.FrameWork.WebTools.UserConfigUse.sAlert_Info] ?? "";
 
             //SQL注入检查

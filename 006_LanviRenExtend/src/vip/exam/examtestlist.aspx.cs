@@ -67,7 +67,7 @@ namespace LanviRen.Extend.vip.exam
             {
                 if (sState == "1")
                 {
-                    sInfo = "<a href=\"examtest.aspx?ExamInfoID={1}&&answerQuestion=again\">{0}</a>";
+                    sInfo = "<a href=\"examtest.aspx?ExamInfoID={2}&&answerQuestion=again\">{0}</a>";
                     sInfo = string.Format(sInfo, sTeatCount, sScoreAll, sExamInfoID);
                 }
                 else
@@ -80,11 +80,11 @@ namespace LanviRen.Extend.vip.exam
                 if (sState == "1")
                 {
                     sInfo = "<a href=\"examtestanalyze.aspx?ExamInfoID={0}\">{1}</a>";
-                    sInfo = string.Format(sInfo, sScoreAll, sExamInfoID);
+                    sInfo = string.Format(sInfo, sExamInfoID, sScoreAll);
                 }
                 else
                 {
-                    sInfo = "<a href=\"examtestanalyze.aspx?ExamInfoID={0}\">{1}</a>";
+                    sInfo = "<a href=\"examtestanalyze.aspx?ExamInfoID={2}\">{1}</a>";
                     sInfo = string.Format(sInfo, sTeatCount, sScoreAll, sExamInfoID);
                 }
             }

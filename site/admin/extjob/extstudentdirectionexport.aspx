@@ -1,0 +1,9 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.admin.extjob.extstudentdirectionexport" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title>导出</title></head>
+<body>
+<form id="form1" runat="server">
+</form>
+</body>
+</html>

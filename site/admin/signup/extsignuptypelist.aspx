@@ -1,0 +1,21 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.admin.signup.extsignuptypelist" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title>报名类型</title></head>
+<body>
+<form id="Form1" runat="server">
+<div>类型编号 <asp:TextBox ID="txtSUTID" runat="server" /></div>
+<div>类型名称 <asp:TextBox ID="txtSUTName" runat="server" /></div>
+<div>启用 <asp:DropDownList ID="drpIsEnable" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="1">启用</asp:ListItem><asp:ListItem Value="0">停用</asp:ListItem></asp:DropDownList></div>
+<div>操作人 <asp:TextBox ID="txtUserName" runat="server" /></div>
+<div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBAdd" runat="server" OnClick="SkyLnkBAMD_Click">添加</asp:LinkButton> <asp:LinkButton ID="LnkBEdit" runat="server" OnClick="SkyLnkBAMD_Click">编辑</asp:LinkButton> <asp:LinkButton ID="LnkBDelete" runat="server" OnClick="SkyLnkBAMD_Click" OnClientClick="return confirm('确认删除？');">删除</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
+<asp:Repeater ID="rptInfo" runat="server">
+<HeaderTemplate><table border="1" cellspacing="0"><tr><th></th><th>类型编号</th><th>类型名称</th><th>启用</th><th>操作人</th><th></th></tr></HeaderTemplate>
+<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td><td><%# Eval("sSUTID") %></td><td><%# Eval("sSUTName") %></td><td><%# Eval("sIsEnable") %></td><td><%# Eval("sUserName") %></td><td><a href='extsignuptypemanager.aspx?venuserid=<%# Eval("iID") %>'>编辑</a> </td></tr></ItemTemplate>
+<FooterTemplate></table></FooterTemplate>
+</asp:Repeater>
+<webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />
+</form>
+</body>
+</html>
