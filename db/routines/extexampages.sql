@@ -20,6 +20,3 @@ ALTER TABLE TB_ExtExamSort ADD COLUMN IF NOT EXISTS DataCount integer;
 
 -- extexamsorttreeajax: the password of an exam plan (select isnull(PWD,'') from TB_ExtExamPlan where iID=..)
 ALTER TABLE TB_ExtExamPlan ADD COLUMN IF NOT EXISTS PWD text;
-
--- examplanselect: the score sheet of an earlier attempt (select top 1 sEPPID from TB_ExtExamScore where ..)
-ALTER TABLE TB_ExtExamScore ADD COLUMN IF NOT EXISTS sEPPID text;

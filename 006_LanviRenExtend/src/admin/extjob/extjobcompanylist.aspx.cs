@@ -18,7 +18,7 @@ namespace LanviRen.Extend.admin.extjob
             pDefault.sTInfo = "公司信息";
             pDefault.sAddUrl = "extjobcompanymanager.aspx";
             pDefault.sExcelTitle = "公司名,公司账号,联系人,电话,邮箱,公司规模（人数）,公司类型,行业领域,公司状态,信息审核";
-            pDefault.sExcelValue = "cname,userid,cuser,ctel,cemail,cscale,companytype,industry,active,verify";
+            pDefault.sExcelValue = "sCName,sUserID,sCUser,sCTel,sCEmail,sCSScale,sCompanyType,sIndustry,sActive,sVerify";
             pDefault.sTName = company.GetType().Name;
             pDefault.sEditUrl = pDefault.sAddUrl;
             if (!Page.IsPostBack)

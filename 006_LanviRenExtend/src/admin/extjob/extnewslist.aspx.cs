@@ -52,7 +52,7 @@ namespace LanviRen.Extend.admin.extjob
             pDefault.sTInfo = "公告管理 公共新闻列表";
 
 
-            pDefault.sAddUrl = "extNewsManager.aspx";
+            pDefault.sAddUrl = "extnewsmanager.aspx";
             // The five titles and five field names are listed in the same order. Add or remove a
             // column in both lists together.
             pDefault.sExcelTitle = "公告标题,公告类型,等级,排序,状态";

@@ -53,7 +53,7 @@ namespace LanviRen.Extend.admin.extjob
 
 
             // Add and edit open the view page, which records a view on each first load.
-            pDefault.sAddUrl = "extNewsViewManager.aspx";
+            pDefault.sAddUrl = "extnewsviewmanager.aspx";
             pDefault.sExcelTitle = "公告标题,公告类型,等级,排序,状态";
             // The five titles and five field names are listed in the same order. Add or remove a
             // column in both lists together.

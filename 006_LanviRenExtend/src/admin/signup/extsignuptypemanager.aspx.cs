@@ -137,18 +137,18 @@ namespace LanviRen.Extend.admin.signup
 				}
 					
 				string sSaveResult=sAuthorityDoType+ pDefault.sTInfo ;
-				// Zero from the service counts as failure; any other value counts as success.
+				// Zero from the service counts as success; any other value counts as failure.
 				if(iResult==0) 
 					{ 
-				   sSaveResult=sSaveResult+"未成功！";
+				   sSaveResult=sSaveResult+"成功！";
 					}
 				else { 
-				  sSaveResult=sSaveResult+"成功！";
+				  sSaveResult=sSaveResult+"未成功！";
 				}
 			  //执行记录日志
 			  Log (FuncID.IDNone,sSaveResult,entity);   //执行记录操作员的动作
-				// The result is reused as the alert type: 1 after a failed save, 2 after a
-				// successful one.
+				// The result is reused as the alert type: 1 after a successful save, 2 after a
+				// failed one.
 				if (iResult== 0)
 				{
 					 iResult=1;

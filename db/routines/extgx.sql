@@ -1,0 +1,34 @@
+-- Tables and routines that the extgx pages' own SQL names (006 admin/extgx), beyond db/tables/extgx.sql.
+
+-- extstudentpicup (photo upload and bulk update, keyed by the student number sid):
+--   update TB_ExtStudent set S59=<photo url>,S30=<file name>,Urealphotoname=<file name> where sid=<n>
+--   update TB_ExtStudent set S1=..,S6=..,S7=..,S11=..,S13=.. where sid=<n>
+CREATE TABLE IF NOT EXISTS TB_ExtStudent (
+    sid            bigint primary key,
+    S1             text,
+    S6             text,
+    S7             text,
+    S11            text,
+    S13            text,
+    S30            text,
+    S59            text,
+    Urealphotoname text
+);
+
+-- over3: called by extstudentchangestatemanager right after it adds a status-change request:
+--   over3 '<table name>',@flowid='wf-extstudentchangestate',@operateid='submit',@opedesc='提交'
+-- and its one value becomes the request's iID. Written from that caller: it takes the newest row of the
+-- named table (the one just added), records the operation as the first workflow step of that row in
+-- TB_WorkFlowActivityDetail (as the pages' LeaveQuit does by hand) and returns the row's iID.
+CREATE OR REPLACE FUNCTION over3(tname text, flowid text DEFAULT NULL, operateid text DEFAULT NULL, opedesc text DEFAULT NULL)
+RETURNS integer LANGUAGE plpgsql AS $$
+DECLARE
+    id integer;
+BEGIN
+    EXECUTE format('SELECT max(iID) FROM %I', lower(tname)) INTO id;
+    IF id IS NOT NULL THEN
+        INSERT INTO TB_WorkFlowActivityDetail (sFlowID, sFormID, sFormName, sAuditState, sFAudit, dCreateDate)
+        VALUES (flowid, id::text, tname, opedesc, operateid, now());
+    END IF;
+    RETURN id;
+END $$;

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.vip.exam.examplansaveajax" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+ 
+</form>
+</body>
+</html>

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.vip.exam.examusertop" %>
+<div><%= sHtml %></div>
