@@ -8,15 +8,17 @@ SELECT d.iID, d.sCodeID AS sValue, d.sCodeName AS sName, d.sUseOf AS sEnumTypeCo
   FROM TB_Dictionary d
  WHERE coalesce(d.sIsDel, '0') <> '1';
 
--- Departments (TB_ExtBookStockService: left join VIEW_SKY_HR_Depts b on a.iUserId=b.sDeptID, reading b.sCName).
+-- Departments (TB_ExtBookStockService: left join VIEW_SKY_HR_Depts b on a.iUserId=b.sDeptID, reading b.sCName;
+-- the second-level departments a.urnk=2 with their parent a.iPID = b.sDeptID, reading a.iID, a.sNum, a.sIsDel).
 CREATE OR REPLACE VIEW VIEW_SKY_HR_Depts AS
-SELECT d.iID, d.sDeptID, d.sDeptName AS sCName, d.sParentDeptID
+SELECT d.iID, d.sDeptID, d.sDeptName AS sCName, d.sParentDeptID AS iPID, coalesce(d.iDeLevel, 1) AS urnk,
+       d.sDeptID AS sNum, coalesce(d.sIsDel, '0') AS sIsDel
   FROM TB_Department d
  WHERE coalesce(d.sIsDel, '0') <> '1';
 
 -- Users (TB_ExtBookStockService: left join VIEW_SKY_SYS_Users b on a.iCompanyAdminID=b.sUserID, reading b.sUserRealName).
 CREATE OR REPLACE VIEW VIEW_SKY_SYS_Users AS
-SELECT u.iID, u.sUserID, u.sLoginID, u.sUserName AS sUserRealName, u.sDeptID
+SELECT u.sUserID, u.sLoginID, u.sUserName AS sUserRealName, u.sDeptID
   FROM TB_UserInfo u
  WHERE coalesce(u.sIsDel, '0') <> '1';
 

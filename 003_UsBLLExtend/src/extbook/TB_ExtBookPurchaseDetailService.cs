@@ -12,7 +12,7 @@ namespace Us.BLL.Extend.extbook
             Int32 ret = 0;
 
             this.sSQL = "SELECT ";
-            this.sSQL += " 0 AS iSel, { " + entity.GetType().Name + ".* } ";//iSel选择标识字段，用于SpreadJS操作
+            this.sSQL += " 0 AS iSel, " + entity.GetType().Name + ".* ";//iSel选择标识字段，用于SpreadJS操作
             this.sSQL += " FROM TB_ExtBookPurchaseDetail WHERE 1=1 ";
 
             //搜索内容

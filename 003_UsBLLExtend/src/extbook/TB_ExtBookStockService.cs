@@ -71,7 +71,7 @@ namespace Us.BLL.Extend.extbook
             int iReturn = 0;
             sSQL = @" select sISBN,sapplocation,iStock,
                     FLOOR(iStock * iPrices *0.7)  as itotalamount 
-                    from TB_ExtBookStock";
+                    from TB_ExtBookStock where 1=1";
             if (!string.IsNullOrEmpty(entity.sISBN))
             {
                 this.sSearch += @" And sISBN like '%" + entity.sISBN.Replace("'", "''") + @"%'";
@@ -97,7 +97,7 @@ namespace Us.BLL.Extend.extbook
             sSQL = @" select b.sCName,a.sISBN,a.sapplocation,a.iStock,a.iUserId,
                     FLOOR(iStock * a.iPrices *0.7)  as itotalamount 
                     from TB_ExtBookStock a
-					left join VIEW_SKY_HR_Depts b on a.iUserId=b.sDeptID";
+					left join VIEW_SKY_HR_Depts b on a.iUserId=b.sDeptID where 1=1";
             if (!string.IsNullOrEmpty(entity.sISBN))
             {
                 this.sSearch += @" And sISBN like '%" + entity.sISBN.Replace("'", "''") + @"%'";
@@ -119,7 +119,7 @@ namespace Us.BLL.Extend.extbook
             int iReturn = 0;
             sSQL = @" select a.iCompanyID,a.iCompanyAdminID,a.sCName,a.sCUser,a.sCTel,b.sUserRealName
                     from TB_ExtBookSuppliers a
-					left join VIEW_SKY_SYS_Users b on a.iCompanyAdminID=b.sUserID";
+					left join VIEW_SKY_SYS_Users b on a.iCompanyAdminID=b.sUserID where 1=1";
             if (!string.IsNullOrEmpty(entity.sUserID))
             {
                 this.sSearch += @" And iCompanyAdminID= '" + entity.sUserID.Replace("'", "''") + @"'";

@@ -31,7 +31,7 @@ namespace Us.BLL.Extend.extbook
 
 
             this.sSearch = "";
-            this.sSQL = @"and 1=1 ";
+            this.sSQL += @"and 1=1 ";
 
 
             if (!string.IsNullOrEmpty(entity.sBSID))
@@ -102,7 +102,7 @@ namespace Us.BLL.Extend.extbook
         ///<returns>TB_ExtBookSubscribe 实体</returns>
         public Us.Entity.Extend.TB_ExtBookSubscribe GetEntityByEntitySQL(Us.Entity.Extend.TB_ExtBookSubscribe entity)
         {
-            this.sSQL = @"and [sBSID] = '" + SqlText(entity.sBSID) + @"' ";
+            this.sSQL = @"select * from [TB_ExtBookSubscribe] where 1=1 and [sBSID] = '" + SqlText(entity.sBSID) + @"' ";
             return (Us.Entity.Extend.TB_ExtBookSubscribe)this.res.GetEntityByEntity(entity, sSQL);
         }
 

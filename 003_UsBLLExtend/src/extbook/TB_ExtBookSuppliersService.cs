@@ -34,7 +34,7 @@ namespace Us.BLL.Extend.extbook
             + @"where 1=1 ";
 
             this.sSearch = "";
-            this.sSQL = @"and 1=1 ";
+            this.sSQL += @"and 1=1 ";
 
 
             if (!string.IsNullOrEmpty(entity.sUserID))

@@ -293,7 +293,7 @@ namespace Us.BLL.Extend.extcourse
             string sExecuteResult = "";
             sSQL = @"select CC_ID from SkyDepartCourse where SkyDepartCourse.sC_DID = '" + SqlSafe(sClassID) + "' and SkyDepartCourse.sDC_SourceType='SkyCourse' ";
             sExecuteResult = res.ExecuteSQLScalar(sSQL);
-            if (sExecuteResult == "没有啊")
+            if (string.IsNullOrEmpty(sExecuteResult))
             {
                 sExecuteResult = "课程信息不存在";
                 bReturn = false;
@@ -335,8 +335,8 @@ namespace Us.BLL.Extend.extcourse
                 }
                 sSQL = "update SkyCourseAttendanceDetail set sSAD_Attend = '{0}', sSAD_Remark = '{1}' where sSAD_ID = '{2}'";
                 sSQL = string.Format(sSQL, SqlSafe(Att), SqlSafe(tbRemark.Text.Trim()), SqlSafe(hfID.Value));
-                res.ExecuteSQL(sSQL);
-                sResultMsg = sResultMsg + "第" + message1.ToString() + "行更新失败！ ";
+                if (res.ExecuteSQL(sSQL) != 0)
+                    sResultMsg = sResultMsg + "第" + message1.ToString() + "行更新失败！ ";
             }
             if (sResultMsg == "")
             {
@@ -363,7 +363,7 @@ namespace Us.BLL.Extend.extcourse
             string strRet = "";
             sSQL = @"select CC_ID from SkyDepartCourse where SkyDepartCourse.sC_DID = '" + SqlSafe(sClassID) + "' and SkyDepartCourse.sDC_SourceType='SkyCourse' ";
             ret = res.ExecuteSQLScalar(sSQL);
-            if (ret == "没有啊")
+            if (string.IsNullOrEmpty(ret))
             {
                 strRet = "课程信息不存在！";
             }

@@ -16,7 +16,7 @@ namespace Us.BLL.Extend.extjpcourse
 			SELECT "+entity.GetType().Name+@".* FROM "+entity.GetType().Name+@"(NOLOCK)
 			  WHERE 1=1 
 			"; 
-			sSQL = @"
+			sSQL += @"
 			";
 // Runs before SortClause, which reads pPage.sKeyID and pPage.sOrder.
 SkySortInit(ref pPage);
@@ -125,7 +125,7 @@ namespace Us.BLL.Extend.extjpcourse
 			      AND CourseID LIKE '%"+SqlText.Escape(entity.sCourseID)+@"%'
 			";
             }
-			sSQL = @"
+			sSQL += @"
 			";
 SkySortInit(ref pPage);
 sSearch=sSearch+@"ORDER BY "+SortClause(pPage)+" ";

@@ -345,7 +345,7 @@ namespace Us.BLL.Extend.extpay
 
             sSQL = "select *,ObjType = '" + entity.GetType().Name + "' from ";
 
-            sSQL = " select sStuIDs = dbo.GetSkyTeacherStu(sSPID,sSkyTID),sStuNames = dbo.GetSkyTeacherStuName(sSPID,sSkyTID),* from TB_ExtStudentPayDeparment  ";
+            sSQL = " select sStuIDs = dbo.GetSkyTeacherStu(sSPID,sSkyTID),sStuNames = dbo.GetSkyTeacherStuName(sSPID,sSkyTID),* from TB_ExtStudentPayDeparment where 1=1 ";
           
             if (!string.IsNullOrEmpty(entity.sSkyTID))
             {
@@ -387,7 +387,7 @@ namespace Us.BLL.Extend.extpay
 
             sSQL = "select *,ObjType = '" + entity.GetType().Name + "' from ";
 
-            sSQL = " select sStuIDs = dbo.GetSkyTeacherStu(sSPID,sSkyTID),sStuNames = dbo.GetSkyTeacherStuName(sSPID,sSkyTID),* from TB_ExtStudentPayDeparmentClass  ";
+            sSQL = " select sStuIDs = dbo.GetSkyTeacherStu(sSPID,sSkyTID),sStuNames = dbo.GetSkyTeacherStuName(sSPID,sSkyTID),* from TB_ExtStudentPayDeparmentClass where 1=1 ";
 
             if (!string.IsNullOrEmpty(entity.sSkyCID))
             {

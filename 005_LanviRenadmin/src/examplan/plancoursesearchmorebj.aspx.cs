@@ -28,7 +28,7 @@ namespace LanviRen.admin.examplan
             P_Sky_STInfo = "CourseInfoBJ";
             if (!Page.IsPostBack)
             {
-                SkyIsGoFunction(SkyRegisterModel.PlanCourseInfoSearchMoreBJ);
+                SkyIsGoFunction(SkyRegisterModel.考试安排系统13);
                 skyUserisLogin();
                 SkyShowDefaultInfo();
                 SkyLoadDefault();

@@ -175,7 +175,7 @@ namespace LanviRen.admin.examplan
         {
             // Re-running the search after a delete refreshes both the record count and the page,
             // so the pager does not point past the remaining rows.
-            SkyDelteList(SkyWriteLog_FuncID.Skyv_planmoney, sTName, sLogInfo, gvInfo);
+            SkyDelteList(SkyWriteLog_FuncID.SkyExamPlay, sTName, sLogInfo, gvInfo);
             BtnSearch();
         }
         protected void Pager_PageChanged(object sender, EventArgs e)

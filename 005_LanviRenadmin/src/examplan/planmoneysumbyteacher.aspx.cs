@@ -139,7 +139,7 @@ namespace LanviRen.admin.examplan
         }
         protected void SkyDeleteList(string sTName, string sLogInfo)
         {
-            SkyDelteList(SkyWriteLog_FuncID.Skyv_planmoney, sTName, sLogInfo, gvInfo);
+            SkyDelteList(SkyWriteLog_FuncID.SkyExamPlay, sTName, sLogInfo, gvInfo);
             // The search re-runs after deleting so the count and the visible page match the
             // remaining rows.
             BtnSearch();

@@ -61,7 +61,7 @@ namespace LanviRen.admin.export
             ic.iOprType = 0;
             ic.sAdd1 = txtSFace.Text.ToString();
 
-            ic.iImpType = Us.Entity.ImportEnum.userteacher;
+            ic.iImpType = Us.Entity.ImportEnum.TeacherJie;
             Session["ImportClass"] = ic;
         }
         #endregion

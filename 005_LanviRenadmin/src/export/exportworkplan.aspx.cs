@@ -40,7 +40,7 @@ namespace LanviRen.admin.export
                 // Blocks Enter (key code 13) in the path box so it cannot submit the form and skip
                 // CheckInput.
                 txtPath.Attributes.Add("onkeydown", "javascript:return event.keyCode!=13;");
-                SkyIsGoFunction(SkyRegisterModel.challenge);
+                SkyIsGoFunction(SkyRegisterModel.基本设置系统00);
             }
         }
         protected void radOutput_CheckedChanged(object sender, EventArgs e)
@@ -74,10 +74,10 @@ namespace LanviRen.admin.export
             ctImport.iOprType = radUpdate.Checked ? 0 : 1;
             ctImport.iSleepTime = 10;
             ctImport.sAdd1 = "";
-            ctImport.iImpType = ImportEnum.InportSkyWorkPlanEx;
+            ctImport.iImpType = ImportEnum.EvaluationDetail;
             // The import is only stored in session here, so a second submit replaces any import
             // that has not started yet.
-            Session[pOperate.sOpr_Impt_Class] = ctImport;
+            Session["ImportClass"] = ctImport;
         }
         private void Exportt()
         {

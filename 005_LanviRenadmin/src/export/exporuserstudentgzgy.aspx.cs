@@ -76,7 +76,7 @@ namespace LanviRen.admin.export
             ic.iSleepTime = 10;
             ic.sAdd1 = "";
 
-            ic.iImpType = Us.Entity.ImportEnum.userstudent;
+            ic.iImpType = Us.Entity.ImportEnum.StudentGZGY;
             Session["ImportClass"] = ic;
         }
         //导出

@@ -60,7 +60,7 @@ namespace LanviRen.admin.score
 
             if (!Page.IsPostBack)
             {
-                SkyIsGoFunction(SkyRegisterModel.score);
+                SkyIsGoFunction(SkyRegisterModel.成绩管理系统06);
                 skyUserisLogin();//用户是否已登录
                 SkyMustAdministrator();//判断用户是否是管理员
                 SkyShowDefaultInfo();//找服务器信息
@@ -538,7 +538,7 @@ namespace LanviRen.admin.score
         /// <param name="sLogInfo">日志详细</param>
         protected void SkyDeleteList(string sTName, string sLogInfo)
         {
-            SkyDelteList(SkyWriteLog_FuncID.SchoolInfo, sTName, sLogInfo, gvInfo);
+            SkyDelteList(SkyWriteLog_FuncID.System, sTName, sLogInfo, gvInfo);
             BtnSearch();
         }
         #endregion

@@ -46,11 +46,11 @@ namespace LanviRen.admin.student
 
             if (!Page.IsPostBack)
             {
-                SkyIsGoFunction(SkyRegisterModel.StudentModel);
+                SkyIsGoFunction(SkyRegisterModel.学生管理系统01);
 
                 SkyShowDefaultInfo();
 
-                UsToolsInitDepartmentInfo(drpSkyDID);
+                SkyInitDepartmentInfo(drpSkyDID);
                 SkyProfessional();
                 SkyClass();
 
@@ -302,7 +302,7 @@ select (case  when substring(sstudentstatement2013stu,9,1)='0' and (ExamNum_xkma
 
         protected void SkyDeleteList(string sTName, string sLogInfo)
         {
-            SkyDelteList(SkyWriteLog_FuncID.StudentManage, sTName, sLogInfo, gvInfo);
+            SkyDelteList(SkyWriteLog_FuncID.SkyStudent, sTName, sLogInfo, gvInfo);
             BtnSearch();
         }
 

@@ -56,9 +56,9 @@ namespace LanviRen.admin.student
             base.P_Sky_STInfo = "姓名";
             if (!Page.IsPostBack)
             {
-                SkyIsGoFunction(SkyRegisterModel.学生);
+                SkyIsGoFunction(SkyRegisterModel.学生管理系统01);
                 SkyShowDefaultInfo();//显示默认信息
-                UsToolsInitDepartmentInfo(drpSkyDID);
+                SkyInitDepartmentInfo(drpSkyDID);
                 SkyProfessional();
                 SkyClass();
                 //在学生信息管理中，如果二级管理员直接登陆该系统，则自动加载自身所属部门，免去在选择部门和专业方向后再进行学生信息查询的麻烦
@@ -170,7 +170,7 @@ namespace LanviRen.admin.student
             }
             //如果为辅导员时登陆时，直接约束为班级UID，不然修改时会出错  2016-1-17
             UserType userType = SkyGetLoginUserType();
-            if (userType == UserType.辅导员)
+            if (userType == UserType.Teacher)
             {
                 where += " AND classnk.Suserid = " + this.Userid + "";
                 LnkBAdd.Enabled = false;
@@ -270,7 +270,7 @@ namespace LanviRen.admin.student
         /// <param name="sLogInfo"></param>
         protected void SkyDeleteList(string sTName, string sLogInfo)
         {
-            SkyDelteList(SkyWriteLog_FuncID.学生信息管理, sTName, sLogInfo, this.gvInfo);
+            SkyDelteList(SkyWriteLog_FuncID.SkyStudent, sTName, sLogInfo, this.gvInfo);
             BtnSearch();//重新加载页面信息
         }
 

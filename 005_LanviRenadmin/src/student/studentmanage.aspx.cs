@@ -34,7 +34,7 @@ namespace LanviRen.admin.student
             {
                 string strID = Request.Params["ID"] ?? "";
                 // 判断后台是否允许游客访问
-                SkyIsGoFunction(SkyRegisterModel.B);
+                SkyIsGoFunction(SkyRegisterModel.学生管理系统01);
 
                 // 必须后台登录
                 SkyMustAdministrator();
@@ -97,7 +97,7 @@ namespace LanviRen.admin.student
 
 
                 // 必须按条件查询 ,否则 有可能覆盖前面的判断
-                if (adminDID != "" && adminDID != SPValue.IDENTITY_ADMIN)
+                if (adminDID != "" && adminDID != p_Sky_Null)
                 {
                     SkyInitDropDownList(drpSkyDID, adminDID);
                     drpSkyDID_SelectedIndexChanged(null, null);
@@ -136,7 +136,7 @@ namespace LanviRen.admin.student
             else
             {
                 // 必须按条件查询 ,否则 有可能覆盖前面的判断
-                if (adminDID != "" && adminDID != SPValue.IDENTITY_ADMIN)
+                if (adminDID != "" && adminDID != p_Sky_Null)
                 {
                     SkyInitDropDownList(drpSkyDID, adminDID);
                     drpSkyDID_SelectedIndexChanged(null, null);
@@ -148,11 +148,11 @@ namespace LanviRen.admin.student
 
             }
 
-            if (adminDID != "" && adminDID != SPValue.IDENTITY_ADMIN)
+            if (adminDID != "" && adminDID != p_Sky_Null)
             {
                 if (strID != null)
                 {
-                    if (SkyConfig.iStudentYXModifyNameInd == EnumWeb.iStudentYXModifyNameInd.不可修改)
+                    if (SkyConfig.iStudentYXModifyNameInd == p_Sky_indexone)
                     {
                         txtUserName.Enabled = false;
                         txtsInd.Enabled = false;
@@ -161,9 +161,9 @@ namespace LanviRen.admin.student
                 }
                 else
                 {
-                    if (SkyConfig.iStudentYX != EnumWeb.iStudentYX.大轻易学_赣南客家资料库)
+                    if (SkyConfig.iStudentYX != p_Sky_indexone)
                     {
-                        UsToolMessageEnd(ErrorMsgTable.SystemErrorMsgTable(653));
+                        UsToolMessageEnd(p_Sky_yx);
                     }
                 }
             }
@@ -228,16 +228,16 @@ namespace LanviRen.admin.student
                     SkyStudentModel.sIP = UserToolsIP();
 
                     // 提交为待审
-                    SkyStudentModel.sSState = EnumWeb.iAuditing.待审;
+                    SkyStudentModel.sSState = "1";
                 }
                 else
                 {
                     SkyStudentModel.iID = strID;
                 }
 
-                if (SkyStudentModel.sSkyCID == "" || SkyStudentModel.sSkyDID == "" || SkyStudentModel.sSkyPID == "" || SkyStudentModel.sSkyCID == SPValue.IDENTITY_ADMIN)
+                if (SkyStudentModel.sSkyCID == "" || SkyStudentModel.sSkyDID == "" || SkyStudentModel.sSkyPID == "" || SkyStudentModel.sSkyCID == p_Sky_Null)
                 {
-                    SkyToolMessage(ErrorMsgTable.SystemErrorMsgTable(654));
+                    SkyToolMessage(p_Sky_SelectDIDYES);
                 }
                 else
                 {
@@ -245,12 +245,12 @@ namespace LanviRen.admin.student
                     // 必须选择班级
                     bool SkyTFChecked = false;
 
-                    if (SkyConfig.iIsMustStudentAdd == EnumWeb.iIsMustStudentAdd.是)
+                    if (SkyConfig.iIsMustStudentAdd == p_Sky_indexone)
                     {
                         SkyTFChecked = (SkyStudentModel.sUserID.IndexOf(SkyStudentModel.sSkyCID) < 0 || SkyStudentModel.sUserID == SkyStudentModel.sSkyCID);
                         if (SkyTFChecked)
                         {
-                            SkyToolMessage(ErrorMsgTable.SystemErrorMsgTable(655));
+                            SkyToolMessage("ID格式不对（学号=班级号+序号）");
                             return;
                         }
                     }
@@ -267,11 +267,11 @@ namespace LanviRen.admin.student
                     {
                         if (SkyStudentModel.sUserPwd.Length < 3)
                         {
-                            strPwd = ErrorMsgTable.SystemErrorMsgTable(656);
+                            strPwd = p_Sky_PwdOverLength;
                             UsToolMessageArtAlert(strPwd, 2);
                             return;
                         }
-                        SkyStudentModel.sUserPwd = BasicWeb.MD5Encrypt2013(SkyStudentModel.sUserPwd, "");
+                        SkyStudentModel.sUserPwd = Us.FrameWork.UsBasePage.MD5Encrypt2013(SkyStudentModel.sUserPwd, "");
                     }
 
                     // 新增时密码不能为空

@@ -18,7 +18,7 @@ namespace LanviRen.admin.student
         {
             if (!Page.IsPostBack)
             {
-                SkyIsGoFunction(SkyRegisterModel.Administrator);
+                SkyIsGoFunction(SkyRegisterModel.学生管理系统01);
                 SkyMustAdministrator();
                 SkyLoadDefault();
                 string sStar = "1995-1-1";
@@ -171,7 +171,7 @@ namespace LanviRen.admin.student
                         base.UsToolMessageArtAlert(sMsg, 2);
                         return;
                     }
-                    model.sUserPwd = BasicWeb.MD5Encrypt2013(model.sUserPwd, "");
+                    model.sUserPwd = Us.FrameWork.UsBasePage.MD5Encrypt2013(model.sUserPwd, "");
 
 
                 }

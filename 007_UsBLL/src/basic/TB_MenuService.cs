@@ -510,12 +510,12 @@ myMenu = new dTree(""myMenu"",arrData,""/basic/pg_menu.aspx"");
             for (int i = 0; i < sIDs.Length; i++)
             {
 
-                sSQL = "update TB_Menu set sMPid='" + SqlEscape(sPid) + "',nOrderBy='" + (i + 1) + "' where sMenuID='" + SqlEscape(sIDs[i]) + "'";
+                sSQL = "update TB_Menu set sMPid='" + SqlEscape(sPid) + "',iShowID='" + (i + 1) + "' where sMenuID='" + SqlEscape(sIDs[i]) + "'";
                 if (DbTools.DbType == "1")
                 {
                     res.ExecuteSQL(sSQL);
                 }
-                sSqlAll += sSQL + ",";
+                sSqlAll += sSQL + ";";
             }
             res.ExecuteSQL(sSqlAll);
             return sReturn;

@@ -37,7 +37,7 @@ namespace Us.BLL.task
 
             if (DbTools.DbType == "0")
             {
-                sSQL = @"SELECT *,ROW_NUMBER() OVER (ORDER BY Temp.dTDate1) AS ROW_ID From TB_Task  WHERE 1=1 ";
+                sSQL = @"SELECT *,ROW_NUMBER() OVER (ORDER BY dTDate1) AS ROW_ID From TB_Task  WHERE 1=1 ";
             }
 
             if (!string.IsNullOrEmpty(objType.sTaskName))
@@ -125,7 +125,7 @@ namespace Us.BLL.task
         /// <returns>记录</returns>
         public Us.Entity.TB_Task GetEntityByEntitySQL(Us.Entity.TB_Task entity)
         {
-            sSQL = @"AND sTaskID='" + SqlText(entity.sTaskID) + @"' AND sCreateBy='"+SqlText(entity.sCreateBy)+@"'";
+            sSQL = @"SELECT * FROM TB_Task WHERE 1=1 AND sTaskID='" + SqlText(entity.sTaskID) + @"' AND sCreateBy='"+SqlText(entity.sCreateBy)+@"'";
             return (Us.Entity.TB_Task)res.GetEntityByEntity(entity, sSQL);
         }
         /// <summary>
@@ -135,7 +135,7 @@ namespace Us.BLL.task
         /// <returns>记录</returns>
         public Us.Entity.TB_Task GetEntityByEntitySQLTaskID(Us.Entity.TB_Task entity)
         {
-            sSQL = @" AND sTaskID='" + SqlText(entity.sTaskID) + @"'";
+            sSQL = @"SELECT * FROM TB_Task WHERE 1=1 AND sTaskID='" + SqlText(entity.sTaskID) + @"'";
             return (Us.Entity.TB_Task)res.GetEntityByEntity(entity, sSQL);
         }
         /// <summary>
@@ -181,7 +181,7 @@ namespace Us.BLL.task
             sSQL = @" AND sIsDel=0 ";
             if (DbTools.DbType == "0")
             {
-                sSQL = @"SELECT *,ROW_NUMBER() OVER (ORDER BY Temp.dTDate1) AS ROW_ID From TB_Task  WHERE 1=1 ";
+                sSQL = @"SELECT *,ROW_NUMBER() OVER (ORDER BY dTDate1) AS ROW_ID From TB_Task  WHERE 1=1 ";
             }
 
             if (!string.IsNullOrEmpty(objType.sTaskName))
@@ -268,7 +268,7 @@ namespace Us.BLL.task
             sSQL = @" AND sIsDel=0 AND sCreateBy ='" + SqlText(objType.sCreateBy) + @"' ";
             if (DbTools.DbType == "0")
             {
-                sSQL = @"SELECT *,ROW_NUMBER() OVER (ORDER BY Temp.dTDate1) AS ROW_ID From TB_Task  WHERE 1=1 ";
+                sSQL = @"SELECT *,ROW_NUMBER() OVER (ORDER BY dTDate1) AS ROW_ID From TB_Task  WHERE 1=1 ";
             }
 
             if(DbTools.DbType == "Access")
@@ -362,7 +362,7 @@ namespace Us.BLL.task
             sSQL = sSQL.Replace("@sCreateBy",SqlText(objType.sCreateBy));
             if (DbTools.DbType == "0")
             {
-                sSQL = @"SELECT *,ROW_NUMBER() OVER (ORDER BY Temp.dTDate1) AS ROW_ID From TB_Task  WHERE 1=1 ";
+                sSQL = @"SELECT *,ROW_NUMBER() OVER (ORDER BY dTDate1) AS ROW_ID From TB_Task  WHERE 1=1 ";
             }
 
             if (!string.IsNullOrEmpty(objType.sTaskName))

@@ -97,7 +97,7 @@ namespace Us.BLL.work
         /// <param name="entity">实体类 - 工作任务</param>
         public TB_Work GetEntityByEntitySQL(TB_Work entity)
         {
-            sSQL = "SELECT * FROM TB_Work WHERE WorkID='" + (entity.sWorkID ?? "").Replace("'", "''") + "'";
+            sSQL = "SELECT * FROM TB_Work WHERE sWorkID='" + (entity.sWorkID ?? "").Replace("'", "''") + "'";
             return (TB_Work)res.GetEntityByEntity(entity, sSQL);
         }
 

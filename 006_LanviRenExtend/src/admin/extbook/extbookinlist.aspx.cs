@@ -58,7 +58,7 @@ namespace LanviRen.Extend.admin.extbook
                 this.txtBPID.Text = strBPID;
                 this.txtISBN.Text = Request.Params["isbn"] ?? "";
                 string strSDDetail = Request.Params["sddetail"] ?? "";
-                SkyIsGoFunction(SkyRegisterModel.演出单位管理);
+                SkyIsGoFunction(SkyRegisterModel.教材管理系统27);
                 // The detail filter is preset before the first bind, so the initial list is
                 // already filtered.
                 this.UsToolsDrpSetDefaultValue(this.drpSDDetail, strSDDetail);

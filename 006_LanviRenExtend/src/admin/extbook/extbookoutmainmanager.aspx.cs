@@ -48,7 +48,7 @@ namespace LanviRen.Extend.admin.extbook
                 base.UsToolsInitDepartmentInfo(drpSkyDID);//初始化部门信息                
                 txtBSDate.Text = System.DateTime.Now.ToString("yyyy-MM-dd");
                 txtBSUser.Text = LoginUserInfo.sUserName;
-                SkyIsGoFunction(SkyRegisterModel.ExtBook);
+                SkyIsGoFunction(SkyRegisterModel.教材管理系统27);
                 UsLoadDefault();
             }
         }

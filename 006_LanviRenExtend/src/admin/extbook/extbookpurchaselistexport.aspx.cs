@@ -28,7 +28,7 @@ namespace LanviRen.Extend.admin.extbook
             if (!Page.IsPostBack)
             {
                 UsShowDefaultInfo();//设计错误、系統信息...提示
-                SkyIsGoFunction(Us.Entity.SkyRegisterModel.SkyExtendPC);//模块是否开启
+                SkyIsGoFunction(Us.Entity.SkyRegisterModel.教材管理系统27);//模块是否开启
 
                 UsLoadDefault();
             }

@@ -36,7 +36,7 @@ namespace LanviRen.Extend.admin.extbook
                 //提示是否有权限删除,修改,增加
                 UsShowDefaultInfo();
                 // Runs before the first bind, on the first request only.
-                SkyIsGoFunction(SkyRegisterModel.extbook_sumlist);
+                SkyIsGoFunction(SkyRegisterModel.教材管理系统27);
                 //加载函数
                 BindRepeater();
             }

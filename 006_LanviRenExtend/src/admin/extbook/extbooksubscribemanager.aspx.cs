@@ -67,7 +67,7 @@ namespace LanviRen.Extend.admin.extbook
                 // Defaults to the logged-in user; on edit the saved value replaces it.
                 txtBSUser.Text = LoginUserInfo.sUserName;
 
-                SkyIsGoFunction(SkyRegisterModel.extbooksubscribemanager);
+                SkyIsGoFunction(SkyRegisterModel.教材管理系统27);
 
                 UsLoadDefault();
             }        

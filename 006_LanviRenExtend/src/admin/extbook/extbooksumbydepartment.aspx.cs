@@ -42,7 +42,7 @@ namespace LanviRen.Extend.admin.extbook
             {
                 // On postbacks, binding is left to the search, paging and view-switch handlers.
                 UsShowDefaultInfo();
-                SkyIsGoFunction(SkyRegisterModel.统计分析);
+                SkyIsGoFunction(SkyRegisterModel.教材管理系统27);
                 BindRepeater();
             }
         }

@@ -42,7 +42,7 @@ namespace LanviRen.Extend.admin.extbook
             {
                 // On postbacks, binding is left to the search, paging and view-switch handlers.
                 UsShowDefaultInfo();
-                SkyIsGoFunction(SkyRegisterModel.统计分析);
+                SkyIsGoFunction(SkyRegisterModel.教材管理系统27);
                 // The drop-down must be filled before the first bind. BindRepeater reads
                 // drpSkyDID.SelectedItem, which is null when the list has no items.
                 UsToolsInitDepartmentInfo(drpSkyDID);

@@ -45,7 +45,7 @@ namespace LanviRen.Extend.admin.extbook
                 this.UsShowDefaultInfo();  //前端默认
 
                 //父类的自定义函数，是否授权查看本页
-                this.SkyIsGoFunction(SkyRegisterModel.供应商信息修改);
+                this.SkyIsGoFunction(SkyRegisterModel.教材管理系统27);
                 //基本的单条加载
                 UsLoadDefault();
             }

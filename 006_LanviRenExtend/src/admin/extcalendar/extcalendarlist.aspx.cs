@@ -39,7 +39,7 @@ namespace LanviRen.Extend.admin.extcalendar
             entity.sCalType = drpCalType.SelectedItem.Value.ToString();
             entity.dCreateDate = this.UsDateFilterText(txtBeginDate.Text.Trim());
             entity.iID = this.UsDateFilterText(txtEndDate.Text.Trim());
-            FrameWork.PaginationPage pageEN = new FrameWork.PaginationPage();
+            Us.FrameWork.PaginationPage pageEN = new Us.FrameWork.PaginationPage();
 
             pageEN.iPageIndex = this.Pager.CurrentPageIndex;
             pageEN.iPageSize = this.Pager.PageSize;

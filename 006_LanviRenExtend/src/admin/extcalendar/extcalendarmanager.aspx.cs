@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 
 
 using Us.BLL.Extend.extcalendar;
@@ -80,9 +79,9 @@ namespace LanviRen.Extend.admin.extcalendar
                 }
                 sTInfo = sTInfo + pDefault.sTInfo;
 
-                // A return of zero from the add or update call is treated as failure; any other
-                // value counts as success.
-                if (ireturn == 0)
+                // A return of zero from the add or update call is treated as success; any other
+                // value counts as failure.
+                if (ireturn != 0)
                 {
                     sTInfo = sTInfo +"失敗"  ;
                 }
@@ -93,7 +92,7 @@ namespace LanviRen.Extend.admin.extcalendar
                 // Logged with FuncID.Insert on both the insert and the update path.
                 Log(FuncID.Insert,sTInfo,InstclasPHY);
                 // ireturn is reused here to hold the alert type instead of the service result.
-                if (ireturn == 0)
+                if (ireturn != 0)
                     ireturn = (int)EnumTool.UsToolMessageArtAlertTypes.error;
                 else ireturn = (int)EnumTool.UsToolMessageArtAlertTypes.success;
                 UsToolMessageArtAlert(sTInfo, ireturn);

@@ -4,7 +4,6 @@ namespace LanviRen.Extend.admin.extcourse
     using System.Data;
     using Us.BLL.Extend.extcourse;
     using Us.FrameWork;
-    using Us.FrameWork.UsTools;
     using Us.FrameWork.WebTools;
     using Us.Entity.Extend;
 

@@ -11,7 +11,6 @@ using Us.Entity.Extend;
 using Us.Entity;
 using Us.BLL.Extend.extcourse;
 using Us.FrameWork;
-using Us.FrameWork.UsTools;
 using System.Collections.Generic;
 using Us.BLL.ver3.clsV3Basic;
 using Us.BLL;
@@ -26,7 +25,7 @@ namespace LanviRen.Extend.admin.extcourse
         #region 字段-------------------------------
         //初始化工具等
         SkyCourseAttendanceService bllSAt = new SkyCourseAttendanceService();
-        SkyCourseAttendance eResult = new SkyCourseAttendance();
+        Us.Entity.Extend.SkyCourseAttendance eResult = new Us.Entity.Extend.SkyCourseAttendance();
         public DataTable ResultTable = new System.Data.DataTable();
         #endregion
 
@@ -99,7 +98,7 @@ namespace LanviRen.Extend.admin.extcourse
 
                 string sLogInfo = "";
                 int iresult = 0;
-                eResult = (SkyCourseAttendance)FormToEntity(base.Page, eResult);
+                eResult = (Us.Entity.Extend.SkyCourseAttendance)FormToEntity(base.Page, eResult);
 
 
                 //判断是否有主键

@@ -3,8 +3,6 @@ using System.Web;
 using Us.Entity.Extend;
 using Us.BLL.Extend.extcourse;
 using System.Web.UI.WebControls;
-using Us.FrameWork.UsTools;
-using LanviRen.Base;
 using Us.FrameWork;
 
 

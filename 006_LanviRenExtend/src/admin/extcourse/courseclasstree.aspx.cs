@@ -10,7 +10,7 @@ namespace LanviRen.Extend.admin.extcourse
     /// <summary>
     /// 数据操作:学年学期课程列表
     /// </summary>
-    public partial class courseclasstree : Base.BasePageV5
+    public partial class courseclasstree : BasePageV5
     {
 		#region 变量定义和属性
         TB_ExtCoursePlanService coursePlanService = new TB_ExtCoursePlanService();

@@ -125,13 +125,13 @@ namespace LanviRen.Extend.admin.extcourse
                     // course code. These updates keep them in step when the type changes.
                     string sSQL = "update TB_ExtCoursePlan set sCourseType='{0}' where sCourseid='{1}'";
                     sSQL = string.Format(sSQL, SqlText(course.sCourseType), SqlText(course.sCourseID));
-                    courseService.EntityMapper.ExecuteSQL(sSQL);
+                    courseService.res.ExecuteSQL(sSQL);
                     sSQL = "update TB_ExtCoursePlanTime set sCourseType='{0}' where sCourseid='{1}'";
                     sSQL = string.Format(sSQL, SqlText(course.sCourseType), SqlText(course.sCourseID));
-                    courseService.EntityMapper.ExecuteSQL(sSQL);
+                    courseService.res.ExecuteSQL(sSQL);
                 }
                 sLogInfo = sLogInfo + pDefault.sTInfo;
-                if (rowAffect == 0)
+                if (rowAffect != 0)
                 {
                     sLogInfo = sLogInfo + "失败！";
                 }
@@ -140,7 +140,7 @@ namespace LanviRen.Extend.admin.extcourse
                     sLogInfo = sLogInfo + "成功！";
                 }
                 base.Log(FuncID.删除, sLogInfo, course);
-                // Maps the row count to the alert kind: 1 for failure, 2 for success.
+                // Maps the result (0 for success) to the alert kind: 1 for success, 2 for failure.
                 if (rowAffect == 0)
                 {
                     rowAffect = 1;
@@ -154,7 +154,7 @@ namespace LanviRen.Extend.admin.extcourse
                 // Books are replaced as a whole: every book row for the course is deleted, then
                 // rebuilt from the boxes. This runs for both add and update.
                 sSQL = "delete from TB_ExtCoursePlanBooks where sCourseid='" + SqlText(course.sCourseID) + "' ";
-                courseService.EntityMapper.ExecuteSQL(sSQL);
+                courseService.res.ExecuteSQL(sSQL);
 
                 string sTemp1 = txtUserID.Text.Trim();
                 // The list is semicolon-separated, as LoadData writes it. A book's position
@@ -171,7 +171,7 @@ namespace LanviRen.Extend.admin.extcourse
                     SkyBooks.sTBType = "教材";
                     SkyBooks.sUserID = sTemp2[cCount1];
 
-                    courseService.EntityMapper.AddByEntity(SkyBooks);
+                    courseService.res.AddByEntity(SkyBooks);
 
                 }
                 sTemp1 = txtISBN.Text.Trim();
@@ -183,7 +183,7 @@ namespace LanviRen.Extend.admin.extcourse
                     SkyBooks.iShowID = (cCount1 + 1).ToString();
                     SkyBooks.sTBType = "图书";
                     SkyBooks.sUserID = sTemp2[cCount1];
-                    courseService.EntityMapper.AddByEntity(SkyBooks);
+                    courseService.res.AddByEntity(SkyBooks);
                 }
             }
         }

@@ -7,14 +7,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.Sql;
 using System.Data.SqlClient;
-using Us.Model;
 using Us.BLL;
-using Us.Tool;
 using Us.FrameWork;
 using Us.BLL.Extend.extcourse;
 using Us.Entity.Extend;
-using Us.BLL.Extend.Job;
-using Us.Entity.Extend.Job;
 
 namespace LanviRen.Extend.admin.extcourse
 {
@@ -103,7 +99,7 @@ namespace LanviRen.Extend.admin.extcourse
                 iRes = proBLL.UpdateByEntity(proEntity);
             }
             sMessage += pDefault.sTInfo;
-            if (iRes == 0)
+            if (iRes != 0)
             {
                 sMessage += Keys.FAIL;
             }
@@ -114,8 +110,8 @@ namespace LanviRen.Extend.admin.extcourse
 
             Log(FuncID.TB_EXTCOURSEPLAN, sMessage, entity);
 
-            // The row count from add/update becomes the alert style passed to
-            // UsToolMessageArtAlert: 0 rows gives 1, any other count gives 2.
+            // The add/update result (0 for success) becomes the alert style passed to
+            // UsToolMessageArtAlert: 0 gives 1, any other value gives 2.
             if (iRes == 0)
             {
                 iRes = 1;

@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Us.FrameWork;
-using Us.BLL.Base;
-using Us.FrameWork.UsTools;
 using Us.Entity;
 using Us.Entity.Extend;
 
@@ -85,8 +83,8 @@ namespace LanviRen.Extend.admin.extexport
 			pClass.iOprType			=(this.radUpdate.Checked==true)?0:1;
 			pClass.iSleepTime		= 10;
 			pClass.sAdd1			= "";
-			pClass.iImpType			= ExtImportEnum.B5_Student;
-			Session["ImportPaths"]	= pClass;
+			pClass.iImpType			= ExtImportEnum.图书信息导入;
+			Session[BaseV5p.SessionExtImport]	= pClass;
 		}
 		#endregion 1.12 btnSubmit_Click2(导入数据)
 

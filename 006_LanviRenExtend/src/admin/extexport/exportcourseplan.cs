@@ -69,7 +69,7 @@ namespace LanviRen.Extend.admin.extexport
             ex.iSleepTime = 10;
 
             ex.sAdd1 = "";
-            ex.iImpType = ExtImportEnum.course_plan;
+            ex.iImpType = ExtImportEnum.教学计划导入;
             // A non-blank userid3, the same parameter that filters the export, is passed on in
             // sAdd1; a blank one leaves sAdd1 empty.
             string userid3 = Request.Params["userid3"] == null ? "" : Request.Params["userid3"];

@@ -25,7 +25,7 @@ namespace LanviRen.Extend.admin.extexport
 
                 // This runs only on the first request. Postbacks from this page, including the
                 // submit, do not call it again.
-                base.SkyIsGoFunction(SkyRegisterModel.经营分析数据导入);
+                base.SkyIsGoFunction(SkyRegisterModel.在线考试系统12);
 
             }
         }
@@ -74,7 +74,7 @@ namespace LanviRen.Extend.admin.extexport
             ex.iSleepTime = 10;
 
             ex.sAdd1 = "";
-            ex.iImpType = ExtImportEnum.checkinfo;
+            ex.iImpType = ExtImportEnum.考试科目;
             // The import is only stored in Session, overwriting any job already there for this
             // session. sAdd1 stays empty, so no product value is passed.
             Session[BaseV5p.SessionExtImport] = ex;

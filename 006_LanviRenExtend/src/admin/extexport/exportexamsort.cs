@@ -71,7 +71,7 @@ namespace LanviRen.Extend.admin.extexport
             ex.iSleepTime = 10;
 
             ex.sAdd1 = "";
-            ex.iImpType = ExtImportEnum.examsort;
+            ex.iImpType = ExtImportEnum.导入教学体系;
             // This only stores the job in Session, replacing any earlier one for this session. The
             // path is not checked.
             Session[BaseV5p.SessionExtImport] = ex;
@@ -104,7 +104,7 @@ left join   TB_SkyDataItemsSubject as x2 on   x2.stsc_id1=st_keshi_id   --  st_g
 ";
             ViewState["sql"] = sql;
 
-            BLL.Extend.extexam.TB_ExtExamSortService service = new BLL.Extend.extexam.TB_ExtExamSortService();
+            Us.BLL.Extend.extexam.TB_ExtExamSortService service = new Us.BLL.Extend.extexam.TB_ExtExamSortService();
             service.dbTools.ExecuteSQL(sql);
 
 

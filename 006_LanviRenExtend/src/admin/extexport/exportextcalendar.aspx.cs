@@ -2,12 +2,9 @@ using System;
 using System.Web;
 using Us.Entity;
 using Us.Entity.Extend;
-using Us.BLL.Extend.Job;
-using Us.FrameWork.UsTools;
 using ICSharpCode.SharpZipLib.Zip;
 using Aspose.Words;
 using Aspose.Words.Drawing;
-using Us.Entity.Extend.Job;
 using Us.FrameWork;
 using System.Web.UI;using Us.FrameWork.WebTools;
 
@@ -32,7 +29,7 @@ namespace LanviRen.Extend.admin.extexport
                 }
                 // Clears any job left from an earlier visit, so a first load never carries over a
                 // queued import.
-                Session["ProcessCache"] = null;
+                Session[BaseV5p.SessionExtImport] = null;
             }
         }
 
@@ -88,10 +85,10 @@ namespace LanviRen.Extend.admin.extexport
             pNew.iOprType=0;
             pNew.iSleepTime=10;
             pNew.sAdd1="";
-            pNew.iImpType=ExtImportEnum.道场导入;
+            pNew.iImpType=ExtImportEnum.导入校历;
             // This page only stores the job in the session and runs no import itself; any deletion
             // above has already run by this point.
-            Session["ProcessCache"]=pNew;
+            Session[BaseV5p.SessionExtImport]=pNew;
         }
         #endregion
         #region 道场信息导出

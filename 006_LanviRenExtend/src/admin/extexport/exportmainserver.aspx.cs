@@ -666,7 +666,7 @@ namespace LanviRen.Extend.admin.extexport
                 sInfo.sSExamType = getDictionaryByType(dtDictionary, "考试体系", sInfo.sSExamType);
                 sInfo.sParentID = getDictionaryByType(dtDictionary, "班主任", sInfo.sParentID);
                 //重新赋值，无父节点
-                if (!string.IsNullOrEmpty(sInfo.sParentID))
+                if (string.IsNullOrEmpty(sInfo.sParentID))
                 {
                     sInfo.sParentID = "0";
                 }
@@ -1696,8 +1696,8 @@ and isnull(a.sIsDel,'0') = '0'
         public string ExportState(int iReturn)
         {
             string sState = "成功";
-            // Only 0 means failure; any other return value, negative included, is shown as 成功.
-            if (iReturn == 0)
+            // Only 0 means success; any other return value, negative included, is shown as 失败.
+            if (iReturn != 0)
             {
                 sState = "失败";
             }

@@ -6,27 +6,20 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Us.Entity;
-using Us.FrameWork.FuncUtils;
 using Us.BLL;
-using Us.ImpExp;
 using Us.FrameWork;
-using Us.FrameWork.UsControl;
 using System.Drawing.Drawing2D;
 using Us.Entity.Extend;
-using Us.Entity.Extend.Job;
 
 using Us.Entity;
-using Us.FrameWork.FuncUtils;
 using Us.BLL;
 using Us.BLL.Extend;
-using Us.BLL.Extend.Job;
-using Us.Entity.Extend.Job;
 
 namespace LanviRen.Extend.admin.extexport
 {
     /// <summary>
     /// Staff choose export or import here. Export builds a spreadsheet at once; import only leaves
-    /// its parameters in session under ImportParam.
+    /// its parameters in session under BaseV5p.SessionExtImport, where exportmainserver reads them.
     /// </summary>
     public class exportstudentdirection : BasePageV3
     {
@@ -88,11 +81,11 @@ namespace LanviRen.Extend.admin.extexport
             impParam.iOprType=radUpdate.Checked ? 0 : 1;
             impParam.iSleepTime=10;
             impParam.sAdd1="";
-            impParam.iImpType=ExtImportEnum.All;//使用枚举作为导入类型判断
+            impParam.iImpType=ExtImportEnum.学生就业方向;//使用枚举作为导入类型判断
             
-            // One slot per session: this replaces any ImportParam set earlier by this page or the
+            // One slot per session: this replaces any job set earlier by this page or the
             // sibling import and sync pages.
-            Session["ImportParam"]=impParam;
+            Session[BaseV5p.SessionExtImport]=impParam;
         }
         private void ExportData()
         {

@@ -10,26 +10,19 @@ using System.IO;
 using System.Net;
 using System.Text;
 using Us.Entity;
-using Us.FrameWork.FuncUtils;
 using Us.BLL;
-using Us.ImpExp;
 using Us.FrameWork;
-using Us.FrameWork.UsControl;
 using System.Drawing.Drawing2D;
 using Us.Entity.Extend;
-using Us.Entity.Extend.Job;
 
 using Us.Entity;
-using Us.FrameWork.FuncUtils;
 using Us.BLL;
 using Us.BLL.Extend;
-using Us.BLL.Extend.Job;
-using Us.Entity.Extend.Job;
 
 namespace LanviRen.Extend.admin.extexport {
     /// <summary>
     /// Same flow as the student page; it differs only in the export titles, the log text and
-    /// ExtImportEnum.User as import type.
+    /// ExtImportEnum.学生信息导入 as import type.
     /// </summary>
     public class exporuserstudentregistration : BasePageV3 {
         protected System.Web.UI.HtmlControls.HtmlHead Head1;
@@ -78,9 +71,9 @@ namespace LanviRen.Extend.admin.extexport {
             impParam.iSleepTime = 10;
             impParam.sAdd1 = "";
             // This enum value is what separates a user import from the student page's All import.
-            impParam.iImpType = ExtImportEnum.User;//使用枚举作为导入类型判断
+            impParam.iImpType = ExtImportEnum.学生信息导入;//使用枚举作为导入类型判断
 
-            Session["ImportParam"] = impParam;
+            Session[BaseV5p.SessionExtImport] = impParam;
         }
         private void ExportData() {
             string rowFilter = "";

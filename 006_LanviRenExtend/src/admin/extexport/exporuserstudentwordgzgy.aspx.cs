@@ -139,7 +139,7 @@ namespace LanviRen.Extend.admin.extexport
             {
                 // A department is required. Without one the query would be unfiltered by
                 // department, so the export stops here.
-                this.UsToolMessageArtAlert("请选择院系！");
+                this.UsToolMessageArtAlert("请选择院系！", 2);
                 return;
             }
 

@@ -6,27 +6,20 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Us.Entity;
-using Us.FrameWork.FuncUtils;
 using Us.BLL;
-using Us.ImpExp;
 using Us.FrameWork;
-using Us.FrameWork.UsControl;
 using System.Drawing.Drawing2D;
 using Us.Entity.Extend;
-using Us.Entity.Extend.Job;
 
 using Us.Entity;
-using Us.FrameWork.FuncUtils;
 using Us.BLL;
 using Us.BLL.Extend;
-using Us.BLL.Extend.Job;
-using Us.Entity.Extend.Job;
 
 namespace LanviRen.Extend.admin.extexport
 {
     /// <summary>
     /// Queues a sync of departments, teachers or students by storing parameters in session under
-    /// ImportParam.
+    /// BaseV5p.SessionExtImport, where exportmainserver reads them.
     /// </summary>
     public class syncyqdeptanduser : BasePageV3
     {
@@ -96,11 +89,11 @@ namespace LanviRen.Extend.admin.extexport
             {
               impParam.iOprType=1000;
             }
-            impParam.iImpType=ExtImportEnum.SyncDeptUser;//使用枚举作为导入类型判断
+            impParam.iImpType=ExtImportEnum.考试费用;//使用枚举作为导入类型判断
             
             // Shares the session key with the export pages' imports, so a sync replaces any queued
             // import there and vice versa.
-            Session["ImportParam"]=impParam;
+            Session[BaseV5p.SessionExtImport]=impParam;
         }
     }
 }

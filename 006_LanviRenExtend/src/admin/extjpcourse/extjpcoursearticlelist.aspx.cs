@@ -7,20 +7,14 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using Wuqi.Webdiyer;
-using HtmTable;
 using Us.FrameWork;
 using Us.FrameWork.WebTools;
 using Us.Entity;
-using Us.Entity.js;
-using Us.BLL.sysinfo;
-using Us.BLL.js;
-using Us.Entity.sysinfo;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Data.SqlClient;
 using System.IO.Compression;
 
 using Us.Entity.Extend;
-using Us.Entity.Extend.Job;
 using Us.BLL.Extend.extjpcourse;
 
 namespace LanviRen.Extend.admin.extjpcourse
@@ -29,7 +23,7 @@ namespace LanviRen.Extend.admin.extjpcourse
     /// List page for the articles of a course's columns. "Referrer" from the request pre-fills the
     /// column filter. "courseid" locks the course drop-down to that course.
     /// </summary>
-    public class extjpcoursearticlelist : Us.FrameWork.WebTools.BasePageV5
+    public class extjpcoursearticlelist : BasePageV5
     {
         TB_ExtJPCourseArticleService oBLL = new TB_ExtJPCourseArticleService();
         TB_ExtJPCourseArticle oE = new TB_ExtJPCourseArticle();

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Wuqi.Webdiyer;
-using HtmTable;
 using Us.FrameWork;
 using Us.FrameWork.WebTools;
 using Us.Entity;
@@ -27,7 +26,7 @@ namespace LanviRen.Extend.admin.extjpcourse
     /// Add/edit page for one column article. A "UsID" in the query string selects edit mode.
     /// Otherwise a new article is prepared.
     /// </summary>
-    public class extjpcoursearticlemanager : Us.FrameWork.WebTools.BasePageV5
+    public class extjpcoursearticlemanager : BasePageV5
     {
         TB_ExtJPCourseArticleService oBLL = new TB_ExtJPCourseArticleService();
         TB_ExtJPCourseArticle oE = new TB_ExtJPCourseArticle();

@@ -7,20 +7,14 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using Wuqi.Webdiyer;
-using HtmTable;
 using Us.FrameWork;
 using Us.FrameWork.WebTools;
 using Us.Entity;
-using Us.Entity.js;
-using Us.BLL.sysinfo;
-using Us.BLL.js;
-using Us.Entity.sysinfo;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Data.SqlClient;
 using System.IO.Compression;
 
 using Us.Entity.Extend;
-using Us.Entity.Extend.Job;
 using Us.BLL.Extend.extjpcourse;
 
 namespace LanviRen.Extend.admin.extjpcourse

@@ -25,7 +25,7 @@ namespace LanviRen.Extend.admin.extjpcourse
             if (!Page.IsPostBack)
             {
                 UsShowDefaultInfo();
-                SkyIsGoFunction(SkyRegisterModel.Extend);
+                SkyIsGoFunction(SkyRegisterModel.精品课程系统17);
                 UsToolsInitDepartmentInfo(drpSkyDID);
                 UsToolsInitDepartmentInfo(drpUSkyDID);
                 UsLoadDefault();

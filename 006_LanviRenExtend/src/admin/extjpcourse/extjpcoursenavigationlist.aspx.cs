@@ -13,7 +13,7 @@ using Us.BLL.Extend.extjpcourse;
 
 namespace LanviRen.Extend.admin.extjpcourse
 {
-    public partial class extjpcoursenavigationlist : Us.FrameWork.BasePageV5
+    public partial class extjpcoursenavigationlist : BasePageV5
     {
         TB_ExtJPCourseNavigationService mybll = new TB_ExtJPCourseNavigationService();
         TB_ExtJPCourseNavigation myentity = new TB_ExtJPCourseNavigation(); 

@@ -165,7 +165,7 @@ namespace LanviRen.Extend.admin.extjpcourse
 WHERE ','+convert(varchar,sNID)+',' LIKE '%," + sID.Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]") + @",%'";
 
 
-                mybll.res.ExecuteSQL(sSQL);
+                int iReturn = mybll.res.ExecuteSQL(sSQL);
 
                 string sLogInfo = @"删除 sNID=" + sID + @" 的栏目及子栏目成功";
 

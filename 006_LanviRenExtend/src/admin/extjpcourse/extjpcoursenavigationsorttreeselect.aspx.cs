@@ -1,6 +1,5 @@
 namespace LanviRen.Extend.admin.extjpcourse
 {
-    using LanviRen.Controls.CheckBoxMenu;
     using System;
     using System.Runtime.CompilerServices;
     using System.Web.UI.WebControls;

@@ -1,7 +1,5 @@
 namespace LanviRen.Extend.admin.extjpcourse
 {
-    using Us.FrameWork.UET;
-    using LanviRen.Controls.CheckBoxMenu;
     using System;
     using System.Runtime.CompilerServices;
 

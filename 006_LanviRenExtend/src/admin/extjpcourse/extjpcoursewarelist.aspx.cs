@@ -1,7 +1,5 @@
 namespace LanviRen.Extend.admin.extjpcourse
 {
-    using Us.FrameWork.UET;
-    using LanviRen.Controls.CheckBoxMenu;
     using System;
     using System.Runtime.CompilerServices;
     using System.Web.UI.WebControls;
@@ -57,7 +55,7 @@ namespace LanviRen.Extend.admin.extjpcourse
             if (!base.Page.IsPostBack)
             {
                 base.UsShowDefaultInfo();
-                base.SkyIsGoFunction(Us.Entity.SkyRegisterModel.sModel);
+                base.SkyIsGoFunction(Us.Entity.SkyRegisterModel.精品课程系统17);
                 base.UsToolsInitDepartmentInfo(this.drpSkyDID);
                 // The course list must be filled before UsToolsDrpSetDefaultValue can select the
                 // PCourseID entry. BindRepeater comes last so that the filter reads the locked

@@ -56,7 +56,7 @@ namespace LanviRen.Extend.admin.extjpcourse
                     resources.iID = sID;
                     iReturn = resourcesService.UpdateByEntity(resources);
                     //移程序缓存
-                    Application[Publicly.ExtResourcesMoveRedis + resources.sREnglish] = null;
+                    Application["SysExtResources_" + resources.sREnglish] = null;
                 }
                 sInfo = sInfo + pDefault.sTInfo;
                 if (iReturn == 0)

@@ -13,11 +13,8 @@ namespace LanviRen.Extend.admin.extlecture
     using Us.Entity;
     using Us.BLL;
     using Us.FrameWork;
-    using Us.FrameWork.Log;
 
     using Us.FrameWork.WebTools;
-    using Us.FrameWork.UsTools;
-    using Us.FrameWork.Cache;
     using Us.BLL.Extend.extlecture;
 
     public class extv2lecturelist : BasePageV5

@@ -4,13 +4,10 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Us.DBManager;
 using Us.BLL.Extend.extlecture;
 using Us.Entity.Extend;
-using Us.FrameWork.UsException;
 using Us.FrameWork;
 using Us.BLL.Extend;
-using Us.FrameWork.UsTools;
 
 namespace LanviRen.Extend.admin.extlecture
 {

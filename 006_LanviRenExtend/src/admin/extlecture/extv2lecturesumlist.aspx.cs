@@ -4,10 +4,8 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Us.DBManager;
 using Us.BLL.Extend.extlecture;
 using Us.Entity.Extend;
-using Us.FrameWork.UsException;
 using Us.FrameWork;
 using Us.BLL.Extend;
 namespace LanviRen.Extend.admin.extlecture

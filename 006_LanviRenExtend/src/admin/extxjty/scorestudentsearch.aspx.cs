@@ -42,7 +42,7 @@ namespace LanviRen.Extend.admin.extxjty
             pDefault.sSize = "138";
             if (!IsPostBack)
             {
-                SkyIsGoFunction(Us.Entity.SkyRegisterModel.按年级检查权限);
+                SkyIsGoFunction(Us.Entity.SkyRegisterModel.成绩管理系统06);
                 UsShowDefaultInfo();
                 Us.Entity.S_SkyLoginUser sUser = this.SkyGetLoginUser();
                 if (sUser.sRoleID == SkyRole.学校管理员.GetHashCode().ToString() || sUser.sRoleID == SkyRole.系部管理员.GetHashCode().ToString())

@@ -51,7 +51,7 @@ namespace LanviRen.Extend.admin.extxjty
             this.sSearch.sSAdd1 = this.UsToolsBadCharSQL(this.txtUserName.Text.Trim());
             this.sSearch.sSAdd2 = this.drpSState.SelectedItem.Value.Trim();
             this.sSearch.sSAdd3 = this.UsToolsBadCharSQL(this.txtSWJSDate.Text.Trim());
-            if (this.SkyGetLoginUserType() != SkyUserType.系统管理员)
+            if (this.SkyGetLoginUserType() != UserType.SysAdmin)
             {
                 this.sSearch.sUserID = base.LoginUserInfo.sUserID;
             }

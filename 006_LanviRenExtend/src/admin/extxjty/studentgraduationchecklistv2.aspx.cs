@@ -71,9 +71,9 @@ namespace LanviRen.Extend.admin.extxjty
             m.sSAdd1 = txtUserName.Text.Trim();
             m.sSAdd2 = drpSState.SelectedItem.Value.Trim();
             m.sSAdd3 = txtSWJSDate.Text.Trim();
-            // Any user who is not of type EnumTeaTeacher sees only records tied to their own user
+            // Any user who is not of type UserType.Teacher sees only records tied to their own user
             // ID. Teacher users get no user restriction.
-            if (SkyGetLoginUserType() != EnumUserType.EnumTeaTeacher)
+            if (SkyGetLoginUserType() != UserType.Teacher)
             {
                 m.sUserID = LoginUserInfo.sUserID;
             }

@@ -10,14 +10,8 @@ using LanviRen;
 using Us.Entity.Extend;
 using Us.BLL.Extend.extjob;
 using Us.BLL.Extend;
-using Us.Entity.Extend.Job;
 using System.Web.SessionState;
-using Us.Entity.MailParam;
-using LanviRen.Mail;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.UsTools;
-using LitJSON;
 
 namespace LanviRen.Extend.vip.company
 {

@@ -1,30 +1,17 @@
 using System;
 using System.Data;
 using System.Web;
-using LanviRen.Extend.appcode;
-using Us.Entity.Pagination;
 using Us.Entity.Extend;
-using Us.Entity.Extend.Exam;
-using Us.Entity.Extend.Job;
 
 
-using Us.FrameWork.Simple;
 using Us.FrameWork;
-using Us.FrameWork.Page;
-using Us.FrameWork.Cons;
 using Us.FrameWork.WebTools;
-using Us.FrameWork.SentMail;
-using Us.FrameWork.UtilPage;
-using Us.FrameWork.PageConsts;
 
 
 
-using Us.BLL.Extend.Job;
 using Us.BLL.Extend.extjpcourse;
 using Us.BLL;
-using Us.FrameWork.UsTools;
 using Us.Entity;
-using Us.FrameWork.Utils;
 
  
 namespace LanviRen.Extend.vip.jpc

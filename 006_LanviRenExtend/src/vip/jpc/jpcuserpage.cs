@@ -6,13 +6,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Us.Entity;
-using Us.Entity.Extend.Job;
-using Us.BLL.Extend.Job;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web.UI.HtmlControls;
 using System.Text;
-using Us.FrameWork.Utils;
 
 using System.Data.OleDb;
 

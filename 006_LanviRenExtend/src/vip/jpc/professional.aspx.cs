@@ -2,17 +2,14 @@ using Aspose.Words;
 using Aspose.Words.Tables;
 using System;
 using System.Security.Policy;
-using com.google.zxing;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Us.FrameWork;
-using Us.FrameWork.UsJson;
 using Us.Entity;
 using Us.BLL;
 using Us.BLL.Extend.extjpcourse;
-using Us.BLL.Extend.Job;
 using Us.Entity.Extend;
 namespace LanviRen.Extend.vip.jpc
 {

@@ -37,7 +37,7 @@ namespace LanviRen.Extend.vip.jwc
             {
 
                 UsShowDefaultInfo();
-                SkyIsGoFunction(SkyRegisterModel.课程中心);
+                SkyIsGoFunction(SkyRegisterModel.精品课程系统17);
                 UsLoadDefault();
             }
         }

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using Us.Common.Class;
 using System.Collections.Generic;
 
 using Us.BLL.Extend.extjpcourse;

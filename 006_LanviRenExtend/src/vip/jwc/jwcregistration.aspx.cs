@@ -6,14 +6,13 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using Us.Common.Class;
 namespace LanviRen.Extend.vip.jwc
 {
     public partial class jwcregistration : jwcuserpage
     {
         #region 变量
-        BLL.Extend.extsignup.TB_ExtSignUpService smallExtSignUpService = new BLL.Extend.extsignup.TB_ExtSignUpService();
-        Entity.Extend.TB_ExtSignUp smallExtSignUp = new Entity.Extend.TB_ExtSignUp();
+        Us.BLL.Extend.extsignup.TB_ExtSignUpService smallExtSignUpService = new Us.BLL.Extend.extsignup.TB_ExtSignUpService();
+        Us.Entity.Extend.TB_ExtSignUp smallExtSignUp = new Us.Entity.Extend.TB_ExtSignUp();
         #endregion
         #region 页面载入
         protected void Page_Load(object sender, EventArgs e)
@@ -24,7 +23,7 @@ namespace LanviRen.Extend.vip.jwc
                 //载入用户基本信息
                 UsShowDefaultInfo();
                 //检查是否有管理后台浏览页面的权限
-                SkyIsGoFunction(Entity.SkyRegisterModel.信息添加);
+                SkyIsGoFunction(Us.Entity.SkyRegisterModel.在线报名系统09);
                 //加载报名类别
                 UsToolsInitSignUpType(drpSUTID, false);
                 string sDrpID = Request.Params["id"] ?? "";
@@ -58,7 +57,7 @@ namespace LanviRen.Extend.vip.jwc
                 string sMessage = "";
                 int iResult = 0;
 
-                smallExtSignUp = base.FormToEntity(Page, smallExtSignUp) as Entity.Extend.TB_ExtSignUp;
+                smallExtSignUp = base.FormToEntity(Page, smallExtSignUp) as Us.Entity.Extend.TB_ExtSignUp;
 
                 sID = Convert.ToString(this.ViewState["reid"]);
                 if (sID == "")
@@ -110,8 +109,8 @@ namespace LanviRen.Extend.vip.jwc
 
         protected void drpSUTID_SelectedIndexChanged(object sender, EventArgs e)
         {
-            BLL.Extend.extsignup.TB_ExtSignUpTypeService bllType = new BLL.Extend.extsignup.TB_ExtSignUpTypeService();
-            Entity.Extend.TB_ExtSignUpType entityType = new Entity.Extend.TB_ExtSignUpType();
+            Us.BLL.Extend.extsignup.TB_ExtSignUpTypeService bllType = new Us.BLL.Extend.extsignup.TB_ExtSignUpTypeService();
+            Us.Entity.Extend.TB_ExtSignUpType entityType = new Us.Entity.Extend.TB_ExtSignUpType();
             entityType.sSUTID = drpSUTID.SelectedItem.Value;
             bllType.GetEntityByEntitySQL(entityType);
             InfoLiteral.Text = entityType.sSUTInfo;

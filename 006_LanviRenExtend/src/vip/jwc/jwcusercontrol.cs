@@ -9,20 +9,13 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI;
 
 
-using Us.Common.Class;
 
 
-using Us.BLL.extpic;
-using Us.BLL.exttxt;
-using Us.BLL.extInter;
-using Us.BLL.extezt;
-using Us.Entity.TabMenuJson;
 
 using Us.Entity;
 
 using System.Data.SqlClient;
 
-using Us.DBUtility;
 using Us.BLL.Extend.extjpcourse;
 namespace LanviRen.Extend.vip.jwc
 {
@@ -34,13 +27,14 @@ namespace LanviRen.Extend.vip.jwc
         {
             string returnString = "";
             string sDIV = "";
+            string sDIVEnd = "";
             string sHead = "<ul class='head'>";
 
             sHead = "<ul id='header-nav'>";
 
             string sFormat = "";
             DataTable dt = new DataTable();
-            Us.BLL.Extend.extjpcourse.TB_ExtJPCourseNavigationService navService = new BLL.Extend.extjpcourse.TB_ExtJPCourseNavigationService();
+            Us.BLL.Extend.extjpcourse.TB_ExtJPCourseNavigationService navService = new Us.BLL.Extend.extjpcourse.TB_ExtJPCourseNavigationService();
             dt = navService.JPGGetTopUrl(sCourseID);
 
             DataRow[] result = dt.Select(" sParentID = '0' ");
@@ -127,6 +121,7 @@ namespace LanviRen.Extend.vip.jwc
         {
             string sMenu = "";
             string sOneMenu = "<a href='{0}'>{1}</a>";
+            string sHtmlMenu2 = "<div id='menu{0}'>{1}</div>";
             System.Data.DataRow[] drSub = dt.Select(" sParentID = '" + sParentID + "' ");
             string s = "";
             for (int i = 0; i < drSub.Length; i++)

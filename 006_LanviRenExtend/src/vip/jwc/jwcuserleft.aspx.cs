@@ -6,9 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Us.Entity.Extend;
-using Us.BLL.Extend.job;
-using Us.BLL.Extend.jobjwdppzb;
-using Us.BLL.Extend.jobzpkz;
 
 namespace LanviRen.Extend.vip.jwc
 {

@@ -9,7 +9,6 @@ using Us.BLL.Extend;
 using Newtonsoft.Json.Linq;
 
 using Us.FrameWork;
-using Us.FrameWork.Utils;
 using Us.FrameWork.WebTools;
 using Us.BLL.Extend.extpay;
 using Us.Entity.Extend;

@@ -1,7 +1,5 @@
 using System;
 
-using Us.FrameWork.Utils;
-using Us.FrameWork.Entity;
 
 using Us.Entity.Extend;
 using Us.BLL.Extend.extsignup;
