@@ -84,6 +84,6 @@ nohup fastcgi-mono-server4 /applications=/:"$ROOT/site" /socket=tcp:127.0.0.1:$F
   /logfile="$RUN/log/fastcgi.log" > "$RUN/log/fastcgi.out" 2>&1 &
 nginx -c "$RUN/nginx.conf"
 for i in $(seq 1 60); do
-  curl -s -o /dev/null -m 60 "http://127.0.0.1:$PORT/admin/default.aspx" && break; sleep 1
+  [ "$(curl -s -o /dev/null -w '%{http_code}' -m 60 "http://127.0.0.1:$PORT/admin/default.aspx")" = 200 ] && break; sleep 1
 done
 echo "LanviRen is running: http://127.0.0.1:$PORT/admin/default.aspx"

@@ -25,6 +25,10 @@ namespace Us.Entity.Extend
         /// 试题编号
         /// </summary>
         public string sDID { get; set; }
+        /// <summary>
+        /// 显示序号
+        /// </summary>
+        public string iShowID { get; set; }
 
         public TB_ExtExamPaperTypeItem() { }
     }

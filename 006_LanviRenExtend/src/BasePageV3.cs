@@ -27,6 +27,16 @@ namespace LanviRen.Extend
         /// 下拉框默认（请选择）项的文字
         /// </summary>
         public string sHTMLSelect = "请选择...";
+
+        /// <summary>
+        /// ViewState 键：列表查询语句
+        /// </summary>
+        public string VSkyOrder = "VSkyOrder";
+
+        /// <summary>
+        /// ViewState 键：当前记录编号
+        /// </summary>
+        public string VSkyKey = "VSkyKey";
         #endregion
 
         #region 列表

@@ -267,7 +267,7 @@ namespace LanviRen.Extend.admin.extcourse
             {
                 //绑定考勤情况
                 HiddenField hfSAttState = (HiddenField)item.FindControl("hfSAttState");
-                DropDownList drpSAttState = (DropDownList)item.FindControl("drpSAttState");
+                DropDownList drpSAttState = (DropDownList)item.FindControl("ddlAtten");
                 string sValue = hfSAttState.Value;
                 if (sValue == "")
                 {

@@ -153,7 +153,7 @@ namespace LanviRen.Extend.admin.extcourse
 
                 // Books are replaced as a whole: every book row for the course is deleted, then
                 // rebuilt from the boxes. This runs for both add and update.
-                sSQL = "delete from TB_ExtCoursePlanBooks where sCourseid='" + SqlText(course.sCourseID) + "' ";
+                sSQL = "delete from TB_ExtCourseTBooks where sCourseid='" + SqlText(course.sCourseID) + "' ";
                 courseService.res.ExecuteSQL(sSQL);
 
                 string sTemp1 = txtUserID.Text.Trim();

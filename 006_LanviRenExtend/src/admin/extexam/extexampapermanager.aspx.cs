@@ -27,7 +27,7 @@ namespace LanviRen.Extend.admin.extexam
             if (!Page.IsPostBack)
             {
                 this.UsShowDefaultInfo();
-                this.SkyIsGoFunction(SkyRegisterModel.Entity);
+                this.SkyIsGoFunction(SkyRegisterModel.在线考试系统12);
                 this.UsLoadDefault();
                 // The name box stays read-only from the first load onward.
                 this.UsToolsSetTxtReadOnly(txtSIDName);

@@ -52,7 +52,7 @@ namespace LanviRen.Extend.admin.extexam
             if (!Page.IsPostBack)
             {
                 // Runs only on the first load, before any data is bound.
-                SkyIsGoFunction(SkyRegisterModel.Client_Job);
+                SkyIsGoFunction(SkyRegisterModel.在线考试系统12);
                 UsShowDefaultInfo();
                 BindRepeater();
 

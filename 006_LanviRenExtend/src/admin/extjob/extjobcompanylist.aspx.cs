@@ -23,7 +23,7 @@ namespace LanviRen.Extend.admin.extjob
             pDefault.sEditUrl = pDefault.sAddUrl;
             if (!Page.IsPostBack)
             {
-                SkyIsGoFunction(SkyRegisterModel.ExtJobCompany);
+                SkyIsGoFunction(SkyRegisterModel.就业信息系统22);
                 if (LoginUserInfo.sRoleID == "JS003")//招聘企业
                 {
                     Response.Redirect("extjobcompanymanager.aspx?m=" + LoginUserInfo.sPUserDepartmentID);

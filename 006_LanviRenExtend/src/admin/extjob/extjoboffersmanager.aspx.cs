@@ -55,7 +55,7 @@ namespace LanviRen.Extend.admin.extjob
                     this.drpCID.Enabled = false;
                 }
 
-                base.SkyIsGoFunction(SkyRegisterModel.EditeCheck);
+                base.SkyIsGoFunction(SkyRegisterModel.就业信息系统22);
                 base.UsShowDefaultInfo();
                 UsLoadDefault();
             }

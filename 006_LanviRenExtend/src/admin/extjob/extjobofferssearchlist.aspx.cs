@@ -43,7 +43,7 @@ namespace LanviRen.Extend.admin.extjob
             if (!Page.IsPostBack)
             {
                 this.UsShowDefaultInfo();
-                base.SkyIsGoFunction(SkyRegisterModel.EditeCheck);
+                base.SkyIsGoFunction(SkyRegisterModel.就业信息系统22);
                 this.BindRepeater();
             }
         }

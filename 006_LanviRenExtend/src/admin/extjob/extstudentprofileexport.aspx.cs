@@ -22,7 +22,7 @@ namespace LanviRen.Extend.admin.extjob
             if (!Page.IsPostBack)
             {
                 UsShowDefaultInfo();
-                SkyIsGoFunction(Us.Entity.SkyRegisterModel.在线实习);
+                SkyIsGoFunction(Us.Entity.SkyRegisterModel.就业信息系统22);
                
                 UsLoadDefault();
             }

@@ -26,7 +26,7 @@ namespace LanviRen.Extend.admin.extjob
             pDefault.sEditUrl = pDefault.sAddUrl;
             if (!Page.IsPostBack)
             {
-                SkyIsGoFunction(Us.Entity.SkyRegisterModel.在线实习);
+                SkyIsGoFunction(Us.Entity.SkyRegisterModel.就业信息系统22);
                
                 UsToolsInitDepartmentInfo(drpSkyDID);
                 txtUserID.Text = LoginUserInfo.sUserID;

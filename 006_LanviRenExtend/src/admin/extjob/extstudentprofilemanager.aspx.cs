@@ -110,7 +110,7 @@ namespace LanviRen.Extend.admin.extjob
             if (Page.IsPostBack != true)
             {
                 base.UsShowDefaultInfo();
-                base.SkyIsGoFunction(SkyRegisterModel.CheckLimitFields_0targetIdother);
+                base.SkyIsGoFunction(SkyRegisterModel.就业信息系统22);
                 // The department list must be filled before UsLoadDefault selects the student's
                 // department in it.
                 this.UsToolsInitDepartmentInfo(drpSkyDID);

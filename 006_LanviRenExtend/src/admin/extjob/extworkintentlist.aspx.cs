@@ -30,7 +30,7 @@ namespace LanviRen.Extend.admin.extjob
                 UsShowDefaultInfo();
                 
                 //显示工作意向表
-                SkyIsGoFunction(Us.Entity.SkyRegisterModel.工作意向表);
+                SkyIsGoFunction(Us.Entity.SkyRegisterModel.就业信息系统22);
                 BindRepeater();
             }
         }

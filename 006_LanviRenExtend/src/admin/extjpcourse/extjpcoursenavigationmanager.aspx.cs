@@ -138,11 +138,11 @@ namespace LanviRen.Extend.admin.extjpcourse
                 sLogInfo = sLogInfo + pDefault.sTInfo;
                 if (iReturn == 0)
                 {
-                    sLogInfo = sLogInfo + "失败";
+                    sLogInfo = sLogInfo + "成功";
                 }
                 else
                 {
-                    sLogInfo = sLogInfo + "成功";
+                    sLogInfo = sLogInfo + "失败";
                 }
 
                 base.Log(FuncID.Null, sLogInfo, myentity);

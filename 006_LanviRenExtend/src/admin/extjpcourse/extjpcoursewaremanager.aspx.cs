@@ -136,19 +136,19 @@ namespace LanviRen.Extend.admin.extjpcourse
 
                 sTip += this.pDefault.sTInfo;
 
-                // Add and update return 0 on failure, and any other value counts as success.
+                // Add and update return 0 on success, and any other value counts as failure.
                 if (iRet == 0)
                 {
-                    sTip += "失败";
+                    sTip += "成功";
                 }
                 else
                 {
-                    sTip += "成功";
+                    sTip += "失败";
                 }
 
                 this.Log(0, sTip, this.pRow);
 
-                // Maps the result onto alert codes: 1 for failure, 2 for success.
+                // Maps the result onto alert codes: 1 for success, 2 for failure.
                 if (iRet == 0) { iRet = 1; }
                 else { iRet = 2; }
 

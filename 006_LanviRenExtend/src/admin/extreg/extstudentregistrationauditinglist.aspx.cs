@@ -43,7 +43,7 @@ namespace LanviRen.Extend.admin.extreg
                 //初始化第一层次的功能
                 this.UsShowDefaultInfo();
                 //验证是否有执行权限
-                this.SkyIsGoFunction(Us.Entity.SkyRegisterModel.Extend);
+                this.SkyIsGoFunction(Us.Entity.SkyRegisterModel.招生入学系统28);
                 if (!string.IsNullOrEmpty(FDetailID))
                 {
                     UsToolsDrpSetDefaultValue(drpFDetailID, FDetailID);

@@ -70,7 +70,7 @@ namespace LanviRen.Extend.admin.extreg
             if (!Page.IsPostBack)
             {
                 UsShowDefaultInfo();
-                SkyIsGoFunction(SkyRegisterModel.提交报名);
+                SkyIsGoFunction(SkyRegisterModel.招生入学系统28);
                 // The department list must be filled before BindRepeater reads
                 // drpSkyDID.SelectedItem. An empty DropDownList has no selected item, and that
                 // read would throw.
@@ -306,7 +306,7 @@ namespace LanviRen.Extend.admin.extreg
             if (!Page.IsPostBack)
             {
                 UsShowDefaultInfo();
-                SkyIsGoFunction(SkyRegisterModel.提交报名);
+                SkyIsGoFunction(SkyRegisterModel.招生入学系统28);
                 // Fill the department list before BindRepeater reads its selected item.
                 UsToolsInitDepartmentInfo(drpSkyDID);
                 BindRepeater();

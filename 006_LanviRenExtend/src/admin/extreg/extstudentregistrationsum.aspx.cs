@@ -56,7 +56,7 @@ namespace LanviRen.Extend.admin.extreg
                 //按钮权限
                 UsShowDefaultInfo();
                 //功能权限
-                SkyIsGoFunction(SkyRegisterModel.辅助模块管理);
+                SkyIsGoFunction(SkyRegisterModel.招生入学系统28);
                 BindRepeater();
             }
         }

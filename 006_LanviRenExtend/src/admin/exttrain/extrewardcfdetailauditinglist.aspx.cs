@@ -47,7 +47,7 @@ namespace LanviRen.Extend.admin.exttrain
 
                 UsShowDefaultInfo();
 
-                SkyIsGoFunction(Us.Entity.SkyRegisterModel.SF0013100);
+                SkyIsGoFunction(Us.Entity.SkyRegisterModel.奖惩管理系统31);
 
                 UsToolsInitExtReward(drpRID, true, BaseRewardType2);             
                 UsToolsDrpSetDefaultValue(drpRewardType, BaseRewardType2);

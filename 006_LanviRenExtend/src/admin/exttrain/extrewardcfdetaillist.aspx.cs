@@ -34,7 +34,7 @@ namespace LanviRen.Extend.admin.exttrain {
                 UsToolsInitDepartmentInfo( drpSkyDID);
 				UsShowDefaultInfo();
                 // 检索是否带有地免扣信息，若有应用之
-                SkyIsGoFunction(SkyRegisterModel.extrewardcfolist);
+                SkyIsGoFunction(SkyRegisterModel.奖惩管理系统31);
                 // 初始化激励
                 UsToolsInitExtReward(drpRID, true, BaseRewardType2);
                 // 设置激励类型

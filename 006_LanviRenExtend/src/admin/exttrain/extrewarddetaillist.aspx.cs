@@ -57,7 +57,7 @@ namespace LanviRen.Extend.admin.exttrain
                 UsShowDefaultInfo();
 
                 ////写入操作权限到ViewState,必须
-                SkyIsGoFunction(SkyRegisterModel.QueryMode_查询模式);
+                SkyIsGoFunction(SkyRegisterModel.奖惩管理系统31);
 
                 //初始化页面下拉框表信息 
 

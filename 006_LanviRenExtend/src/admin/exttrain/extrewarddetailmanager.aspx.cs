@@ -45,7 +45,7 @@ namespace LanviRen.Extend.admin.exttrain
                 UsToolsInitDepartmentInfo(drpSkyDID);
                 // //写入操作权限到ViewState,必须
                 UsShowDefaultInfo();
-                SkyIsGoFunction(SkyRegisterModel.QueryMode_查询模式);
+                SkyIsGoFunction(SkyRegisterModel.奖惩管理系统31);
                 UsToolsInitExtReward(drpRID, true, BaseRewardType);
                 //日期
                 txtRDDate.Text = DateTime.Now.ToString("yyyy-MM-dd");

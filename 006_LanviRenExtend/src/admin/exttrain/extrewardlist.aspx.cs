@@ -49,7 +49,7 @@ new Us.BLL.Extend.exttrain.TB_ExtRewardService();
             if (!Page.IsPostBack)
             {
                 UsShowDefaultInfo();
-                SkyIsGoFunction(SkyRegisterModel.dataBrowse);
+                SkyIsGoFunction(SkyRegisterModel.奖惩管理系统31);
                 BindRepeater();
             }
         }

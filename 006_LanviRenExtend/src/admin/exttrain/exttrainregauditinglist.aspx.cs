@@ -58,7 +58,7 @@ namespace LanviRen.Extend.admin.exttrain
                 base.UsShowDefaultInfo();
                 //初始化专编
                 base.UsToolsInitSkyProfessional(drpSkyPID, true);
-                base.SkyIsGoFunction(SkyRegisterModel.sbm培训报名);
+                base.SkyIsGoFunction(SkyRegisterModel.培训报名系统30);
                 BindRepeater();
             }
         }

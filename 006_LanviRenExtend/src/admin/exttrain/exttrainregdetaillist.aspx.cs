@@ -70,7 +70,7 @@ namespace LanviRen.Extend.admin.exttrain
 
                 UsToolsInitSkyProfessional(drpSkyPID, true);
                 /*权限检查*/
-                base.SkyIsGoFunction(SkyRegisterModel.mClassID);
+                base.SkyIsGoFunction(SkyRegisterModel.培训报名系统30);
 
                 string sUserID = Request.QueryString["UserID"] ?? "";
                 if (!string.IsNullOrEmpty(sUserID))

@@ -27,7 +27,7 @@ namespace LanviRen.Extend.admin.exttrain
             {
                 UsShowDefaultInfo();   //绑定默认显示参数
                 UsToolsInitSkyProfessional(drpSkyPID, true); //初始化专业
-                SkyIsGoFunction(SkyRegisterModel.t30);  //加载权限
+                SkyIsGoFunction(SkyRegisterModel.培训报名系统30);  //加载权限
                 txtUserID.Text = LoginUserInfo.sUserID;
                 txtUserID.Enabled = false;
                 this.BindRepeater();

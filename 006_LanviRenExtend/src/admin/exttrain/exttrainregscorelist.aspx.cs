@@ -36,7 +36,7 @@ namespace LanviRen.Extend.admin.exttrain
                 UsShowDefaultInfo();   //页面初始化 
                 UsToolsInitTrainType(drpTrainID, true);
                 UsToolsInitSkyProfessional(drpSkyPID, true);  //专业
-                SkyIsGoFunction(SkyRegisterModel.训练部报名);
+                SkyIsGoFunction(SkyRegisterModel.培训报名系统30);
                 BindRepeater();            
             }
         }

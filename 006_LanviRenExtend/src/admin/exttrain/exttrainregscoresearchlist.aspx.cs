@@ -48,7 +48,7 @@ namespace LanviRen.Extend.admin.exttrain
             {
                 UsShowDefaultInfo();
                 UsToolsInitSkyProfessional(drpSkyPID, true);
-                SkyIsGoFunction(SkyRegisterModel.Go68);
+                SkyIsGoFunction(SkyRegisterModel.培训报名系统30);
                 UsToolsDrpSetDefaultValue(drpCJState, "合格");
                 BindRepeater();
             }

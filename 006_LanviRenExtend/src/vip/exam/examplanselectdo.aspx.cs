@@ -58,7 +58,7 @@ namespace LanviRen.Extend.vip.exam
                 Response.CacheControl = "no-cache";
 
                 //状态验证
-                this.SkyIsGoFunction(SkyRegisterModel.Reg_2L_PLUS);
+                this.SkyIsGoFunction(SkyRegisterModel.在线考试系统12);
 
                 this.UsShowDefaultInfo();
                 UsLoadDefault();

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.vip.jpc.m01.musertop" %>
+<%= GetHeader(JPCourse) %>

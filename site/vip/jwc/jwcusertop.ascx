@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.vip.jwc.jwcusertop" %>
+<%= JWCGetTopURL(Request["sCourseID"] ?? "") %>
