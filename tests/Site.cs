@@ -28,13 +28,14 @@ namespace LanviRen.Tests
             return Read(request, out status);
         }
 
-        /// <summary>The form's hidden fields (view state) of a page, as a browser posts them back.</summary>
+        /// <summary>The form's hidden fields (view state) of a page, as a browser posts them back; the event fields are the caller's.</summary>
         public static string Hidden(string html)
         {
             var form = new StringBuilder();
             foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(html,
                 "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                form.Append(m.Groups[1].Value).Append('=').Append(Uri.EscapeDataString(WebUtility.HtmlDecode(m.Groups[2].Value))).Append('&');
+                if (!m.Groups[1].Value.StartsWith("__EVENT"))
+                    form.Append(m.Groups[1].Value).Append('=').Append(Uri.EscapeDataString(WebUtility.HtmlDecode(m.Groups[2].Value))).Append('&');
             return form.ToString();
         }
 

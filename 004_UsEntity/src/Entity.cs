@@ -19,6 +19,10 @@ namespace Us.Entity
         /// </summary>
         public static string UserAdmin = "1";
         /// <summary>
+        /// 评价人员角色编号（选人时不限部门）
+        /// </summary>
+        public static string UserPJ = "PJ";
+        /// <summary>
         /// 工作日志状态：3
         /// </summary>
         public static string BASE_VO181_1_sWorkState_3 = "3";

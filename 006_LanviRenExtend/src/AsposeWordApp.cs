@@ -54,7 +54,7 @@ namespace LanviRen.Extend
             // HttpContext.
             if (bSaveIsDir)
             {
-                if (sFileName.IndexOf(".doc") > 0)
+                if (sFileName.ToLower().EndsWith(".pdf"))
                 {
                     wordDoc1.Save(sFileName, SaveFormat.Pdf);
                 }

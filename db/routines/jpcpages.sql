@@ -20,17 +20,14 @@ ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS sArtInfo text;
 ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS sArDate timestamp;
 
 -- vip/jpc/m01/index: the course, its columns and their article titles
-DROP VIEW IF EXISTS V_TB_ExtJPCourse;
-CREATE VIEW V_TB_ExtJPCourse AS SELECT * FROM TB_ExtJPCourse;
-DROP VIEW IF EXISTS V_TB_ExtJPCourseNavigation;
-CREATE VIEW V_TB_ExtJPCourseNavigation AS SELECT * FROM TB_ExtJPCourseNavigation;
-DROP VIEW IF EXISTS view_TB_ExtJPArticleTitleList;
-CREATE VIEW view_TB_ExtJPArticleTitleList AS SELECT * FROM TB_ExtJPCourseArticle;
+CREATE OR REPLACE VIEW V_TB_ExtJPCourse AS SELECT * FROM TB_ExtJPCourse;
+CREATE OR REPLACE VIEW V_TB_ExtJPCourseNavigation AS SELECT * FROM TB_ExtJPCourseNavigation;
+CREATE OR REPLACE VIEW view_TB_ExtJPArticleTitleList AS SELECT * FROM TB_ExtJPCourseArticle;
 
 -- admin/extjpcourse/extjpcourseselectmanager: names of the chosen group members
 -- (select ID,Name as LanName from us_ExtJpBasic where ID in (..))
 CREATE TABLE IF NOT EXISTS us_ExtJpBasic (
-    ID   integer primary key,
+    ID   text primary key,
     Name text
 );
 
@@ -38,3 +35,13 @@ CREATE TABLE IF NOT EXISTS us_ExtJpBasic (
 -- the page cannot start. Empty column list: no section is shown.
 INSERT INTO TB_ExtResources (sRName, sREnglish, sRResources, sRType)
 SELECT '教务处首页栏目', '384', '|10|20', '' WHERE NOT EXISTS (SELECT 1 FROM TB_ExtResources WHERE sREnglish = '384');
+
+-- vip/company/check (registration) and checkcompanyupdate send their e-mails from these templates
+-- (MessageTemplate("394") / MessageTemplate("sendcheckEmailMsg")); without them the registration cannot
+-- start. ${Name} is replaced by the company's field Name (sName).
+INSERT INTO TB_MessageTemplate (sMTID, sMTName, sMTTitle, sMTInfo)
+SELECT '394', '企业注册验证码', '企业注册验证码', '${CName}：您的注册验证码是 ${CCode}。'
+WHERE NOT EXISTS (SELECT 1 FROM TB_MessageTemplate WHERE sMTID = '394');
+INSERT INTO TB_MessageTemplate (sMTID, sMTName, sMTTitle, sMTInfo)
+SELECT 'sendcheckEmailMsg', '企业资料提交', '企业资料已提交', '${CName}：您的企业资料已提交，请等待审核。'
+WHERE NOT EXISTS (SELECT 1 FROM TB_MessageTemplate WHERE sMTID = 'sendcheckEmailMsg');

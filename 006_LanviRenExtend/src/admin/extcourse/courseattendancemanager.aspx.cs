@@ -517,7 +517,7 @@ namespace LanviRen.Extend.admin.extcourse
             ltxt = (Literal)base.Page.FindControl("litImport");
             if (ltxt != null)
             {
-                ltxt.Text = "<script>" + HttpUtility.JavaScriptStringEncode(sLog, true) + "</script>";
+                ltxt.Text = "<script>alert(" + HttpUtility.JavaScriptStringEncode(sLog, true) + ");</script>";
                 ltxt.EnableViewState = false;
             }
             else

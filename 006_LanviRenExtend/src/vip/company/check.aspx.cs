@@ -87,7 +87,7 @@ namespace LanviRen.Extend.vip.company
 
                 Session["UserRoleID"] = "7828";
                 Session["UserID"] = model.sUserID;
-                Session["JobCompanyInfo"] = model;
+                Session["svGetCode"] = model;
                 Session["code"] = model.sCCode;
             }
             else

@@ -11,6 +11,7 @@ using Us.Entity.Extend;
 using Us.BLL.Extend.extjob;
 using Us.BLL.Extend;
 using System.Web.SessionState;
+using Us.FrameWork;
 using Us.FrameWork.WebTools;
 
 namespace LanviRen.Extend.vip.company

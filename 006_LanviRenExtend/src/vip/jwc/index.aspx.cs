@@ -119,13 +119,13 @@ namespace LanviRen.Extend.vip.jwc
                     }
                     else
                     {
-                        string sTemp = "<tr> {0} <td align=\"left\"  { 1 } width=\"80%\"><div class=\"divineweicu\">";
+                        string sTemp = "<tr> {0} <td align=\"left\"  {1} width=\"80%\"><div class=\"divineweicu\">";
                         #region sTemp 改变类型颜色
-                        sTemp = "<tr> {0} <td align=\"left\" class=\"divitian02a\"  { 1 }  width=\"80%\"><div class=\"divineweicu\">";
+                        sTemp = "<tr> {0} <td align=\"left\" class=\"divitian02a\"  {1}  width=\"80%\"><div class=\"divineweicu\">";
                         // Only the first configured section gets the divitian01 class.
                         if (i == 0)
                         {
-                            sTemp = "<tr> {0} <td align=\"left\" class=\"divitian01\"  { 1 }  width=\"80%\"><div class=\"divineweicu\">";
+                            sTemp = "<tr> {0} <td align=\"left\" class=\"divitian01\"  {1}  width=\"80%\"><div class=\"divineweicu\">";
                         }
 
 

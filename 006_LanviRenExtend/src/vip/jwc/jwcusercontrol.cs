@@ -146,7 +146,7 @@ namespace LanviRen.Extend.vip.jwc
         public string UsGetArticleList(string sNID, int iRow, int iLength)
         {
             string returnString = "";
-            string sFormat = "<ul class='list' >{0}</ul>";
+            string sFormat = "<ul class='list' >";
             string sOneLi = "<li><a href='{0}' title='{1}'>{2}</a></li>";
             string sFormatEnd = "</ul>";
             string sID = "";

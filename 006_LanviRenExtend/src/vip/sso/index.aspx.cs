@@ -1,6 +1,6 @@
 using System;
 
-
+using Us.FrameWork;
 using Us.Entity.Extend;
 using Us.BLL.Extend.extsignup;
 

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
+using NPOI.XWPF.UserModel;
+using NUnit.Framework;
+using Us.Entity.Extend;
+using Us.FrameWork;
+
+namespace LanviRen.Tests
+{
+    /// <summary>The project's callers of the outside libraries: the pager of a list page, the Word helper, the barcode page.</summary>
+    public class OutsideLibraryTests
+    {
+        static CookieContainer SignedIn()
+        {
+            var cookies = new CookieContainer();
+            HttpStatusCode status;
+            string page = Site.Get("/admin/default.aspx", cookies, out status);
+            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
+            return cookies;
+        }
+
+        static List<string> ShelfNames(string html)
+        {
+            var names = new List<string>();
+            foreach (Match m in Regex.Matches(html, "<td>(shelf-[^<]*)</td>")) names.Add(m.Groups[1].Value);
+            return names;
+        }
+
+        [Test]
+        public void ListPagerShowsTheNextRowsOnPageTwo()
+        {
+            DbTools db = new DbTools();
+            string run = Guid.NewGuid().ToString("N").Substring(0, 6);
+            for (int i = 0; i < 25; i++)
+                Assert.AreEqual(0, db.AddByEntity(new TB_ExtBookShelf { sSID = run + i, sSName = "shelf-" + run + "-" + i }));
+            int total = Convert.ToInt32(db.ExecuteSQLScalar("select count(*) from TB_ExtBookShelf where sSName like 'shelf-%'"));
+
+            CookieContainer cookies = SignedIn();
+            HttpStatusCode status;
+            string page1 = Site.Get("/admin/extbook/extbookshelflist.aspx", cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, page1);
+            List<string> first = ShelfNames(page1);
+            Assert.AreEqual(20, first.Count);
+
+            string page2 = Site.Post("/admin/extbook/extbookshelflist.aspx",
+                Site.Hidden(page1) + "__EVENTTARGET=Pager&__EVENTARGUMENT=2", cookies, out status);
+            List<string> second = ShelfNames(page2);
+            Assert.AreEqual(Math.Min(20, total - 20), second.Count, page2);
+            foreach (string name in second) CollectionAssert.DoesNotContain(first, name);
+        }
+
+        [Test]
+        public void WordHelperWritesADocumentThatNpoiReadsBack()
+        {
+            var word = new LanviRen.Extend.AsposeWordApp();
+            word.InsertText(new LanviRen.Extend.WordAppSet { fText = "学生登记表", fBold = true, fSize = 16 });
+            word.InsertText(new LanviRen.Extend.WordAppSet { fText = "姓名：张三" });
+            word.bSaveIsDir = true;
+            string path = Path.Combine(Path.GetTempPath(), "lanviren-tests", "word.docx");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            word.SaveAs(path);
+
+            using (FileStream fs = File.OpenRead(path))
+            {
+                var doc = new XWPFDocument(fs);
+                var texts = new List<string>();
+                foreach (XWPFParagraph p in doc.Paragraphs) texts.Add(p.Text);
+                CollectionAssert.Contains(texts, "学生登记表");
+                CollectionAssert.Contains(texts, "姓名：张三");
+            }
+        }
+
+        [Test]
+        public void BarcodePageImageDecodesBackToItsCode()
+        {
+            var request = (HttpWebRequest)WebRequest.Create(Site.Url + "/admin/extjob/extqrcode.aspx?sCode=STU2024001");
+            request.CookieContainer = SignedIn();
+            using (var response = (HttpWebResponse)request.GetResponse())
+            using (var image = new Bitmap(response.GetResponseStream()))
+            {
+                Assert.AreEqual("image/png", response.ContentType);
+                var result = new ZXing.BarcodeReader().Decode(image);
+                Assert.IsNotNull(result);
+                Assert.AreEqual("STU2024001", result.Text);
+            }
+        }
+
+        [Test]
+        public void ModuleRegistrationCheckRefusesAnUnregisteredModule()
+        {
+            HttpStatusCode status;
+            string html = Site.Get("/admin/extbook/extbooksuppliersmanager.aspx", SignedIn(), out status);
+            StringAssert.Contains("模块未注册", html);
+            StringAssert.DoesNotContain("<form", html);
+        }
+    }
+}
