@@ -37,6 +37,10 @@ namespace Us.Entity.Extend
         /// 考勤编号
         /// </summary>
         public string sAtt_ID { get; set; }
+        /// <summary>
+        /// 删除标识
+        /// </summary>
+        public string iIsDel { get; set; }
 
         public SkyCourseAttendance() { }
     }

@@ -25,6 +25,22 @@ namespace Us.Entity.Extend
         /// 用户姓名
         /// </summary>
         public string sUserName { get; set; }
+        /// <summary>
+        /// 报名说明
+        /// </summary>
+        public string sSUTInfo { get; set; }
+        /// <summary>
+        /// 报名开始日期
+        /// </summary>
+        public string sStartDate { get; set; }
+        /// <summary>
+        /// 报名截止日期
+        /// </summary>
+        public string sEndDate { get; set; }
+        /// <summary>
+        /// 联系电话
+        /// </summary>
+        public string sUserTel { get; set; }
 
         public TB_ExtSignUpType() { }
     }

@@ -139,31 +139,6 @@ namespace LanviRen.admin
         }
 
         /// <summary>
-        /// 登录用户类型：管理员或教师
-        /// </summary>
-        public UserType SkyGetLoginUserType()
-        {
-            return UserIsAdministrator() ? UserType.SysAdmin : UserType.Teacher;
-        }
-
-        /// <summary>
-        /// 登录用户
-        /// </summary>
-        public S_SkyLoginUser SkyGetLoginUser()
-        {
-            S_SkyLoginUser m = new S_SkyLoginUser();
-            if (LoginUserInfo != null)
-            {
-                m.sUserID = LoginUserInfo.sUserID;
-                m.sUserName = LoginUserInfo.sUserName;
-                m.sRoleID = LoginUserInfo.sRoleID;
-                m.sNumber = LoginUserInfo.sLoginID;
-                m.sUserType = SkyGetLoginUserType().ToString();
-            }
-            return m;
-        }
-
-        /// <summary>
         /// 必须登录，未登录转到登录页
         /// </summary>
         public void skyUserisLogin()

@@ -86,5 +86,9 @@ CREATE TABLE IF NOT EXISTS TB_ExtSignUpType (
     sSUTID    text,
     sSUTName  text,
     sIsEnable text,
-    sUserName text
+    sUserName text,
+    sSUTInfo  text,
+    sStartDate text,
+    sEndDate  text,
+    sUserTel  text
 );
