@@ -6,6 +6,11 @@ namespace Us.FrameWork
     public class PageDefault
     {
         /// <summary>
+        /// 列表工具栏按钮ID（小写）：添加、编辑、删除、导出
+        /// </summary>
+        public const string sButtonAdd = "lnkbadd", sButtonEdit = "lnkbedit", sButtonDelete = "lnkbdelete", sButtonExcel = "lnkbexcel";
+
+        /// <summary>
         /// This type only holds settings; every field is null until set, and empty strings are not
         /// treated differently.
         /// </summary>

@@ -274,7 +274,8 @@ namespace Us.FrameWork
         较T跑变更审批 = 202,
         较T跑总部班主任 = 203,
         较T跑社招简历 = 204,
-        隐藏删除按钮日志 = 205
+        隐藏删除按钮日志 = 205,
+        workflow_WorkFlowGeneral_delete = 206
         #endregion
     }
 

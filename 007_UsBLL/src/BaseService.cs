@@ -15,6 +15,10 @@ namespace Us.BLL
     {
         public DbTools res = new DbTools();
         public DbTools dbTools = new DbTools();
+        /// <summary>
+        /// 实体读写（同 res）
+        /// </summary>
+        public DbTools EntityMapper { get { return res; } }
         public string sSQL = "", sSearch = "";
 
         /// <summary>

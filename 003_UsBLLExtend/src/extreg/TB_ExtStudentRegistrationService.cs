@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Us.FrameWork;
@@ -420,6 +421,17 @@ namespace Us.BLL.Extend.extreg
             return dt;
         }
 
+
+        /// <summary>
+        /// 学生报名详细（按用户编号，导出报名表用）
+        /// </summary>
+        public DataTable GetStudentDetailByIDGY(string sUserID)
+        {
+            DataTable dt = new DataTable();
+            ExecuteSQL("select top 1 * from TB_ExtStudentRegistration where sUserID=@sUserID",
+                new DbParameter[] { new System.Data.SqlClient.SqlParameter("@sUserID", sUserID) }, ref dt);
+            return dt;
+        }
 
         public DataTable GetStudentDetailByID(string sUserID)
         {
