@@ -135,7 +135,8 @@ namespace LanviRen.Extend
                     res.ExecuteSQL(m_strSql, ref dttemp);
                     return UsExcelDataTable(dttemp, sExcelTitleKey, sExcelValueKey, sShowName);
             }
-            else return -1;
+            // 列表SQL保存在其他 ViewState 键下时，交给基类按键查找
+            else return base.UsExcelDataTable(sExcelTitleKey, sExcelValueKey, sShowName);
         }
 
 

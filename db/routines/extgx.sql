@@ -32,3 +32,11 @@ BEGIN
     END IF;
     RETURN id;
 END $$;
+
+-- ExtStudentService lists only students not deleted: ... FROM SkyStudent a WHERE IsNull(IsDelete,0) =0
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS IsDelete integer DEFAULT 0;
+
+-- TB_ExtChangeAreaService lists change-of-home-area requests newest first (ORDER BY uCreateOn DESC),
+-- GetListWorkFlow from TB_ExtChangeAreaWorkFlow: the requests as the workflow sees them.
+ALTER TABLE TB_ExtChangeArea ADD COLUMN IF NOT EXISTS uCreateOn timestamp DEFAULT now();
+CREATE OR REPLACE VIEW TB_ExtChangeAreaWorkFlow AS SELECT * FROM TB_ExtChangeArea;

@@ -70,7 +70,7 @@ namespace Us.BLL.Extend.extbook
             //SQL语句
             this.sSQL = @"SELECT 
                                 0  AS iSel, 
-                                {" + entity.GetType().Name + @".* },
+                                " + entity.GetType().Name + @".*,
                                 sBookHouse AS sBookHouse_Text,
                                 null AS sBGUID_Button,
                                 SupplyNum + EndNum AS iBeforeNum

@@ -42,7 +42,7 @@ namespace Us.BLL.Extend.extbook
         public TB_ExtBookStock GetEntityByEntitySQL(TB_ExtBookStock entity)
         {
             sSQL = @"SELECT 
-                        TB_ExtBookNewList.iID,TB_ExtBookNewList.sISBN,TB_ExtBookNewList.sBName,TB_ExtBookNewList.sBName,TB_ExtBookNewList.sPublisher,
+                        TB_ExtBookStock.iID,TB_ExtBookStock.iBCount,TB_ExtBookStock.iBAllCount,TB_ExtBookStock.eBookALLPrice,TB_ExtBookNewList.sISBN,TB_ExtBookNewList.sBName,TB_ExtBookNewList.sBName,TB_ExtBookNewList.sPublisher,
                         TB_ExtBookNewList.sWriter,TB_ExtBookNewList.iPrices,TB_ExtBookNewList.sLanguage,TB_ExtBookNewList.sArea,
                         TB_ExtBookNewList.iPage,TB_ExtBookNewList.sEdition,TB_ExtBookNewList.sPub,TB_ExtBookNewList.sBindingType,
                         TB_ExtBookNewList.sCategory,TB_ExtBookNewList.sApplicableLevel,TB_ExtBookNewList.sClassification,TB_ExtBookNewList.dExStorageDate,
@@ -94,7 +94,7 @@ namespace Us.BLL.Extend.extbook
         public int GetListSumByBook(TB_ExtBookStock entity, ref PaginationPage pPage)
         {
             int iReturn = 0;
-            sSQL = @" select b.sCName,a.sISBN,a.sapplocation,a.iStock,a.iUserId,
+            sSQL = @" select a.iID,b.sCName,a.sISBN,a.sapplocation,a.iStock,a.iUserId,
                     FLOOR(iStock * a.iPrices *0.7)  as itotalamount 
                     from TB_ExtBookStock a
 					left join VIEW_SKY_HR_Depts b on a.iUserId=b.sDeptID where 1=1";
@@ -104,7 +104,7 @@ namespace Us.BLL.Extend.extbook
             }
             if (!string.IsNullOrEmpty(entity.sIsDel))
             {
-                this.sSearch += @" And sIsDel= '" + entity.sIsDel.Replace("'", "''") + @"'";
+                this.sSearch += @" And b.sCName= '" + entity.sIsDel.Replace("'", "''") + @"'";
             }
             SkySortInit(ref pPage);
             this.sSearch += @" Order By " + pPage.sKeyID + @" " + pPage.sOrder;

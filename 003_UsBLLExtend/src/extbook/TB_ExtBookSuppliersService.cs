@@ -25,7 +25,7 @@ namespace Us.BLL.Extend.extbook
         public int GetList(Us.Entity.Extend.TB_ExtBookSuppliers entity, ref Us.FrameWork.PaginationPage pPage)
         {
             int i = 0;
-            this.sSQL = @"select [TB_Sys_Users].*,C.sCName,C.sCTel,C.sCUser,C.sCEmail "
+            this.sSQL = @"select [TB_ExtBookSuppliers].iID,[TB_ExtBookSuppliers].sUserID,C.sCName,C.sCTel,C.sCUser,C.sCEmail "
             + @"from [" + entity.GetType().Name + @"] WITH (NOLOCK) "
             + @"Left JOIN [TB_ExtShop] C WITH (NOLOCK) ON [TB_ExtBookSuppliers]"
                 + @".[suserid]=[C].[suserid] "

@@ -17,11 +17,11 @@ namespace Us.BLL.Extend.extexam
             sSQL = "select * from [" + entity.GetType().Name + "] where 1=1 and Enable=1 ";
             if (!string.IsNullOrEmpty(entity.sDID))
             {
-                sSearch += "and s_DID ='" + SqlSafe(entity.sDID) + "'";
+                sSearch += "and sDID ='" + SqlSafe(entity.sDID) + "'";
             }
             if (!string.IsNullOrEmpty(entity.sEECType))
             {
-                sSearch += "and s_EECType ='" + SqlSafe(entity.sEECType) + "'";
+                sSearch += "and sEECType ='" + SqlSafe(entity.sEECType) + "'";
             }
             SkySortInit(ref pPage);
             sSearch += " order by " + pPage.sKeyID + " " + pPage.sOrder;
@@ -77,14 +77,14 @@ namespace Us.BLL.Extend.extexam
         public int GetListFront(TB_ExtExamCollection entity, ref PaginationPage pPage)
         {
             int iResult = 0;
-            sSQL = "select * from [" + entity.GetType().Name + "]_view where 1=1 and Enable=1 ";
+            sSQL = "select * from [" + entity.GetType().Name + "_view] where 1=1 and Enable=1 ";
             if (!string.IsNullOrEmpty(entity.sEppUserID))
             {
-                sSearch += "and s_EppUserID ='" + SqlSafe(entity.sEppUserID) + "'";
+                sSearch += "and sEppUserID ='" + SqlSafe(entity.sEppUserID) + "'";
             }
             if (!string.IsNullOrEmpty(entity.sEECType))
             {
-                sSearch += "and s_EECType ='" + SqlSafe(entity.sEECType) + "'";
+                sSearch += "and sEECType ='" + SqlSafe(entity.sEECType) + "'";
             }
             sSearch += " order by NEWID() ";
             sSQL += sSearch;

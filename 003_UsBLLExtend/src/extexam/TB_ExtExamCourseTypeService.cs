@@ -18,15 +18,15 @@ namespace Us.BLL.Extend.extexam
             sSQL = "select * from [" + entity.GetType().Name + "] where 1=1 and Enable=1 ";
             if (!string.IsNullOrEmpty(entity.sCTID))
             {
-                sSearch += "and s_CTID ='" + SqlSafe(entity.sCTID) + "'";
+                sSearch += "and sCTID ='" + SqlSafe(entity.sCTID) + "'";
             }
             if (!string.IsNullOrEmpty(entity.sCTName))
             {
-                sSearch += "and s_CTName ='" + SqlSafe(entity.sCTName) + "'";
+                sSearch += "and sCTName ='" + SqlSafe(entity.sCTName) + "'";
             }
             if (!string.IsNullOrEmpty(entity.sCTType))
             {
-                sSearch += "and s_CTType ='" + SqlSafe(entity.sCTType) + "'";
+                sSearch += "and sCTType ='" + SqlSafe(entity.sCTType) + "'";
             }
             SkySortInit(ref pPage);
             sSearch += " order by " + pPage.sKeyID + " " + pPage.sOrder;
@@ -80,7 +80,7 @@ namespace Us.BLL.Extend.extexam
         public DataTable GetList()
         {
             DataTable dt = new DataTable();
-            sSQL = "select * from [TB_ExtExamCourseType] where 1=1 and Enable=1 and s_CTType='0' order by s_CTName ";
+            sSQL = "select * from [TB_ExtExamCourseType] where 1=1 and Enable=1 and sCTType='0' order by sCTName ";
             res.ExecuteSQL(sSQL, ref dt);
             return dt;
         }
@@ -91,7 +91,7 @@ namespace Us.BLL.Extend.extexam
         public DataTable GetCTTypeList()
         {
             DataTable dt = new DataTable();
-            sSQL = "select * from [TB_ExtExamCourseType] where 1=1 and Enable=1 and s_CTType='1' order by s_CTName ";
+            sSQL = "select * from [TB_ExtExamCourseType] where 1=1 and Enable=1 and sCTType='1' order by sCTName ";
             res.ExecuteSQL(sSQL, ref dt);
             return dt;
         }

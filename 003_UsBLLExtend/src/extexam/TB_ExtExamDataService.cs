@@ -18,36 +18,36 @@ namespace Us.BLL.Extend.extexam
             sSQL = "select * from [" + entity.GetType().Name + "] where 1=1 and Enable=1 ";
             if (!string.IsNullOrEmpty(entity.sDID))
             {
-                sSearch += "and s_DID ='" + SqlSafe(entity.sDID) + "'";
+                sSearch += "and sDID ='" + SqlSafe(entity.sDID) + "'";
             }
             if (!string.IsNullOrEmpty(entity.sSID))
             {
-                sSearch += "and s_SID ='" + SqlSafe(entity.sSID) + "'";
+                sSearch += "and sSID ='" + SqlSafe(entity.sSID) + "'";
             }
             if (!string.IsNullOrEmpty(entity.sTID))
             {
-                sSearch += "and s_TID ='" + SqlSafe(entity.sTID) + "'";
+                sSearch += "and sTID ='" + SqlSafe(entity.sTID) + "'";
             }
             if (!string.IsNullOrEmpty(entity.sDGrade))
             {
-                sSearch += "and s_DGrade ='" + SqlSafe(entity.sDGrade) + "'";
+                sSearch += "and sDGrade ='" + SqlSafe(entity.sDGrade) + "'";
             }
             if (!string.IsNullOrEmpty(entity.sEnableState))
             {
-                sSearch += "and s_EnableState ='" + SqlSafe(entity.sEnableState) + "'";
+                sSearch += "and sEnableState ='" + SqlSafe(entity.sEnableState) + "'";
             }
             if (!string.IsNullOrEmpty(entity.sDTitle))
             {
-                sSearch += "and s_DTitle ='" + SqlSafe(entity.sDTitle) + "'";
+                sSearch += "and sDTitle ='" + SqlSafe(entity.sDTitle) + "'";
             }
             int iIsDel;
             if (!string.IsNullOrEmpty(entity.sIsDel) && int.TryParse(entity.sIsDel, out iIsDel))
             {
-                sSearch += "and s_IsDel =" + iIsDel + "";
+                sSearch += "and sIsDel =" + iIsDel + "";
             }
             if (!string.IsNullOrEmpty(entity.dUpdateDate))
             {
-                sSearch += "and dt_UpdateDate like '%" + SqlSafe(entity.dUpdateDate) + "'";
+                sSearch += "and dUpdateDate like '%" + SqlSafe(entity.dUpdateDate) + "'";
             }
             SkySortInit(ref pPage);
             sSearch += " order by " + pPage.sKeyID + " " + pPage.sOrder;
@@ -73,7 +73,7 @@ namespace Us.BLL.Extend.extexam
         /// <returns>实体类对象</returns>
         public TB_ExtExamData GetEntityByEntitySQL(TB_ExtExamData entity)
         {
-            sSQL = "select * from [TB_ExtExamData] where 1=1 and Enable=1 and s_DID like '" + SqlSafe(entity.sDID) + "';";
+            sSQL = "select * from [TB_ExtExamData] where 1=1 and Enable=1 and sDID like '" + SqlSafe(entity.sDID) + "';";
             return (TB_ExtExamData)res.GetEntityByEntity(entity, this.sSQL);
         }
         /// <summary>
@@ -106,7 +106,7 @@ namespace Us.BLL.Extend.extexam
             sIDList = sIDList.Trim(',');
             sSQL = @" select * 
                         from TB_ExtExamData d
-                        left join TB_ExtExamCourseType dt on d.s_TID=dt.s_CTID and dt.s_CTType='1' and dt.Enable=1 ";
+                        left join TB_ExtExamCourseType dt on d.sTID=dt.sCTID and dt.sCTType='1' and dt.Enable=1 ";
             sSQL = sSQL
                    .Replace("CRPPTID", SqlSafe(EPID))
                    .Replace("CRPTID", SqlSafe(EPTID))
@@ -125,7 +125,7 @@ namespace Us.BLL.Extend.extexam
             DataTable dt = new DataTable();
             sSQL = @" select * 
                         from TB_ExtExamData d
-                        left join TB_ExtExamCourseType dt on d.s_TID=dt.s_CTID and dt.s_CTType='1' and dt.Enable=1 ";
+                        left join TB_ExtExamCourseType dt on d.sTID=dt.sCTID and dt.sCTType='1' and dt.Enable=1 ";
             sSQL = sSQL
                    .Replace("CRPPTID", SqlSafe(EPID))
                    .Replace("CRPTID", SqlSafe(EPTID));
@@ -143,8 +143,8 @@ namespace Us.BLL.Extend.extexam
             DataTable dt = new DataTable();
             sSQL = @" select * 
                         from TB_ExtExamData d
-                        left join TB_ExtExamCourseType dt on d.s_TID=dt.s_CTID and dt.s_CTType='1' and dt.Enable=1 
-                        where d.s_DID='CRDID'
+                        left join TB_ExtExamCourseType dt on d.sTID=dt.sCTID and dt.sCTType='1' and dt.Enable=1 
+                        where d.sDID='CRDID'
                         order by NEWID()";
             sSQL = sSQL.Replace("CRDID", SqlSafe(sDID)).Replace("CRUID",SqlSafe(sUserID));
             res.ExecuteSQL(sSQL, ref dt);

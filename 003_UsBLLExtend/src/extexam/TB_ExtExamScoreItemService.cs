@@ -14,8 +14,8 @@ namespace Us.BLL.Extend.extexam
         public int GetList(TB_ExtExamScoreItem entity, ref PaginationPage pPage)
         {
             int i = 0;
-            sSQL = @"Select ese.sEEPID sEppID,(select epp.sExamName from TB_ExtExamPager epp where epp.sEPID=ese.sEEPID)sEppIDName,"
-                + "(select sDisplayValue from TB_ExtData where sDID=ese.sEEPSDID)sEEPSDIDName,* from TB_ExtExamScoreItem ese";
+            sSQL = @"Select ese.sEEPID sEppID,(Select epp.sExamName from TB_ExtExamPager epp where epp.sEPID=ese.sEEPID)sEppIDName,"
+                + "(Select sDisplayValue from TB_ExtData where sDID=ese.sEEPSDID)sEEPSDIDName,* from TB_ExtExamScoreItem ese where 1=1";
             //默认查询条件
             if (string.IsNullOrEmpty(entity.sEESID) == false)
             {

@@ -14,7 +14,7 @@ namespace Us.BLL.Extend.extexam
             int i = 0;
             sSQL = @"Select epp1.sExamName sEEPIDName,dbo.UsToolsGetExamType(epp1.iExamType)iEEPType1Name,dbo.F_GetListForExamScore(ees.sEEPID)iEEPStateName,ees.* FROM TB_ExtExamScore ees
 LEFT JOIN dbo.TB_ExtExamPager epp ON ees.sEEPIID=epp.sEPID
-LEFT JOIN dbo.TB_ExtExamPager epp1 ON substring(epp.sEPReturnEppID,2,CHARINDEX('$',epp.sEPReturnEppID,2)-2)=epp1.sEPID";
+LEFT JOIN dbo.TB_ExtExamPager epp1 ON substring(epp.sEPReturnEppID,2,CHARINDEX('$',epp.sEPReturnEppID,2)-2)=epp1.sEPID where 1=1";
             //默认查询条件
             if (string.IsNullOrEmpty(entity.sEESID) == false)
             {

@@ -11,8 +11,6 @@ namespace Us.BLL.Extend.extexam
             int iCount = 0;
             sSQL = "select * from " + entity.GetType().Name + " where 1=1";
 
-            sSQL = "select sEditTime,sEditUID,sOptUID,sOptTime,sEditGUID,sTID ,sTName ,sTContent ,sParentGUID ,sIsShow ,ICreateUID ,ICreateTime ,IOustomerID ,l1.sCusPrice ,l1.sOrderId from " + entity.GetType().Name + " as ck";
-
             if (!string.IsNullOrEmpty(entity.sTID))//ID
             {
                 sSearch += " and sTID ='" + entity.sTID.Replace("'", "''") + "'";

@@ -26,7 +26,7 @@ namespace Us.BLL.Extend.extgx
         {
             int iResult = 0;
             sSQL = @"SELECT * FROM " + entity.GetType().Name + @"  WHERE  1=1 ";
-            sSQL = @"  And IsNull(IsDelete,0) =0 ";
+            sSQL += @"  And IsNull(IsDelete,0) =0 ";
             if (!string.IsNullOrEmpty(entity.sUserID))
             {
                 sSearch += " and sUserID='" + SqlSafe(entity.sUserID) + "' ";

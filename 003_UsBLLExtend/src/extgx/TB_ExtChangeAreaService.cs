@@ -28,7 +28,7 @@ namespace Us.BLL.Extend.extgx
         {
             int iCount = 0;
             sSQL = "--Get" + entity.GetType().Name + " By " + Environment.NewLine;
-            sSQL = "SELECT * FROM TB_ExtChangeArea " + Environment.NewLine;
+            sSQL = "SELECT * FROM TB_ExtChangeArea WHERE 1=1 " + Environment.NewLine;
             // Each filter is added only when its field is non-empty, so an entity with no fields
             // set adds no conditions.
             if (!String.IsNullOrEmpty(entity.sUserID))
@@ -164,7 +164,7 @@ namespace Us.BLL.Extend.extgx
         {
             int iCount = 0;
             sSQL = "--Get" + entity.GetType().Name + " By " + Environment.NewLine;
-            sSQL = "SELECT * FROM TB_ExtChangeAreaWorkFlow" + Environment.NewLine;
+            sSQL = "SELECT * FROM TB_ExtChangeAreaWorkFlow WHERE 1=1" + Environment.NewLine;
             if (!String.IsNullOrEmpty(entity.sUserID))
             {
                 sSearch += " AND sUserID='" + SqlEscape(entity.sUserID) + "'" + Environment.NewLine;

@@ -26,7 +26,7 @@ namespace Us.BLL.Extend.extjob
 
             sSQL = @"select A.* from " + entity.GetType().Name + @" A where 1 = 1";
 
-            sSQL = @"/*******************************
+            sSQL += @"/*******************************
                  *   求职岗位： SELECT[K1A9BFE0]
                     N岗位名称： SELECT[K0D93C94]   查询条件：  <input type=""text"" sSTxt name=""sRelatedNatures""/>
                     --------

@@ -25,7 +25,7 @@ namespace Us.BLL.Extend.extjob
 
             sSQL = @"select A.* from " + entity.GetType().Name + @" A where 1 = 1";
 
-            sSQL = @"/*******************************
+            sSQL += @"/*******************************
                      * 新闻标题 : SELECT[KAC113A82]
 公告类型 : SELECT[KD18DD598]  查询条件：  <input type=""text"" sSTxt name="" sNType ""/>
 推荐等级 : SELECT[K5146F164]  查询条件：  <input type=""text"" sSTxt name="" sNGrade ""/>
@@ -122,16 +122,13 @@ namespace Us.BLL.Extend.extjob
             int iRes = 0;
 
             sSQL = @"select A.* from " + objType.GetType().Name + @" A where 1 = 1 ";
-            sSQL = @"SELECT * FROM  TB_ExtNews A WHERE A.sUpdateBy = '{0}' OR A.sUpdateBy = '{1}' OR A.K5146F164 = 3 OR (A.K5146F164 = 2 AND A.sUpdateBy = '{2}' ) OR (A.K5146F164 = 1 AND A.sCreateBy = '{3}' ) OR (A.K5146F164 = 1 AND A.sCreateBy = '{4}' ) ";
+            sSQL = @"SELECT * FROM  TB_ExtNews A WHERE (A.sUpdateBy = '{0}' OR A.sUpdateBy = '{1}' OR A.sNGrade = 3 OR (A.sNGrade = 2 AND A.sUpdateBy = '{2}' ) OR (A.sNGrade = 1 AND A.sCreateBy = '{3}' ) OR (A.sNGrade = 1 AND A.sCreateBy = '{4}' )) ";
             // Arguments map by position: {0}, {1} and {3} take sUpdateBy, and {2} and {4} take
-            // sCreateBy. Grade 3 rows (K5146F164 = 3) are listed for everyone. Grades 2 and 1
+            // sCreateBy. Grade 3 rows (sNGrade = 3) are listed for everyone. Grades 2 and 1
             // require a matching user column.
             sSQL = String.Format(sSQL, SqlText(objType.sUpdateBy), SqlText(objType.sUpdateBy), SqlText(objType.sCreateBy), SqlText(objType.sUpdateBy), SqlText(objType.sCreateBy));
 
 
-            // SQL binds AND tighter than OR, and the visibility conditions above are not
-            // parenthesised. Each condition appended here therefore attaches only to the last OR
-            // branch.
             if (!String.IsNullOrEmpty(objType.sNTitle))
             {
                 sSearch = sSearch + @" AND sNTitle LIKE '%" + SqlText(objType.sNTitle) + "%' ";
@@ -141,22 +138,22 @@ namespace Us.BLL.Extend.extjob
             {
                 // This method uses exact equality on the grade, sub-type, type and state columns,
                 // where GetList uses LIKE.
-                sSearch = sSearch + " AND A.K5146F164 = '" + SqlText(objType.sNGrade) + "'  ";
+                sSearch = sSearch + " AND A.sNGrade = '" + SqlText(objType.sNGrade) + "'  ";
             }
 
             if (!String.IsNullOrEmpty(objType.sNSType))
             {
-                sSearch = sSearch + " AND A.K5F0811AB = '" + SqlText(objType.sNSType) + "'  ";
+                sSearch = sSearch + " AND A.sNSType = '" + SqlText(objType.sNSType) + "'  ";
             }
 
             if (!String.IsNullOrEmpty(objType.sNType))
             {
-                sSearch = sSearch + " AND A.KD18DD598 = '" + SqlText(objType.sNType) + "'  ";
+                sSearch = sSearch + " AND A.sNType = '" + SqlText(objType.sNType) + "'  ";
             }
 
             if (!String.IsNullOrEmpty(objType.sNState))
             {
-                sSearch = sSearch + " AND A.KBF0877A9 = '" + SqlText(objType.sNState) + "'  ";
+                sSearch = sSearch + " AND A.sNState = '" + SqlText(objType.sNState) + "'  ";
             }
 
             SkySortInit(ref pPage);

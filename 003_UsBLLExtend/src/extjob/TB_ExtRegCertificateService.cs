@@ -25,7 +25,7 @@ namespace Us.BLL.Extend.extjob
 
             sSQL = @"select A.* from " + entity.GetType().Name + @" A where 1 = 1";
 
-            sSQL = @"/*******************************
+            sSQL += @"/*******************************
                      *客户名称 : SELECT[KE456C0DA]    查询条件：  <input type=""text"" sSTxt name=""sCName""/>
 用户名 : SELECT[N用户姓名]    查询条件：  <input type=""text"" sSTxt name=""sUserName""/>
 版本 : SELECT[KAFBCEB34]    查询条件：  <input type=""text"" sSTxt name=""sRCIsVersion""/>

@@ -37,14 +37,14 @@ namespace Us.BLL.Extend.extpay
                 if (entity.dCreateDate != null && entity.dCreateDate != "")
                     this.sSearch += @" AND t.dCreateDate >= '" + SqlSafe(entity.dCreateDate) + "' ";
                 if (entity.iID != null && entity.iID != "")
-                    this.sSearch += @" AND t.iID <= '" + SqlSafe(entity.iID) + "' ";
+                    this.sSearch += @" AND t.dCreateDate <= '" + SqlSafe(entity.iID) + "' ";
             }
             else
             {
                 if (entity.dCreateDate != null && entity.dCreateDate != "")
                     this.sSearch += @" AND t.dCreateDate >= DATE '" + SqlSafe(entity.dCreateDate) + "' ";
                 if (entity.iID != null && entity.iID != "")
-                    this.sSearch += @" AND t.iID <= DATE '" + SqlSafe(entity.iID) + "' ";
+                    this.sSearch += @" AND t.dCreateDate <= DATE '" + SqlSafe(entity.iID) + "' ";
             }
 
             // SqlOrderBy throws ArgumentException when the sort key is null or not a plain column
@@ -143,14 +143,14 @@ namespace Us.BLL.Extend.extpay
                 if (entity.dCreateDate != null && entity.dCreateDate != "")
                     this.sSearch += @" AND t.dCreateDate >= '" + SqlSafe(entity.dCreateDate) + "' ";
                 if (entity.iID != null && entity.iID != "")
-                    this.sSearch += @" AND t.iID <= '" + SqlSafe(entity.iID) + "' ";
+                    this.sSearch += @" AND t.dCreateDate <= '" + SqlSafe(entity.iID) + "' ";
             }
             else
             {
                 if (entity.dCreateDate != null && entity.dCreateDate != "")
                     this.sSearch += @" AND t.dCreateDate >= DATE '" + SqlSafe(entity.dCreateDate) + "' ";
                 if (entity.iID != null && entity.iID != "")
-                    this.sSearch += @" AND t.iID <= DATE '" + SqlSafe(entity.iID) + "' ";
+                    this.sSearch += @" AND t.dCreateDate <= DATE '" + SqlSafe(entity.iID) + "' ";
             }
             SkySortInit(ref pPage);
             this.sSearch += SqlOrderBy(pPage.sKeyID, pPage.sOrder);
@@ -198,14 +198,14 @@ namespace Us.BLL.Extend.extpay
                 if (entity.dCreateDate != null && entity.dCreateDate != "")
                     this.sSearch += @" AND t.dCreateDate >= '" + SqlSafe(entity.dCreateDate) + "' ";
                 if (entity.iID != null && entity.iID != "")
-                    this.sSearch += @" AND t.iID <= '" + SqlSafe(entity.iID) + "' ";
+                    this.sSearch += @" AND t.dCreateDate <= '" + SqlSafe(entity.iID) + "' ";
             }
             else
             {
                 if (entity.dCreateDate != null && entity.dCreateDate != "")
                     this.sSearch += @" AND t.dCreateDate >= DATE '" + SqlSafe(entity.dCreateDate) + "' ";
                 if (entity.iID != null && entity.iID != "")
-                    this.sSearch += @" AND t.iID <= DATE '" + SqlSafe(entity.iID) + "' ";
+                    this.sSearch += @" AND t.dCreateDate <= DATE '" + SqlSafe(entity.iID) + "' ";
             }
             SkySortInit(ref pPage);
             this.sSearch += SqlOrderBy(pPage.sKeyID, pPage.sOrder);
@@ -437,7 +437,7 @@ INNER JOIN TB_ExtUser T2 ON T2.sKeyID = T.sUserID
 INNER JOIN TB_ExtMajorClass T3 ON T2.sClassIDs = T3.sKeyID 
 INNER JOIN TB_ExtLesson T1 ON T3.sExtLessonID = T1.sKeyID 
 INNER JOIN TB_ExtClassTime T4 ON T4.sKeyID = T3.sExtClassTimeID WHERE 1=1 and T.sRoleID = '1' 
-GROUP BY t.sUserID,t4.sName  ";
+ ";
             //初始化
 
             this.sSearch = "";
@@ -519,14 +519,14 @@ GROUP BY t.sUserID,t4.sName  ";
                 if (entity.dCreateDate != null && entity.dCreateDate != "")
                     this.sSearch += @" AND t.dCreateDate >= '" + SqlSafe(entity.dCreateDate) + "' ";
                 if (entity.iID != null && entity.iID != "")
-                    this.sSearch += @" AND t.iID <= '" + SqlSafe(entity.iID) + "' ";
+                    this.sSearch += @" AND t.dCreateDate <= '" + SqlSafe(entity.iID) + "' ";
             }
             else
             {
                 if (entity.dCreateDate != null && entity.dCreateDate != "")
                     this.sSearch += @" AND t.dCreateDate >= DATE '" + SqlSafe(entity.dCreateDate) + "' ";
                 if (entity.iID != null && entity.iID != "")
-                    this.sSearch += @" AND t.iID <= DATE '" + SqlSafe(entity.iID) + "' ";
+                    this.sSearch += @" AND t.dCreateDate <= DATE '" + SqlSafe(entity.iID) + "' ";
             }
             // This descending iID order is what decides which record counts as first and which as
             // last for a day below.

@@ -21,7 +21,7 @@ namespace Us.BLL.Extend.extpay
 		public int GetList(Us.Entity.Extend.TB_ExtCheckRuleDetail entity, ref PaginationPage pPage)
         {
             int iResult = 0;//返回类型 <0 错误 
-            sSQL = "SELECT B.CRName as CRName, A.* FROM [dbo].[TB_ExtCheckRuleDetail] A left join TB_ExtCheckRule B on A.CRID = B.CRID WHERE 0=0";
+            sSQL = "SELECT B.sCRName as CRName, A.* FROM [dbo].[TB_ExtCheckRuleDetail] A left join TB_ExtCheckRule B on A.sCRID = B.sCRID WHERE 0=0";
 
             //WEEK Search: 1135
             if (!string.IsNullOrEmpty(entity.sWeekID))

@@ -22,42 +22,42 @@ namespace Us.BLL.Extend.extpay
         {
             int iResult = 0;//返回类型 <0 错误 
 
-            sSQL = "SELECT Distinct E.SA_Code as PayNo, E.SA_ID as PayNoID, A.* FROM [dbo].[TB_ExtStudentPayLog] A left join [TB_ExtStudentPayItem] B on A.SPID = B.SPID left join [TB_FM_StudentCost] C on B.SCID = C.SC_ID left join [TB_FM_StudentCostInfo] D on C.SCID = D.SC_ID left join [TB_FM_ExtPaymentSubject] E on D.SA_ID = E.SA_ID where 0=0 ";
+            sSQL = "SELECT Distinct E.SA_Code as PayNo, E.SA_ID as PayNoID, A.* FROM [dbo].[TB_ExtStudentPayLog] A left join [TB_ExtStudentPayItem] B on A.sSPID = B.SPID left join [TB_FM_StudentCost] C on B.SCID = C.SC_ID left join [TB_FM_StudentCostInfo] D on C.SCID = D.SC_ID left join [TB_FM_ExtPaymentSubject] E on D.SA_ID = E.SA_ID where 0=0 ";
 
             //SPID: 1245
             if (!string.IsNullOrEmpty(entity.sSPID))
             {
-                sSearch += " And A.SPID = '" + entity.sSPID.Replace("'", "''") + "'  ";
+                sSearch += " And A.sSPID = '" + entity.sSPID.Replace("'", "''") + "'  ";
             }
 
             //外部系统支付ID: 1246
             if (!string.IsNullOrEmpty(entity.sSkyYID))
             {
-                sSearch += " And A.SkyYID = '" + entity.sSkyYID.Replace("'", "''") + "'  ";
+                sSearch += " And A.sSkyYID = '" + entity.sSkyYID.Replace("'", "''") + "'  ";
             }
 
             //User ID Search: 1194
             if (!string.IsNullOrEmpty(entity.sUserID))
             {
-                sSearch += " And A.UserID = '" + entity.sUserID.Replace("'", "''") + "'  ";
+                sSearch += " And A.sUserID = '" + entity.sUserID.Replace("'", "''") + "'  ";
             }
 
             //角色: 1247
             if (!string.IsNullOrEmpty(entity.sRoleID))
             {
-                sSearch += " And A.RoleID = '" + entity.sRoleID.Replace("'", "''") + "'  ";
+                sSearch += " And A.sRoleID = '" + entity.sRoleID.Replace("'", "''") + "'  ";
             }
 
             //缴费登记状态: 1248
             if (!string.IsNullOrEmpty(entity.sPLState))
             {
-                sSearch += " And A.PLState = '" + entity.sPLState.Replace("'", "''") + "'  ";
+                sSearch += " And A.sPLState = '" + entity.sPLState.Replace("'", "''") + "'  ";
             }
 
             //缴费状态: 1032
             if (!string.IsNullOrEmpty(entity.sSPState))
             {
-                sSearch += " And A.SPState = '" + entity.sSPState.Replace("'", "''") + "'  ";
+                sSearch += " And A.sSPState = '" + entity.sSPState.Replace("'", "''") + "'  ";
             }
 
             //Order By Init Condition

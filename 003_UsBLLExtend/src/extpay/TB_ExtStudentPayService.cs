@@ -20,7 +20,7 @@ namespace Us.BLL.Extend.extpay
         {
             int i = 0;
             sSQL = "select *,ObjType = '" + entity.GetType().Name + "' from ";
-            sSQL = @"select * from TB_ExtStudentPay  with(nolock) ";
+            sSQL = @"select * from TB_ExtStudentPay  with(nolock) where 1=1 ";
             sSearch = "";
 
             if (!string.IsNullOrEmpty(entity.sSPID))
@@ -68,7 +68,7 @@ namespace Us.BLL.Extend.extpay
                 sSearch += "and dUpdateDate = '" + SafeSql(entity.dUpdateDate) + "'  ";
             }
             
-            if (FrameWork.DbTools.DbType == "SQLSERVER")
+            if (DbTools.DbType == DbTools.Db_SqlServer)
             {
                 if (!string.IsNullOrEmpty(entity.dCreateDate))
                 {
@@ -254,7 +254,7 @@ namespace Us.BLL.Extend.extpay
             sSQL = @" Select
 						TB_ExtStudentPay.*,
 				        sF = sSalaryM +sSalaryBC+sSalaryJFF+sSalaryHK+sSalaryLP+sSalaryWGBC+sSalaryKH+sSalaryWD
-                    From TB_ExtStudentPay ";
+                    From TB_ExtStudentPay where 1=1 ";
             if (!string.IsNullOrEmpty(entity.sSPID))
             {
                 sSearch += "and sSPID = '" + SafeSql(entity.sSPID) + "'    ";
@@ -295,7 +295,7 @@ namespace Us.BLL.Extend.extpay
             {
                 sSearch += "and sSkyYID = '" + SafeSql(entity.sSkyYID) + "'  ";
             }
-            if (FrameWork.DbTools.DbType == "SQLSERVER")
+            if (DbTools.DbType == DbTools.Db_SqlServer)
             {
                 if (!string.IsNullOrEmpty(entity.dCreateDate))
                 {

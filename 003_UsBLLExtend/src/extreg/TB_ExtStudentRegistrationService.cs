@@ -90,7 +90,7 @@ namespace Us.BLL.Extend.extreg
                     JOIN SkySignup  ON TB_ExtStudentRegistration.iID=SkySignup.iID 
                     JOIN SkyStudentOtherBBS  ON TB_ExtStudentRegistration.iID=SkyStudentOtherBBS.iID 
                     JOIN TB_ExtActive  ON TB_ExtStudentRegistration.iID=TB_ExtActive.iID 
-                    JOIN SkyDepartment  ON TB_ExtActive.sSkyDID=SkyDepartment.sSkyDID  WHERE 1=1    ";
+                    JOIN SkyDepartment  ON TB_ExtActive.sSkyDID=SkyDepartment.sSkyDID  ) t WHERE 1=1    ";
 
             // A filter is added only when its value is non-empty, so with no filters every joined
             // row is returned. sUserID, sSJType, sSIsOutMoney, sExtRegState and sWFState match
@@ -138,10 +138,10 @@ namespace Us.BLL.Extend.extreg
                 sSearch += "and sWFState='" + SqlText(entity.sWFState) + "'";
             }            
 
-            // The two branches use different SQL dialects: "1" uses cast(... as varchar(10)) and
+            // The two branches use different SQL dialects: SQL Server uses cast(... as varchar(10)) and
             // the other branch uses to_char. Date and ID filters must keep the syntax of their own
             // branch.
-            if (FrameWork.DbTools.DbType == "1")
+            if (FrameWork.DbTools.DbType == FrameWork.DbTools.Db_SqlServer)
             {
                 if (!string.IsNullOrEmpty(entity.dCreateDate))
                 {
@@ -277,7 +277,7 @@ namespace Us.BLL.Extend.extreg
                      JOIN SkySignup  ON TB_ExtStudentRegistration.iID=SkySignup.iID 
                      JOIN SkyStudentOtherBBS  ON TB_ExtStudentRegistration.iID=SkyStudentOtherBBS.iID 
                      JOIN TB_ExtActive  ON TB_ExtStudentRegistration.iID=TB_ExtActive.iID 
-                     JOIN SkyDepartment  ON TB_ExtActive.sSkyDID=SkyDepartment.sSkyDID  WHERE 1=1   ";
+                     JOIN SkyDepartment  ON TB_ExtActive.sSkyDID=SkyDepartment.sSkyDID  ) t WHERE 1=1   ";
 
             // These are the same filters as GetList plus exact sIsDel, sIP and sCreateBy. There is
             // no date or iID filter and no dialect branch.
@@ -367,7 +367,7 @@ namespace Us.BLL.Extend.extreg
                    JOIN TB_ExtActive  ON TB_ExtStudentRegistration.iID=TB_ExtActive.iID  
                    JOIN SkyDepartment  ON TB_ExtActive.sSkyDID=SkyDepartment.sSkyDID    
                    JOIN SkyCompany ON SkyDepartment.sSkyCID=SkyCompany.sSkyCID   
-                   JOIN TB_ExtPlatformType  ON SkyCompany.sPlType=TB_ExtPlatformType.sPlType WHERE 1=1 ";
+                   JOIN TB_ExtPlatformType  ON SkyCompany.sPlType=TB_ExtPlatformType.sPlType) t WHERE 1=1 ";
 
 
             if (!string.IsNullOrEmpty(entity.dCreateDate))
@@ -466,7 +466,7 @@ namespace Us.BLL.Extend.extreg
                    JOIN TB_ExtActive  ON TB_ExtStudentRegistration.iID=TB_ExtActive.iID  
                    JOIN SkyDepartment  ON TB_ExtActive.sSkyDID=SkyDepartment.sSkyDID    
                    JOIN SkyCompany ON SkyDepartment.sSkyCID=SkyCompany.sSkyCID   
-                   JOIN TB_ExtPlatformType  ON SkyCompany.sPlType=TB_ExtPlatformType.sPlType WHERE 1=1 ";
+                   JOIN TB_ExtPlatformType  ON SkyCompany.sPlType=TB_ExtPlatformType.sPlType) t WHERE 1=1 ";
 
 
             if (!string.IsNullOrEmpty(entity.dCreateDate))
@@ -526,7 +526,7 @@ namespace Us.BLL.Extend.extreg
                    JOIN TB_ExtActive  ON TB_ExtStudentRegistration.iID=TB_ExtActive.iID  
                    JOIN SkyDepartment  ON TB_ExtActive.sSkyDID=SkyDepartment.sSkyDID    
                    JOIN SkyCompany ON SkyDepartment.sSkyCID=SkyCompany.sSkyCID   
-                   JOIN TB_ExtPlatformType  ON SkyCompany.sPlType=TB_ExtPlatformType.sPlType WHERE 1=1 ";
+                   JOIN TB_ExtPlatformType  ON SkyCompany.sPlType=TB_ExtPlatformType.sPlType) t WHERE 1=1 ";
 
 
             if (!string.IsNullOrEmpty(entity.dCreateDate))

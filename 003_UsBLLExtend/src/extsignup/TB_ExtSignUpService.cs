@@ -39,7 +39,7 @@ namespace Us.BLL.Extend.extsignup
                 sSearch = sSearch + " and sSUState='" + entity.sSUState.Replace("'", "''") + "'";
             }
             SkySortInit(ref pPage);
-            sSearch = sSearch + " and t."+ pPage.sKeyID + " in (" + pPage.sOrder;
+            sSearch = sSearch + " order by "+ pPage.sKeyID + " " + pPage.sOrder;
                 sSQL += sSearch;
             pPage.sSQL = sSQL;
             iRet = res.PaginationPage(sSQL, ref pPage);
@@ -79,7 +79,7 @@ namespace Us.BLL.Extend.extsignup
                 sSearch = sSearch + " and sAdmingNote='" + entity.sAdmingNote.Replace("'", "''") + "'";
             }
             SkySortInit(ref pPage);
-            sSearch = sSearch + " and t."+ pPage.sKeyID + " in (" + pPage.sOrder;
+            sSearch = sSearch + " group by SSUTID";
                 sSQL += sSearch;
             pPage.sSQL = sSQL;
 

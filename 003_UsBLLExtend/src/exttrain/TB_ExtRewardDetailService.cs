@@ -34,53 +34,53 @@ namespace Us.BLL.Extend.exttrain
             //优化SQL
             sSQL = @"
 SELECT
-a.RID,             
-a.RDName,             
-a.RewardType,             
-a.UserID,             
-a.UserName,             
-a.SkyDID,             
-a.SkyCID,             
+a.iID, a.sRID as RID,             
+a.sRDName as RDName,             
+a.sRewardType as RewardType,             
+a.sUserID as UserID,             
+a.sUserName as UserName,             
+a.sSkyDID as SkyDID,             
+a.sSkyCID as SkyCID,             
 a.RTitle,             
 a.Notes,             
 a.RewardSum,             
 a.PunishSum,             
 a.wftimes,             
-a.Wfstate,             
-a.IsDel
-from TB_ExtRewardDetail a
+a.sWFState as Wfstate,             
+a.sIsDel as IsDel
+from TB_ExtRewardDetail a where 1=1
 ";
             if (!String.IsNullOrEmpty(entity.sRID))
             {
-                sSearch += "and a.RID ='" + SqlSafe(entity.sRID) + "'" + " ";
+                sSearch += "and a.sRID ='" + SqlSafe(entity.sRID) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sRDName))
             {
-                sSearch += "and a.RDName like '%" + SqlSafe(entity.sRDName) + "%'" + " ";
+                sSearch += "and a.sRDName like '%" + SqlSafe(entity.sRDName) + "%'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sRewardType))
             {
-                sSearch += "and a.RewardType ='" + SqlSafe(entity.sRewardType) + "'" + " ";
+                sSearch += "and a.sRewardType ='" + SqlSafe(entity.sRewardType) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sUserID))
             {
-                sSearch += "and a.UserID ='" + SqlSafe(entity.sUserID) + "'" + " ";
+                sSearch += "and a.sUserID ='" + SqlSafe(entity.sUserID) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sUserName))
             {
-                sSearch += "and a.UserName ='" + SqlSafe(entity.sUserName) + "'" + " ";
+                sSearch += "and a.sUserName ='" + SqlSafe(entity.sUserName) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sSkyDID))
             {
-                sSearch += "and a.SkyDID ='" + SqlSafe(entity.sSkyDID) + "'" + " ";
+                sSearch += "and a.sSkyDID ='" + SqlSafe(entity.sSkyDID) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sSkyCID))
             {
-                sSearch += "and a.SkyCID like '" + SqlSafe(entity.sSkyCID) + "%'" + " ";
+                sSearch += "and a.sSkyCID like '" + SqlSafe(entity.sSkyCID) + "%'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sWFState))
             {
-                sSearch += "and a.wfstate='" + SqlSafe(entity.sWFState) + "'" + " ";
+                sSearch += "and a.sWFState='" + SqlSafe(entity.sWFState) + "'" + " ";
             }
             SkySortInit(ref pPage);
             sSearch = sSearch + " " + " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
@@ -148,62 +148,62 @@ from TB_ExtRewardDetail a
             //优化SQL
             sSQL = @"
 SELECT
-a.RID,             
-a.RDName,             
-a.RewardType,             
-a.UserID,             
-a.UserName,             
-a.SkyDID,             
-a.SkyCID,             
+a.iID, a.sRID as RID,             
+a.sRDName as RDName,             
+a.sRewardType as RewardType,             
+a.sUserID as UserID,             
+a.sUserName as UserName,             
+a.sSkyDID as SkyDID,             
+a.sSkyCID as SkyCID,             
 a.RTitle,             
 a.Notes,             
 isnull(a.RewardSum,0) as RewardSum,             
 isnull(a.PunishSum,0) as PunishSum,             
 a.wftimes,             
-a.Wfstate,             
-a.IsDel
-,a.createby
+a.sWFState as Wfstate,             
+a.sIsDel as IsDel
+,a.sCreateBy as createby
 from TB_ExtRewardDetail a
-where wfstate>=3 and wfid='TB_ExtReward'";
+where sWFState>=3 and wfid='TB_ExtReward'";
             if (!String.IsNullOrEmpty(entity.sRID))
             {
-                sSearch += "and a.RID ='" + SqlSafe(entity.sRID) + "'" + " ";
+                sSearch += "and a.sRID ='" + SqlSafe(entity.sRID) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sRDName))
             {
-                sSearch += "and a.RDName like '%" + SqlSafe(entity.sRDName) + "%'" + " ";
+                sSearch += "and a.sRDName like '%" + SqlSafe(entity.sRDName) + "%'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sRewardType))
             {
-                sSearch += "and a.RewardType ='" + SqlSafe(entity.sRewardType) + "'" + " ";
+                sSearch += "and a.sRewardType ='" + SqlSafe(entity.sRewardType) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sUserID))
             {
-                sSearch += "and a.UserID ='" + SqlSafe(entity.sUserID) + "'" + " ";
+                sSearch += "and a.sUserID ='" + SqlSafe(entity.sUserID) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sUserName))
             {
-                sSearch += "and a.UserName ='" + SqlSafe(entity.sUserName) + "'" + " ";
+                sSearch += "and a.sUserName ='" + SqlSafe(entity.sUserName) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sSkyDID))
             {
-                sSearch += "and a.SkyDID ='" + SqlSafe(entity.sSkyDID) + "'" + " ";
+                sSearch += "and a.sSkyDID ='" + SqlSafe(entity.sSkyDID) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sSkyCID))
             {
-                sSearch += "and a.SkyCID like '" + SqlSafe(entity.sSkyCID) + "%'" + " ";
+                sSearch += "and a.sSkyCID like '" + SqlSafe(entity.sSkyCID) + "%'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sWFState))
             {
-                sSearch += "and a.wfstate='" + SqlSafe(entity.sWFState) + "'" + " ";
+                sSearch += "and a.sWFState='" + SqlSafe(entity.sWFState) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sIsDel))
             {
-                sSearch += "and a.isdel='" + SqlSafe(entity.sIsDel) + "'" + " ";
+                sSearch += "and a.sIsDel='" + SqlSafe(entity.sIsDel) + "'" + " ";
             }
             if(!String.IsNullOrEmpty(entity.sCreateBy))
             {
-                sSearch += "and a.createby like '" + SqlSafe(entity.sCreateBy) + "%'" + " ";
+                sSearch += "and a.sCreateBy like '" + SqlSafe(entity.sCreateBy) + "%'" + " ";
             }
             SkySortInit(ref pPage);
             sSearch = sSearch + " " + " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
@@ -225,10 +225,10 @@ where wfstate>=3 and wfid='TB_ExtReward'";
         public int GetListSum(TB_ExtRewardDetail entity, ref PaginationPage pPage)
         {
             int iReturn = 0;
-            sSQL = @"SELECT a.RID FROM TB_ExtReward a";
+            sSQL = @"SELECT a.iID, a.sRID as RID FROM TB_ExtReward a where 1=1 ";
             if (!String.IsNullOrEmpty(entity.sSkyDID))
             {
-                sSearch += "and a.SkyDID ='" + SqlSafe(entity.sSkyDID) + "'" + " ";
+                sSearch += "and a.sSkyDID ='" + SqlSafe(entity.sSkyDID) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sIsDel))
             {

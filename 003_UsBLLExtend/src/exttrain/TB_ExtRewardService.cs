@@ -29,29 +29,29 @@ namespace Us.BLL.Extend.exttrain
         {
             int iReturn = 0;
             sSQL = "select * from " + entity.GetType().Name + " ";
-            sSQL = @"SELECT a.RID
-,a.RName
-,a.RewardType
-,a.RewardCType
+            sSQL = @"SELECT a.iID, a.sRID as RID
+,a.sRName as RName
+,a.sRewardType as RewardType
+,a.sRewardCType as RewardCType
 ,a.RewardMeans
 ,a.RewardAmount
-FROM TB_ExtReward a
+FROM TB_ExtReward a where 1=1
 ";
             if (!String.IsNullOrEmpty(entity.sRID))
             {
-                sSearch += "and a.RID ='" + SqlSafe(entity.sRID) + "'" + " ";
+                sSearch += "and a.sRID ='" + SqlSafe(entity.sRID) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sRName))
             {
-                sSearch += "and a.RName like '%" + SqlSafe(entity.sRName) + "%'" + " ";
+                sSearch += "and a.sRName like '%" + SqlSafe(entity.sRName) + "%'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sRewardType))
             {
-                sSearch += "and a.RewardType ='" + SqlSafe(entity.sRewardType) + "'" + " ";
+                sSearch += "and a.sRewardType ='" + SqlSafe(entity.sRewardType) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sRewardCType))
             {
-                sSearch += "and a.RewardCType like '%" + SqlSafe(entity.sRewardCType) + "%'" + " ";
+                sSearch += "and a.sRewardCType like '%" + SqlSafe(entity.sRewardCType) + "%'" + " ";
             }
             SkySortInit(ref pPage);
             sSearch = sSearch + " " + " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
@@ -80,14 +80,14 @@ FROM TB_ExtReward a
         public TB_ExtReward GetEntityByEntitySQL(TB_ExtReward entity)
         {
             sSQL = @"SELECT 
-a.RID
-,a.RName
-,a.RewardType
-,a.RewardCType
+a.iID, a.sRID
+,a.sRName
+,a.sRewardType
+,a.sRewardCType
 ,a.RewardMeans
 ,a.RewardAmount
 FROM TB_ExtReward a
-WHERE a.RID = '"+ SqlSafe(entity.sRID) +@"'";
+WHERE a.sRID = '"+ SqlSafe(entity.sRID) +@"'";
             return (TB_ExtReward)res.GetEntityByEntity(entity, sSQL);
         }
         /// <summary>

@@ -31,39 +31,39 @@ namespace Us.BLL.Extend.exttrain
             sSQL = "select * from " + entity.GetType().Name + " ";
             sSQL = @"
 select 
-a.TrainID,           
-a.TrainName,           
+a.iID, a.sTrainID as TrainID,           
+a.sTrainName as TrainName,           
 a.StartTime,           
 a.EndTime,           
 a.Participant,           
-a.UserName,           
-a.TPState,          
-a.CreateBy,           
+a.sUserName as UserName,           
+a.sTPState as TPState,          
+a.sCreateBy as CreateBy,           
 a.CreateDate,           
-a.UpdateBy,           
+a.sUpdateBy as UpdateBy,           
 a.UpdateDate,           
-a.ExtTPState
-from TB_ExtTrainPlan  a
+a.sExtTPState as ExtTPState
+from TB_ExtTrainPlan  a where 1=1
 ";
             if (!String.IsNullOrEmpty(entity.sTrainID))
             {
-                sSearch += "and a.TrainID ='" + SqlSafe(entity.sTrainID) + "'" + " ";
+                sSearch += "and a.sTrainID ='" + SqlSafe(entity.sTrainID) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sTrainName))
             {
-                sSearch += "and a.TrainName like '%" + SqlSafe(entity.sTrainName) + "%'" + " ";
+                sSearch += "and a.sTrainName like '%" + SqlSafe(entity.sTrainName) + "%'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sUserName))
             {
-                sSearch += "and a.UserName like '%" + SqlSafe(entity.sUserName) + "%'" + " ";
+                sSearch += "and a.sUserName like '%" + SqlSafe(entity.sUserName) + "%'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sTPState))
             {
-                sSearch += "and a.TPState ='" + SqlSafe(entity.sTPState) + "'" + " ";
+                sSearch += "and a.sTPState ='" + SqlSafe(entity.sTPState) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sExtTPState))
             {
-                sSearch += "and a.ExtTPState ='" + SqlSafe(entity.sExtTPState) + "'" + " ";
+                sSearch += "and a.sExtTPState ='" + SqlSafe(entity.sExtTPState) + "'" + " ";
             }
             SkySortInit(ref pPage);
             sSearch = sSearch + " " + " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
@@ -92,20 +92,20 @@ from TB_ExtTrainPlan  a
         public TB_ExtTrainPlan GetEntityByEntitySQL(TB_ExtTrainPlan entity)
         {
             sSQL = @"
-            select a.TrainID,
- a.TrainName,
+            select a.iID, a.sTrainID,
+ a.sTrainName,
  a.StartTime,
  a.EndTime,
  a.Participant,
- a.UserName,
- a.TPState,
- a.CreateBy,
+ a.sUserName,
+ a.sTPState,
+ a.sCreateBy,
  a.CreateDate,
- a.UpdateBy,
+ a.sUpdateBy,
  a.UpdateDate,
-ISNULL(a.ExtTPState,'') as ExtTPState
+ISNULL(a.sExtTPState,'') as sExtTPState
  from TB_ExtTrainPlan  a" +
-                  @" where a.TrainID = '" + SqlSafe(entity.sTrainID) + "'";
+                  @" where a.sTrainID = '" + SqlSafe(entity.sTrainID) + "'";
             return (TB_ExtTrainPlan)res.GetEntityByEntity(entity,sSQL);
         }
         /// <summary>
@@ -139,41 +139,41 @@ ISNULL(a.ExtTPState,'') as ExtTPState
             sSQL = "select * from " + entity.GetType().Name + " ";
             sSQL = @"
 select 
-a.TrainID,           
-a.TrainName,           
+a.iID, a.sTrainID as TrainID,           
+a.sTrainName as TrainName,           
 a.StartTime,           
 a.EndTime,           
 a.Participant,           
-a.UserName,           
-a.TPState,          
-a.CreateBy,           
+a.sUserName as UserName,           
+a.sTPState as TPState,          
+a.sCreateBy as CreateBy,           
 a.CreateDate,           
-a.UpdateBy,           
+a.sUpdateBy as UpdateBy,           
 a.UpdateDate,           
-a.ExtTPState
+a.sExtTPState as ExtTPState
 from TB_ExtTrainPlan  a
-where a.createby='{0}' or a.UpdateBy='{1}'
+where (a.sCreateBy='{0}' or a.sUpdateBy='{1}')
 ";
-            sSQL = string.Format(sSQL, SqlSafe(entity.sUpdateBy), SqlSafe(entity.sCreateBy));
+            sSQL = string.Format(sSQL, SqlSafe(entity.sCreateBy), SqlSafe(entity.sUpdateBy));
             if (!String.IsNullOrEmpty(entity.sTrainID))
             {
-                sSearch += "and a.TrainID ='" + SqlSafe(entity.sTrainID) + "'" + " ";
+                sSearch += "and a.sTrainID ='" + SqlSafe(entity.sTrainID) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sTrainName))
             {
-                sSearch += "and a.TrainName like '%" + SqlSafe(entity.sTrainName) + "%'" + " ";
+                sSearch += "and a.sTrainName like '%" + SqlSafe(entity.sTrainName) + "%'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sUserName))
             {
-                sSearch += "and a.UserName like '%" + SqlSafe(entity.sUserName) + "%'" + " ";
+                sSearch += "and a.sUserName like '%" + SqlSafe(entity.sUserName) + "%'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sTPState))
             {
-                sSearch += "and a.TPState ='" + SqlSafe(entity.sTPState) + "'" + " ";
+                sSearch += "and a.sTPState ='" + SqlSafe(entity.sTPState) + "'" + " ";
             }
             if (!String.IsNullOrEmpty(entity.sExtTPState))
             {
-                sSearch += "and a.ExtTPState ='" + SqlSafe(entity.sExtTPState) + "'" + " ";
+                sSearch += "and a.sExtTPState ='" + SqlSafe(entity.sExtTPState) + "'" + " ";
             }
             SkySortInit(ref pPage);
             sSearch = sSearch + " " + " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;

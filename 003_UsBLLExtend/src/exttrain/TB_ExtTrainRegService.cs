@@ -263,7 +263,7 @@ namespace Us.BLL.Extend.exttrain
                 sSearch = sSearch + " and t1.sTrainName like '%" + SqlText(entity.sTrainName) + "%'";
             }
             //create time
-            if (DbTools.DbType == "SQLServer")
+            if (DbTools.DbType == DbTools.Db_SqlServer)
             {
                 if (!string.IsNullOrEmpty(entity.dCreateDate))
                 {

@@ -21,7 +21,7 @@ namespace Us.BLL.Extend.workflow
             sSearch = "";
             sSQL = @"SELECT tb.*,stu.sGender,stu.sGrade,stu.sMajor,stu.sClass,stu.sUserName
 	                    FROM TB_ExtGoodStudent as tb LEFT JOIN SkyStudent as stu 
-	                    ON tb.sUserID = stu.sUserID";
+	                    ON tb.sUserID = stu.sUserID WHERE 1=1 ";
             if (!string.IsNullOrEmpty(entity.sSkyDID))
             {
                 sSearch += "AND tb.sSkyDID = N'" + SafeSql(entity.sSkyDID) + "'" + "\r\n";
@@ -122,7 +122,7 @@ namespace Us.BLL.Extend.workflow
             sSQL = string.Format(@" /******  {0}.GetList() 获取列表信息   ******/ ", entity.GetType().Name);
             sSearch = "";
             sSQL = @"SELECT * FROM TB_ExtGoodStudent 
-                    WHERE sID=sID*100100100000";
+                    WHERE 1=1 ";
             if (!string.IsNullOrEmpty(entity.sSkyDID))
             {
                 sSearch += "AND sSkyDID = N'" + SafeSql(entity.sSkyDID) + "'" + "\r\n";

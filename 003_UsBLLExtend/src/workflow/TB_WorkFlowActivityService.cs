@@ -22,34 +22,34 @@ namespace Us.BLL.Extend.workflow
         {
             int iCount = 0;
             sSQL = "select top 0 * from " + entity.GetType().Name + " (nolock) where 1 =1";
-            sSQL = "select sFlowID, sFormID, sFormName, sFormTitle, sFDetailName, sAuditState from TB_WorkFlowActivity (nolock) where 1=1";
+            sSQL = "select iID, sFlowID, sFormID, sFormName, sFormTitle, sFDetailName, sAuditState from TB_WorkFlowActivity (nolock) where 1=1";
             // Each filter is added only when its field is non-null and non-empty, so an empty
             // entity adds no filter.
             if (!string.IsNullOrEmpty(entity.sFlowID))
             {
                 // Single quotes are doubled before the value enters the SQL text, e.g. O'Brien
                 // becomes O''Brien.
-                sSearch += " and sFlowID*" + entity.sFlowID.Replace("'", "''") + " ";
+                sSearch += " and sFlowID like '%" + entity.sFlowID.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sFormName))
             {
-                sSearch += " and sFormName*" + entity.sFormName.Replace("'", "''") + " ";
+                sSearch += " and sFormName like '%" + entity.sFormName.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sFormID))
             {
-                sSearch += " and sFormID*" + entity.sFormID.Replace("'", "''") + " ";
+                sSearch += " and sFormID like '%" + entity.sFormID.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sFormTitle))
             {
-                sSearch += " and sFormTitle*" + entity.sFormTitle.Replace("'", "''") + " ";
+                sSearch += " and sFormTitle like '%" + entity.sFormTitle.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sFDetailName))
             {
-                sSearch += " and sFDetailName*" + entity.sFDetailName.Replace("'", "''") + " ";
+                sSearch += " and sFDetailName like '%" + entity.sFDetailName.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sAuditState))
             {
-                sSearch += " and sAuditState*" + entity.sAuditState.Replace("'", "''") + " ";
+                sSearch += " and sAuditState like '%" + entity.sAuditState.Replace("'", "''") + "%' ";
             }
             // Runs before pPage.sKeyID and pPage.sOrder are read to build the order by.
             SkySortInit(ref pPage);

@@ -22,28 +22,28 @@ namespace Us.BLL.Extend.workflow
         {
             int iCount = 0;
             sSQL = "select top 0 * from " + entity.GetType().Name + " (nolock) where 1 =1";
-            sSQL = "select sFlowID, sFDetailID, sFDetailName, sFDetailState,sFDetailType from TB_WorkFlowDetail (nolock) where 1=1";
+            sSQL = "select iID, sFlowID, sFDetailID, sFDetailName, sFDetailState,sFDetailType from TB_WorkFlowDetail (nolock) where 1=1";
             // Filters apply only to non-empty fields. Fields left null or empty do not narrow the
             // list.
             if (!string.IsNullOrEmpty(entity.sFlowID))
             {
-                sSearch += " and sFlowID*" + entity.sFlowID.Replace("'", "''") + " ";
+                sSearch += " and sFlowID like '%" + entity.sFlowID.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sFDetailID))
             {
-                sSearch += " and sFDetailID*" + entity.sFDetailID.Replace("'", "''") + " ";
+                sSearch += " and sFDetailID like '%" + entity.sFDetailID.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sFDetailName))
             {
-                sSearch += " and sFDetailName*" + entity.sFDetailName.Replace("'", "''") + " ";
+                sSearch += " and sFDetailName like '%" + entity.sFDetailName.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sFDetailState))
             {
-                sSearch += " and sFDetailState*" + entity.sFDetailState.Replace("'", "''") + " ";
+                sSearch += " and sFDetailState like '%" + entity.sFDetailState.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sFDetailType))
             {
-                sSearch += " and sFDetailType*" + entity.sFDetailType.Replace("'", "''") + " ";
+                sSearch += " and sFDetailType like '%" + entity.sFDetailType.Replace("'", "''") + "%' ";
             }
             // Must run before the order by below reads pPage.sKeyID and pPage.sOrder.
             SkySortInit(ref pPage);

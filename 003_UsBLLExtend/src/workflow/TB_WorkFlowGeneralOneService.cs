@@ -30,32 +30,32 @@ namespace Us.BLL.Extend.workflow
             sSQL = "select * from TB_WorkFlowGeneralOne (nolock) where 1=1";
             if (!string.IsNullOrEmpty(entity.sUserTitle))
             {
-                sSearch += " and UserTitle*" + entity.sUserTitle.Replace("'", "''") + " ";
+                sSearch += " and sUserTitle like '%" + entity.sUserTitle.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sUserTel))
             {
-                sSearch += " and UserTel*" + entity.sUserTel.Replace("'", "''") + " ";
+                sSearch += " and sUserTel like '%" + entity.sUserTel.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sUserName))
             {
-                sSearch += " and UserName*" + entity.sUserName.Replace("'", "''") + " ";
+                sSearch += " and sUserName like '%" + entity.sUserName.Replace("'", "''") + "%' ";
             }
-            // GOType and CreateBy must match exactly as quoted strings, unlike the '*' filters.
+            // GOType and CreateBy must match exactly as quoted strings, unlike the like filters.
             if (!string.IsNullOrEmpty(entity.sGOType))
             {
-                sSearch += " and GOType ='" + entity.sGOType.Replace("'", "''") + "'";
+                sSearch += " and sGOType ='" + entity.sGOType.Replace("'", "''") + "'";
             }
             if (!string.IsNullOrEmpty(entity.sFlowID))
             {
-                sSearch += " and sFlowID*" + entity.sFlowID.Replace("'", "''") + " ";
+                sSearch += " and sFlowID like '%" + entity.sFlowID.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sCreateBy))
             {
-                sSearch += " and CreateBy ='" + entity.sCreateBy.Replace("'", "''") + "'";
+                sSearch += " and sCreateBy ='" + entity.sCreateBy.Replace("'", "''") + "'";
             }
             if (!string.IsNullOrEmpty(entity.sWFState))
             {
-                sSearch += " and sWFState*" + entity.sWFState.Replace("'", "''") + " ";
+                sSearch += " and sWFState like '%" + entity.sWFState.Replace("'", "''") + "%' ";
             }
             SkySortInit(ref pPage);
             // The column keeps only word characters and dots and the direction only letters, so
@@ -120,19 +120,19 @@ namespace Us.BLL.Extend.workflow
             sSQL = "select WFInfo.UserName,WFInfo.lUserID,WFInfo.UserTitle,WFInfo.UserTel,WFInfo.sFlowID,WFInfo.lID,WFInfo.skyCID,WFInfo.sWFState,WFInfo.createBy,WFInfo.createTime,WFInfo.isDel,WFInfo.skyDID,WFInfo.sGOType from TB_WorkFlowGeneralOne(NOLOCK) WFInfo where 1=1";
             if (!string.IsNullOrEmpty(entity.sUserTitle))
             {
-                sSearch += " and UserTitle*" + entity.sUserTitle.Replace("'", "''") + " ";
+                sSearch += " and UserTitle like '%" + entity.sUserTitle.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sUserTel))
             {
-                sSearch += " and UserTel*" + entity.sUserTel.Replace("'", "''") + " ";
+                sSearch += " and UserTel like '%" + entity.sUserTel.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sFlowID))
             {
-                sSearch += " and sFlowID*" + entity.sFlowID.Replace("'", "''") + " ";
+                sSearch += " and sFlowID like '%" + entity.sFlowID.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sWFState))
             {
-                sSearch += " and sWFState*" + entity.sWFState.Replace("'", "''") + " ";
+                sSearch += " and sWFState like '%" + entity.sWFState.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sUserID))
             {
@@ -141,19 +141,19 @@ namespace Us.BLL.Extend.workflow
             }
             if (!string.IsNullOrEmpty(entity.sUserName))
             {
-                sSearch += " and UserName*" + entity.sUserName.Replace("'", "''") + " ";
+                sSearch += " and UserName like '%" + entity.sUserName.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sSkyDID))
             {
-                sSearch += " and skyDID*" + entity.sSkyDID.Replace("'", "''") + " ";
+                sSearch += " and skyDID like '%" + entity.sSkyDID.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sSkyCID))
             {
-                sSearch += " and skyCID*" + entity.sSkyCID.Replace("'", "''") + " ";
+                sSearch += " and skyCID like '%" + entity.sSkyCID.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sWFState))
             {
-                sSearch += " and sWFState*" + entity.sWFState.Replace("'", "''") + " ";
+                sSearch += " and sWFState like '%" + entity.sWFState.Replace("'", "''") + "%' ";
             }
             if (!string.IsNullOrEmpty(entity.sIsDel))
             {

@@ -24,13 +24,13 @@ namespace Us.BLL.Extend.workflow
 
 			int iRtnValue = 0;
 			sSQL = @"select *,'" + entity.GetType().Name + @"' TableName from "; sSearch = "";
-			sSQL = @"
+			sSQL += @"
 (
 select a.*,d.sUserName,s.sDeptName FROM TB_WorkFlowGeneral as a
 left join TB_SkyDept as s on a.sSkyDID = s.sSkyDID
 left join TB_UserInfo as d on a.sUserID = d.sUserID
 ) 
-as d";
+as d where 1=1";
 			if (!string.IsNullOrEmpty(entity.sUserTitle)) { sSearch += @" and sUserTitle like '%" + SqlEscape(entity.sUserTitle) + @"%'"; }
 			if (!string.IsNullOrEmpty(entity.sUserTel)) { sSearch += @" and sUserTel like '%" + SqlEscape(entity.sUserTel) + @"%'"; }
 			if (!string.IsNullOrEmpty(entity.sFlowID)) { sSearch += @" and sFlowID like '%" + SqlEscape(entity.sFlowID) + @"%'"; }
@@ -75,13 +75,13 @@ as d";
 
             int iRtnValue = 0;
             sSQL = @"select *,'" + entity.GetType().Name + @"' TableName from "; sSearch = "";
-            sSQL = @"
+            sSQL += @"
             (select a.*,d.sUserName,s.sDeptName FROM TB_WorkFlowGeneral as a
                 left join TB_SkyDept as s on a.sSkyDID = s.sSkyDID
                 left join TB_UserInfo as d on a.sUserID = d.sUserID
                 --left join TB_WorkFlowFollow AS f on a.sFlowID = F.sFlowID
                 )
-                as d";
+                as d where 1=1";
 
             if (!string.IsNullOrEmpty(entity.sUserTitle)) { sSearch += @" and sUserTitle like '%" + SqlEscape(entity.sUserTitle) + @"%'"; }
             if (!string.IsNullOrEmpty(entity.sUserTel)) { sSearch += @" and sUserTel like '%" + SqlEscape(entity.sUserTel) + @"%'"; }

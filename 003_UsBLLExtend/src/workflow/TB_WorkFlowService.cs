@@ -43,7 +43,7 @@ namespace Us.BLL.Extend.workflow
             sSQL = "SELECT * FROM " + entity.GetType().Name + " WHERE 1=1";
 
 
-            sSQL = "  ";
+            sSQL += "  ";
             if (!string.IsNullOrEmpty(entity.sFlowID))
             {
                 sSearch += " and sFlowID LIKE '%" + SqlEscape(entity.sFlowID) + "%'";
@@ -112,7 +112,7 @@ namespace Us.BLL.Extend.workflow
             str = "<ul>" + abcd;
             str = str + "<ul><li data=\"{isFolder: true}\">角色节点</li>";
 
-            string abc00 = "<li  data=\"{url:'/{0}', icon: '/images/user_one.gif'}\" {1}><span onclick='sOnclickFuc(\"{7}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span><input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
+            string abc00 = "<li  data=\"{{url:'/{0}', icon: '/images/user_one.gif'}}\" {1}><span onclick='sOnclickFuc(\"{7}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span><input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
 
             string strDetail = "";
             for (int i = 0; i < pSec.Rows.Count; i++)
@@ -170,7 +170,7 @@ namespace Us.BLL.Extend.workflow
             str = "<ul>" + abcd;
             str = str + "<ul><li data=\"{isFolder: true}\">角色节点</li>";
 
-            string abc00 = "<li  data=\"{url:'/{0}', icon: '/images/user_one.gif'}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
+            string abc00 = "<li  data=\"{{url:'/{0}', icon: '/images/user_one.gif'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
 
             string strDetail = "";
 
@@ -222,7 +222,7 @@ namespace Us.BLL.Extend.workflow
             }
 
             res.ExecuteSQL(sSQL, ref pSec2);
-            string abc11 = "<li  data=\"{url:'/{0}', icon: '/images/department.png'}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
+            string abc11 = "<li  data=\"{{url:'/{0}', icon: '/images/department.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
 
             i = 0;
             for (; i < pSec1.Rows.Count; i++)
@@ -259,7 +259,7 @@ namespace Us.BLL.Extend.workflow
                 str = str + strDetail + abcd;
             }
 
-            string abc22 = "<li  data=\"{url:'/{0}', icon: '/images/clipboard.png'}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
+            string abc22 = "<li  data=\"{{url:'/{0}', icon: '/images/clipboard.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
             i = 0;
             for (; i < pSec2.Rows.Count; i++)
             {
@@ -341,7 +341,7 @@ namespace Us.BLL.Extend.workflow
             str = "<ul>" + abcd;
             str = str + "<li data=\"{isFolder: true}\">课件分类节点</li>";
 
-            string abc00 = "<li  data=\"{url:'/{0}', icon: '/images/fileicon.png'}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
+            string abc00 = "<li  data=\"{{url:'/{0}', icon: '/images/fileicon.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
 
             string strDetail = "";
 
@@ -386,7 +386,7 @@ namespace Us.BLL.Extend.workflow
 
             res.ExecuteSQL(sSQL, ref pSec2);
 
-            string abc11 = "<li  data=\"{url:'/{0}', icon: '/images/clipboard.png'}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
+            string abc11 = "<li  data=\"{{url:'/{0}', icon: '/images/clipboard.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
 
             i = 0;
             for (; i < pSec2.Rows.Count; i++)

@@ -66,7 +66,7 @@ namespace LanviRen.admin.work
                 //初始化绑定创新类型
                 UsToolsInitInnovateTypeBig(drpBITypeID, true);
 
-                ViewState[entity.sortKeyID] = "createdate";
+                ViewState[entity.sortKeyID] = "dCreateDate";
                 ViewState[entity.sortOrder] = "desc";
                 BindRepeater();
             }

@@ -21,27 +21,27 @@ namespace Us.BLL.work
             int res = 0;
             sSQL = "SELECT * FROM " + entity.GetType().Name + Res.Str.WHERE;
 
-            sSQL = @"SELECT P.*,U.UserName 
+            sSQL = @"SELECT P.*,U.sUserName AS UserName 
                     FROM TB_WorkPlan P
-                    LEFT JOIN TB_User U ON P.UserID=U.UserID
+                    LEFT JOIN TB_UserInfo U ON P.sUserID=U.sUserID
                     WHERE P.sIsDel = '0' ";
 
             if (!string.IsNullOrEmpty(entity.sDateID))
             {
-                sSearch += " AND P.DateID='" + entity.sDateID.Replace("'", "''") + "'";
+                sSearch += " AND P.sDateID='" + entity.sDateID.Replace("'", "''") + "'";
             }
 
             if (!string.IsNullOrEmpty(entity.sUserID))
-                sSearch += " AND (EvalUserID='" + entity.sUserID.Replace("'", "''") + "' OR P.CreateBy='" + entity.sUserID.Replace("'", "''") + "')";
+                sSearch += " AND (P.sUserID='" + entity.sUserID.Replace("'", "''") + "' OR P.sCreateBy='" + entity.sUserID.Replace("'", "''") + "')";
 
             if (!string.IsNullOrEmpty(entity.sUserName))
-                sSearch += " AND U.UserName='" + entity.sUserName.Replace("'", "''") + "'";
+                sSearch += " AND U.sUserName='" + entity.sUserName.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sWPType))
                 sSearch += " AND sWPType='" + entity.sWPType.Replace("'", "''") + "'";
 
             SkySortInit(ref pPage);
-            sSearch += " ) AS A WHERE ROW > " + pPage.sKeyID + " ) B ORDER BY " + pPage.sOrder;
+            sSearch += " ORDER BY P." + pPage.sKeyID + " " + pPage.sOrder;
 
             sSQL += sSearch;
             pPage.sSQL = sSQL;

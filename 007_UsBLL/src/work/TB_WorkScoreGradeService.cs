@@ -36,7 +36,7 @@ namespace Us.BLL.work
                 sSearch += " AND sSGNote='" + entity.sSGNote.Replace("'", "''") + "'";
 
             SkySortInit(ref pPage);
-            sSearch += " ) AS A WHERE ROW > " + pPage.sKeyID + " ) B ORDER BY " + pPage.sOrder;
+            sSearch += " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
 
             sSQL += sSearch;
             pPage.sSQL = sSQL;

@@ -24,44 +24,44 @@ namespace Us.BLL.work
             sSearch = "";
             sSQL = "SELECT * FROM " + entity.GetType().Name + Res.Str.WHERE;
 
-            sSQL = @"SELECT A.*,W.WorkName,B.DeptName FROM TB_WorkScore A 
-                     LEFT JOIN TB_Work W ON A.WorkID=W.WorkID
-                     LEFT JOIN TB_User U ON A.CreateBy=U.UserID
-                     LEFT JOIN TB_Department B ON U.DeptID=B.DeptID
+            sSQL = @"SELECT A.*,W.sWorkName AS WorkName,B.sDeptName AS DeptName FROM TB_WorkScore A 
+                     LEFT JOIN TB_Work W ON A.sWorkID=W.sWorkID
+                     LEFT JOIN TB_UserInfo U ON A.sCreateBy=U.sUserID
+                     LEFT JOIN TB_Department B ON U.sDeptID=B.sDeptID
                       WHERE A.sIsDel='0' AND W.sIsDel = '0'";
 
             if (!string.IsNullOrEmpty(entity.sWorkID))
-                sSearch += " AND A.WorkID='" + entity.sWorkID.Replace("'", "''") + "'";
+                sSearch += " AND A.sWorkID='" + entity.sWorkID.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sDateID))
-                sSearch += " AND A.DateID='" + entity.sDateID.Replace("'", "''") + "'";
+                sSearch += " AND A.sDateID='" + entity.sDateID.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sEvalInfo))
-                sSearch += " AND A.EvalInfo='" + entity.sEvalInfo.Replace("'", "''") + "'";
+                sSearch += " AND A.sEvalInfo='" + entity.sEvalInfo.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sBITypeID))
-                sSearch += " AND A.BITypeID='" + entity.sBITypeID.Replace("'", "''") + "'";
+                sSearch += " AND A.sBITypeID='" + entity.sBITypeID.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sSITypeID))
-                sSearch += " AND A.SITypeID='" + entity.sSITypeID.Replace("'", "''") + "'";
+                sSearch += " AND A.sSITypeID='" + entity.sSITypeID.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sCreateBy))
-                sSearch += " AND (A.CreateBy='" + entity.sCreateBy.Replace("'", "''") + "' OR EvalUserID='" + entity.sCreateBy.Replace("'", "''") + "')";
+                sSearch += " AND (A.sCreateBy='" + entity.sCreateBy.Replace("'", "''") + "' OR A.sUserID='" + entity.sCreateBy.Replace("'", "''") + "')";
 
             if (!string.IsNullOrEmpty(entity.sUserID))
-                sSearch += " AND (A.CreateBy='" + entity.sUserID.Replace("'", "''") + "' OR EvalUserID='" + entity.sUserID.Replace("'", "''") + "')";
+                sSearch += " AND (A.sCreateBy='" + entity.sUserID.Replace("'", "''") + "' OR A.sUserID='" + entity.sUserID.Replace("'", "''") + "')";
 
             if (!string.IsNullOrEmpty(entity.sEvalID))
-                sSearch += " AND (A.EvalUserID='" + entity.sEvalID.Replace("'", "''") + "' OR A.CreateBy='" + entity.sEvalID.Replace("'", "''") + "')";
+                sSearch += " AND (A.sUserID='" + entity.sEvalID.Replace("'", "''") + "' OR A.sCreateBy='" + entity.sEvalID.Replace("'", "''") + "')";
 
             if (!string.IsNullOrEmpty(entity.sDeptID))
-                sSearch += " AND B.DeptID='" + entity.sDeptID.Replace("'", "''") + "'";
+                sSearch += " AND B.sDeptID='" + entity.sDeptID.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sWSType))
                 sSearch += " AND A.sWSType='" + entity.sWSType.Replace("'", "''") + "'";
 
             SkySortInit(ref pPage);
-            sSearch += " ) AS A WHERE ROW > " + pPage.sKeyID + " ) B ORDER BY " + pPage.sOrder;
+            sSearch += " ORDER BY A." + pPage.sKeyID + " " + pPage.sOrder;
 
             sSQL += sSearch;
             pPage.sSQL = sSQL;
@@ -140,7 +140,7 @@ namespace Us.BLL.work
                 sSearch += " AND DeptID='" + entity.sDeptID.Replace("'", "''") + "'";
 
             SkySortInit(ref pPage);
-            sSearch += " ) AS A WHERE ROW > " + pPage.sKeyID + " ) B ORDER BY " + pPage.sOrder;
+            sSearch += " ) AS A WHERE ROW > 0 ) B ORDER BY ROW " + pPage.sOrder;
 
             sSQL += sSearch;
             pPage.sSQL = sSQL;
@@ -178,7 +178,7 @@ namespace Us.BLL.work
                 sSearch += " AND B.DeptID='" + entity.sDeptID.Replace("'", "''") + "'";
 
             SkySortInit(ref pPage);
-            sSearch += " ) AS A WHERE ROW > " + pPage.sKeyID + " ) B ORDER BY " + pPage.sOrder;
+            sSearch += " ) AS A WHERE ROW > 0 ) B ORDER BY ROW " + pPage.sOrder;
 
             sSQL += sSearch;
             pPage.sSQL = sSQL;

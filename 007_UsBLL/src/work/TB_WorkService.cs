@@ -22,57 +22,57 @@ namespace Us.BLL.work
             sSQL = "SELECT * FROM " + entity.GetType().Name + Res.Str.WHERE;
             sSearch = "";
 
-            sSQL = @"SELECT * FROM ( SELECT *,(CASE DATEDIFF(sFileTime,CURDATE()) WHEN DATEDIFF(sFileTime,CURDATE())<0 THEN '0' ELSE DATEDIFF(sFileTime,CURDATE()) END) AS fileday FROM (SELECT W.* ,U.UserName,U.sMail,PU.UserName AS PUserName,PFU.UserName AS PFUserName,
-                        U.UserPhoto,U.sMobile,D.DeptName FROM TB_Work W
-                     LEFT JOIN TB_User U ON W.CreateBy=U.UserID
-                     LEFT JOIN TB_Department D ON U.DeptID=D.DeptID
-                     LEFT JOIN TB_User PU ON W.PUserID=PU.UserID
-                     LEFT JOIN TB_User PFU ON W.PFUserID=PFU.UserID
-                    ";
+            sSQL = @"SELECT * FROM ( SELECT * FROM (SELECT W.* ,U.sUserName AS UserName,U.sUserEmail AS sMail,PU.sUserName AS PUserName,PFU.sUserName AS PFUserName,
+                        D.sDeptName AS DeptName FROM TB_Work W
+                     LEFT JOIN TB_UserInfo U ON W.sCreateBy=U.sUserID
+                     LEFT JOIN TB_Department D ON U.sDeptID=D.sDeptID
+                     LEFT JOIN TB_UserInfo PU ON W.sPUserID=PU.sUserID
+                     LEFT JOIN TB_UserInfo PFU ON W.sPFUserID=PFU.sUserID
+                    WHERE 1=1 ";
 
             if (!string.IsNullOrEmpty(entity.sWorkID))
-                sSearch += " AND W.WorkID='" + entity.sWorkID.Replace("'", "''") + "'";
+                sSearch += " AND W.sWorkID='" + entity.sWorkID.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sDateID))
-                sSearch += " AND W.DateID='" + entity.sDateID.Replace("'", "''") + "'";
+                sSearch += " AND W.sDateID='" + entity.sDateID.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sWorkName))
-                sSearch += " AND W.WorkName like '%" + entity.sWorkName.Replace("'", "''") + "%'";
+                sSearch += " AND W.sWorkName like '%" + entity.sWorkName.Replace("'", "''") + "%'";
 
             if (!string.IsNullOrEmpty(entity.sBITypeID))
-                sSearch += " AND W.BITypeID='" + entity.sBITypeID.Replace("'", "''") + "'";
+                sSearch += " AND W.sBITypeID='" + entity.sBITypeID.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sSITypeID))
-                sSearch += " AND W.SITypeID='" + entity.sSITypeID.Replace("'", "''") + "'";
+                sSearch += " AND W.sSITypeID='" + entity.sSITypeID.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sEvalID))
-                sSearch += " AND W.EvalID='" + entity.sEvalID.Replace("'", "''") + "'";
+                sSearch += " AND W.sEvalID='" + entity.sEvalID.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sWorkState))
                 sSearch += " AND W.sWorkState='" + entity.sWorkState.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sPUserName))
-                sSearch += " AND PU.UserName='" + entity.sPUserName.Replace("'", "''") + "'";
+                sSearch += " AND PU.sUserName='" + entity.sPUserName.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sPFUserName))
-                sSearch += " AND PFU.UserName='" + entity.sPFUserName.Replace("'", "''") + "'";
+                sSearch += " AND PFU.sUserName='" + entity.sPFUserName.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sPFUserName))
-                sSearch += " AND PFU.UserName='" + entity.sPFUserName.Replace("'", "''") + "'";
+                sSearch += " AND PFU.sUserName='" + entity.sPFUserName.Replace("'", "''") + "'";
 
             if (!string.IsNullOrEmpty(entity.sPUserID) && !string.IsNullOrEmpty(entity.sPFUserID))
-                sSearch += " AND (W.PUserID='" + entity.sPUserID.Replace("'", "''") + "' OR W.PFUserID='" + entity.sPFUserID.Replace("'", "''") + "')";
+                sSearch += " AND (W.sPUserID='" + entity.sPUserID.Replace("'", "''") + "' OR W.sPFUserID='" + entity.sPFUserID.Replace("'", "''") + "')";
 
             if (!string.IsNullOrEmpty(entity.sCreateBy))
-                sSearch += " AND W.CreateBy='" + entity.sCreateBy.Replace("'", "''") + "' ";
+                sSearch += " AND W.sCreateBy='" + entity.sCreateBy.Replace("'", "''") + "' ";
 
             if (!string.IsNullOrEmpty(entity.sIsDel))
             {
-                sSearch += entity.sIsDel;
+                sSearch += " AND W.sIsDel='" + entity.sIsDel.Replace("'", "''") + "'";
             }
 
             SkySortInit(ref pPage);
-            sSearch += " ) AS A WHERE ROW > " + pPage.sKeyID + " ) B ) C ORDER BY " + pPage.sOrder;
+            sSearch += " ) AS A ) B ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
 
             sSQL += sSearch;
             pPage.sSQL = sSQL;

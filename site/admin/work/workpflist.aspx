@@ -16,7 +16,7 @@
 <div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBAdd" runat="server" OnClick="SkyLnkBAMD_Click">添加</asp:LinkButton> <asp:LinkButton ID="LnkBEdit" runat="server" OnClick="SkyLnkBAMD_Click">编辑</asp:LinkButton> <asp:LinkButton ID="LnkBDelete" runat="server" OnClick="SkyLnkBAMD_Click" OnClientClick="return confirm('确认删除？');">删除</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
 <asp:Repeater ID="rptInfo" runat="server">
 <HeaderTemplate><table border="1" cellspacing="0"><tr><th></th><th>名称</th><th>填报人</th><th>负责人</th><th>负责单位</th><th>部门</th><th>状态</th></tr></HeaderTemplate>
-<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td><td><%# Eval("WorkName") %></td><td><%# Eval("UserName") %></td><td><%# Eval("PUserName") %></td><td><%# Eval("PFUserName") %></td><td><%# Eval("DeptName") %></td><td><%# Eval("sWorkState") %></td><td><a href='workpfmanager.aspx?iID=<%# Eval("iID") %>'>自评</a> <a href='workfkmanager.aspx?id=<%# Eval("iID") %>'>反馈</a></td></tr></ItemTemplate>
+<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td><td><%# Eval("sWorkName") %></td><td><%# Eval("UserName") %></td><td><%# Eval("PUserName") %></td><td><%# Eval("PFUserName") %></td><td><%# Eval("DeptName") %></td><td><%# Eval("sWorkState") %></td><td><a href='workpfmanager.aspx?iID=<%# Eval("iID") %>'>自评</a> <a href='workfkmanager.aspx?id=<%# Eval("iID") %>'>反馈</a></td></tr></ItemTemplate>
 <FooterTemplate></table></FooterTemplate>
 </asp:Repeater>
 <webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />

@@ -12,7 +12,7 @@
 <div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBAdd" runat="server" OnClick="SkyLnkBAMD_Click">添加</asp:LinkButton> <asp:LinkButton ID="LnkBEdit" runat="server" OnClick="SkyLnkBAMD_Click">编辑</asp:LinkButton> <asp:LinkButton ID="LnkBDelete" runat="server" OnClick="SkyLnkBAMD_Click" OnClientClick="return confirm('确认删除？');">删除</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
 <asp:Repeater ID="rptInfo" runat="server">
 <HeaderTemplate><table border="1" cellspacing="0"><tr><th></th><th>编号</th><th>名称</th><th>说明</th><th>备注</th><th></th></tr></HeaderTemplate>
-<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td><td><%# Eval("SGID") %></td><td><%# Eval("SGName") %></td><td><%# Eval("SGInfo") %></td><td><%# Eval("SGNote") %></td><td><a href='workscoregrademanager.aspx?sID=<%# Eval("iID") %>'>编辑</a></td></tr></ItemTemplate>
+<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td><td><%# Eval("sSGID") %></td><td><%# Eval("sSGName") %></td><td><%# Eval("sSGInfo") %></td><td><%# Eval("sSGNote") %></td><td><a href='workscoregrademanager.aspx?sID=<%# Eval("iID") %>'>编辑</a></td></tr></ItemTemplate>
 <FooterTemplate></table></FooterTemplate>
 </asp:Repeater>
 <webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />

@@ -100,6 +100,7 @@ namespace LanviRen.Extend.admin.extbook
                         tb_ExtBookStockmoel.iBAllCount = tbModel.sBCount;  //库存总数量
                         tb_ExtBookStockmoel.eBookPrice = tbModel.sBookPrice;  //单价
                         tb_ExtBookStockmoel.eBookALLPrice = tbModel.sBookALLPrice; //总价
+                        tb_ExtBookStockmoel.iID = null;
                         tb_ExtBookStockService.AddByEntity(tb_ExtBookStockmoel);
                     }
                     else

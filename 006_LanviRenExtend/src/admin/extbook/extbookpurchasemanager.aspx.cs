@@ -96,7 +96,7 @@ namespace LanviRen.Extend.admin.extbook
                 // Each line is rounded to 2 places before summing. Single quotes are doubled to
                 // keep BPID inside the literal. Example: lines 3.333×3 and 2.50×2 give 10.00 +
                 // 5.00 = 15.00, count 5.
-                sSQL = "select BPID,sum(round(BPrice*BPBCount,2)) as ZongPrice,sum(BPBCount) as ZongCount from TB_ExtBookPurchaseInfo where BPID='" + (_TB_ExtBookPurchase.sBPID ?? "").Replace("'", "''") + "'";
+                sSQL = "select BPID,sum(round(BPrice*BPBCount,2)) as ZongPrice,sum(BPBCount) as ZongCount from TB_ExtBookPurchaseInfo where BPID='" + (_TB_ExtBookPurchase.sBPID ?? "").Replace("'", "''") + "' group by BPID";
                 System.Data.DataTable Table1 = new System.Data.DataTable();
                 TB_ExtBookPurchaseSer.dbTools.ExecuteSQL(sSQL, ref Table1);//获取数据表                
                 // With no row returned, the zero defaults stay.

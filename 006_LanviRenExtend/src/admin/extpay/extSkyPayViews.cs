@@ -464,7 +464,6 @@ namespace LanviRen.Extend.admin.extpay
             Entity.sSPState = drpSPState.SelectedItem.Value.ToString();
             Entity.sSPName = base.UsToolsBadCharSQL(txtSPName.Text.Trim());
 
-            Entity.dUpdateDate = "Desc";
             Entity.dCreateDate = txtBeginDate.Text.Trim();
             Entity.sSkyYID = txtEndDate.Text.Trim();
 

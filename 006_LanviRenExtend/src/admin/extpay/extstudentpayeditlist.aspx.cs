@@ -71,7 +71,6 @@ namespace LanviRen.Extend.admin.extpay
             {
                 entity.sUpdateBy = base.LoginUserInfo.sUserID;
             }
-            entity.dUpdateDate = "0";
             // Text that does not parse as a date becomes "", e.g. "next week" → "", so it drops
             // out as a condition.
             entity.dCreateDate = UsToolsDateText(txtBeginDate.Text.Trim());

@@ -281,19 +281,19 @@ namespace LanviRen.Extend.admin.extreg
                     ret = entityTab.UpdateByEntity(entity);
                 }
                 sLogMessage += pDefault.sTInfo;
-                // A zero return from Add or Update counts as failure; any other value counts as
-                // success.
+                // A zero return from Add or Update counts as success; any other value counts as
+                // failure.
                 if (ret == 0)
-                {
-                    sLogMessage += "失败";
-                }
-                else
                 {
                     sLogMessage += "成功";
                 }
+                else
+                {
+                    sLogMessage += "失败";
+                }
                 Log((FuncID)66, sLogMessage, entity);
-                // The result is turned into the alert type: 1 on failure, 2 on success. For
-                // example, an update returning 1 shows "修改学生报名情况成功" with type 2.
+                // The result is turned into the alert type: 1 on success, 2 on failure. For
+                // example, an update returning 0 shows "修改学生报名情况成功" with type 1.
                 if (ret == 0)
                 {
                     ret = 1;

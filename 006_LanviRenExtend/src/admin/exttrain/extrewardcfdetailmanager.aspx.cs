@@ -111,16 +111,16 @@ namespace LanviRen.Extend.admin.exttrain {
                 }
                 sLogInfo += pDefault.sTInfo;
                 if (iCount == 0) {
-                    sLogInfo += pDefault.sOptFailed;
-                } else {
                     sLogInfo += pDefault.sOptSucceed;
+                } else {
+                    sLogInfo += pDefault.sOptFailed;
                 }
                 sLogInfo += ",结果：，内容：";
                 Log(FuncID.extrewardcfolist, sLogInfo, xTB_ExtRewardDetail);
                 string sShow = "标识：" + HttpUtility.HtmlEncode(xTB_ExtRewardDetail.iID) + "<br/>" 
                     + "流程号：" + HttpUtility.HtmlEncode(xTB_ExtRewardDetail.sFlowID) + "<br/>"
                     + "激励：" + HttpUtility.HtmlEncode(xTB_ExtRewardDetail.sRDName);
-                // Maps the result to the alert kind, giving 1 when nothing was saved and 2
+                // Maps the result to the alert kind, giving 1 when the save succeeded (0) and 2
                 // otherwise.
                 if (iCount == 0)
                     iCount = 1;

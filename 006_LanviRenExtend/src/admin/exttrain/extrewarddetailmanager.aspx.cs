@@ -168,15 +168,14 @@ namespace LanviRen.Extend.admin.exttrain
                 //处理日志方法开始 
 
                 sLog += pDefault.sTInfo;
-                // A service result of 0 counts as failure for both add and edit, unlike GetList,
-                // where 0 means success.
+                // A service result of 0 counts as success for both add and edit, as in GetList.
                 if (iResult == 0)
                 {
-                    sLog += "失败";
+                    sLog += "成功";
                 }
                 else
                 {
-                    sLog += "成功";
+                    sLog += "失败";
                 }
 
                 sLog += ",动作类型<b>" + this.GetType() + "</b>";
@@ -189,15 +188,14 @@ namespace LanviRen.Extend.admin.exttrain
 
                 //消息提醒方法开始
                 var strS = @"您的信息ID为：" + myEntity.iID + @",工作流编码" + myEntity.sFlowID + @",信息名称为" + myEntity.sRDName + @"";
-                // iResult is reused as the alert mode: 1 after a failure, 2 after a success.
+                // iResult is reused as the alert mode: 1 after a success, 2 after a failure.
                 if (iResult == 0)
                 {
                     iResult = 1;
                 }
                 else
                 {
-                    //成功模式
-                    iResult = 2;
+                                        iResult = 2;
                 }
                 UsToolMessageArtAlert(sLog, iResult, strS);
                 //消息提醒方法结束

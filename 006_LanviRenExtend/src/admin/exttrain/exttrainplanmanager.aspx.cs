@@ -112,18 +112,18 @@ namespace LanviRen.Extend.admin.exttrain
                 }
                 //判断操作情况
                 sLogInfo = sLogInfo + pDefault.sTInfo;
-                // For this save, a result of 0 means nothing was written.
+                // For this save, a result of 0 means it was written.
                 if (iResult == 0)
-                {
-                    sLogInfo = sLogInfo + "失败!";
-                }
-                else
                 {
                     sLogInfo = sLogInfo + "成功!";
                 }
+                else
+                {
+                    sLogInfo = sLogInfo + "失败!";
+                }
                 //结束日志
                 Log(Us.FrameWork.FuncID.培训工作管理, sLogInfo, model);
-                // The alert level is 1 after a failed save and 2 after a successful one.
+                // The alert level is 1 after a successful save and 2 after a failed one.
                 if (iResult == 0)
                 {
                     iResult = 1;

@@ -190,11 +190,11 @@ namespace LanviRen.Extend.admin.exttrain
                 sLog += pDefault.sTInfo;
                 if (i == 0)
                 {
-                    sLog += LogOP.Failure;
+                    sLog += LogOP.Success;
                 }
                 else
                 {
-                    sLog += LogOP.Success;
+                    sLog += LogOP.Failure;
                 }
 
 

@@ -171,11 +171,11 @@ namespace LanviRen.Extend.admin.exttrain
 
                 if (iReturn == 0)
                 {
-                    sLogInfo += "FronntError";
+                    sLogInfo += "Success";
                 }
                 else
                 {
-                    sLogInfo += "Success";
+                    sLogInfo += "FronntError";
                 }
                 Log(FuncID.Manager_ExtTrainReg, sLogInfo, exttrainreg);
                 if (iReturn == 0)

@@ -42,6 +42,7 @@ namespace LanviRen.Extend.vip.exam
             Us.FrameWork.PaginationPage pager = new Us.FrameWork.PaginationPage();
             pager.iPageIndex = Convert.ToInt32(sPage);
             pager.iPageSize = 10;
+            pager.sKeyID = "iID";
             int iResult = bll.GetList(model, ref pager);
 
             if (iResult == 0)

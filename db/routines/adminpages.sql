@@ -1,0 +1,31 @@
+-- Admin pages (005: admin/work, admin/workdaily): dictionary rows their forms cannot start without.
+-- The period (TB_Date), the work category big/small (TB_InnovateType) and an evaluation item (TB_EvaluationDetail)
+-- fill the drop-downs that admin/work/* and admin/workdaily/* read on load; no page of the program adds them.
+
+-- Periods: this month and the one before (sDateID yyyy-MM, as TB_WorkDaily.sDateID).
+INSERT INTO TB_Date (sDateID, sDateName, sDState, sIsDel, dCreateDate)
+SELECT m, m, '1', '0', now()
+  FROM (VALUES (to_char(now(), 'YYYY-MM')), (to_char(now() - interval '1 month', 'YYYY-MM'))) v(m)
+ WHERE NOT EXISTS (SELECT 1 FROM TB_Date d WHERE d.sDateID = v.m);
+
+-- Work categories: one big category and one small category under it.
+INSERT INTO TB_InnovateType (sITypeID, sITypeName, iShowID, sParentID, sITypeState, sIsDel, dCreateDate)
+SELECT v.id, v.name, v.show, v.parent, '1', '0', now()
+  FROM (VALUES ('01', '日常工作', 1, '0'), ('0101', '常规事务', 1, '01')) v(id, name, show, parent)
+ WHERE NOT EXISTS (SELECT 1 FROM TB_InnovateType t WHERE t.sITypeID = v.id);
+
+-- Evaluation item of the small category.
+INSERT INTO TB_EvaluationDetail (sEvalID, sEvalName, iShowID, sEValue, sBigID, sSmallID, sIsDel, dCreateDate)
+SELECT '010101', '完成情况', 1, '10', '01', '0101', '0', now()
+ WHERE NOT EXISTS (SELECT 1 FROM TB_EvaluationDetail WHERE sEvalID = '010101');
+
+-- Rows added through the work forms carry no sIsDel/dCreateDate (the entity mapper inserts only the fields set),
+-- while the work lists read sIsDel = '0' and sort on dCreateDate: new rows start undeleted and dated.
+DO $$
+DECLARE t text;
+BEGIN
+  FOREACH t IN ARRAY ARRAY['TB_Work','TB_WorkDaily','TB_WorkFeedback','TB_WorkPlan','TB_WorkScore','TB_WorkScoreGrade'] LOOP
+    EXECUTE format('ALTER TABLE %I ALTER COLUMN sIsDel SET DEFAULT ''0''', lower(t));
+    EXECUTE format('ALTER TABLE %I ALTER COLUMN dCreateDate SET DEFAULT now()', lower(t));
+  END LOOP;
+END $$;

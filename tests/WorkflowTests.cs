@@ -1,0 +1,152 @@
+using System;
+using System.Data.SqlClient;
+using System.Net;
+using System.Text.RegularExpressions;
+using NUnit.Framework;
+using Us.BLL.Extend.extsignup;
+using Us.BLL.Extend.workflow;
+using Us.Entity.Extend;
+using Us.FrameWork;
+
+namespace LanviRen.Tests
+{
+    /// <summary>Workflow and sign-up screens (admin/workflow, admin/signup) and the services they call.</summary>
+    public class WorkflowTests
+    {
+        static string NewID() { return "w" + Guid.NewGuid().ToString("N").Substring(0, 10); }
+
+        static CookieContainer SignedIn()
+        {
+            var cookies = new CookieContainer();
+            HttpStatusCode status;
+            string page = Site.Get("/admin/default.aspx", cookies, out status);
+            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
+            return cookies;
+        }
+
+        static string Save(CookieContainer cookies, string path, string form)
+        {
+            HttpStatusCode status;
+            string page = Site.Get(path, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, page);
+            return Site.Post(path, Site.Hidden(page) + form + "&btnSubmit=" + Uri.EscapeDataString("保存"), cookies, out status);
+        }
+
+        static PaginationPage Page() { return new PaginationPage { iPageIndex = 1, iPageSize = 20, sKeyID = "iID", sOrder = "desc" }; }
+
+        [Test]
+        public void FlowsAddedOnTheManagerGetAutoNumbersAndTheListSearchesByName()
+        {
+            CookieContainer cookies = SignedIn();
+            string name = NewID();
+            for (int i = 0; i < 2; i++)
+                StringAssert.Contains("成功", Save(cookies, "/admin/workflow/workflowmanager.aspx", "txtFLowName=" + name + i + "&txtFormName=f"));
+            HttpStatusCode status;
+            string list = Site.Get("/admin/workflow/workflowlist.aspx", cookies, out status);
+            string found = Site.Post("/admin/workflow/workflowlist.aspx", Site.Hidden(list) + "txtFLowName=" + name + "1&btnSearch=x", cookies, out status);
+            Assert.AreEqual(1, Regex.Matches(found, "<td>" + name).Count, found);
+            StringAssert.IsMatch("<td>WF[0-9]+</td><td>" + name + "1</td>", found);
+        }
+
+        [Test]
+        public void StepAndActivityFiltersMatchPartOfAValueAndCarryTheKey()
+        {
+            string id = NewID();
+            var steps = new TB_WorkFlowDetailService();
+            var acts = new TB_WorkFlowActivityService();
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.AreEqual(0, steps.AddByEntity(new TB_WorkFlowDetail { sFlowID = id, sFDetailID = id + i, sFDetailName = "审核" + id + i }));
+                Assert.AreEqual(0, acts.AddByEntity(new TB_WorkFlowActivity { sFlowID = id, sFormID = id + i, sFormTitle = "标题" + id + i }));
+            }
+            PaginationPage p = Page();
+            steps.GetList(new TB_WorkFlowDetail { sFlowID = id, sFDetailName = id + "1" }, ref p);
+            Assert.AreEqual(1, p.iRecordCount);
+            Assert.IsNotEmpty(p.dt.Rows[0]["iID"].ToString());
+            p = Page();
+            acts.GetList(new TB_WorkFlowActivity { sFlowID = id }, ref p);
+            Assert.AreEqual(2, p.iRecordCount);
+            Assert.AreEqual(id + "1", p.dt.Rows[0]["sFormID"]);
+        }
+
+        [Test]
+        public void GeneralFormListsFilterOnTheirOwnColumns()
+        {
+            string id = NewID();
+            Assert.AreEqual(0, new TB_WorkFlowGeneralOneService().AddByEntity(new TB_WorkFlowGeneralOne { sUserTitle = id, sGOType = "a", sCreateBy = "admin" }));
+            Assert.AreEqual(0, new TB_WorkFlowGeneralOneService().AddByEntity(new TB_WorkFlowGeneralOne { sUserTitle = id, sGOType = "b", sCreateBy = "admin" }));
+            PaginationPage p = Page();
+            new TB_WorkFlowGeneralOneService().GetList(new TB_WorkFlowGeneralOne { sUserTitle = id.Substring(2), sGOType = "b" }, ref p);
+            Assert.AreEqual(1, p.iRecordCount);
+
+            Assert.AreEqual(0, new TB_WorkFlowGeneralService().AddByEntity(new TB_WorkFlowGeneral { sUserTitle = id, sUserID = "admin" }));
+            p = Page();
+            new TB_WorkFlowGeneralService().GetList(new TB_WorkFlowGeneral { sUserTitle = id }, ref p);
+            Assert.AreEqual(1, p.iRecordCount);
+            Assert.AreEqual("admin", p.dt.Rows[0]["sUserID"]);
+        }
+
+        [Test]
+        public void GoodStudentsListByNameAndTheAuditListRuns()
+        {
+            string id = NewID();
+            var service = new TB_ExtGoodStudentService();
+            Assert.AreEqual(0, service.AddByEntity(new TB_ExtGoodStudent { sUserID = id, sUserName = "生" + id, sWFState = "True", sCreateBy = id }));
+            PaginationPage p = Page();
+            Assert.AreEqual(0, service.GetList(new TB_ExtGoodStudent { sUserName = id }, ref p));
+            Assert.AreEqual(1, p.iRecordCount);
+            p = Page();
+            Assert.AreEqual(0, service.GetListWF(new TB_ExtGoodStudent { sCreateBy = id }, ref p));
+            Assert.AreEqual(1, p.iRecordCount);
+        }
+
+        [Test]
+        public void MessageTemplatesAndSendsAreSavedAndListed()
+        {
+            CookieContainer cookies = SignedIn();
+            string id = NewID();
+            StringAssert.Contains("成功", Save(cookies, "/admin/workflow/messagetemplatemanager.aspx", "txtMTName=" + id + "&txtMTTitle=t"));
+            StringAssert.Contains("成功", Save(cookies, "/admin/workflow/messagesendmanager.aspx", "txtMTID=MT1&txtUserName=" + id + "&txtMTTitle=t"));
+            HttpStatusCode status;
+            StringAssert.IsMatch("<td>MT[0-9]+</td><td>" + id + "</td>", Site.Get("/admin/workflow/messagetemplatelist.aspx", cookies, out status));
+            StringAssert.Contains("<td>" + id + "</td>", Site.Get("/admin/workflow/messagesendlist.aspx", cookies, out status));
+        }
+
+        [Test]
+        public void RoleTreeListsTheRolesAndMarksTheChosenOne()
+        {
+            string id = NewID();
+            var service = new TB_WorkFlowService();
+            service.res.ExecuteSQL("insert into TB_WorkFlowRole (sRoleID, sRoleName, iRank) values (@id, @name, 1)",
+                new[] { new SqlParameter("@id", id), new SqlParameter("@name", "r" + id.Substring(0, 8)) });
+            string tree = service.GetRoleTreeJSSelect(id);
+            StringAssert.Contains("{url:'/" + id + "'", tree);
+            StringAssert.Contains("r" + id.Substring(0, 8) + "</span>", tree);
+            StringAssert.Contains("value=\"\"   background:#FF0080/>", tree);
+        }
+
+        [Test]
+        public void SignUpTypeFeedsTheSignUpFormAndTheSumCountsPerType()
+        {
+            CookieContainer cookies = SignedIn();
+            string name = NewID();
+            StringAssert.Contains("成功", Save(cookies, "/admin/signup/extsignuptypemanager.aspx", "txtSUTName=" + name + "&drpIsEnable=1"));
+            HttpStatusCode status;
+            Match type = Regex.Match(Site.Get("/admin/signup/extsignupmanager.aspx", cookies, out status), "<option value=\"([^\"]+)\">" + name + "</option>");
+            Assert.IsTrue(type.Success, "the enabled type is offered");
+            string sutid = type.Groups[1].Value;
+
+            var service = new TB_ExtSignUpService();
+            Assert.AreEqual(0, service.AddByEntity(new TB_ExtSignUp { sSUTID = sutid, sUserName = name + "a", iValueNumBack = "5" }));
+            Assert.AreEqual(0, service.AddByEntity(new TB_ExtSignUp { sSUTID = sutid, sUserName = name + "b", iValueNumBack = "7" }));
+            PaginationPage p = Page();
+            Assert.AreEqual(0, new TB_ExtSignUpService().GetList(new TB_ExtSignUp { sSUTID = sutid, sUserName = name + "b" }, ref p));
+            Assert.AreEqual(1, p.iRecordCount);
+            p = Page();
+            new TB_ExtSignUpService().GetListSum(new TB_ExtSignUp { sSUTID = sutid }, ref p);
+            Assert.AreEqual(1, p.dt.Rows.Count);
+            Assert.AreEqual("12", p.dt.Rows[0]["iValueNumBack"].ToString());
+            Assert.AreEqual("2", p.dt.Rows[0]["vCount"].ToString());
+        }
+    }
+}
