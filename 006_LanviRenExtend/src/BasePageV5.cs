@@ -1061,7 +1061,7 @@ namespace LanviRen.Extend
         {
             string m_sSortTypePage = "id";
             string m_sSortState = "desc";
-            if (!String.IsNullOrEmpty(pPage.sOrder)) { m_sSortTypePage = pPage.sOrder; }
+            if (!String.IsNullOrEmpty(pPage.sKeyID)) { m_sSortTypePage = pPage.sKeyID; }
             if (ViewState["sSortTypePage"] != null) { m_sSortTypePage = ViewState["sSortTypePage"].ToString(); }
             if (ViewState["sSortType"] != null) { m_sSortState = ViewState["sSortType"].ToString(); }
             pPage.sOrder = m_sSortTypePage + " " + m_sSortState;

@@ -29,3 +29,17 @@ BEGIN
     EXECUTE format('ALTER TABLE %I ALTER COLUMN dCreateDate SET DEFAULT now()', lower(t));
   END LOOP;
 END $$;
+
+-- Auto numbers (SkyAutoIDGetSet: BDefID 'SkyAutoID', prefix BAlias, next number BMeMo) of the work daily ("SP"),
+-- work item and score grade managers: without a row the new work code is empty and the feedback the daily
+-- manager adds with it cannot be told apart.
+INSERT INTO TB_BasicValueSet (BDefID, BValue, BAlias, BMeMo)
+SELECT 'SkyAutoID', v.BValue, v.BAlias, 1
+FROM (VALUES ('SP', 'SP'), ('TB_Work', 'W'), ('TB_WorkScoreGrade', 'SG')) AS v(BValue, BAlias)
+WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' AND b.BValue = v.BValue);
+
+-- Positions (TB_UserPost): workevaliddetail fills its position list on load and reads the selected one; no page
+-- of the program adds positions.
+INSERT INTO TB_UserPost (sPostID, sPostName, sPState, sIsDel, dCreateDate)
+SELECT '01', '普通岗位', '1', '0', now()
+ WHERE NOT EXISTS (SELECT 1 FROM TB_UserPost WHERE sPostID = '01');

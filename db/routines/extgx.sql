@@ -40,3 +40,15 @@ ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS IsDelete integer DEFAULT 0;
 -- GetListWorkFlow from TB_ExtChangeAreaWorkFlow: the requests as the workflow sees them.
 ALTER TABLE TB_ExtChangeArea ADD COLUMN IF NOT EXISTS uCreateOn timestamp DEFAULT now();
 CREATE OR REPLACE VIEW TB_ExtChangeAreaWorkFlow AS SELECT * FROM TB_ExtChangeArea;
+
+-- extstudentstatelist saves each row's resumption state through ExtStudentService.UsUpdateList:
+--   UPDATE TB_SkySituation SET sUState2013=.. [, sUContent2013=.., sUStartTime2013=.., sUIsFX=..] where sUserID=..
+-- TB_SkySituation is the student's situation: a view over SkyStudent, so the list's 复学状态 filter (sUState2013) sees it.
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS sUContent2013 text;
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS sUStartTime2013 text;
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS sUIsFX text;
+CREATE OR REPLACE VIEW TB_SkySituation AS
+    SELECT iID, sUserID, sUserName, sUState2013, sUContent2013, sUStartTime2013, sUIsFX FROM SkyStudent;
+
+-- extstudentsum sorts the student statistics by SVSID (ViewState sort key "SVSID"): the student's sequence number.
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS SVSID integer GENERATED ALWAYS AS (iID) STORED;

@@ -80,3 +80,10 @@ SELECT a.iID, a.sDateString AS sValue, a.sIsUser, cc.sSkyDepartCourseID, cc.sSky
   FROM SkyAutoCourse a
   JOIN SkyClassCourse cc ON cc.sSkyDepartCourseID = a.sSkyDepartCourseID
   LEFT JOIN SkyTeacher t ON t.sUserID = cc.sUserID;
+
+-- The sign-up department services read the departments and their users through the database name OBLARIA
+-- (TB_ExtDeptService / TB_ExtDeptUserService: select * from OBLARIA.dbo.TB_ExtDept ...); the stand-in turns
+-- OBLARIA.dbo.X into the schema-qualified OBLARIA.X, so that schema shows the same tables.
+CREATE SCHEMA IF NOT EXISTS OBLARIA;
+CREATE OR REPLACE VIEW OBLARIA.TB_ExtDept AS SELECT * FROM public.TB_ExtDept;
+CREATE OR REPLACE VIEW OBLARIA.TB_ExtDeptUser AS SELECT * FROM public.TB_ExtDeptUser;

@@ -397,6 +397,13 @@ namespace SqlServerStandIn
                     ParseExec(t, f, s, prms, catalog); return;
             }
 
+            // a procedure called by its bare name, as T-SQL allows at the start of a batch: name 'arg', @p = ...
+            int a1 = NextSig(t, f);
+            if (first.K == TK.Word && !StmtStart.Contains(kw) && a1 >= 0 && (t[a1].K == TK.Str || t[a1].K == TK.Var || t[a1].K == TK.Num))
+            {
+                ParseExec(t, f - 1, s, prms, catalog); return;
+            }
+
             RewriteTokens(t, prms, catalog, s);
             s.Kind = StmtKind.Sql;
             s.Sql = Emit(t).Trim();

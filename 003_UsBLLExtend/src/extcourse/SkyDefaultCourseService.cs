@@ -23,23 +23,23 @@ namespace Us.BLL.Extend.extcourse
             sSQL = smMessage.sBasicSQL;
             if (!string.IsNullOrEmpty(entity.sCourseID))
             {
-                sSearch = sSearch + " and SkyCourseID like '%" + entity.sCourseID.Replace("'", "''") + "%'";
+                sSearch = sSearch + " and sCourseID like '%" + entity.sCourseID.Replace("'", "''") + "%'";
             }
             if (!string.IsNullOrEmpty(entity.sCourseName))
             {
-                sSearch = sSearch + " and SkyCourseName like '%" + entity.sCourseName.Replace("'", "''") + "%'";
+                sSearch = sSearch + " and sCourseName like '%" + entity.sCourseName.Replace("'", "''") + "%'";
             }
             if (!string.IsNullOrEmpty(entity.sCourseType))
             {
-                sSearch = sSearch + " and SkyCourseType  like '%" + entity.sCourseType.Replace("'", "''") + "%'";
+                sSearch = sSearch + " and sCourseType  like '%" + entity.sCourseType.Replace("'", "''") + "%'";
             }
             if (!string.IsNullOrEmpty(entity.sCourseSType))
             {
-                sSearch = sSearch + " and SkyCourseSType  like '%" + entity.sCourseSType.Replace("'", "''") + "%'";
+                sSearch = sSearch + " and sCourseSType  like '%" + entity.sCourseSType.Replace("'", "''") + "%'";
             }
             if (!string.IsNullOrEmpty(entity.sRoomType))
             {
-                sSearch = sSearch + " and SkyRoomType  like '%" + entity.sRoomType.Replace("'", "''") + "%'";
+                sSearch = sSearch + " and sRoomType  like '%" + entity.sRoomType.Replace("'", "''") + "%'";
             }
             //分页排序
             SkySortInit(ref pPage);
@@ -104,7 +104,7 @@ namespace Us.BLL.Extend.extcourse
         public DataTable GetDefaultByCourseID(string sCourseID)
         {
             DataTable rDt = new DataTable();
-            sSQL = @" select * from SkyDefaultCourse where SkyCourseID='SPM20173814599'";
+            sSQL = @" select * from SkyDefaultCourse where sCourseID='SPM20173814599'";
             sSQL = sSQL.Replace(@"SPM20173814599", (sCourseID ?? string.Empty).Replace("'", "''"));
             res.ExecuteSQL(sSQL, ref rDt);
             return rDt;
@@ -119,7 +119,7 @@ namespace Us.BLL.Extend.extcourse
         public bool KeyIDIsHave(string sKeyID)
         {
             bool tRet = true;
-            sSQL = @"select count(*) from SkyDefaultCourse where SkyCourseID='" + (sKeyID ?? string.Empty).Replace("'", "''") + "'";
+            sSQL = @"select count(*) from SkyDefaultCourse where sCourseID='" + (sKeyID ?? string.Empty).Replace("'", "''") + "'";
             sSQL = res.ExecuteSQLScalar(sSQL);
             if (sSQL == "0")
             {

@@ -332,8 +332,7 @@ namespace Us.BLL.Extend.extgx
             }            
             SkySortInit(ref pPage);
             sSearch = " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
-            sPrintSQL += sSearch;
-            sSQL += sPrintSQL;
+            sSQL = sSQL.Replace(" FROM SkyStudent a ", sPrintSQL + " FROM SkyStudent a ") + sSearch;
             pPage.sSQL = sSQL;
             res.UsIsProcSet(false);
             iResult = res.PaginationPage(sSQL, ref pPage);

@@ -35,12 +35,12 @@ sSQL += sSearch;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SkyProfessional GetEntityByEntitySQL(SkyProfessional entity)
         {
-			// If sSkyPID is not an integer, Number yields NULL. "SkyPID=NULL" is never true in
+			// If sSkyPID is not an integer, Number yields NULL. "sSkyPID=NULL" is never true in
 			// SQL, so no row matches.
 			sSQL = @"
 			SELECT SkyProfessional.* FROM SkyProfessional (NOLOCK) 
             WHERE 1=1
-			  AND SkyPID="+SqlText.Number(entity.sSkyPID)+@"
+			  AND sSkyPID="+SqlText.Number(entity.sSkyPID)+@"
 			";
             return (SkyProfessional)res.GetEntityByEntity(entity,sSQL); 
         }
@@ -96,19 +96,19 @@ namespace Us.BLL.Extend.extjpcourse
 	      		  if (!string.IsNullOrEmpty(entity.sAID))
             {
                 sSearch = sSearch + @"
-			      AND AID LIKE '%"+SqlText.Escape(entity.sAID)+@"%'
+			      AND sAID LIKE '%"+SqlText.Escape(entity.sAID)+@"%'
 			";
             }
 	      		  if (!string.IsNullOrEmpty(entity.sAName))
             {
                 sSearch = sSearch + @"
-			      AND AName LIKE '%"+SqlText.Escape(entity.sAName)+@"%'
+			      AND sAName LIKE '%"+SqlText.Escape(entity.sAName)+@"%'
 			";
             }
 	      		  if (!string.IsNullOrEmpty(entity.sIsShow))
             {
                 sSearch = sSearch + @"
-			      AND IsShow LIKE '%"+SqlText.Escape(entity.sIsShow)+@"%'
+			      AND sIsShow LIKE '%"+SqlText.Escape(entity.sIsShow)+@"%'
 			";
             }
 	      		  // NID must match exactly. AID, AName, IsShow and CourseID match anywhere in the
@@ -116,13 +116,13 @@ namespace Us.BLL.Extend.extjpcourse
 	      		  if (!string.IsNullOrEmpty(entity.sNID))
             {
                 sSearch = sSearch + @"
-			      AND NID='"+SqlText.Escape(entity.sNID)+@"'
+			      AND sNID='"+SqlText.Escape(entity.sNID)+@"'
 			";
             }
 	      		  if (!string.IsNullOrEmpty(entity.sCourseID))
             {
                 sSearch = sSearch + @"
-			      AND CourseID LIKE '%"+SqlText.Escape(entity.sCourseID)+@"%'
+			      AND sCourseID LIKE '%"+SqlText.Escape(entity.sCourseID)+@"%'
 			";
             }
 			sSQL += @"
@@ -142,11 +142,11 @@ sSQL += sSearch;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TB_ExtJPCourseArticle GetEntityByEntitySQL(TB_ExtJPCourseArticle entity)
         {
-			// If sAID is not an integer, the condition becomes "AID=NULL", which matches no row.
+			// If sAID is not an integer, the condition becomes "sAID=NULL", which matches no row.
 			sSQL = @"
 			SELECT TB_ExtJPCourseArticle.* FROM TB_ExtJPCourseArticle (NOLOCK) 
             WHERE 1=1
-			  AND AID="+SqlText.Number(entity.sAID)+@"
+			  AND sAID="+SqlText.Number(entity.sAID)+@"
 			";
             return (TB_ExtJPCourseArticle)res.GetEntityByEntity(entity,sSQL); 
         }

@@ -16,7 +16,7 @@ namespace Us.BLL.Extend.extjpcourse
             sSQL = SkySQLDefine.exCUSSQLStart + entity.GetType().Name + SkySQLDefine.exCUSSQLEnd;
 
         sSQL = @"
-SELECT sCourseID,sCourseName,sCourseType,sCourseIntr,sCourseTopic,sIndex,sRemark,sIsShow,sKeyWord,dDate,sSkyDID,sSkyPID,sSkyCID,dt,sCourseLevel,sUserID FROM TB_ExtJPCourse WHERE (1=1)";
+SELECT iID,sCourseID,sCourseName,sCourseType,sCourseIntr,sCourseTopic,sIndex,sRemark,sIsShow,sKeyWord,dDate,sSkyDID,sSkyPID,sSkyCID,dt,sCourseLevel,sUserID FROM TB_ExtJPCourse WHERE (1=1)";
 
             if (!string.IsNullOrEmpty(entity.sCourseID))
             {

@@ -20,7 +20,7 @@ namespace Us.BLL.Extend.extjpcourse
                 sSQL = @"
 SELECT sCourseID,sCourseName FROM TB_ExtJPCourse WHERE sSkyCID='1' and sCourseID in(";
 
-                sSQL = @"
+                sSQL += @"
 SELECT a.sCourseID FROM TB_ExtJPManageCourse a
 left join TB_ExtJPCourseWare b on a.sCourseID=b.sCourseID
 left join JPCourseRight c on b.sEECID=c.sPageID

@@ -15,7 +15,7 @@ namespace Us.BLL.Extend.extjpcourse
             sSQL = SkySQLDefine.exCUSSQLStart + entity.GetType().Name + SkySQLDefine.exCUSSQLEnd; 
 
             sSQL = @"
-SELECT sEECID,sEECName,sEECType,sEECState,sWareType,sWareFile,sWareURL,dDate,sSkyDID,sSkyPID,sSkyCID,dt,sCourseID FROM TB_ExtJPCourseWare WHERE (1=1)";
+SELECT iID,sEECID,sEECName,sEECType,sEECState,sWareType,sWareFile,sWareURL,dDate,sSkyDID,sSkyPID,sSkyCID,dt,sCourseID FROM TB_ExtJPCourseWare WHERE (1=1)";
 
             if (!string.IsNullOrEmpty(entity.sEECID))
             {

@@ -250,9 +250,9 @@ GROUP BY t4.sKeyID,t4.sName  ";
 
             this.sSearch = "";
             if (entity.dCreateDate != null && entity.dCreateDate != "")
-                this.sSQL = this.sSQL.Replace("@dCreateDate", SqlSafe(entity.dCreateDate));
+                this.sSQL = this.sSQL.Replace("@time1", SqlSafe(entity.dCreateDate));
             if (entity.iID != null && entity.iID != "")
-                this.sSQL = this.sSQL.Replace("@iID", SqlSafe(entity.iID));
+                this.sSQL = this.sSQL.Replace("@time2", SqlSafe(entity.iID));
             if (entity.sUserID != null && entity.sUserID != "")
                 this.sSearch += @" AND t.sIsDel = '" + SqlSafe(entity.sUserID) + "' ";
             if (entity.sEName != null && entity.sEName != "")
@@ -318,9 +318,9 @@ GROUP BY t4.sSName  ";
 
             this.sSearch = "";
             if (entity.dCreateDate != null && entity.dCreateDate != "")
-                this.sSQL = this.sSQL.Replace("@dCreateDate", SqlSafe(entity.dCreateDate));
+                this.sSQL = this.sSQL.Replace("@time1", SqlSafe(entity.dCreateDate));
             if (entity.iID != null && entity.iID != "")
-                this.sSQL = this.sSQL.Replace("@iID", SqlSafe(entity.iID));
+                this.sSQL = this.sSQL.Replace("@time2", SqlSafe(entity.iID));
             if (entity.sUserID != null && entity.sUserID != "")
                 this.sSearch += @" AND sRoleID = '" + SqlSafe(entity.sUserID) + "' ";
             if (entity.sEName != null && entity.sEName != "")
@@ -381,9 +381,9 @@ GROUP BY t4.sSName,t2.sName  ";
 
             this.sSearch = "";
             if (entity.dCreateDate != null && entity.dCreateDate != "")
-                this.sSQL = this.sSQL.Replace("@dCreateDate", SqlSafe(entity.dCreateDate));
+                this.sSQL = this.sSQL.Replace("@time1", SqlSafe(entity.dCreateDate));
             if (entity.iID != null && entity.iID != "")
-                this.sSQL = this.sSQL.Replace("@iID", SqlSafe(entity.iID));
+                this.sSQL = this.sSQL.Replace("@time2", SqlSafe(entity.iID));
             if (entity.sUserID != null && entity.sUserID != "")
                 this.sSearch += @" AND sUserID = '" + SqlSafe(entity.sUserID) + "' ";
             if (entity.sEName != null && entity.sEName != "")
@@ -443,9 +443,9 @@ INNER JOIN TB_ExtClassTime T4 ON T4.sKeyID = T3.sExtClassTimeID WHERE 1=1 and T.
             this.sSearch = "";
             //搜索实体初始化
             if (entity.dCreateDate != null && entity.dCreateDate != "")
-                this.sSQL = this.sSQL.Replace("@dCreateDate", SqlSafe(entity.dCreateDate));
+                this.sSQL = this.sSQL.Replace("@time1", SqlSafe(entity.dCreateDate));
             if (entity.iID != null && entity.iID != "")
-                this.sSQL = this.sSQL.Replace("@iID", SqlSafe(entity.iID));
+                this.sSQL = this.sSQL.Replace("@time2", SqlSafe(entity.iID));
             if (entity.sIsDel != null && entity.sIsDel != "")
                 this.sSearch += @" AND sIsDel = '" + SqlSafe(entity.sIsDel) + "' ";
             if (entity.sKeyID != null && entity.sKeyID != "")
@@ -762,9 +762,9 @@ GROUP BY t4.sKeyID,t4.sName ";
 
             this.sSearch = "";
             if (entity.dCreateDate != null && entity.dCreateDate != "")
-                this.sSQL = this.sSQL.Replace("@dCreateDate", SqlSafe(entity.dCreateDate));
+                this.sSQL = this.sSQL.Replace("@time1", SqlSafe(entity.dCreateDate));
             if (entity.iID != null && entity.iID != "")
-                this.sSQL = this.sSQL.Replace("@iID", SqlSafe(entity.iID));
+                this.sSQL = this.sSQL.Replace("@time2", SqlSafe(entity.iID));
             // These filters are appended after the GROUP BY already in the base query.
             if (entity.sUserID != null && entity.sUserID != "")
                 this.sSearch += @" AND sClassIDs = '" + SqlSafe(entity.sUserID) + "' ";

@@ -15,9 +15,9 @@ namespace Us.BLL.Extend.extsignup
         {
             int iRet = 0;
             sSQL = "select * from " + entity.GetType().Name + " where 1=1 ";
-            sSQL = "";
+            sSQL += "";
             SkySortInit(ref pPage);
-            sSearch = sSearch + " and t."+ pPage.sKeyID + " in (" + pPage.sOrder;
+            sSearch = sSearch + " order by "+ pPage.sKeyID + " " + pPage.sOrder;
                 sSQL += sSearch;
             pPage.sSQL = sSQL;
             iRet = res.PaginationPage(sSQL, ref pPage);

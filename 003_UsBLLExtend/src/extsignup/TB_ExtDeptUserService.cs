@@ -34,7 +34,7 @@ namespace Us.BLL.Extend.extsignup
                 sSearch = sSearch + " and y.sdeptname='" + entity.sdeptname.Replace("'", "''") + "'";
             }
             SkySortInit(ref pPage);
-            sSearch = sSearch + " and t."+ pPage.sKeyID + " in (" + pPage.sOrder;
+            sSearch = sSearch + " order by "+ pPage.sKeyID + " " + pPage.sOrder;
                 sSQL += sSearch;
             pPage.sSQL = sSQL;
             iRet = res.PaginationPage(sSQL, ref pPage);

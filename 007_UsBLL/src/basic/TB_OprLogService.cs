@@ -54,7 +54,7 @@ namespace Us.BLL.basic
 
             sSQL = "SELECT * FROM " + objType.GetType().Name + " WHERE 1=1";
             #region 条件
-            sSQL = " AND 1=1";
+            sSQL += " AND 1=1";
 
             if (!string.IsNullOrEmpty(objType.sCreateBy))
             {

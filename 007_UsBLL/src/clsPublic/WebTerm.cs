@@ -3,7 +3,7 @@ using System.Data;
 namespace Us.BLL.clsPublic
 {
     /// <summary>
-    /// 学期：下拉框数据（第一列学期ID，第二列学期名称）
+    /// 学期：下拉框数据（STermID 学期ID，STermName 学期名称，IsState 默认学期为Y）
     /// </summary>
     public class WebTerm : BaseService
     {
@@ -13,7 +13,7 @@ namespace Us.BLL.clsPublic
         public DataTable BasicGetTermAll()
         {
             DataTable dt = new DataTable();
-            sSQL = "select sSkyTID,sSkyTName from SkyTerm order by sSkyTID desc";
+            sSQL = "select sSkyTID as STermID,sSkyTName as STermName,case when iIsDefault=1 then 'Y' else 'N' end as IsState from SkyTerm order by sSkyTID desc";
             res.ExecuteSQL(sSQL, ref dt);
             return dt;
         }

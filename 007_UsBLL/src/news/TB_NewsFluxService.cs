@@ -12,7 +12,7 @@ namespace Us.BLL.news
         {
             var iCount = 0;
             sSQL = "SELECT t.* FROM " + objType.GetType().Name + " t where 1=1 ";
-            sSQL = "";
+            sSQL += "";
             if (!string.IsNullOrEmpty(objType.iID)) sSearch += " and t.iId='" + SqlQuote(objType.iID) + "' ";
             if (!string.IsNullOrEmpty(objType.iIsDel))
                 sSearch += " and t.isDel='" + SqlQuote(objType.iIsDel) + "' ";

@@ -140,6 +140,7 @@ namespace LanviRen.Extend.admin.auto
                         if (pRow.Length > 0)
                         {
                             DataRow dr = pRow[0];
+                            OAutoPara = new AutoPara();
                             string sCSQLID = autoService.dbTools.UsToolsIsDBNull(dr["sCSQLID"]);
 
 
@@ -182,6 +183,7 @@ namespace LanviRen.Extend.admin.auto
                         if (pRow.Length > 0)
                         {
                             DataRow dr = pRow[0];
+                            OAutoPara = new AutoPara();
                             string sLSQLID = autoService.dbTools.UsToolsIsDBNull(dr["sCSQLID"]);
 
                             clsauto SearchControls = (clsauto)LoadControl(sLSQLID);
@@ -294,7 +296,7 @@ namespace LanviRen.Extend.admin.auto
             GetSort(ref pPaginationPage);
 
             string order = " order by " + pPaginationPage.sOrder;////构造排序条件
-            connection = connection.Trim(order.ToCharArray());
+            if (connection.EndsWith(order)) connection = connection.Remove(connection.Length - order.Length);
             connection += order;
 
             int iRecordCount = autoService.dbTools.PaginationPage(connection, ref pPaginationPage);
@@ -428,6 +430,7 @@ namespace LanviRen.Extend.admin.auto
         {
             SetSort(gvList, e.SortExpression);
             Pager.CurrentPageIndex = 1;
+            BindRepeater();
         }
         #endregion
 
@@ -459,6 +462,7 @@ namespace LanviRen.Extend.admin.auto
             //将条件放入查询字符串中
             ViewState["strWhere"] = string.Format(ViewState["OrderByField"].ToString(), strWhere);
             Pager.CurrentPageIndex = 1;
+            BindRepeater();
         }
 
 

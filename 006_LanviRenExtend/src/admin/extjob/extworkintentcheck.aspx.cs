@@ -226,7 +226,7 @@ namespace LanviRen.Extend.admin.extjob
                             sSQL = "UPDATE APP_usSkyMessage SET sType='已读' WHERE iID=" + lID + "";
                             aidc.res.ExecuteSQL(sSQL, ref obj);
                         }
-                        sTitle = "您2014年的招聘信息 " + txtUserName.Text.Trim() + "企业，已与“" + obj.ToString() + "”达成协议。证书已生成，请带好证件资料去取证，也可用电子证书";
+                        sTitle = "您2014年的招聘信息 " + txtUserName.Text.Trim() + "企业，已与“" + Convert.ToString(obj) + "”达成协议。证书已生成，请带好证件资料去取证，也可用电子证书";
                         SendMessage(ByRoleID, ByUserID, sTitle, sAttach);
                     }
                 }

@@ -115,7 +115,7 @@ namespace LanviRen.Extend.admin.extpay
         {
             Entity.iID = null; //主键ID
             Entity.dCreateDate = null;
-            Entity.sSPID = ViewState["sSalaryGenerationID"].ToString();
+            Entity.sSPID = Convert.ToString(ViewState["sSalaryGenerationID"]);
 
             if (string.IsNullOrEmpty(Entity.sSPID))
             {
@@ -270,7 +270,7 @@ namespace LanviRen.Extend.admin.extpay
             int iResult = 0;
             Entity = (TB_ExtStudentPay)base.FormToEntity(Page, Entity);
 
-            Entity.sSPID = ViewState["sSalaryGenerationID"].ToString();
+            Entity.sSPID = Convert.ToString(ViewState["sSalaryGenerationID"]);
 
             sID = Convert.ToString(this.ViewState["sSalaryConfigID"]);
 

@@ -116,9 +116,8 @@ namespace LanviRen.Extend.admin.extpay
                 #region 返回结果
 
                 sLogInfo += pDefault.sTInfo;
-                // Here 0 means failure, the opposite of GetList on the list pages, where 0 means
-                // success.
-                if (iResult == 0)
+                // 0 from AddByEntity or UpdateByEntity means success, as with GetList.
+                if (iResult != 0)
                 {
                     sLogInfo += "-失败！";
                 }

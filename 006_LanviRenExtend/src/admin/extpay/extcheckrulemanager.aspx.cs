@@ -113,8 +113,8 @@ namespace LanviRen.Extend.admin.extpay
                 #region 返回结果
 
                 sLogInfo += pDefault.sTInfo;
-                // 0 from AddByEntity or UpdateByEntity counts as failure.
-                if (iResult == 0)
+                // 0 from AddByEntity or UpdateByEntity means success.
+                if (iResult != 0)
                 {
                     sLogInfo += "-失败！";
                 }

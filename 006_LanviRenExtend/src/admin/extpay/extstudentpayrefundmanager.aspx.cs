@@ -129,8 +129,8 @@ namespace LanviRen.Extend.admin.extpay {
                 modelinfo.sSkyDID = drp所属院系.SelectedItem.Value;
                 modelinfo.sSkyCID = drp所属班级.SelectedItem.Value;
                 modelinfo.sSkyTID = drp缴费学期.SelectedItem.Value;
-                modelinfo.sRID = ViewState["sRID"].ToString();
-                modelinfo.sSPID = ViewState["sSPID"].ToString();
+                modelinfo.sRID = (string)ViewState["sRID"];
+                modelinfo.sSPID = (string)ViewState["sSPID"];
                 sid = Convert.ToString(this.ViewState["id"]);
                 if (sid == "") {
                     sInfo = "添加";
@@ -142,13 +142,13 @@ namespace LanviRen.Extend.admin.extpay {
                     id = bll.UpdateByEntity(modelinfo);
                 }
                 sInfo += pDefault.sTInfo;
-                if (id == 0) {
+                if (id != 0) {
                     sInfo += "失败";
                 } else {
                     sInfo += "成功";
                 }
                 Log(FuncID.Brower, sInfo, modelinfo);
-                if (id == 0) {
+                if (id != 0) {
                     id = MsgType.AlertFalse;
                 } else {
                     id = MsgType.AlertTrue;

@@ -185,6 +185,7 @@ namespace LanviRen.Extend.vip.jpc.m01
             PaginationPage cols = new PaginationPage();
             cols.iPageIndex = Convert.ToInt32(sPage);
             cols.iPageSize = 10;
+            cols.sKeyID = "iID";
 
             int i = bllInfo.GetList(entity, ref cols);
             // A return of 0 counts as success; any other value leaves the list unbound and
