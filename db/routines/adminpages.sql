@@ -43,3 +43,14 @@ WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' 
 INSERT INTO TB_UserPost (sPostID, sPostName, sPState, sIsDel, dCreateDate)
 SELECT '01', '普通岗位', '1', '0', now()
  WHERE NOT EXISTS (SELECT 1 FROM TB_UserPost WHERE sPostID = '01');
+
+-- Score backup sums (admin/analysis: TB_Score_BakService.GetListSum/GetListSumDate) add up iScoreSum (or, for the
+-- category 98, the score parts) per year iYear: columns the given SQL names and the entity does not carry.
+ALTER TABLE TB_Score_Bak ADD COLUMN IF NOT EXISTS iYear integer;
+ALTER TABLE TB_Score_Bak ADD COLUMN IF NOT EXISTS iScoreSum numeric(18,4);
+ALTER TABLE TB_Score_Bak ADD COLUMN IF NOT EXISTS iScore_Base numeric(18,4);
+ALTER TABLE TB_Score_Bak ADD COLUMN IF NOT EXISTS iScore_Add numeric(18,4);
+ALTER TABLE TB_Score_Bak ADD COLUMN IF NOT EXISTS iScore_Total numeric(18,4);
+ALTER TABLE TB_Score_Bak ADD COLUMN IF NOT EXISTS iScore_Plus numeric(18,4);
+ALTER TABLE TB_Score_Bak ADD COLUMN IF NOT EXISTS iScore_Bak numeric(18,4);
+ALTER TABLE TB_Score_Bak ADD COLUMN IF NOT EXISTS iScore_Low numeric(18,4);

@@ -175,3 +175,7 @@ INSERT INTO TB_BasicValueSet (BDefID, BValue, BAlias, BMeMo)
 SELECT 'SkyAutoID', v.BValue, v.BAlias, v.BMeMo
 FROM (VALUES ('TB_ExtStudentPay', 'SP', 1000), ('CR1701', 'CR', 1000)) AS v(BValue, BAlias, BMeMo)
 WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' AND b.BValue = v.BValue);
+
+-- extstudentpayrefundmanager: the refund amount and note the form posts (txtRefundMoney, txtRefundInfo)
+ALTER TABLE TB_ExtStudentPayRefund ADD COLUMN IF NOT EXISTS sRefundMoney text;
+ALTER TABLE TB_ExtStudentPayRefund ADD COLUMN IF NOT EXISTS sRefundInfo text;

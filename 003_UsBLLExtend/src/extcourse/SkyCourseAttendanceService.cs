@@ -29,7 +29,7 @@ namespace Us.BLL.Extend.extcourse
             sSQL += "exec usp_Ext_Get" + entity.GetType().Name + "PageList";
             sSQL += "";
             // 搜索创建
-            sSQL = " where 1=1";
+            sSQL = "select * from view_SkyCourseAttendance where 1=1";
             if (!string.IsNullOrEmpty(entity.sSATtile))
             {
                 sSearch = sSearch + " and SA_Tile like '%" + SqlSafe(entity.sSATtile) + "%' ";
@@ -45,7 +45,7 @@ namespace Us.BLL.Extend.extcourse
             // 索引初始化及排序
             SkySortInit(ref pPage);
             // 排序条件
-            sSearch += " order by " + pPage.sKeyID + "," + pPage.sOrder;
+            sSearch += " order by " + pPage.sKeyID + " " + pPage.sOrder;
             // 组合搜索条件
             sSQL += sSearch;
             pPage.sSQL = sSQL;

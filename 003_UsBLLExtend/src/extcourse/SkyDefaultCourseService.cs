@@ -96,7 +96,7 @@ namespace Us.BLL.Extend.extcourse
             return iRet;
         }
         /// <summary>
-        /// 根据主题Id获取配置
+        /// 根据课程编号获取教材（sTBType 教材/图书，sUserID 书号，sUserName 书名）
         /// </summary>
         /// <param name="sCourseID">主题ID</param>
         /// <returns></returns>
@@ -104,7 +104,7 @@ namespace Us.BLL.Extend.extcourse
         public DataTable GetDefaultByCourseID(string sCourseID)
         {
             DataTable rDt = new DataTable();
-            sSQL = @" select * from SkyDefaultCourse where sCourseID='SPM20173814599'";
+            sSQL = @" select b.sTBType,b.sUserID,k.sBookName as sUserName from TB_ExtCourseTBooks b left join TB_ExtBook k on k.sBookID=b.sUserID where b.sCourseID='SPM20173814599' order by b.sTBType,b.iShowID";
             sSQL = sSQL.Replace(@"SPM20173814599", (sCourseID ?? string.Empty).Replace("'", "''"));
             res.ExecuteSQL(sSQL, ref rDt);
             return rDt;

@@ -129,7 +129,7 @@ namespace Us.BLL.analysis
             sSQL += " where 1=1";
             if (objType.sLType == "98")
             {
-                sSQL = "select sum(iScore_Base)+sum(iScore_Add)+sum(iScore_Total)+sum(iScore_Plus)+sum(iScore_Bak)+sum(iScore_Low) as iScoreSum";
+                sSQL = sSQL.Replace("sum(iScoreSum)", "sum(iScore_Base)+sum(iScore_Add)+sum(iScore_Total)+sum(iScore_Plus)+sum(iScore_Bak)+sum(iScore_Low)");
             }
             if (!string.IsNullOrEmpty(objType.sLType))
             {
@@ -144,7 +144,7 @@ namespace Us.BLL.analysis
                 sSearch += " and exists(select 1 from dataDept b where a.sDeptID = '" + objType.sDeptID.Replace("'", "''") + "' and b.sKeyID = '" + objType.sDeptID.Replace("'", "''") + "') ";
             }
             SkySortInit(ref pPage);
-            sSearch += " order by " + pPage.sKeyID + " " + pPage.sOrder;
+            // 合计只有一行，不排序
             sSQL += sSearch;
             pPage.sSQL = sSQL;
             i = res.PaginationPage(sSQL, ref pPage);
@@ -164,7 +164,7 @@ namespace Us.BLL.analysis
             sSQL += " where 1=1";
             if (objType.sLType == "98")
             {
-                sSQL = "select iyear,sum(iScore_Base)+sum(iScore_Add)+sum(iScore_Plus)+sum(iScore_Bak) as iScoreSum";
+                sSQL = sSQL.Replace("sum(iScoreSum)", "sum(iScore_Base)+sum(iScore_Add)+sum(iScore_Plus)+sum(iScore_Bak)");
             }
             if (!string.IsNullOrEmpty(objType.sLType))
             {
@@ -187,7 +187,7 @@ namespace Us.BLL.analysis
                 sSearch += " and exists(select 1 from dataDept b where a.sDeptID = '" + objType.sDeptID.Replace("'", "''") + "' and b.sKeyID = '" + objType.sDeptID.Replace("'", "''") + "') ";
             }
             SkySortInit(ref pPage);
-            sSearch += " order by " + pPage.sKeyID + " " + pPage.sOrder;
+            sSearch += " group by iyear order by iyear " + pPage.sOrder;
             sSQL += sSearch;
             pPage.sSQL = sSQL;
             i = res.PaginationPage(sSQL, ref pPage);

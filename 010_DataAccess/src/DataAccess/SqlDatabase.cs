@@ -156,7 +156,7 @@ namespace DataAccess
             {
                 try
                 {
-                    System.Data.SqlClient.SqlConnection sqlConn = new System.Data.SqlClient.SqlConnection();
+                    using System.Data.SqlClient.SqlConnection sqlConn = new System.Data.SqlClient.SqlConnection();
                     System.Data.SqlClient.SqlCommand sqlCmd = new System.Data.SqlClient.SqlCommand();
 
                     sqlConn.ConnectionString = this.ConnectionString.ToString();
@@ -293,7 +293,7 @@ namespace DataAccess
         {
             try
             {
-                System.Data.SqlClient.SqlConnection sqlConn = new System.Data.SqlClient.SqlConnection();
+                using System.Data.SqlClient.SqlConnection sqlConn = new System.Data.SqlClient.SqlConnection();
                 System.Data.SqlClient.SqlCommand sqlCmd = new System.Data.SqlClient.SqlCommand();
                 sqlConn.ConnectionString = this.ConnectionString.ToString();
                 sqlConn.Open();
@@ -322,7 +322,7 @@ namespace DataAccess
         {
             try
             {
-                System.Data.SqlClient.SqlConnection sqlConn = new System.Data.SqlClient.SqlConnection();
+                using System.Data.SqlClient.SqlConnection sqlConn = new System.Data.SqlClient.SqlConnection();
                 System.Data.SqlClient.SqlCommand sqlCmd = new System.Data.SqlClient.SqlCommand();
 
                 sqlConn.ConnectionString = this.ConnectionString.ToString();
@@ -365,7 +365,7 @@ namespace DataAccess
         {
             try
             {
-                System.Data.SqlClient.SqlConnection sqlConn = new System.Data.SqlClient.SqlConnection();
+                using System.Data.SqlClient.SqlConnection sqlConn = new System.Data.SqlClient.SqlConnection();
                 System.Data.SqlClient.SqlCommand sqlCmd = new System.Data.SqlClient.SqlCommand();
                 sqlConn.ConnectionString = this.ConnectionString.ToString();
                 sqlConn.Open();
@@ -423,7 +423,7 @@ namespace DataAccess
         {
             try
             {
-                System.Data.SqlClient.SqlConnection sqlConn = new System.Data.SqlClient.SqlConnection();
+                using System.Data.SqlClient.SqlConnection sqlConn = new System.Data.SqlClient.SqlConnection();
                 System.Data.SqlClient.SqlCommand sqlCmd = new System.Data.SqlClient.SqlCommand();
                 sqlConn.ConnectionString = this.ConnectionString.ToString();
                 sqlConn.Open();
@@ -484,7 +484,7 @@ namespace DataAccess
             o = "";
             try
             {
-                System.Data.SqlClient.SqlConnection sqlConn = new System.Data.SqlClient.SqlConnection();
+                using System.Data.SqlClient.SqlConnection sqlConn = new System.Data.SqlClient.SqlConnection();
                 System.Data.SqlClient.SqlCommand sqlCmd = new System.Data.SqlClient.SqlCommand();
 
                 sqlConn.ConnectionString = this.ConnectionString.ToString();

@@ -100,6 +100,7 @@ namespace LanviRen.Extend.admin.extpay
                     sLogInfo = "添加-";
                     Entity.iID = null;
                     iResult = srv.AddByEntity(Entity);
+                    if (iResult == 0) SkyAutoIDSet("CR1701", txtCRID);
                 }
                 else
                 {

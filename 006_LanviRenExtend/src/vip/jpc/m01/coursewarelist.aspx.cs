@@ -201,7 +201,7 @@ namespace LanviRen.Extend.vip.jpc.m01
                 string link = "articlelist.aspx?cid=" + sNID + "&id=" + sCID + "&cs=" + sCourseID + "&aid=";
                 if (cols.dt.Rows.Count == 1)
                 {
-                    link += cols.dt.Rows[0]["aid"].ToString();
+                    link += cols.dt.Rows[0]["iID"].ToString();
                 }
             }
         }

@@ -1,0 +1,115 @@
+using System;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.Net;
+using NUnit.Framework;
+using Us.BLL.Extend.extgx;
+using Us.Entity.Extend.GX;
+
+namespace LanviRen.Tests
+{
+    /// <summary>Student records (admin/extgx) and the work-intent check (admin/extjob), as a browser posts them.</summary>
+    public class Job2Tests
+    {
+        static string NewID() { return "g" + Guid.NewGuid().ToString("N").Substring(0, 10); }
+
+        static CookieContainer SignedIn()
+        {
+            var cookies = new CookieContainer();
+            HttpStatusCode status;
+            string page = Site.Get("/admin/default.aspx", cookies, out status);
+            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
+            return cookies;
+        }
+
+        static string Submit(CookieContainer cookies, string path, string fields)
+        {
+            HttpStatusCode status;
+            string page = Site.Get(path, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, page);
+            string html = Site.Post(path, Site.Hidden(page) + fields, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, html);
+            return html;
+        }
+
+        static object Sql(string sql, string value)
+        {
+            using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
+            using (var cmd = new SqlCommand(sql, c))
+            {
+                c.Open();
+                cmd.Parameters.AddWithValue("@v", value);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        static void AddStudent(string id, string name, string sex)
+        {
+            Sql("INSERT INTO SkyStudent (sUserID, sUserName, sSSex, sSState) VALUES (@v, '" + name + "', '" + sex + "', '在读')", id);
+        }
+
+        [Test]
+        public void StudentListSearchesByNameAndSex()
+        {
+            string a = NewID(), b = NewID();
+            AddStudent(a, a + "甲", "男");
+            AddStudent(b, b + "乙", "女");
+            CookieContainer cookies = SignedIn();
+            string html = Submit(cookies, "/admin/extgx/extstudentlist.aspx", "txtUserName=" + a + "%E7%94%B2&btnSearch=x");
+            StringAssert.Contains("<td>" + a + "</td>", html);
+            StringAssert.DoesNotContain("<td>" + b + "</td>", html);
+            html = Submit(cookies, "/admin/extgx/extstudentlist.aspx", "txtUserName=" + b + "%E4%B9%99&drpSSex=%E7%94%B7&btnSearch=x");
+            StringAssert.DoesNotContain("<td>" + b + "</td>", html);
+        }
+
+        [Test]
+        public void SumListCarriesTheChosenReportTitle()
+        {
+            string a = NewID();
+            AddStudent(a, a, "男");
+            var service = new ExtStudentService();
+            var page = new Us.FrameWork.PaginationPage { iPageIndex = 1, iPageSize = 10, sKeyID = "iID", sOrder = "desc" };
+            Assert.AreEqual(0, service.GetListSum(new SkyStudent { sUserID = a, iID = "2" }, ref page), page.sSQL);
+            Assert.AreEqual(1, page.dt.Rows.Count);
+            StringAssert.Contains("学生基本信息", string.Join("|", page.dt.Rows[0].ItemArray));
+        }
+
+        [Test]
+        public void CheckToPendingMakesCertificateAndPlacement()
+        {
+            string a = NewID(), pro = NewID();
+            AddStudent(a, a, "男");
+            Sql("INSERT INTO TB_ExtJobCompany (sCName) VALUES (@v)", "公司" + a);
+            string company = Convert.ToString(Sql("SELECT iID FROM TB_ExtJobCompany WHERE sCName=@v", "公司" + a));
+            Sql("INSERT INTO TB_ExtStudentProfile (sProID, sUserID, sUserName) VALUES (@v, '" + a + "', '" + a + "')", pro);
+            Sql("INSERT INTO TB_ExtWorkIntent (iCID, iJID, sUserID, sUserName, sEmploymentStatus, sProID) VALUES ("
+                + company + ", 0, @v, @v, '未就业', '" + pro + "')", a);
+            string id = Convert.ToString(Sql("SELECT iID FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
+            StringAssert.Contains("更新工作意向登记", Submit(SignedIn(), "/admin/extjob/extworkintentcheck.aspx?sProID=" + pro + "&ID=" + id,
+                "drpEmploymentStatus=%E5%BE%85%E5%B0%B1%E4%B8%9A&txtAdmitFeedback=ok&btnSubmit=x"));
+            Assert.AreEqual("待就业", Sql("SELECT sEmploymentStatus FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
+            Assert.AreEqual("公司" + a, Sql("SELECT sCName FROM TB_ExtRegCertificate WHERE sUserID=@v", a));
+            Assert.AreEqual("公司" + a, Sql("SELECT sCName FROM TB_ExtStudentDirection WHERE sUserID=@v", a));
+        }
+
+        [Test]
+        public void WorkIntentIsAddedThenEdited()
+        {
+            string a = NewID();
+            CookieContainer cookies = SignedIn();
+            StringAssert.Contains("新增", Submit(cookies, "/admin/extjob/4_extwxmanager.aspx", "txtUserID=" + a + "&txtUserName=" + a + "&txtJID=1&txtCID=1&btnSubmit=x"));
+            string id = Convert.ToString(Sql("SELECT iID FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
+            StringAssert.Contains("修改", Submit(cookies, "/admin/extjob/4_extwxmanager.aspx?ID=" + id, "txtContentfeedback=fb2&btnSubmit=x"));
+            Assert.AreEqual("fb2", Sql("SELECT sContentFeedback FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
+        }
+
+        [Test]
+        public void StateSavedThroughSituationReachesTheStudent()
+        {
+            string a = NewID();
+            AddStudent(a, a, "女");
+            Sql("UPDATE TB_SkySituation SET sUState2013='复学' WHERE sUserID=@v", a);
+            Assert.AreEqual("复学", Sql("SELECT sUState2013 FROM SkyStudent WHERE sUserID=@v", a));
+        }
+    }
+}

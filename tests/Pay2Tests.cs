@@ -1,0 +1,124 @@
+using System;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.Net;
+using System.Text.RegularExpressions;
+using NUnit.Framework;
+using Us.BLL.Extend.extpay;
+using Us.Entity.Extend;
+using Us.FrameWork;
+
+namespace LanviRen.Tests
+{
+    /// <summary>The student-fee (extpay) managers: fee items, check rules, certificates, refunds and the payment-strategy edit page.</summary>
+    public class Pay2Tests
+    {
+        static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
+
+        static CookieContainer SignedIn()
+        {
+            var cookies = new CookieContainer();
+            HttpStatusCode status;
+            string page = Site.Get("/admin/default.aspx", cookies, out status);
+            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
+            return cookies;
+        }
+
+        /// <summary>Fills a manager form's text boxes and presses its save button, as a browser posts it.</summary>
+        static string Save(string path, CookieContainer cookies, string fields)
+        {
+            HttpStatusCode status;
+            string page = Site.Get(path, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status);
+            string reply = Site.Post(path, Site.Hidden(page) + fields + "&btnSubmit=save", cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, reply);
+            return reply;
+        }
+
+        static string Enc(string s) { return Uri.EscapeDataString(s); }
+
+        static string Scalar(string sql, string value)
+        {
+            using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
+            using (var cmd = new SqlCommand(sql, c))
+            {
+                c.Open();
+                cmd.Parameters.AddWithValue("@v", value);
+                return Convert.ToString(cmd.ExecuteScalar());
+            }
+        }
+
+        [Test]
+        public void FeeItemManagerAddsWithANewNumberAndEdits()
+        {
+            var cookies = SignedIn();
+            StringAssert.Contains("成功", Save("/admin/extpay/extstudentpaymanager.aspx", cookies, "txtSkyCID=A" + Run + "&txtSkyTID=2024"));
+            string id = Scalar("select iID from TB_ExtStudentPay where sSkyCID=@v", "A" + Run);
+            StringAssert.StartsWith("SP", Scalar("select sSPID from TB_ExtStudentPay where iID=@v", id));
+            StringAssert.Contains("成功", Save("/admin/extpay/extstudentpaymanager.aspx?sSysID=" + id, cookies, "txtSkyCID=B" + Run + "&txtSkyTID=2024"));
+            Assert.AreEqual("B" + Run, Scalar("select sSkyCID from TB_ExtStudentPay where iID=@v", id));
+        }
+
+        [Test]
+        public void CheckRuleManagerReportsSuccessAndGivesEachRuleItsOwnCode()
+        {
+            var cookies = SignedIn();
+            StringAssert.Contains("成功", Save("/admin/extpay/extcheckrulemanager.aspx", cookies, "txtCRName=" + Enc("r1-" + Run) + "&drpRoleID=1"));
+            StringAssert.Contains("成功", Save("/admin/extpay/extcheckrulemanager.aspx", cookies, "txtCRName=" + Enc("r2-" + Run) + "&drpRoleID=2"));
+            string one = Scalar("select sCRID from TB_ExtCheckRule where sCRName=@v", "r1-" + Run);
+            string two = Scalar("select sCRID from TB_ExtCheckRule where sCRName=@v", "r2-" + Run);
+            Assert.AreNotEqual(one, two);
+            StringAssert.Contains("成功", Save("/admin/extpay/extcheckruledetailmanager.aspx", cookies, "txtCRID=" + one + "&drpWeekID=2"));
+        }
+
+        [Test]
+        public void CertificateManagerAddsACertificate()
+        {
+            StringAssert.Contains("成功", Save("/admin/extpay/extcertificatemanager.aspx", SignedIn(), "txtCID=C" + Run + "&txtUserID=U" + Run));
+            Assert.AreEqual("U" + Run, Scalar("select sUserID from TB_ExtCertificate where sCID=@v", "C" + Run));
+        }
+
+        [Test]
+        public void RefundOfAStudentPaymentIsSavedAgainstItAndReportedAsSuccess()
+        {
+            var cookies = SignedIn();
+            Save("/admin/extpay/extstudentpaystudentmanager.aspx", cookies, "txt" + Enc("用户编号") + "=R" + Run + "&txt" + Enc("实缴费用") + "=300");
+            string stu = Scalar("select iID from SkySalaryStudent where s用户编号=@v", "R" + Run);
+            string reply = Save("/admin/extpay/extstudentpayrefundmanager.aspx?idsrc=" + stu, cookies, "txtRefundMoney=50");
+            StringAssert.Contains("退费成功", reply);
+            Assert.AreEqual("R" + Run, Scalar("select sUserID from TB_ExtStudentPayRefund where sRID=@v", stu));
+        }
+
+        [Test]
+        public void PayItemEditPageListsTheBatchAndOpensWithoutOne()
+        {
+            var cookies = SignedIn();
+            HttpStatusCode status;
+            Site.Get("/admin/extpay/StudentPayItemEditPage.aspx", cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status);
+            var pay = new TB_ExtStudentPayService();
+            pay.AddByEntity(new TB_ExtStudentPay { sSPID = "E" + Run, sSPName = "edit-" + Run, sSPState = "0", sSkyCID = "0101", sSkyTID = "2024" });
+            string id = Scalar("select iID from TB_ExtStudentPay where sSPID=@v", "E" + Run);
+            string html = Site.Get("/admin/extpay/StudentPayItemEditPage.aspx?iID=" + id, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status);
+            StringAssert.Contains("E" + Run, html);
+            StringAssert.Contains("title=\"" + id + "\"", html);
+        }
+
+        [Test]
+        public void PayLogListDeletesTheTickedLog()
+        {
+            var log = new TB_ExtStudentPayLogService();
+            log.AddByEntity(new TB_ExtStudentPayLog { sSPID = "D" + Run, sPLInfo = "gone-" + Run });
+            var cookies = SignedIn();
+            HttpStatusCode status;
+            string page = Site.Get("/admin/extpay/extstudentpayloglist.aspx", cookies, out status);
+            var box = Regex.Match(page, "name=\"(rptInfo\\$ctl\\d+\\$chkSkyChoose)\"[^>]*/>(?:(?!chkSkyChoose).)*?<td>D" + Run + "</td>", RegexOptions.Singleline);
+            Assert.IsTrue(box.Success, "the new log is listed");
+            Site.Post("/admin/extpay/extstudentpayloglist.aspx", Site.Hidden(page) + "__EVENTTARGET=LnkBDelete&__EVENTARGUMENT=&" + Enc(box.Groups[1].Value) + "=on", cookies, out status);
+            var page2 = new PaginationPage { sKeyID = "iID" };
+            new TB_ExtStudentPayLogService().GetList(new TB_ExtStudentPayLog { sSPID = "D" + Run }, ref page2);
+            Assert.AreEqual(0, page2.dt.Rows.Count);
+        }
+    }
+}
