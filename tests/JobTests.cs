@@ -86,7 +86,7 @@ namespace LanviRen.Tests
             Submit(cookies, "/admin/extjob/extjobcompanymanager.aspx", "txtCName=" + id + "&drpActive=1&btnSubmit=x");
             string html = Submit(cookies, "/admin/extjob/extjobofferssearchmanager.aspx?id=" + offerID, "btnSubmit=x");
             StringAssert.Contains("投递简历成功", html);
-            Assert.AreEqual("admin", Scalar("SELECT sUserID FROM TB_ExtWorkIntent WHERE iJID=CAST(@v AS int)", offerID));
+            Assert.AreEqual("1", Convert.ToString(Scalar("SELECT count(*) FROM TB_ExtWorkIntent WHERE iJID=CAST(@v AS int) AND sUserID='admin'", offerID)));
         }
 
         [Test]

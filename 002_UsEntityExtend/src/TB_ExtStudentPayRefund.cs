@@ -45,6 +45,14 @@ namespace Us.Entity.Extend
         /// 信息创建人
         /// </summary>
         public string sCreateBy { get; set; }
+        /// <summary>
+        /// 退费金额
+        /// </summary>
+        public string sRefundMoney { get; set; }
+        /// <summary>
+        /// 退费说明
+        /// </summary>
+        public string sRefundInfo { get; set; }
 
         public TB_ExtStudentPayRefund() { }
     }

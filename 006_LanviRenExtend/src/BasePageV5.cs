@@ -1159,6 +1159,7 @@ namespace LanviRen.Extend
             uSetTemp.Landscape = true;
             uSetTemp.iReapterRow = 3;
             uSetTemp.bIsPrintPage = true;
+            UsPageDefaultExcel(ref pDefault);
             Session["strCurrViewName"] = ViewState["strCurrViewName"];
             
             return uSetTemp;
