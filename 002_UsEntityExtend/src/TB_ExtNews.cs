@@ -38,6 +38,19 @@ namespace Us.Entity.Extend
         /// </summary>
         public string sUpdateBy { get; set; }
 
+        /// <summary>
+        /// 副标题
+        /// </summary>
+        public string sNCTitle { get; set; }
+        /// <summary>
+        /// 链接地址
+        /// </summary>
+        public string sNAddr { get; set; }
+        /// <summary>
+        /// 新闻内容
+        /// </summary>
+        public string sNInfo { get; set; }
+
         public TB_ExtNews() { }
     }
 }

@@ -407,7 +407,7 @@ namespace Us.FrameWork
                 return new string[0];
             }
             System.Collections.Generic.List<string> lKeys = new System.Collections.Generic.List<string>();
-            foreach (string s in sKey.Split(new char[] { ',', '|', '$' }))
+            foreach (string s in sKey.Split(new char[] { ',', '|', '$', '^' }))
             {
                 string sItem = s.Trim().Trim('\'');
                 if (sItem.Length > 0)
