@@ -54,6 +54,36 @@ namespace LanviRen.Tests
         }
 
         [Test]
+        public void ListExportSendsTheListedRowsAsAWorkbook()
+        {
+            string run = Guid.NewGuid().ToString("N").Substring(0, 6);
+            new DbTools().AddByEntity(new TB_ExtBookShelf { sSID = run, sSName = "export-" + run, sSUser = "王老师" });
+            CookieContainer cookies = SignedIn();
+            HttpStatusCode status;
+            string list = Site.Get("/admin/extbook/extbookshelflist.aspx", cookies, out status);
+            var request = (HttpWebRequest)WebRequest.Create(Site.Url + "/admin/extbook/extbookshelflist.aspx");
+            request.CookieContainer = cookies;
+            request.Method = "POST";
+            request.ContentType = "application/x-www-form-urlencoded";
+            byte[] body = System.Text.Encoding.UTF8.GetBytes(Site.Hidden(list) + "__EVENTTARGET=LnkBExcel&__EVENTARGUMENT=");
+            using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
+            using (var response = (HttpWebResponse)request.GetResponse())
+            using (var file = new MemoryStream())
+            {
+                Assert.AreEqual("application/vnd.ms-excel", response.ContentType);
+                response.GetResponseStream().CopyTo(file);
+                file.Position = 0;
+                var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(file).GetSheetAt(0);
+                Assert.AreEqual("书架名称", sheet.GetRow(0).GetCell(1).StringCellValue);
+                bool found = false;
+                for (int r = 1; r <= sheet.LastRowNum; r++)
+                    if (sheet.GetRow(r).GetCell(1).StringCellValue == "export-" + run)
+                        found = sheet.GetRow(r).GetCell(2).StringCellValue == "王老师";
+                Assert.IsTrue(found, "the added shelf with its keeper is in the workbook");
+            }
+        }
+
+        [Test]
         public void WordHelperWritesADocumentThatNpoiReadsBack()
         {
             var word = new LanviRen.Extend.AsposeWordApp();

@@ -38,10 +38,6 @@ namespace Us.Entity.Extend
         /// </summary>
         public string sEPISOK { get; set; }
         /// <summary>
-        /// 试卷编号
-        /// </summary>
-        public string sEPPID { get; set; }
-        /// <summary>
         /// 试卷名称
         /// </summary>
         public string sEPName { get; set; }

@@ -109,6 +109,22 @@ namespace Us.FrameWork
                 }
             }
             int iHeadRow = iRow;
+            // 字段名可不带类型字母（SName 对应列 sSName）
+            for (int i = 0; i < vValueKeys.Length; i++)
+            {
+                if (!dt.Columns.Contains(vValueKeys[i]))
+                {
+                    foreach (DataColumn dc in dt.Columns)
+                    {
+                        if (dc.ColumnName.Length > 1 && string.Equals(dc.ColumnName.Substring(1), vValueKeys[i], StringComparison.OrdinalIgnoreCase))
+                        {
+                            vValueKeys[i] = dc.ColumnName;
+                            break;
+                        }
+                    }
+                }
+            }
+
             //数据
             int iCount = 0;
             foreach (DataRow dr in dt.Rows)

@@ -54,3 +54,20 @@ ALTER TABLE TB_Score_Bak ADD COLUMN IF NOT EXISTS iScore_Total numeric(18,4);
 ALTER TABLE TB_Score_Bak ADD COLUMN IF NOT EXISTS iScore_Plus numeric(18,4);
 ALTER TABLE TB_Score_Bak ADD COLUMN IF NOT EXISTS iScore_Bak numeric(18,4);
 ALTER TABLE TB_Score_Bak ADD COLUMN IF NOT EXISTS iScore_Low numeric(18,4);
+
+-- Org/user tree selects (admin/basic/usertreeselectarmy, usertreeselectbd, usertreeselectbjgj: TB_UserInfoService
+-- GetUserTreeJSSelect2017/2020/2020B) read departments and users as SYSDeptInfo / SYSUserInfo (nOrder orders them and,
+-- plus 10000, numbers the user nodes); usertreeselectarmy finds the signed-in user's department through
+-- tb_userinfo.department/userid joined to tb_departmentinfo.deptid/deptname.
+CREATE OR REPLACE VIEW SYSDeptInfo AS
+SELECT d.iID, d.sDeptID, d.sDeptName, coalesce(d.sParentDeptID, '0') AS sDeptParentID,
+       coalesce(d.sIsDel, '0') AS sDeptDel, coalesce(d.iShowID, 0) AS nOrder
+  FROM TB_Department d;
+CREATE OR REPLACE VIEW SYSUserInfo AS
+SELECT u.iID, u.sUserID, u.sLoginID, u.sUserName, u.sDeptID, u.sPostID AS sPostType,
+       coalesce(u.sIsDel, '0') AS sUserDel, u.iID AS nOrder
+  FROM TB_UserInfo u;
+CREATE OR REPLACE VIEW tb_departmentinfo AS
+SELECT d.sDeptID AS deptid, d.sDeptName AS deptname FROM TB_Department d;
+ALTER TABLE TB_UserInfo ADD COLUMN IF NOT EXISTS userid text GENERATED ALWAYS AS (sUserID) STORED;
+ALTER TABLE TB_UserInfo ADD COLUMN IF NOT EXISTS department text GENERATED ALWAYS AS (sDeptID) STORED;

@@ -54,3 +54,20 @@ CREATE OR REPLACE VIEW TB_ExtData AS
 -- collected questions with the question's title.
 CREATE OR REPLACE VIEW TB_ExtExamCollection_view AS
     SELECT c.*, d.sDTitle FROM TB_ExtExamCollection c LEFT JOIN TB_ExtExamData d ON d.sDID = c.sDID;
+
+-- vip/exam/index: a course (sCTType='0') is listed under the heading (sCTType='1') whose sCTID its 编码父 holds
+-- (dtAll.Select("编码父='..'")); the service names sCTID 编码 and sCTName 名称.
+ALTER TABLE TB_ExtExamCourseType ADD COLUMN IF NOT EXISTS 编码父 text;
+
+-- TB_ExtExamScoreItemService.GetExamPaperDataOne (vip/exam/examerrormanager): the score columns it filters and sorts on
+ALTER TABLE TB_ExtExamScore ADD COLUMN IF NOT EXISTS sEEPSDID text, ADD COLUMN IF NOT EXISTS sEEPUserID text,
+    ADD COLUMN IF NOT EXISTS dCreateTime timestamp;
+
+-- Auto numbers (SkyAutoIDGetSet: BDefID 'SkyAutoID', prefix BAlias, next number BMeMo) of the exam managers: course
+-- type, sort, question, paper, paper question type, plan and score; without a row the new code is empty and the
+-- pages that look a row up by it (index's course links, the plan and score of an attempt) find nothing.
+INSERT INTO TB_BasicValueSet (BDefID, BValue, BAlias, BMeMo)
+SELECT 'SkyAutoID', v.BValue, v.BAlias, 1
+FROM (VALUES ('TB_ExtExamCourseType', 'CT'), ('DT', 'DT'), ('ExtEDataCode', 'ED'), ('TB_ExtExamPaper', 'EP'),
+             ('TYPExamPaperType', 'PT'), ('TBEPlan', 'PL'), ('EESID', 'ES')) AS v(BValue, BAlias)
+WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' AND b.BValue = v.BValue);

@@ -117,7 +117,7 @@ namespace Us.BLL.Extend.extcourse
             sSQL += "exec usp_Ext_Get" + entity.GetType().Name + "PageList";
             sSQL += "";
             // 搜索创建
-            sSQL = " where sC_DID in (select sC_DID from SkyAttendance where getdate() between SA_StartDate and SA_EndDate)";
+            sSQL = "select * from view_SkyClassCourse where sC_DID in (select sC_DID from SkyAttendance where getdate() between SA_StartDate and SA_EndDate)";
             if (!string.IsNullOrEmpty(entity.sSkyTID))
             {
                 sSearch = sSearch + " and sT_ID = '" + SqlSafe(entity.sSkyTID) + "' ";
@@ -151,7 +151,7 @@ namespace Us.BLL.Extend.extcourse
             // 索引初始化及排序
             SkySortInit(ref pPage);
             // 排序条件
-            sSearch += " order by " + pPage.sKeyID + "," + pPage.sOrder;
+            sSearch += " order by " + pPage.sKeyID + " " + pPage.sOrder;
             // 组合搜索条件
             sSQL += sSearch;
             pPage.sSQL = sSQL;
@@ -195,7 +195,7 @@ namespace Us.BLL.Extend.extcourse
             sSQL += "exec usp_Ext_Get" + objType.GetType().Name + "PageList";
             sSQL += "";
             // 搜索创建
-            sSQL = " where 1=1";
+            sSQL = "select SkyStudent.* from view_SkyStudent SkyStudent where 1=1";
             if (objType.sSkyDID != "")
             {
                 sSearch = sSearch + " and SkyStudent.sD_ID = '" + SqlSafe(objType.sSkyDID) + "' ";
@@ -258,14 +258,14 @@ namespace Us.BLL.Extend.extcourse
             sSQL += "exec usp_Ext_Get" + entity.GetType().Name + "PageList";
             sSQL += "";
             // 搜索创建
-            sSQL = @" where SC_ID in (select SkyDepartCourse.SC_ID from  SkyDepartCourse where SkyDepartCourse.sDC_SourceType='SkyCourse' )";
+            sSQL = @"select * from (select d.*, s.sUserName, s.sSkyCID as SC_ID, d.sSAD_SkyDepartCourseID as SA_SkyDepartCourseID from SkyCourseAttendanceDetail d left join SkyStudent s on s.iID::text = d.sS_ID) t where SC_ID in (select SkyDepartCourse.SC_ID from  SkyDepartCourse where SkyDepartCourse.sDC_SourceType='SkyCourse' )";
             if (!string.IsNullOrEmpty(entity.sSkyDepartCourseID))
             {
                 sSearch = sSearch + " and SA_SkyDepartCourseID = '" + SqlSafe(entity.sSkyDepartCourseID) + "' ";
             }
             if (!string.IsNullOrEmpty(entity.sAttID))
             {
-                sSearch = sSearch + " and sSAD_Attend = '" + SqlSafe(entity.sAttID) + "' ";
+                sSearch = sSearch + " and sSAD_AttID = '" + SqlSafe(entity.sAttID) + "' ";
             }
             sSearch += "and sSAD_Delete = '34' ";
             // 组合搜索条件
@@ -453,7 +453,7 @@ namespace Us.BLL.Extend.extcourse
             sSQL += "exec usp_Ext_Get" + entity.GetType().Name + "PageList";
             sSQL += "";
             // 搜索创建
-            sSQL = @" where SkyDepartCourse.sC_DID not in (select sC_DID from view_SkyCourseAttendance where sSA_Type = '申请考勤'  ) and SkyDepartCourse.sDC_SourceType='SkyCourse' ";
+            sSQL = @"select view_SkyClassCourse.* from view_SkyClassCourse join SkyDepartCourse on SkyDepartCourse.sC_DID = view_SkyClassCourse.sC_DID where SkyDepartCourse.sC_DID not in (select sC_DID from view_SkyCourseAttendance where sSA_Type = '申请考勤'  ) and SkyDepartCourse.sDC_SourceType='SkyCourse' ";
             if (!string.IsNullOrEmpty(entity.sSkyTID))
             {
                 sSearch = sSearch + " and sT_ID = '" + SqlSafe(entity.sSkyTID) + "' ";
@@ -494,7 +494,7 @@ namespace Us.BLL.Extend.extcourse
             // 索引初始化及排序
             SkySortInit(ref pPage);
             // 排序条件
-            sSearch += " order by " + pPage.sKeyID + "," + pPage.sOrder;
+            sSearch += " order by " + pPage.sKeyID + " " + pPage.sOrder;
             // 组合搜索条件
             sSQL += sSearch;
             pPage.sSQL = sSQL;

@@ -211,7 +211,7 @@ namespace Us.BLL.Extend.extcourse
 
             DataTable dtOut = new DataTable();
             // sSkyPID is compared as text, so '100' falls below '17' while '2' does not.
-            sSQLTB = " SELECT *  FROM [TB_ExtCoursePlan]  where sIP!='del' and  sSkyPID<'17' group by [sSkyPID],[sSkyCID],[sSkyPTName]";
+            sSQLTB = " SELECT [sSkyPID],[sSkyCID],[sSkyPTName],[sSkyPType]  FROM [TB_ExtCoursePlan]  where sIP!='del' and  sSkyPID<'17' group by [sSkyPID],[sSkyCID],[sSkyPTName],[sSkyPType]";
             res.ExecuteSQL(sSQLTB, ref dtOut);
 
 

@@ -104,9 +104,9 @@ namespace Us.BLL.Extend.extexam
         {
             DataTable dt = new DataTable();
             sIDList = sIDList.Trim(',');
-            sSQL = @" select * 
+            sSQL = @" select d.iID ID,d.sTID tid,'CRPPTID' sPaperID,'CRPTID' sPaperTypeID,d.sDID did,d.sDGrade dGrade,d.sDTitle DTitle,d.sEPTID 
                         from TB_ExtExamData d
-                        left join TB_ExtExamCourseType dt on d.sTID=dt.sCTID and dt.sCTType='1' and dt.Enable=1 ";
+                        left join TB_ExtExamCourseType dt on d.sTID=dt.sCTID and dt.sCTType='1' and dt.Enable=1 where d.iID in (CRDIDList) ";
             sSQL = sSQL
                    .Replace("CRPPTID", SqlSafe(EPID))
                    .Replace("CRPTID", SqlSafe(EPTID))
@@ -123,9 +123,9 @@ namespace Us.BLL.Extend.extexam
         public DataTable GetExamDataByIDList(string EPID, string EPTID)
         {
             DataTable dt = new DataTable();
-            sSQL = @" select * 
-                        from TB_ExtExamData d
-                        left join TB_ExtExamCourseType dt on d.sTID=dt.sCTID and dt.sCTType='1' and dt.Enable=1 ";
+            sSQL = @" select d.iID ID,i.sTID tid,i.sEPID sPaperID,i.sEPTID sPaperTypeID,d.sDID did,d.sDGrade dGrade,d.sDTitle DTitle,d.sEPTID 
+                        from TB_ExtExamPaperTypeItem i join TB_ExtExamData d on d.sDID=i.sDID
+                        left join TB_ExtExamCourseType dt on d.sTID=dt.sCTID and dt.sCTType='1' and dt.Enable=1 where i.sEPID='CRPPTID' and i.sEPTID='CRPTID' order by i.iShowID ";
             sSQL = sSQL
                    .Replace("CRPPTID", SqlSafe(EPID))
                    .Replace("CRPTID", SqlSafe(EPTID));

@@ -12,7 +12,7 @@ namespace Us.BLL.Extend.extexam
         public int GetList(TB_ExtExamScore entity, ref PaginationPage pPage)
         {
             int i = 0;
-            sSQL = @"Select epp1.sExamName sEEPIDName,dbo.UsToolsGetExamType(epp1.iExamType)iEEPType1Name,dbo.F_GetListForExamScore(ees.sEEPID)iEEPStateName,ees.* FROM TB_ExtExamScore ees
+            sSQL = @"Select epp1.sExamName sEEPIDName,dbo.UsToolsGetExamType(epp1.iExamType)iEEPType1Name,dbo.F_GetListForExamScore(ees.sEEPID)iEEPStateName,ees.sEppState sState,ees.sEETCount sTeatCount,ees.sEPScore sScoreAll,ees.sEESID sExamInfoID,ees.sEPLong sETLimit,ees.iEppTime sNextTime,ees.* FROM TB_ExtExamScore ees
 LEFT JOIN dbo.TB_ExtExamPager epp ON ees.sEEPIID=epp.sEPID
 LEFT JOIN dbo.TB_ExtExamPager epp1 ON substring(epp.sEPReturnEppID,2,CHARINDEX('$',epp.sEPReturnEppID,2)-2)=epp1.sEPID where 1=1";
             //默认查询条件
@@ -26,7 +26,7 @@ LEFT JOIN dbo.TB_ExtExamPager epp1 ON substring(epp.sEPReturnEppID,2,CHARINDEX('
             }
             if (string.IsNullOrEmpty(entity.sEppID) == false)
             {
-                sSearch += " And  ees.sEEPID like '%" + SafeSql(entity.sEppID) + "%'";
+                sSearch += " And  ees.sEppID like '%" + SafeSql(entity.sEppID) + "%'";
             }
             if (string.IsNullOrEmpty(entity.sEppUserID) == false)
             {

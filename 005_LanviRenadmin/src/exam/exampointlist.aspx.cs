@@ -33,7 +33,7 @@ namespace LanviRen.admin.exam
                 // their siblings, so only one group stays visible.
                 strb.Append("$('#" + dt.Rows[i]["LevelId"].ToString().ToLower() + "').click(function(){ var sort = $(this).find('option:selected').val(); $('.'+sort).show();  $('.'+sort).siblings().hide(); 	}); ");
             }
-            strb.Append("});");
+            strb.Append("});</script>");
             return strb.ToString();
         }
     }

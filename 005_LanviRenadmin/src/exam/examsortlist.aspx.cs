@@ -38,7 +38,7 @@ namespace LanviRen.admin.exam
                 // #leveltitle.
                 strb.Append("$('#" + dt.Rows[i]["SortId"].ToString().ToLower() + "').click(function(){ var sort = $(this).find('option:selected').val(); $('.'+sort).show();  $('.' + sort).siblings().hide(); $('#leveltitle').show(); }); \n");
             }
-            strb.Append("});");
+            strb.Append("});</script>");
             return strb.ToString();
         }
     }

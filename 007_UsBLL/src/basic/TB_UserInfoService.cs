@@ -794,11 +794,11 @@ namespace Us.BLL.basic
             {
                 sss = SqlSafe(sss).Replace(",", "','");
                 sss = "'" + sss + "'";
-                m = "and sDeptID in (" + sss + ")";
+                m = "sDeptID in (" + sss + ")";
             }
             else
             {
-                m = "and sDeptID='qxdept'";
+                m = "sDeptID='qxdept'";
             }
 
 

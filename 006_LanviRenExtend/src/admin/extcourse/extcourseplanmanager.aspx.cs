@@ -137,7 +137,7 @@ namespace LanviRen.Extend.admin.extcourse
             long.TryParse(sqlEntity.sSkyPID, out lSkyPID);
             // Every existing plan row of this programme gets istatus=1 before the new rows are
             // added. A non-numeric programme ID leaves lSkyPID at 0.
-            sSQL = "update tb_extcourseplan set istatus=1,dupdatetime=getdate() where spid=" + lSkyPID + " ";
+            sSQL = "update tb_extcourseplan set istatus=1,dupdatetime=getdate() where sSkyPID='" + lSkyPID + "' ";
             bll.dbTools.ExecuteSQL(sSQL);
 
             foreach (RepeaterItem irep in rptInfo.Items)

@@ -1,0 +1,91 @@
+using System;
+using System.Net;
+using NUnit.Framework;
+using Us.BLL.Extend.extcourse;
+using Us.Entity.Extend;
+using Us.FrameWork;
+
+namespace LanviRen.Tests
+{
+    /// <summary>Course attendance (class course lists, sitting form) and course plan screens of admin/extcourse.</summary>
+    public class Course2Tests
+    {
+        static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
+        static readonly SkyCourseAttendanceService Service = new SkyCourseAttendanceService();
+
+        static CookieContainer SignedIn()
+        {
+            var cookies = new CookieContainer();
+            HttpStatusCode status;
+            string page = Site.Get("/admin/default.aspx", cookies, out status);
+            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
+            return cookies;
+        }
+
+        static void Sql(string sql) { Assert.AreEqual(0, Service.res.ExecuteSQL(sql)); }
+
+        static void ClassCourse(string dc, string term, string name)
+        {
+            Sql("insert into SkyClassCourse (sSkyDepartCourseID, sSkyTID, sSkyCID, sCourseName) values ('" + dc + "', '" + term + "', 'C" + Run + "', '" + name + "')");
+            Sql("insert into SkyDepartCourse (sC_DID, sC_ID, CC_ID, sDC_SourceType) values ('" + dc + "', 'C" + Run + "', 'K" + Run + "', 'SkyCourse')");
+        }
+
+        [Test]
+        public void AttendanceFormInitialisesTheClassThenSavesALeave()
+        {
+            int entry = new Random().Next(100000, 2000000000);
+            Sql("insert into TB_ExtSkyDepartCourseEntry (iID, iSkyCID) values (" + entry + ", 'C" + Run + "')");
+            Sql("insert into SkyDepartCourse (sC_DID, sC_ID, CC_ID, sDC_SourceType) values ('C" + Run + "', 'C" + Run + "', 'K" + Run + "', 'SkyCourse')");
+            Sql("insert into SkyStudent (sUserID, sUserName, sSkyCID, sC_ID) values ('a" + Run + "', 'A', 'C" + Run + "', 'C" + Run + "'), ('b" + Run + "', 'B', 'C" + Run + "', 'C" + Run + "')");
+            var cookies = SignedIn();
+            HttpStatusCode status;
+            string path = "/admin/extcourse/courseattendancemanager.aspx?sid=" + entry;
+            string page = Site.Get(path, cookies, out status);
+            string fields = "&txtSkyCID=C" + Run + "&txtSkyDepartCourseID=" + entry + "&txtAttID=S" + Run;
+            page = Site.Post(path, Site.Hidden(page) + "btnInit=x" + fields, cookies, out status);
+            StringAssert.Contains("初始化成功", page);
+            StringAssert.Contains("a" + Run, page);
+            StringAssert.Contains("b" + Run, page);
+            page = Site.Post(path, Site.Hidden(page) + "btnSave=x" + fields + "&rptInfo%24ctl01%24ddlAtten=901&rptInfo%24ctl01%24tbRemark=ill", cookies, out status);
+            StringAssert.Contains("数据保存成功", page);
+            Assert.AreEqual("1", Service.res.ExecuteSQLScalar("select count(*) from SkyCourseAttendanceDetail where sSAD_AttID = 'S" + Run + "' and sSAD_Attend = '901' and sSAD_Remark = 'ill'"));
+        }
+
+        [Test]
+        public void AttendanceCourseListHoldsOnlyCoursesInAnOpenPeriod()
+        {
+            ClassCourse("O" + Run, "T" + Run, "open-" + Run);
+            ClassCourse("P" + Run, "T" + Run, "past-" + Run);
+            Sql("insert into SkyAttendance (sC_DID, SA_StartDate, SA_EndDate) values ('O" + Run + "', getdate() - 1, getdate() + 1), ('P" + Run + "', getdate() - 9, getdate() - 5)");
+            var page = new PaginationPage { sKeyID = "iID", sOrder = "desc" };
+            Assert.AreEqual(0, new SkyCourseAttendanceService().GetCourseList(new SkyClassCourse { sSkyTID = "T" + Run }, ref page));
+            Assert.AreEqual(1, page.dt.Rows.Count);
+            Assert.AreEqual("open-" + Run, page.dt.Rows[0]["sCourseName"].ToString());
+        }
+
+        [Test]
+        public void AttendanceSearchLeavesOutCoursesWithAnAppliedSitting()
+        {
+            ClassCourse("A" + Run, "U" + Run, "applied-" + Run);
+            ClassCourse("F" + Run, "U" + Run, "free-" + Run);
+            Assert.AreEqual(0, Service.AddByEntity(new SkyCourseAttendance { sSATtile = "t" + Run, sSAType = "申请考勤", sSkyDepartCourseID = "A" + Run }));
+            var page = new PaginationPage { sKeyID = "iID", sOrder = "desc" };
+            Assert.AreEqual(0, new SkyCourseAttendanceService().GetAttendanceDetailSearchList(new SkyClassCourse { sSkyTID = "U" + Run }, ref page));
+            Assert.AreEqual(1, page.dt.Rows.Count);
+            Assert.AreEqual("free-" + Run, page.dt.Rows[0]["sCourseName"].ToString());
+        }
+
+        [Test]
+        public void CoursePlanManagerAddsAMajor()
+        {
+            var cookies = SignedIn();
+            HttpStatusCode status;
+            string path = "/admin/extcourse/extcourseplanmanager.aspx";
+            string page = Site.Get(path, cookies, out status);
+            string id = "9" + new Random().Next(10000, 99999);
+            page = Site.Post(path, Site.Hidden(page) + "btnSubmit=x&txtSkyPID=" + id + "&txtSkyPName=major-" + Run, cookies, out status);
+            StringAssert.Contains("成功", page);
+            Assert.AreEqual("major-" + Run, Service.res.ExecuteSQLScalar("select sSkyPName from SkyProfessional where sSkyPID = '" + id + "'"));
+        }
+    }
+}
