@@ -52,6 +52,18 @@ namespace LanviRen.Tests
         }
 
         [Test]
+        public void AttendanceFormRefusesAnEmptyTitle()
+        {
+            var cookies = SignedIn();
+            HttpStatusCode status;
+            string path = "/admin/extcourse/courseattendancemanager.aspx?sid=E" + Run;
+            string page = Site.Get(path, cookies, out status);
+            page = Site.Post(path, Site.Hidden(page) + "btnSubmit=x&txtSATtile=&txtSADate=2026-01-01", cookies, out status);
+            StringAssert.Contains("不能为空", page);
+            Assert.AreEqual("0", Service.res.ExecuteSQLScalar("select count(*) from SkyCourseAttendance where sSkyDepartCourseID = 'E" + Run + "'"));
+        }
+
+        [Test]
         public void AttendanceCourseListHoldsOnlyCoursesInAnOpenPeriod()
         {
             ClassCourse("O" + Run, "T" + Run, "open-" + Run);

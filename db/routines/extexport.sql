@@ -166,3 +166,4 @@ ON CONFLICT (iID) DO NOTHING;
 -- Plan rows of a major are marked before its new rows are added (extcourseplanmanager: set istatus=1, dupdatetime).
 ALTER TABLE TB_ExtCoursePlan ADD COLUMN IF NOT EXISTS iStatus integer;
 ALTER TABLE TB_ExtCoursePlan ADD COLUMN IF NOT EXISTS dUpdateTime timestamp;
+SELECT setval(pg_get_serial_sequence('tb_dictionary', 'iid'), (SELECT max(iID) FROM TB_Dictionary));

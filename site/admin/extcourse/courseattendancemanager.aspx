@@ -4,7 +4,7 @@
 <head id="Head1" runat="server"><meta charset="utf-8" /><title>编辑教师考勤</title><asp:Literal ID="litregscript" runat="server" /></head>
 <body>
 <form id="form1" runat="server">
-<div>考勤标题 <asp:TextBox ID="txtSATtile" runat="server" /></div>
+<div>考勤标题 <asp:TextBox ID="txtSATtile" runat="server" required="required" ToolTip="考勤标题" /></div>
 <div>考勤日期 <asp:TextBox ID="txtSADate" runat="server" /></div>
 <div>考勤类型 <asp:DropDownList ID="drpSAType" runat="server"><asp:ListItem Value="申请考勤">申请考勤</asp:ListItem></asp:DropDownList></div>
 <div>应到人数 <asp:TextBox ID="txtSANumber" runat="server" /></div>

@@ -277,7 +277,7 @@ namespace LanviRen.Extend.admin.extexam
         {
             Us.BLL.Extend.extexam.TB_ExtExamPaperTypeItemService bll = new Us.BLL.Extend.extexam.TB_ExtExamPaperTypeItemService();
             Us.Entity.Extend.TB_ExtExamPaperTypeItem model = new Us.Entity.Extend.TB_ExtExamPaperTypeItem();
-            sSQL = " delete from TB_ExtExamPaperTypeItem where sPaperID='{0}' and sPaperTypeID='{1}'";
+            sSQL = " delete from TB_ExtExamPaperTypeItem where sEPID='{0}' and sEPTID='{1}'";
             sSQL = string.Format(sSQL, sPaperID.Replace("'", "''"), sPaperTypeID.Replace("'", "''"));
             bll.dbTools.ExecuteSQL(sSQL);
             //添加日志

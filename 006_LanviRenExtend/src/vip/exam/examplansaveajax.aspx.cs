@@ -86,11 +86,11 @@ namespace LanviRen.Extend.vip.exam
             }
             if (sECCType == "1")//收藏  判断是否存在这个题目
             {
-                sSQL = @"select sECCID from TB_ExtExamCollection with(nolock) where sDID='" + examCollectionEntity.sDID.Replace("'", "''") + @"' and sEppUserID='" + examCollectionEntity.sEppUserID + @"'";
+                sSQL = @"select iID from TB_ExtExamCollection with(nolock) where sDID='" + examCollectionEntity.sDID.Replace("'", "''") + @"' and sEppUserID='" + examCollectionEntity.sEppUserID + @"'";
                 string sECCID = examCollectionService.dbTools.ExecuteSQLScalar(sSQL);
                 if (!string.IsNullOrEmpty(sECCID))
                 {
-                    sSQL = @"delete from TB_ExtExamCollection where sECCID='" + sECCID.Replace("'", "''") + "'";
+                    sSQL = @"delete from TB_ExtExamCollection where iID='" + sECCID.Replace("'", "''") + "'";
                     examCollectionService.dbTools.ExecuteSQL(sSQL);
                     sTypeInfo = "收藏试题题干删除成功";
                 }
