@@ -150,11 +150,13 @@ namespace LanviRen.admin
         }
 
         /// <summary>
-        /// 软件运行检查：必须登录
+        /// 软件运行检查：必须登录，且软件须有运行授权。
+        /// 本程序没有运行授权信息（没有注册码），所以检查不通过：提示并结束页面。
         /// </summary>
         public void DorteVexIsRunGo()
         {
             skyUserisLogin();
+            UsToolMessageEnd("软件未授权");
         }
 
         /// <summary>

@@ -109,14 +109,14 @@ namespace Us.BLL.Extend.extcourse
 
             DataTable dtOut = new DataTable();
             // Grouping by name gives one node per distinct name, listed in descending order.
-            sSQLTB = " SELECT [sSkyPTName] FROM [TB_ExtSkyProfessionType] where sIP!='del' group by [sSkyPTName]  order by [sSkyPTName] desc ";
+            sSQLTB = " SELECT [sSkyPTName],max([sSkyPType]) as [sSkyPType] FROM [TB_ExtSkyProfessionType] where sIP!='del' group by [sSkyPTName]  order by [sSkyPTName] desc ";
             res.ExecuteSQL(sSQLTB, ref dtOut);
 
 
             string strEnter = "\r\n";
             out_string = "<div id=\"container\" class=\"ztree\">" + strEnter;
             out_string = out_string + " <ul id=\"treeOne\" class=\"ztree\">" + strEnter;
-            string out_nodes = "<li id='|sID|'  onclick='menu_click(\"|sType|\",\"tj\",\"list.aspx\",event)' >|sName|";
+            string out_nodes = "<li id='{0}'  onclick='menu_click(\"{4}\",\"tj\",\"list.aspx\",event)' >{2}{3}";
             string sSkyPIDOld = "";
             //处理节点
             string out_childs = "";
@@ -218,7 +218,7 @@ namespace Us.BLL.Extend.extcourse
             string strEnter = "\r\n";
             out_string = "<div id=\"container\" class=\"ztree\">" + strEnter;
             out_string = out_string + " <ul id=\"treeOne\" class=\"ztree\">" + strEnter;
-            string out_nodes = "<li id='|sID|'  onclick='menu_click(\"|sType|\",\"tj\",\"list.aspx\",event)' >|sName|";
+            string out_nodes = "<li id='{0}'  onclick='menu_click(\"{4}\",\"tj\",\"list.aspx\",event)' >{2}{3}";
             string sSkyPIDOld = "";
             //处理节点
             string out_childs = "";

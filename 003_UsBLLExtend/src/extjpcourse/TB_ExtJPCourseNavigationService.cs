@@ -190,7 +190,7 @@ namespace Us.BLL.Extend.extjpcourse
                 sUl = @" <ul role='menu'  >  ";
             }
             sRet += sUl;
-            string sLi2Base = @" <li id='##sID'  > <a href='#12' onclick=`##changeTP('##sID','##p#p###ul2UL', '##channel#','##linkPath#','##p#p1#');` adress='/####/default.aspx?sID=##sID#p#p6#' parentname2='0' > <span class='icon ##channelFirst '></span>  ##nou##sName </a> ##li###lasttTagBig<ul id='##p#p###ul2UL' class='dropdown-menu' role='menu' style='display?:none;margin?:10px;-webkit-border-radius:0px !important;-moz-border-radius:0px !important;border-radius:4px !important;box-shadow:0px 0px 0px rgba(0, 0, 0, 0.2) !important;-webkit-box-shadow:0px 0px 0px rgba(0, 0, 0, 0.2) !important;' role='menu' aria-labelledby='##p#p3'><div style='width:##big#x;height:120px; padding:10px 0px 15px 30px;'> ##lasttTag</div></ul></li> ##bigTag ";
+            string sLi2Base = @" <li id='{0}'  > <a href='#12' onclick=`##changeTP('{0}','##p#p###ul2UL', '##channel#','##linkPath#','##p#p1#');` adress='/####/default.aspx?sID={0}#p#p6#' parentname2='0' > <span class='icon ##channelFirst '></span>  {6}{2} </a> {5}###lasttTagBig<ul id='##p#p###ul2UL' class='dropdown-menu' role='menu' style='display?:none;margin?:10px;-webkit-border-radius:0px !important;-moz-border-radius:0px !important;border-radius:4px !important;box-shadow:0px 0px 0px rgba(0, 0, 0, 0.2) !important;-webkit-box-shadow:0px 0px 0px rgba(0, 0, 0, 0.2) !important;' role='menu' aria-labelledby='##p#p3'><div style='width:##big#x;height:120px; padding:10px 0px 15px 30px;'> ##lasttTag</div></ul></li> ##bigTag ";
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 DataRow dr = dt.Rows[i];
@@ -367,7 +367,7 @@ namespace Us.BLL.Extend.extjpcourse
 
             sRet += channelSSL1;
             
-            string sLi2Base = @" <li id='##sID'  > <a href='#12' onclick=`##changeTP('##sID','##p#p###ul2UL', '##channel#','##linkPath#','##p#p1#');` adress='/####/default.aspx?sID=##sID#p#p6#' parentname2='0' > <span class='icon ##channelFirst '></span>  ##nou##sName</a> ##li###lasttTagBig<ul id='##p#p###ul2UL' class='dropdown-menu' role='menu' style='display?:none;margin?:10px;-webkit-border-radius:0px !important;-moz-border-radius:0px !important;border-radius:4px !important;box-shadow:0px 0px 0px rgba(0, 0, 0, 0.2) !important;-webkit-box-shadow:0px 0px 0px rgba(0, 0, 0, 0.2) !important;' role='menu' aria-labelledby='##p#p3'><div style='width:##big#x;height:120px; padding:10px 0px 15px 30px;'> ##lasttTag</div></ul></li> ##bigTag ";
+            string sLi2Base = @" <li id='{0}'  > <a href='#12' onclick=`##changeTP('{0}','##p#p###ul2UL', '##channel#','##linkPath#','##p#p1#');` adress='/####/default.aspx?sID={0}#p#p6#' parentname2='0' > <span class='icon ##channelFirst '></span>  {6}{2}</a> {5}###lasttTagBig<ul id='##p#p###ul2UL' class='dropdown-menu' role='menu' style='display?:none;margin?:10px;-webkit-border-radius:0px !important;-moz-border-radius:0px !important;border-radius:4px !important;box-shadow:0px 0px 0px rgba(0, 0, 0, 0.2) !important;-webkit-box-shadow:0px 0px 0px rgba(0, 0, 0, 0.2) !important;' role='menu' aria-labelledby='##p#p3'><div style='width:##big#x;height:120px; padding:10px 0px 15px 30px;'> ##lasttTag</div></ul></li> ##bigTag ";
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 DataRow dr = dt.Rows[i];

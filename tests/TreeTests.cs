@@ -1,0 +1,79 @@
+using System;
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Net;
+using NUnit.Framework;
+using Us.FrameWork;
+
+namespace LanviRen.Tests
+{
+    /// <summary>The tree pages of course plans (extcourse) and course navigation (extjpcourse) show the names of their nodes.</summary>
+    public class TreeTests
+    {
+        static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
+
+        static CookieContainer SignedIn()
+        {
+            var cookies = new CookieContainer();
+            HttpStatusCode status;
+            string page = Site.Get("/admin/default.aspx", cookies, out status);
+            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
+            return cookies;
+        }
+
+        static void Sql(string sql, params string[] values)
+        {
+            var para = new DbParameter[values.Length];
+            for (int i = 0; i < values.Length; i++) para[i] = new SqlParameter("@p" + i, values[i]);
+            new DbTools().ExecuteSQL(sql, para);
+        }
+
+        static string Page(string path)
+        {
+            HttpStatusCode status;
+            string html = Site.Get(path, SignedIn(), out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, html);
+            return html;
+        }
+
+        [Test]
+        public void ProfessionTreeShowsEachProfessionNameWithItsListLink()
+        {
+            Sql("insert into TB_ExtSkyProfessionType (sSkyPtID, sSkyPType, sSkyPName, sSkyPTName, sIP) values (@p0, @p1, @p2, @p3, 'x'), (@p4, @p1, @p2, @p5, 'x')",
+                "P" + Run, "T" + Run, "n", "网络" + Run, "Q" + Run, "数控" + Run);
+            string html = Page("/admin/extcourse/extcourseplantree.aspx");
+            StringAssert.Contains(">网络" + Run + "&nbsp;[ ]", html);
+            StringAssert.Contains(">数控" + Run + "&nbsp;[ ]", html);
+            StringAssert.Contains("menu_click(\"&sSkyPTName=网络" + Run + "&sType=", html);
+        }
+
+        [Test]
+        public void ClassTreeShowsThePlanNodeAndLinksTheFirstToTheCourseList()
+        {
+            Sql("insert into TB_ExtCoursePlan (sSkyPID, sSkyCID, sSkyPTName, sSkyPType, sIP) values ('01', @p0, @p1, @p2, 'x')", "C" + Run, "网络" + Run, "T" + Run);
+            string html = Page("/admin/extcourse/courseclasstree.aspx");
+            StringAssert.Contains("<li id='C" + Run + "'  onclick='menu_click(\"&sSkyCID=C" + Run + "&sType=01&sSkyPTName=网络" + Run, html);
+        }
+
+        [Test]
+        public void NavigationSortTreeShowsTheNavigationNames()
+        {
+            Sql("insert into TB_ExtJPCourseNavigation (sNID, sNName, sIsShow, sCourseID, sIsDel) values (@p0, @p1, '1', @p2, '0'), (@p3, @p4, '2', @p2, '0')",
+                "N" + Run, "简介" + Run, "J" + Run, "M" + Run, "大纲" + Run);
+            string html = Page("/admin/extjpcourse/extjpcoursenavigationsorttree.aspx?PCourseID=J" + Run);
+            StringAssert.Contains("<li id='N" + Run + "'", html);
+            StringAssert.Contains("简介" + Run + "<span class='glyphicon glyphicon-eye-open'", html);
+            StringAssert.Contains("大纲" + Run + "<span class='glyphicon glyphicon-eye-close'", html);
+        }
+
+        [Test]
+        public void NavigationSelectTreeMarksTheCurrentNode()
+        {
+            Sql("insert into TB_ExtJPCourseNavigation (sNID, sNName, sIsShow, sCourseID, sIsDel) values (@p0, @p1, '0', @p2, '0'), (@p3, @p4, '0', @p2, '0')",
+                "S" + Run, "选中" + Run, "K" + Run, "U" + Run, "其他" + Run);
+            string html = Page("/admin/extjpcourse/extjpcoursenavigationsorttreeselect.aspx?PCourseID=K" + Run + "&curID=S" + Run);
+            StringAssert.Contains(" sstyle!!display!%选中" + Run, html);
+            StringAssert.Contains("style='display:'' '其他" + Run, html);
+        }
+    }
+}
