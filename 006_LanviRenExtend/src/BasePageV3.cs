@@ -26,7 +26,7 @@ namespace LanviRen.Extend
         /// <summary>
         /// 下拉框默认（请选择）项的文字
         /// </summary>
-        public string sHTMLSelect = "请选择...";
+        public string sHTMLSelect = "--请选择--";
 
         /// <summary>
         /// ViewState 键：列表查询语句

@@ -45,9 +45,8 @@ SELECT d.iID, d.sBPID AS BPID,
   FROM TB_ExtBookPurchaseDetail d
  WHERE coalesce(d.sIsDel, '0') <> '1';
 
--- extbookpurchaseautomanager sums BookALLPrice and BCount of the purchase lines
-ALTER TABLE TB_ExtBookPurchaseDetail ADD COLUMN IF NOT EXISTS BookALLPrice numeric(18,2);
-ALTER TABLE TB_ExtBookPurchaseDetail ADD COLUMN IF NOT EXISTS BCount integer;
+-- extbookpurchaseautomanager sums the lines with sIsDel = 0; extbookpurchasedetailmanager adds them without sIsDel
+ALTER TABLE TB_ExtBookPurchaseDetail ALTER COLUMN sIsDel SET DEFAULT '0';
 -- extbookpurchaseautomanager lists the lines with SupplyNum + EndNum AS iBeforeNum
 ALTER TABLE TB_ExtBookPurchaseDetail ADD COLUMN IF NOT EXISTS SupplyNum integer;
 ALTER TABLE TB_ExtBookPurchaseDetail ADD COLUMN IF NOT EXISTS EndNum integer;

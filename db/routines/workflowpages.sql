@@ -80,7 +80,7 @@ CREATE OR REPLACE VIEW ST_SignUpType AS
     SELECT sSUTID, sSUTName, sIsEnable AS SC_Flag FROM TB_ExtSignUpType;
 
 -- Auto numbers (BasePageV5.SkyAutoIDGet/Set, SkyAutoIDGetSet: BDefID 'SkyAutoID', prefix BAlias, next number BMeMo)
--- of the flow, step, message template and sign-up type managers: without a row the new code is empty.
+-- of the flow, step, message template, sign-up type and sign-up managers: without a row the new code is empty.
 INSERT INTO TB_BasicValueSet (BDefID, BValue, BAlias, BMeMo)
 SELECT 'SkyAutoID', v.BValue, v.BAlias, 1
 FROM (VALUES ('TB_WorkFlow,sFlowID', 'WF'), ('workflowdetail', 'FD'), ('TB_MessageTemplate,sMTID', 'MT'), ('130', 'SUT'))

@@ -54,7 +54,7 @@ namespace LanviRen.Extend.admin.extbook
                 if (dtTable.Rows.Count > 0)
                 {
                     txtBCountYC.Text = dtTable.Rows[0]["sBCount"].ToString();
-                    txtBCountALL.Text = dtTable.Rows[0]["sBCountALL"].ToString();
+                    txtBCountALL.Text = dtTable.Rows[0]["sBCount"].ToString();
                     txtBCountSave.Text = (Convert.ToInt32(SkyEntity.sBCount) - Convert.ToInt32(txtBCountYC.Text.ToString())).ToString();  
                 }
                //绑定学生相关信息

@@ -114,7 +114,7 @@ namespace LanviRen.Extend.admin.extbook
                 // Totals are summed from the non-deleted line items of this order. isnull turns an
                 // order with no lines into 0.00 and 0 rather than NULL. For example, lines of 3
                 // copies for 30.00 and 2 copies for 10.00 give 40.00 and 5.
-                sSQL = @"select sBookALLPrice=isnull(sum(BookALLPrice),0.00),sBCount=isnull(SUM(BCount),0)  from TB_ExtBookPurchaseDetail where sIsDel=0 and sBPID='" + (entity.sBPID ?? "").Replace("'", "''") + "' ";
+                sSQL = @"select sBookALLPrice=isnull(sum(cast(sBookALLPrice as decimal(18,2))),0.00),sBCount=isnull(SUM(cast(sBCount as int)),0)  from TB_ExtBookPurchaseDetail where sIsDel=0 and sBPID='" + (entity.sBPID ?? "").Replace("'", "''") + "' ";
 
                 DataTable dtSum = new DataTable();
                 BLLTB_ExtBookPurchase.dbTools.ExecuteSQL(sSQL, ref dtSum);

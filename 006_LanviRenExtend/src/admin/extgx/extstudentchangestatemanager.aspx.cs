@@ -124,6 +124,7 @@ namespace LanviRen.Extend.admin.extgx
                     changeState.iID = null;
                     changeState.sWFState = "1";
                     changeState.sFLowID = sFlowID;
+                    changeState.sCreateBy = LoginUserInfo.sUserID;
                     iRecordCount = changeStateService.AddByEntity(changeState);
                     //over3
                     sSQL = "over3 '" + changeState.GetType().Name + "',@flowid='wf-extstudentchangestate',@operateid='submit',@opedesc='提交'";

@@ -105,8 +105,8 @@ namespace LanviRen.Extend.admin.extgx
             {
                 // Both lookup tables must be filled before DataBind, because each row's
                 // ItemDataBound reads them. They are fields, so every request reloads them.
-                studentService.dbTools.ExecuteSQL("select b.ssdid,a.sstate from skyclass b left join TB_ExtState_Noteid c on b.sclassname=c.sclassname ,skydep a where b.skydid=a.skydid and 1=1", ref departmentStateTable);
-                studentService.dbTools.ExecuteSQL("select b.spid,a.sstate from skyclass b left join TB_ExtState_Noteid c on b.sclassname=c.sclassname ,skydep a,skyprofessional d where b.skydid=a.skydid and 1=1 and d.SPID=b.SPID", ref professionalStateTable);
+                studentService.dbTools.ExecuteSQL("select b.sSkyDID,a.sstate from skyclass b left join TB_ExtState_Noteid c on b.sSkyCName=c.sclassname ,skydep a where b.sSkyDID=a.skydid and 1=1", ref departmentStateTable);
+                studentService.dbTools.ExecuteSQL("select b.sSkyPID,a.sstate from skyclass b left join TB_ExtState_Noteid c on b.sSkyCName=c.sclassname ,skydep a,skyprofessional d where b.sSkyDID=a.skydid and 1=1 and d.sSkyPID=b.sSkyPID", ref professionalStateTable);
               
                 // The pager count comes from the paging object, not from the returned value.
                 Pager.RecordCount = tPageObj.iRecordCount;//重要

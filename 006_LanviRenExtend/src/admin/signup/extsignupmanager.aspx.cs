@@ -97,7 +97,7 @@ namespace LanviRen.Extend.admin.signup
                 // iID is set explicitly in both branches because FormToEntity fills it from the
                 // form, not from the stored id.
                 TB_ExtSignUp.iID = null;
-                TB_ExtSignUp.sSUID = SkyAutoIDGetSet("");
+                TB_ExtSignUp.sSUID = SkyAutoIDGetSet(""+(int)FuncID.IDsignuptypePublicTable +"");
                 TB_ExtSignUp.sRoleID = LoginUserInfo.sRoleID;
                 TB_ExtSignUp.sUserID = LoginUserInfo.sUserID; ;
 

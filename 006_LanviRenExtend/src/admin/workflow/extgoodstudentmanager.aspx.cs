@@ -164,9 +164,11 @@ namespace LanviRen.Extend.admin.workflow
                     entity.iID = null;
                     entity.sWFState = "True";
                     entity.sFLowID = sFlowID;
+                    entity.sCreateBy = LoginUserInfo.sUserID;
+                    entity.sUpdateBy = LoginUserInfo.sRoleID;
                     result = tbService.AddByEntity(entity);
 
-                    sSQL = "update " + entity.GetType().Name + " set sFormSN = ('p' + convert(varchar, getdate(), 102) +'-000'+ cast(iID as varchar(50))) where iID = iID";
+                    sSQL = "update " + entity.GetType().Name + " set sFormSN = ('p' + convert(varchar, getdate(), 102) +'-000'+ cast(iID as varchar(50))) where iID = (select max(iID) from " + entity.GetType().Name + "); select max(iID) from " + entity.GetType().Name;
                     object objID = new object();
                     tbService.dbTools.ExecuteSQL(sSQL, ref objID);
                     entity.iID = objID.ToString();

@@ -1,0 +1,93 @@
+using System;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.Net;
+using NUnit.Framework;
+using Us.BLL.Extend.extgx;
+using Us.Entity.Extend.GX;
+using Us.FrameWork;
+
+namespace LanviRen.Tests
+{
+    /// <summary>The student-status change (extgx) screens: the change request manager, its list, and the graduation list's lookups.</summary>
+    public class Gx2Tests
+    {
+        static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
+
+        static CookieContainer SignedIn()
+        {
+            var cookies = new CookieContainer();
+            HttpStatusCode status;
+            string page = Site.Get("/admin/default.aspx", cookies, out status);
+            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
+            return cookies;
+        }
+
+        /// <summary>Posts a page's form back with the given fields, as a browser does.</summary>
+        static string Post(string path, CookieContainer cookies, string fields)
+        {
+            HttpStatusCode status;
+            string page = Site.Get(path, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status);
+            string reply = Site.Post(path, Site.Hidden(page) + fields, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, reply);
+            return reply;
+        }
+
+        static string Sql(string sql, string value)
+        {
+            using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
+            using (var cmd = new SqlCommand(sql, c))
+            {
+                c.Open();
+                cmd.Parameters.AddWithValue("@v", value);
+                return Convert.ToString(cmd.ExecuteScalar());
+            }
+        }
+
+        [Test]
+        public void NewChangeRequestsCarryTheirCreatorAndShowInTheCreatorsList()
+        {
+            var cookies = SignedIn();
+            const string manager = "/admin/extgx/extstudentchangestatemanager.aspx";
+            foreach (string n in new[] { "a", "b" })
+                StringAssert.Contains("成功", Post(manager, cookies, "txtUserID=g" + n + Run + "&txtUserName=N" + n + Run + "&txtSkyNote=x&btnSubmit=save"));
+            Assert.AreEqual("admin", Sql("select sCreateBy from TB_ExtChangeState where sUserID=@v", "ga" + Run));
+            Assert.AreEqual("1", Sql("select sWFState from TB_ExtChangeState where sUserID=@v", "gb" + Run));
+
+            HttpStatusCode status;
+            string list = Site.Get("/admin/extgx/extstudentchangestatelist.aspx", cookies, out status);
+            StringAssert.Contains("ga" + Run, list);
+            StringAssert.Contains("gb" + Run, list);
+        }
+
+        [Test]
+        public void ListSkipsDashedPlaceholdersAndKeepsToTheCreator()
+        {
+            var service = new TB_ExtChangeStateService();
+            service.AddByEntity(new TB_ExtChangeState { sUserID = "s" + Run, sCreateBy = "u1" + Run, sSkyDID = "D1" });
+            service.AddByEntity(new TB_ExtChangeState { sUserID = "s" + Run, sCreateBy = "u2" + Run, sSkyDID = "D1" });
+
+            PaginationPage page = new PaginationPage { iPageIndex = 1, iPageSize = 20, sKeyID = "iID" };
+            new TB_ExtChangeStateService().GetList(new TB_ExtChangeState { sUserID = "s" + Run, sCreateBy = "u1" + Run, sSkyDID = "--请选择--" }, ref page);
+            Assert.AreEqual(1, page.iRecordCount);
+            Assert.AreEqual("u1" + Run, Convert.ToString(page.dt.Rows[0]["sCreateBy"]));
+
+            page = new PaginationPage { iPageIndex = 1, iPageSize = 20, sKeyID = "iID" };
+            new TB_ExtChangeStateService().GetList(new TB_ExtChangeState { sUserID = "s" + Run, sCreateBy = "u1" + Run, sSkyDID = "D2" }, ref page);
+            Assert.AreEqual(0, page.iRecordCount);
+        }
+
+        [Test]
+        public void GraduationListOffersTheDepartmentStatesOfTheClasses()
+        {
+            string dep = "GD" + Run;
+            Sql("insert into SkyClass (sSkyCName, sSkyDID, sSkyPID) values (@v, @v, @v)", dep);
+            Sql("insert into skydep (SkyDID, sState) values (@v, @v)", dep);
+            Sql("insert into SkyStudent (sUserID, sUserName, sSkyDID) values (@v, 'G', @v)", dep);
+
+            string reply = Post("/admin/extgx/extstudentgraduationlist.aspx", SignedIn(), "txtUserID=" + dep + "&btnSearch=x");
+            StringAssert.Contains("value=\"" + dep + "\">" + dep + "</option>", reply.Replace("selected=\"selected\" ", ""));
+        }
+    }
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Net;
+using System.Text.RegularExpressions;
+using NUnit.Framework;
+using Us.BLL.Extend.extsignup;
+using Us.BLL.Extend.workflow;
+using Us.Entity.Extend;
+using Us.FrameWork;
+
+namespace LanviRen.Tests
+{
+    /// <summary>Good-student manager and auditing list, sign-up manager numbering (admin/workflow, admin/signup).</summary>
+    public class Workflow2Tests
+    {
+        static string NewID() { return "g" + Guid.NewGuid().ToString("N").Substring(0, 10); }
+
+        static CookieContainer SignedIn()
+        {
+            var cookies = new CookieContainer();
+            HttpStatusCode status;
+            string page = Site.Get("/admin/default.aspx", cookies, out status);
+            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
+            return cookies;
+        }
+
+        static string Save(CookieContainer cookies, string path, string form)
+        {
+            HttpStatusCode status;
+            string page = Site.Get(path, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, page);
+            return Site.Post(path, Site.Hidden(page) + form + "&btnSubmit=" + Uri.EscapeDataString("保存"), cookies, out status);
+        }
+
+        static PaginationPage Page() { return new PaginationPage { iPageIndex = 1, iPageSize = 20, sKeyID = "iID", sOrder = "desc" }; }
+
+        static string FormSN(string sUserID)
+        {
+            return new TB_ExtGoodStudentService().res.ExecuteSQLScalar("select sFormSN from TB_ExtGoodStudent where sUserID = '" + sUserID + "'");
+        }
+
+        [Test]
+        public void GoodStudentAddNumbersOnlyTheNewRowAndReachesTheAuditList()
+        {
+            CookieContainer cookies = SignedIn();
+            string a = NewID(), b = NewID(), old = NewID();
+            new TB_ExtGoodStudentService().res.ExecuteSQL("insert into TB_ExtGoodStudent (sUserID, sFormSN) values (@u, 'keep')",
+                new[] { new System.Data.SqlClient.SqlParameter("@u", old) });
+            StringAssert.Contains("成功", Save(cookies, "/admin/workflow/extgoodstudentmanager.aspx", "txtUserID=" + a + "&txtUserName=" + a));
+            string snA = FormSN(a);
+            StringAssert.StartsWith("p", snA);
+            string saved = Save(cookies, "/admin/workflow/extgoodstudentmanager.aspx", "txtUserID=" + b + "&txtUserName=" + b);
+            StringAssert.Contains("成功", saved);
+            Assert.AreEqual(snA, FormSN(a), "the second add leaves the first row's number");
+            Assert.AreEqual("keep", FormSN(old), "an add numbers only its own row");
+            string snB = FormSN(b);
+            Assert.AreNotEqual(snA, snB);
+            StringAssert.Contains("DirectView('" + snB.Substring(snB.LastIndexOf("-000") + 4) + "'", saved);
+
+            HttpStatusCode status;
+            string list = Site.Get("/admin/workflow/extgoodstudentauditinglist.aspx", cookies, out status);
+            StringAssert.Contains("<td>" + a + "</td>", list);
+            StringAssert.Contains("<td>" + b + "</td>", list);
+        }
+
+        [Test]
+        public void AuditListShowsOnlyTheSignedInUsersRoleRows()
+        {
+            string id = NewID();
+            var service = new TB_ExtGoodStudentService();
+            Assert.AreEqual(0, service.AddByEntity(new TB_ExtGoodStudent { sUserID = id, sUserName = id, sCreateBy = "admin", sUpdateBy = "x" + id }));
+            PaginationPage p = Page();
+            Assert.AreEqual(0, service.GetListWF(new TB_ExtGoodStudent { sUserID = id, sCreateBy = "admin", sUpdateBy = "y" + id }, ref p));
+            Assert.AreEqual(0, p.iRecordCount);
+            p = Page();
+            Assert.AreEqual(0, service.GetListWF(new TB_ExtGoodStudent { sUserID = id, sCreateBy = "admin", sUpdateBy = "x" + id }, ref p));
+            Assert.AreEqual(1, p.iRecordCount);
+        }
+
+        [Test]
+        public void SignUpsAddedOnTheManagerGetDistinctAutoNumbers()
+        {
+            CookieContainer cookies = SignedIn();
+            string a = NewID(), b = NewID();
+            StringAssert.Contains("成功", Save(cookies, "/admin/signup/extsignupmanager.aspx", "txtUserName=" + a + "&txtUserTel=1"));
+            StringAssert.Contains("成功", Save(cookies, "/admin/signup/extsignupmanager.aspx", "txtUserName=" + b + "&txtUserTel=2"));
+            var service = new TB_ExtSignUpService();
+            string suA = service.res.ExecuteSQLScalar("select sSUID from TB_ExtSignUp where sUserName = '" + a + "'");
+            string suB = service.res.ExecuteSQLScalar("select sSUID from TB_ExtSignUp where sUserName = '" + b + "'");
+            Assert.IsNotEmpty(suA);
+            Assert.IsNotEmpty(suB);
+            Assert.AreNotEqual(suA, suB);
+            HttpStatusCode status;
+            StringAssert.IsMatch("<td>" + Regex.Escape(suB) + "</td>", Site.Get("/admin/signup/extsignuplist.aspx", cookies, out status));
+        }
+    }
+}
