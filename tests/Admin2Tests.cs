@@ -9,26 +9,7 @@ namespace LanviRen.Tests
     /// <summary>The work daily manager, the evaluation detail and the score backup sums of the admin screens, as a signed-in browser uses them.</summary>
     public class Admin2Tests
     {
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
-
-        static string Submit(CookieContainer cookies, string path, string fields)
-        {
-            HttpStatusCode status;
-            string form = Site.Get(path, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, form);
-            string html = Site.Post(path, Site.Hidden(form) + fields, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, html);
-            return html;
-        }
 
         static string DailyFields(string name, string value)
         {
@@ -45,9 +26,9 @@ namespace LanviRen.Tests
         [Test]
         public void WorkDailyIsAddedWithANewWorkCodeAndItsFeedback()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             string name = Unique("wd");
-            StringAssert.Contains("新增工作日报成功", Submit(cookies, "/admin/workdaily/workdailymanager.aspx?actiontype=edit", DailyFields(name, "8")));
+            StringAssert.Contains("新增工作日报成功", Site.Submit(cookies, "/admin/workdaily/workdailymanager.aspx?actiontype=edit", DailyFields(name, "8")));
             string code = Scalar("select sWorkID from TB_WorkDaily where sWorkName='" + name + "'");
             StringAssert.StartsWith("SP", code);
             Assert.AreEqual("1", Scalar("select count(1) from TB_WorkFeedback where sWorkID='" + code + "'"));
@@ -56,26 +37,26 @@ namespace LanviRen.Tests
         [Test]
         public void WorkDailyIsEditedThroughItsManager()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             string name = Unique("wd");
-            Submit(cookies, "/admin/workdaily/workdailymanager.aspx?actiontype=edit", DailyFields(name, "8"));
+            Site.Submit(cookies, "/admin/workdaily/workdailymanager.aspx?actiontype=edit", DailyFields(name, "8"));
             string id = Scalar("select iID from TB_WorkDaily where sWorkName='" + name + "'");
             string path = "/admin/workdaily/workdailymanager.aspx?actiontype=edit&iID=" + id;
             HttpStatusCode status;
             StringAssert.Contains("value=\"" + name + "\"", Site.Get(path, cookies, out status));
-            StringAssert.Contains("编辑工作日报成功", Submit(cookies, path, DailyFields(name + "e", "9")));
+            StringAssert.Contains("编辑工作日报成功", Site.Submit(cookies, path, DailyFields(name + "e", "9")));
             Assert.AreEqual(name + "e|9", Scalar("select sWorkName || '|' || sEvalue from TB_WorkDaily where iID=" + id));
         }
 
         [Test]
         public void EvaluationDetailLoadsThePositionsAndWantsAnAccount()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             HttpStatusCode status;
             string page = Site.Get("/admin/workdaily/workevaliddetail.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, page);
             StringAssert.Contains("普通岗位", page);
-            string html = Submit(cookies, "/admin/workdaily/workevaliddetail.aspx", "drpDateID=" + DateTime.Now.ToString("yyyy-MM") + "&drpPostID=01&txtUserID=&btnSearch=q");
+            string html = Site.Submit(cookies, "/admin/workdaily/workevaliddetail.aspx", "drpDateID=" + DateTime.Now.ToString("yyyy-MM") + "&drpPostID=01&txtUserID=&btnSearch=q");
             StringAssert.Contains("账号不能为空", html);
         }
 

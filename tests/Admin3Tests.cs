@@ -12,15 +12,6 @@ namespace LanviRen.Tests
     /// <summary>admin/basic user tree selects, admin/exam sort pages and admin/document/uploadone2, on the running program.</summary>
     public class Admin3Tests
     {
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
         static readonly TB_UserInfoService Users = new TB_UserInfoService();
@@ -43,7 +34,7 @@ namespace LanviRen.Tests
         public void UserTreeSearchByNameKeepsTheMatchingUserAndItsDepartment()
         {
             string u1 = AddDeptWithUser(Unique("da")), u2 = AddDeptWithUser(Unique("db"));
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             HttpStatusCode status;
             string all = Site.Get("/admin/basic/usertreeselectbd.aspx", cookies, out status);
             StringAssert.Contains(u1, all);
@@ -72,7 +63,7 @@ namespace LanviRen.Tests
             AddSort(live, "100", "0");
             AddSort(gone, "100", "1");
             HttpStatusCode status;
-            string html = Site.Get("/admin/exam/examsortlist.aspx", SignedIn(), out status);
+            string html = Site.Get("/admin/exam/examsortlist.aspx", Site.SignedIn(), out status);
             Assert.AreEqual(HttpStatusCode.OK, status, html);
             StringAssert.Contains("$('#" + live + "').click", html);
             StringAssert.DoesNotContain(gone, html);
@@ -87,7 +78,7 @@ namespace LanviRen.Tests
             AddSort(level, sort, "0");
             AddSort(other, Unique("x"), "0");
             HttpStatusCode status;
-            string html = Site.Get("/admin/exam/exampointlist.aspx", SignedIn(), out status);
+            string html = Site.Get("/admin/exam/exampointlist.aspx", Site.SignedIn(), out status);
             StringAssert.Contains("$('#" + level + "').click", html);
             StringAssert.DoesNotContain(other, html);
         }
@@ -111,7 +102,7 @@ namespace LanviRen.Tests
         [Test]
         public void UploadFormSendsASmallFileThatCanBeReadBack()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             HttpStatusCode status;
             StringAssert.Contains("action=\"/kindeditor/skyupload.aspx\"", Site.Get("/admin/document/uploadone2.aspx", cookies, out status));
             string name = Unique("f") + ".txt", text = Unique("content");
@@ -124,7 +115,7 @@ namespace LanviRen.Tests
         [Test]
         public void UploadRefusesAFileTypeNotAllowed()
         {
-            string result = Upload(SignedIn(), Unique("f") + ".exe", new byte[] { 77, 90 });
+            string result = Upload(Site.SignedIn(), Unique("f") + ".exe", new byte[] { 77, 90 });
             StringAssert.DoesNotContain("上传成功", result);
             StringAssert.Contains("只能是此类型", result);
         }

@@ -7,37 +7,18 @@ namespace LanviRen.Tests
     /// <summary>The work screens of admin/work (plans, work items, score grades, sums) as a signed-in browser uses them.</summary>
     public class AdminTests
     {
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
-
-        static string Submit(CookieContainer cookies, string path, string fields)
-        {
-            HttpStatusCode status;
-            string form = Site.Get(path, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, form);
-            string html = Site.Post(path, Site.Hidden(form) + fields, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, html);
-            return html;
-        }
 
         static string AddPlan(CookieContainer cookies, string name)
         {
-            return Submit(cookies, "/admin/work/workplanmanager.aspx", "drpWPType=1&txtUserID=admin&txtPName=" + Uri.EscapeDataString(name)
+            return Site.Submit(cookies, "/admin/work/workplanmanager.aspx", "drpWPType=1&txtUserID=admin&txtPName=" + Uri.EscapeDataString(name)
                 + "&txtPPlan=p&txtPFinish=f&txtPRate=0.5&txtPScore=8&btnSubmit=save");
         }
 
         [Test]
         public void WorkPlanIsAddedAndListed()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             string name = Unique("plan");
             StringAssert.Contains("成功", AddPlan(cookies, name));
             HttpStatusCode status;
@@ -49,32 +30,32 @@ namespace LanviRen.Tests
         [Test]
         public void WorkPlanSearchByNameFiltersThePlans()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             string name = Unique("plan");
             AddPlan(cookies, name);
-            string found = Submit(cookies, "/admin/work/workplanlist.aspx", "txtDeptName=" + Uri.EscapeDataString("系统管理员") + "&btnSearch=q");
+            string found = Site.Submit(cookies, "/admin/work/workplanlist.aspx", "txtDeptName=" + Uri.EscapeDataString("系统管理员") + "&btnSearch=q");
             StringAssert.Contains(name, found);
-            string none = Submit(cookies, "/admin/work/workplanlist.aspx", "txtDeptName=" + Unique("nobody") + "&btnSearch=q");
+            string none = Site.Submit(cookies, "/admin/work/workplanlist.aspx", "txtDeptName=" + Unique("nobody") + "&btnSearch=q");
             StringAssert.DoesNotContain(name, none);
         }
 
         [Test]
         public void WorkPlanIsDeletedFromTheList()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             string name = Unique("plan");
             AddPlan(cookies, name);
             // newest first: the plan just added is the first row
-            string html = Submit(cookies, "/admin/work/workplanlist.aspx", "rptInfo%24ctl01%24chkSkyChoose=on&__EVENTTARGET=LnkBDelete&__EVENTARGUMENT=");
+            string html = Site.Submit(cookies, "/admin/work/workplanlist.aspx", "rptInfo%24ctl01%24chkSkyChoose=on&__EVENTTARGET=LnkBDelete&__EVENTARGUMENT=");
             StringAssert.DoesNotContain(name, html);
         }
 
         [Test]
         public void ScoreGradeIsAddedAndListed()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             string name = Unique("grade");
-            StringAssert.Contains("成功", Submit(cookies, "/admin/work/workscoregrademanager.aspx", "txtSGName=" + name + "&txtShowID=1&txtSGInfo=i&btnSubmit=save"));
+            StringAssert.Contains("成功", Site.Submit(cookies, "/admin/work/workscoregrademanager.aspx", "txtSGName=" + name + "&txtShowID=1&txtSGInfo=i&btnSubmit=save"));
             HttpStatusCode status;
             StringAssert.Contains(name, Site.Get("/admin/work/workscoregradelist.aspx", cookies, out status));
         }
@@ -82,9 +63,9 @@ namespace LanviRen.Tests
         [Test]
         public void WorkItemIsAddedAndShownToItsOwnerAndToScoring()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             string name = Unique("work");
-            Submit(cookies, "/admin/work/workmanager.aspx", "txtWorkName=" + name + "&txtEvalue=5&txtEvalInfo=i&txtPUserID=admin&txtPFUserID=admin&btnSubmit=save");
+            Site.Submit(cookies, "/admin/work/workmanager.aspx", "txtWorkName=" + name + "&txtEvalue=5&txtEvalInfo=i&txtPUserID=admin&txtPFUserID=admin&btnSubmit=save");
             HttpStatusCode status;
             string list = Site.Get("/admin/work/worklist.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, list);
@@ -97,7 +78,7 @@ namespace LanviRen.Tests
         [Test]
         public void SumsByUserAndDepartmentOpenForThePeriod()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             HttpStatusCode status;
             foreach (string page in new[] { "worksumuser", "worksumdept" })
             {

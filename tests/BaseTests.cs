@@ -16,15 +16,6 @@ namespace LanviRen.Tests
         const string L = "/admin/auto/list.aspx";
         static string Run() { return Guid.NewGuid().ToString("N").Remove(8); }
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static string Post(CookieContainer c, string path, string fields)
         {
             HttpStatusCode s;
@@ -59,7 +50,7 @@ namespace LanviRen.Tests
         [Test]
         public void TemplateListFiltersByNameTitleAndDate()
         {
-            var c = SignedIn(); string run = Run(); AddConfigs(run);
+            var c = Site.SignedIn(); string run = Run(); AddConfigs(run);
             string byName = Post(c, L, "SearchControls0%24txtName=A" + run + Search);
             StringAssert.Contains("A" + run, byName); StringAssert.DoesNotContain("B" + run, byName);
             string byTitle = Post(c, L, "SearchControls1%24txtName=sb" + run + Search);
@@ -71,7 +62,7 @@ namespace LanviRen.Tests
         [Test]
         public void TemplateListDeletesTheCheckedRowOnly()
         {
-            var c = SignedIn(); string run = Run(); string id = AddConfigs(run);
+            var c = Site.SignedIn(); string run = Run(); string id = AddConfigs(run);
             HttpStatusCode s;
             string page = Site.Get(L, c, out s);
             var m = System.Text.RegularExpressions.Regex.Match(page, "name=\"(gvList\\$ctl\\d+\\$iDeleteList)\" id=\"[^\"]*\" type=\"checkbox\" value=\"" + id + "\"");
@@ -86,7 +77,7 @@ namespace LanviRen.Tests
         [Test]
         public void TemplateListExportsTheSearchedRowsAsXls()
         {
-            var c = SignedIn(); string run = Run(); AddConfigs(run);
+            var c = Site.SignedIn(); string run = Run(); AddConfigs(run);
             HttpStatusCode s;
             string page = Site.Post(L, Site.Hidden(Site.Get(L, c, out s)) + "SearchControls0%24txtName=" + run + Search, c, out s);
             string cells = Cells(Raw(c, L, "application/x-www-form-urlencoded", Encoding.UTF8.GetBytes(
@@ -105,7 +96,7 @@ namespace LanviRen.Tests
         [Test]
         public void EditorUploadLandsInTheUsersFolderAndRenamesARepeat()
         {
-            var c = SignedIn(); string run = Run();
+            var c = Site.SignedIn(); string run = Run();
             StringAssert.Contains("/Extend/1/admin/u" + run + ".txt*", Upload(c, "u" + run + ".txt", "one " + run));
             StringAssert.Contains("/Extend/1/admin/u" + run + "1.txt*", Upload(c, "u" + run + ".txt", "two " + run));
             HttpStatusCode s;
@@ -116,7 +107,7 @@ namespace LanviRen.Tests
         [Test]
         public void EditorUploadRefusesAnExtensionNotAllowed()
         {
-            var c = SignedIn(); string run = Run();
+            var c = Site.SignedIn(); string run = Run();
             StringAssert.Contains("切记", Upload(c, "e" + run + ".exe", "x"));
             HttpStatusCode s;
             Site.Get("/Extend/1/admin/e" + run + ".exe", c, out s);

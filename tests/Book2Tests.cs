@@ -14,15 +14,6 @@ namespace LanviRen.Tests
         static string Run() { return Guid.NewGuid().ToString("N").Remove(6); }
         static string F(string name, string value) { return "&" + name + "=" + Uri.EscapeDataString(value); }
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static string Get(CookieContainer c, string path)
         {
             HttpStatusCode s;
@@ -42,7 +33,7 @@ namespace LanviRen.Tests
         [Test]
         public void AutoPurchaseTotalsAreTheSumOfItsUndeletedLines()
         {
-            var c = SignedIn();
+            var c = Site.SignedIn();
             string run = Run(), bpid = "CGA" + run, detail = B + "extbookpurchasedetailmanager.aspx?sBPID=" + bpid;
             db.ExecuteSQL("insert into TB_ExtBook (sBookISBN, sPublisher, sPrice, sIsDel) values ('" + run + "', 'pub', 10, 0)");
             string book = db.ExecuteSQLScalar("select max(iID) from TB_ExtBook where sBookISBN='" + run + "'");
@@ -63,7 +54,7 @@ namespace LanviRen.Tests
         [Test]
         public void OutboundSubscriptionShowsSoldTotalAndRemainingCounts()
         {
-            var c = SignedIn();
+            var c = Site.SignedIn();
             string run = Run();
             db.ExecuteSQL("insert into TB_ExtBookPurchaseDetail (sBPID, sBCount, sSDDetail) values ('" + run + "', '4', '1')");
             string line = db.ExecuteSQLScalar("select iID from TB_ExtBookPurchaseDetail where sBPID='" + run + "'");

@@ -14,15 +14,6 @@ namespace LanviRen.Tests
         static readonly string Save = F("btnSubmit", "保存"), Search = F("btnSearch", "查询");
         static string Run() { return Guid.NewGuid().ToString("N").Remove(6); }
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static string Get(CookieContainer c, string path) { HttpStatusCode s; return Site.Get(path, c, out s); }
 
         static string Submit(CookieContainer c, string path, string fields, string target = null, string html = null)
@@ -41,7 +32,7 @@ namespace LanviRen.Tests
         [Test]
         public void ShelfIsAddedFoundByNameEditedAndDeleted()
         {
-            var c = SignedIn();
+            var c = Site.SignedIn();
             string run = Run(), list = B + "extbookshelflist.aspx", manager = B + "extbookshelfmanager.aspx";
             foreach (string n in new[] { "a", "b" })
                 Submit(c, manager, F("txtSName", "bs-" + run + n) + Save);
@@ -63,7 +54,7 @@ namespace LanviRen.Tests
         [Test]
         public void PurchaseTotalsAreTheSumOfItsLinesRoundedPerLine()
         {
-            var c = SignedIn();
+            var c = Site.SignedIn();
             string run = Run(), manager = B + "extbookpurchasemanager.aspx";
             string form = Get(c, manager);
             string bpid = Regex.Match(form, "value=\"([^\"]+)\" name=\"txtBPID\"").Groups[1].Value;
@@ -80,7 +71,7 @@ namespace LanviRen.Tests
         [Test]
         public void StockInAddsUpCountsAndAveragesThePrice()
         {
-            var c = SignedIn();
+            var c = Site.SignedIn();
             string isbn = "979" + Run(), page = B + "extbookinmanager.aspx";
             db.ExecuteSQL("insert into TB_ExtBookNewList (sISBN) values ('" + isbn + "')");
             string line = F("txtBPID", "IN") + F("txtISBN", isbn) + F("txtBookPrice", "10") + Save;
@@ -98,7 +89,7 @@ namespace LanviRen.Tests
         [Test]
         public void OutboundLinesAreListedSearchedAndDeleted()
         {
-            var c = SignedIn();
+            var c = Site.SignedIn();
             string run = Run(), bsid = "BS" + run, list = B + "extbookoutmaindetaillist.aspx?bsid1=" + bsid;
             foreach (string n in new[] { "1", "2" })
                 Submit(c, B + "extbookoutmainDetailmanager.aspx?sBSID=" + bsid, F("txtBSID", bsid) + F("txtISBN", "97" + run + n) + F("txtBCount", n) + Save);
@@ -114,13 +105,13 @@ namespace LanviRen.Tests
         [Test]
         public void AutoPurchaseRefusesAnOrderWithNoBookTicked()
         {
-            StringAssert.Contains("请至少添加一项采购书籍内容", Submit(SignedIn(), B + "extbookpurchaseautomanager.aspx", Save));
+            StringAssert.Contains("请至少添加一项采购书籍内容", Submit(Site.SignedIn(), B + "extbookpurchaseautomanager.aspx", Save));
         }
 
         [Test]
         public void BookTypeIsAddedWithACodeAndRenamed()
         {
-            var c = SignedIn();
+            var c = Site.SignedIn();
             string run = Run(), page = B + "extbooktypemanager.aspx", q = "select {0} from TB_ExtBookType where iID=";
             Submit(c, page, F("txtTypeName", "ty" + run) + F("txtParentID", "0") + Save);
             string id = db.ExecuteSQLScalar("select iID from TB_ExtBookType where sTypeName='ty" + run + "'");
@@ -132,7 +123,7 @@ namespace LanviRen.Tests
         [Test]
         public void SuppliersAreSearchedSummedAndOfferedToPurchases()
         {
-            var c = SignedIn();
+            var c = Site.SignedIn();
             string run = Run();
             foreach (string n in new[] { "1", "2" })
             {

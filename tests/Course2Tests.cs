@@ -13,15 +13,6 @@ namespace LanviRen.Tests
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
         static readonly SkyCourseAttendanceService Service = new SkyCourseAttendanceService();
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static void Sql(string sql) { Assert.AreEqual(0, Service.res.ExecuteSQL(sql)); }
 
         static void ClassCourse(string dc, string term, string name)
@@ -37,7 +28,7 @@ namespace LanviRen.Tests
             Sql("insert into TB_ExtSkyDepartCourseEntry (iID, iSkyCID) values (" + entry + ", 'C" + Run + "')");
             Sql("insert into SkyDepartCourse (sC_DID, sC_ID, CC_ID, sDC_SourceType) values ('C" + Run + "', 'C" + Run + "', 'K" + Run + "', 'SkyCourse')");
             Sql("insert into SkyStudent (sUserID, sUserName, sSkyCID, sC_ID) values ('a" + Run + "', 'A', 'C" + Run + "', 'C" + Run + "'), ('b" + Run + "', 'B', 'C" + Run + "', 'C" + Run + "')");
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             HttpStatusCode status;
             string path = "/admin/extcourse/courseattendancemanager.aspx?sid=" + entry;
             string page = Site.Get(path, cookies, out status);
@@ -54,7 +45,7 @@ namespace LanviRen.Tests
         [Test]
         public void AttendanceFormRefusesAnEmptyTitle()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             HttpStatusCode status;
             string path = "/admin/extcourse/courseattendancemanager.aspx?sid=E" + Run;
             string page = Site.Get(path, cookies, out status);
@@ -90,7 +81,7 @@ namespace LanviRen.Tests
         [Test]
         public void CoursePlanManagerAddsAMajor()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             HttpStatusCode status;
             string path = "/admin/extcourse/extcourseplanmanager.aspx";
             string page = Site.Get(path, cookies, out status);

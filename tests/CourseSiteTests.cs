@@ -14,25 +14,6 @@ namespace LanviRen.Tests
     {
         static string NewID() { return "c" + Guid.NewGuid().ToString("N").Substring(0, 10); }
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
-        static string Submit(CookieContainer cookies, string path, string fields)
-        {
-            HttpStatusCode status;
-            string page = Site.Get(path, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, page);
-            string html = Site.Post(path, Site.Hidden(page) + fields, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, html);
-            return html;
-        }
-
         static object Scalar(string sql, string value)
         {
             using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
@@ -47,9 +28,9 @@ namespace LanviRen.Tests
         [Test]
         public void NavigationManagerAddsANumberedColumnThatTheListShows()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             string name = NewID();
-            StringAssert.Contains("成功", Submit(cookies, "/admin/extjpcourse/extjpcoursenavigationmanager.aspx", "txtNName=" + name + "&txtNENName=en&btnSubmit=x"));
+            StringAssert.Contains("成功", Site.Submit(cookies, "/admin/extjpcourse/extjpcoursenavigationmanager.aspx", "txtNName=" + name + "&txtNENName=en&btnSubmit=x"));
             string nid = Convert.ToString(Scalar("SELECT sNID FROM TB_ExtJPCourseNavigation WHERE sNName=@v", name));
             Assert.IsTrue(int.TryParse(nid, out _), nid);
             HttpStatusCode status;
@@ -59,11 +40,11 @@ namespace LanviRen.Tests
         [Test]
         public void ResourceManagerAddsThenEditsByEnglishName()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             string name = NewID();
-            StringAssert.Contains("添加成功", Submit(cookies, "/admin/extjpcourse/extresourcesmanager.aspx", "txtRName=" + name + "&txtREnglish=" + name + "&txtRResources=v1&btnSubmit=x"));
+            StringAssert.Contains("添加成功", Site.Submit(cookies, "/admin/extjpcourse/extresourcesmanager.aspx", "txtRName=" + name + "&txtREnglish=" + name + "&txtRResources=v1&btnSubmit=x"));
             string id = Convert.ToString(Scalar("SELECT iID FROM TB_ExtResources WHERE sREnglish=@v", name));
-            Submit(cookies, "/admin/extjpcourse/extresourcesmanager.aspx?m=" + id, "txtRName=" + name + "&txtREnglish=" + name + "&txtRResources=v2&btnSubmit=x");
+            Site.Submit(cookies, "/admin/extjpcourse/extresourcesmanager.aspx?m=" + id, "txtRName=" + name + "&txtREnglish=" + name + "&txtRResources=v2&btnSubmit=x");
             Assert.AreEqual("v2", Scalar("SELECT sRResources FROM TB_ExtResources WHERE sREnglish=@v", name));
         }
 

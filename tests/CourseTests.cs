@@ -13,15 +13,6 @@ namespace LanviRen.Tests
     {
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         [Test]
         public void DefaultCourseListFindsAnAddedCourseByName()
         {
@@ -78,7 +69,7 @@ namespace LanviRen.Tests
             var term = "9" + Run;
             new SkyDefaultCourseService().res.ExecuteSQL("insert into SkyTerm (sSkyTID, sSkyTName, iIsDefault) values ('" + term + "', 'term-" + Run + "', 1)");
             HttpStatusCode status;
-            string html = Site.Get("/admin/extcourse/courseclasslist.aspx", SignedIn(), out status);
+            string html = Site.Get("/admin/extcourse/courseclasslist.aspx", Site.SignedIn(), out status);
             Assert.AreEqual(HttpStatusCode.OK, status);
             StringAssert.Contains("value=\"" + term + "\">term-" + Run, html);
             StringAssert.Contains("<option selected=\"selected\" value=\"9", html);

@@ -13,15 +13,6 @@ namespace LanviRen.Tests
     {
         static readonly string Run = "x" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static string Post(CookieContainer cookies, string path, string fields)
         {
             HttpStatusCode status;
@@ -40,7 +31,7 @@ namespace LanviRen.Tests
         [Test]
         public void ScoreFormSavesAndThePlanFilterFindsOnlyThatScore()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             StringAssert.Contains("新增得分表成功", AddScore(cookies, "a", "U" + Run, "81"));
             StringAssert.Contains("新增得分表成功", AddScore(cookies, "b", "U" + Run, "82"));
             string found = Post(cookies, "/admin/extexam/extexamscorelist.aspx", "txtEppID=PL" + Run + "b&btnSearch=q");
@@ -51,7 +42,7 @@ namespace LanviRen.Tests
         [Test]
         public void LearnerSeesOwnFinishedScoreWithQuestionCountAndScore()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             StringAssert.Contains("成功", AddScore(cookies, "me", "1-admin", "77"));
             HttpStatusCode status;
             string list = Site.Get("/vip/exam/examtestlist.aspx", cookies, out status);
@@ -68,7 +59,7 @@ namespace LanviRen.Tests
             service.AddByEntity(new TB_ExtExamCourseType { sCTID = "C" + Run, sCTName = "course-" + Run, sCTType = "0" });
             service.dbTools.ExecuteSQL("update TB_ExtExamCourseType set 编码父='H" + Run + "' where sCTID='C" + Run + "'");
             HttpStatusCode status;
-            string page = Site.Get("/vip/exam/index.aspx", SignedIn(), out status);
+            string page = Site.Get("/vip/exam/index.aspx", Site.SignedIn(), out status);
             Assert.AreEqual(HttpStatusCode.OK, status, page);
             StringAssert.IsMatch("head-" + Run + "</h2>(?:(?!</ul>).)*ejCourseType=C" + Run + "&ctName=course-" + Run,
                 Regex.Replace(page, "\\s+", " "));
@@ -82,7 +73,7 @@ namespace LanviRen.Tests
                 data.dbTools.ExecuteSQL("insert into TB_ExtExamData(sDID,sDTitle,sTID,sDGrade,sEnableState,sIsDel) values ('D" + Run + n + "','t-" + Run + n + "','T1','5" + n + "','1','0')");
             data.dbTools.ExecuteSQL("insert into TB_ExtPaperType(sPaperID,sPaperTypeID,sPTContnetCount,iMaxCount) values ('P" + Run + "','T" + Run + "','3',3)");
             string path = "/admin/extexam/extexamdatalistselect.aspx?sPaperID=P" + Run + "&sPaperTypeID=T" + Run;
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             HttpStatusCode status;
             string page = Site.Get(path, cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, page);
@@ -104,7 +95,7 @@ namespace LanviRen.Tests
         public void CollectAjaxRecordsTheLearnersQuestion()
         {
             HttpStatusCode status;
-            string answer = Site.Get("/vip/exam/examplansaveajax.aspx?function=1&DID=D" + Run + "&ECCInfo=c", SignedIn(), out status);
+            string answer = Site.Get("/vip/exam/examplansaveajax.aspx?function=1&DID=D" + Run + "&ECCInfo=c", Site.SignedIn(), out status);
             Assert.AreEqual("收藏试题题干", answer);
             Assert.AreEqual("1", new TB_ExtExamCollectionService().dbTools.ExecuteSQLScalar(
                 "select count(*) from TB_ExtExamCollection where sDID='D" + Run + "' and sEppUserID='1-admin'"));

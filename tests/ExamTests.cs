@@ -15,15 +15,6 @@ namespace LanviRen.Tests
     {
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static string Submit(CookieContainer cookies, string path, string fields)
         {
             HttpStatusCode status;
@@ -37,7 +28,7 @@ namespace LanviRen.Tests
         [Test]
         public void ExamTypesAreAddedSearchedAndDeleted()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             const string list = "/admin/extexam/extexamtypelist.aspx";
             foreach (string n in new[] { "mid", "end" })
                 StringAssert.Contains("成功", Submit(cookies, "/admin/extexam/extexamtypemanager.aspx",
@@ -57,7 +48,7 @@ namespace LanviRen.Tests
         [Test]
         public void SortsAndQuestionsAddedOnTheManagersShowInTheirLists()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             StringAssert.Contains("成功", Submit(cookies, "/admin/extexam/extexamsortmanager.aspx",
                 "txtSID=S" + Run + "&txtSName=sort-" + Run + "&txtShowID=1&txtSInfo=x&drpSExamType="));
             StringAssert.Contains("成功", Submit(cookies, "/admin/extexam/extexamdatamanager.aspx",

@@ -14,15 +14,6 @@ namespace LanviRen.Tests
     {
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         /// <summary>Posts a page's form back with the given fields, as a browser does.</summary>
         static string Post(string path, CookieContainer cookies, string fields)
         {
@@ -48,7 +39,7 @@ namespace LanviRen.Tests
         [Test]
         public void NewChangeRequestsCarryTheirCreatorAndShowInTheCreatorsList()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             const string manager = "/admin/extgx/extstudentchangestatemanager.aspx";
             foreach (string n in new[] { "a", "b" })
                 StringAssert.Contains("成功", Post(manager, cookies, "txtUserID=g" + n + Run + "&txtUserName=N" + n + Run + "&txtSkyNote=x&btnSubmit=save"));
@@ -86,7 +77,7 @@ namespace LanviRen.Tests
             Sql("insert into skydep (SkyDID, sState) values (@v, @v)", dep);
             Sql("insert into SkyStudent (sUserID, sUserName, sSkyDID) values (@v, 'G', @v)", dep);
 
-            string reply = Post("/admin/extgx/extstudentgraduationlist.aspx", SignedIn(), "txtUserID=" + dep + "&btnSearch=x");
+            string reply = Post("/admin/extgx/extstudentgraduationlist.aspx", Site.SignedIn(), "txtUserID=" + dep + "&btnSearch=x");
             StringAssert.Contains("value=\"" + dep + "\">" + dep + "</option>", reply.Replace("selected=\"selected\" ", ""));
         }
     }

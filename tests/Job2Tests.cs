@@ -13,25 +13,6 @@ namespace LanviRen.Tests
     {
         static string NewID() { return "g" + Guid.NewGuid().ToString("N").Substring(0, 10); }
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
-        static string Submit(CookieContainer cookies, string path, string fields)
-        {
-            HttpStatusCode status;
-            string page = Site.Get(path, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, page);
-            string html = Site.Post(path, Site.Hidden(page) + fields, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, html);
-            return html;
-        }
-
         static object Sql(string sql, string value)
         {
             using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
@@ -54,11 +35,11 @@ namespace LanviRen.Tests
             string a = NewID(), b = NewID();
             AddStudent(a, a + "甲", "男");
             AddStudent(b, b + "乙", "女");
-            CookieContainer cookies = SignedIn();
-            string html = Submit(cookies, "/admin/extgx/extstudentlist.aspx", "txtUserName=" + a + "%E7%94%B2&btnSearch=x");
+            CookieContainer cookies = Site.SignedIn();
+            string html = Site.Submit(cookies, "/admin/extgx/extstudentlist.aspx", "txtUserName=" + a + "%E7%94%B2&btnSearch=x");
             StringAssert.Contains("<td>" + a + "</td>", html);
             StringAssert.DoesNotContain("<td>" + b + "</td>", html);
-            html = Submit(cookies, "/admin/extgx/extstudentlist.aspx", "txtUserName=" + b + "%E4%B9%99&drpSSex=%E7%94%B7&btnSearch=x");
+            html = Site.Submit(cookies, "/admin/extgx/extstudentlist.aspx", "txtUserName=" + b + "%E4%B9%99&drpSSex=%E7%94%B7&btnSearch=x");
             StringAssert.DoesNotContain("<td>" + b + "</td>", html);
         }
 
@@ -85,7 +66,7 @@ namespace LanviRen.Tests
             Sql("INSERT INTO TB_ExtWorkIntent (iCID, iJID, sUserID, sUserName, sEmploymentStatus, sProID) VALUES ("
                 + company + ", 0, @v, @v, '未就业', '" + pro + "')", a);
             string id = Convert.ToString(Sql("SELECT iID FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
-            StringAssert.Contains("更新工作意向登记", Submit(SignedIn(), "/admin/extjob/extworkintentcheck.aspx?sProID=" + pro + "&ID=" + id,
+            StringAssert.Contains("更新工作意向登记", Site.Submit(Site.SignedIn(), "/admin/extjob/extworkintentcheck.aspx?sProID=" + pro + "&ID=" + id,
                 "drpEmploymentStatus=%E5%BE%85%E5%B0%B1%E4%B8%9A&txtAdmitFeedback=ok&btnSubmit=x"));
             Assert.AreEqual("待就业", Sql("SELECT sEmploymentStatus FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
             Assert.AreEqual("公司" + a, Sql("SELECT sCName FROM TB_ExtRegCertificate WHERE sUserID=@v", a));
@@ -96,10 +77,10 @@ namespace LanviRen.Tests
         public void WorkIntentIsAddedThenEdited()
         {
             string a = NewID();
-            CookieContainer cookies = SignedIn();
-            StringAssert.Contains("新增", Submit(cookies, "/admin/extjob/4_extwxmanager.aspx", "txtUserID=" + a + "&txtUserName=" + a + "&txtJID=1&txtCID=1&btnSubmit=x"));
+            CookieContainer cookies = Site.SignedIn();
+            StringAssert.Contains("新增", Site.Submit(cookies, "/admin/extjob/4_extwxmanager.aspx", "txtUserID=" + a + "&txtUserName=" + a + "&txtJID=1&txtCID=1&btnSubmit=x"));
             string id = Convert.ToString(Sql("SELECT iID FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
-            StringAssert.Contains("修改", Submit(cookies, "/admin/extjob/4_extwxmanager.aspx?ID=" + id, "txtContentfeedback=fb2&btnSubmit=x"));
+            StringAssert.Contains("修改", Site.Submit(cookies, "/admin/extjob/4_extwxmanager.aspx?ID=" + id, "txtContentfeedback=fb2&btnSubmit=x"));
             Assert.AreEqual("fb2", Sql("SELECT sContentFeedback FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
         }
 

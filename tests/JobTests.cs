@@ -14,25 +14,7 @@ namespace LanviRen.Tests
     {
         static string NewID() { return "j" + Guid.NewGuid().ToString("N").Substring(0, 10); }
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         /// <summary>Gets the page, then posts its form back with the given fields (already url-encoded).</summary>
-        static string Submit(CookieContainer cookies, string path, string fields)
-        {
-            HttpStatusCode status;
-            string page = Site.Get(path, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, page);
-            string html = Site.Post(path, Site.Hidden(page) + fields, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, html);
-            return html;
-        }
 
         static object Scalar(string sql, string value)
         {
@@ -48,11 +30,11 @@ namespace LanviRen.Tests
         [Test]
         public void CompanyIsAddedThenEdited()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             string name = NewID();
-            StringAssert.Contains("添加成功", Submit(cookies, "/admin/extjob/extjobcompanymanager.aspx", "txtCName=" + name + "&txtUserID=" + name + "&txtCTel=111&btnSubmit=x"));
+            StringAssert.Contains("添加成功", Site.Submit(cookies, "/admin/extjob/extjobcompanymanager.aspx", "txtCName=" + name + "&txtUserID=" + name + "&txtCTel=111&btnSubmit=x"));
             string id = Convert.ToString(Scalar("SELECT iID FROM TB_ExtJobCompany WHERE sCName=@v", name));
-            StringAssert.Contains("修改成功", Submit(cookies, "/admin/extjob/extjobcompanymanager.aspx?m=" + id, "txtCName=" + name + "&txtCTel=222&btnSubmit=x"));
+            StringAssert.Contains("修改成功", Site.Submit(cookies, "/admin/extjob/extjobcompanymanager.aspx?m=" + id, "txtCName=" + name + "&txtCTel=222&btnSubmit=x"));
             Assert.AreEqual("222", Scalar("SELECT sCTel FROM TB_ExtJobCompany WHERE sCName=@v", name));
         }
 
@@ -63,8 +45,8 @@ namespace LanviRen.Tests
             var service = new TB_ExtJobOffersService();
             Assert.AreEqual(0, service.AddByEntity(new TB_ExtJobOffers { sOName = id + "weld", sWState = "正在招聘" }));
             Assert.AreEqual(0, service.AddByEntity(new TB_ExtJobOffers { sOName = id + "desk", sWState = "正在招聘" }));
-            CookieContainer cookies = SignedIn();
-            string html = Submit(cookies, "/admin/extjob/extjobofferslist.aspx", "txtOName=" + id + "desk&btnSearch=x");
+            CookieContainer cookies = Site.SignedIn();
+            string html = Site.Submit(cookies, "/admin/extjob/extjobofferslist.aspx", "txtOName=" + id + "desk&btnSearch=x");
             StringAssert.Contains(id + "desk", html);
             StringAssert.DoesNotContain(id + "weld", html);
 
@@ -82,9 +64,9 @@ namespace LanviRen.Tests
             var offer = new TB_ExtJobOffers { sOName = id, sWState = "正在招聘", sReleaseDate = "20200101", sEndDate = "20991231" };
             new TB_ExtJobOffersService().AddByEntity(offer);
             string offerID = Convert.ToString(Scalar("SELECT iID FROM TB_ExtJobOffers WHERE sOName=@v", id));
-            CookieContainer cookies = SignedIn();
-            Submit(cookies, "/admin/extjob/extjobcompanymanager.aspx", "txtCName=" + id + "&drpActive=1&btnSubmit=x");
-            string html = Submit(cookies, "/admin/extjob/extjobofferssearchmanager.aspx?id=" + offerID, "btnSubmit=x");
+            CookieContainer cookies = Site.SignedIn();
+            Site.Submit(cookies, "/admin/extjob/extjobcompanymanager.aspx", "txtCName=" + id + "&drpActive=1&btnSubmit=x");
+            string html = Site.Submit(cookies, "/admin/extjob/extjobofferssearchmanager.aspx?id=" + offerID, "btnSubmit=x");
             StringAssert.Contains("投递简历成功", html);
             Assert.AreEqual("1", Convert.ToString(Scalar("SELECT count(*) FROM TB_ExtWorkIntent WHERE iJID=CAST(@v AS int) AND sUserID='admin'", offerID)));
         }
@@ -92,16 +74,16 @@ namespace LanviRen.Tests
         [Test]
         public void NewsViewListShowsGradeThreeToEveryoneButNotAnotherUsersGradeOne()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             string id = NewID();
-            Submit(cookies, "/admin/extjob/extnewsmanager.aspx", "txtNTitle=" + id + "all&drpNGrade=3&drpNState=0&btnSubmit=x");
-            Submit(cookies, "/admin/extjob/extnewsmanager.aspx", "txtNTitle=" + id + "own&drpNGrade=1&drpNState=0&btnSubmit=x");
+            Site.Submit(cookies, "/admin/extjob/extnewsmanager.aspx", "txtNTitle=" + id + "all&drpNGrade=3&drpNState=0&btnSubmit=x");
+            Site.Submit(cookies, "/admin/extjob/extnewsmanager.aspx", "txtNTitle=" + id + "own&drpNGrade=1&drpNState=0&btnSubmit=x");
 
-            string managed = Submit(cookies, "/admin/extjob/extnewslist.aspx", "txtNTitle=" + id + "&btnSearch=x");
+            string managed = Site.Submit(cookies, "/admin/extjob/extnewslist.aspx", "txtNTitle=" + id + "&btnSearch=x");
             StringAssert.Contains(id + "all", managed);
             StringAssert.Contains(id + "own", managed);
 
-            string seen = Submit(cookies, "/admin/extjob/extnewsviewlist.aspx", "txtNTitle=" + id + "&btnSearch=x");
+            string seen = Site.Submit(cookies, "/admin/extjob/extnewsviewlist.aspx", "txtNTitle=" + id + "&btnSearch=x");
             StringAssert.Contains(id + "all", seen);
             StringAssert.DoesNotContain(id + "own", seen);
         }
@@ -109,11 +91,11 @@ namespace LanviRen.Tests
         [Test]
         public void RegistrationCertificateIsAddedAndFoundByStudentName()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             string id = NewID();
-            StringAssert.Contains("成功", Submit(cookies, "/admin/extjob/extregcertificatemanager.aspx", "txtUserName=" + id + "a&txtRCNumber=RC1&btnSubmit=x"));
-            Submit(cookies, "/admin/extjob/extregcertificatemanager.aspx", "txtUserName=" + id + "b&txtRCNumber=RC2&btnSubmit=x");
-            string html = Submit(cookies, "/admin/extjob/extregcertificatelist.aspx", "txtUserName=" + id + "b&btnSearch=x");
+            StringAssert.Contains("成功", Site.Submit(cookies, "/admin/extjob/extregcertificatemanager.aspx", "txtUserName=" + id + "a&txtRCNumber=RC1&btnSubmit=x"));
+            Site.Submit(cookies, "/admin/extjob/extregcertificatemanager.aspx", "txtUserName=" + id + "b&txtRCNumber=RC2&btnSubmit=x");
+            string html = Site.Submit(cookies, "/admin/extjob/extregcertificatelist.aspx", "txtUserName=" + id + "b&btnSearch=x");
             StringAssert.Contains(id + "b", html);
             StringAssert.DoesNotContain(id + "a", html);
         }
@@ -121,12 +103,12 @@ namespace LanviRen.Tests
         [Test]
         public void InternshipDirectionsAreAddedAndListed()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             string id = NewID();
-            StringAssert.Contains("成功", Submit(cookies, "/admin/extjob/extstudentdirectionsxmanaer.aspx", "txtUserName=" + id + "&txtUserID=" + id + "&txtCID=2&txtCName=Beta&btnSubmit=x"));
-            StringAssert.Contains("成功", Submit(cookies, "/admin/extjob/extstudentdirectionmanager.aspx", "txtUserName=" + id + "w&txtUserID=" + id + "w&txtCID=1&txtCName=Acme&btnSubmit=x"));
-            StringAssert.Contains(id, Submit(cookies, "/admin/extjob/extstudentdirectionsxlist.aspx", "txtUserName=" + id + "&btnSearch=x"));
-            StringAssert.Contains(id + "w", Submit(cookies, "/admin/extjob/extstudentdirectionlist.aspx", "txtUserName=" + id + "w&btnSearch=x"));
+            StringAssert.Contains("成功", Site.Submit(cookies, "/admin/extjob/extstudentdirectionsxmanaer.aspx", "txtUserName=" + id + "&txtUserID=" + id + "&txtCID=2&txtCName=Beta&btnSubmit=x"));
+            StringAssert.Contains("成功", Site.Submit(cookies, "/admin/extjob/extstudentdirectionmanager.aspx", "txtUserName=" + id + "w&txtUserID=" + id + "w&txtCID=1&txtCName=Acme&btnSubmit=x"));
+            StringAssert.Contains(id, Site.Submit(cookies, "/admin/extjob/extstudentdirectionsxlist.aspx", "txtUserName=" + id + "&btnSearch=x"));
+            StringAssert.Contains(id + "w", Site.Submit(cookies, "/admin/extjob/extstudentdirectionlist.aspx", "txtUserName=" + id + "w&btnSearch=x"));
         }
     }
 }

@@ -14,15 +14,6 @@ namespace LanviRen.Tests
     /// <summary>The project's callers of the outside libraries: the pager of a list page, the Word helper, the barcode page.</summary>
     public class OutsideLibraryTests
     {
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static List<string> ShelfNames(string html)
         {
             var names = new List<string>();
@@ -39,7 +30,7 @@ namespace LanviRen.Tests
                 Assert.AreEqual(0, db.AddByEntity(new TB_ExtBookShelf { sSID = run + i, sSName = "shelf-" + run + "-" + i }));
             int total = Convert.ToInt32(db.ExecuteSQLScalar("select count(*) from TB_ExtBookShelf where sSName like 'shelf-%'"));
 
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             HttpStatusCode status;
             string page1 = Site.Get("/admin/extbook/extbookshelflist.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, page1);
@@ -58,7 +49,7 @@ namespace LanviRen.Tests
         {
             string run = Guid.NewGuid().ToString("N").Substring(0, 6);
             new DbTools().AddByEntity(new TB_ExtBookShelf { sSID = run, sSName = "export-" + run, sSUser = "王老师" });
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             HttpStatusCode status;
             string list = Site.Get("/admin/extbook/extbookshelflist.aspx", cookies, out status);
             var request = (HttpWebRequest)WebRequest.Create(Site.Url + "/admin/extbook/extbookshelflist.aspx");
@@ -108,7 +99,7 @@ namespace LanviRen.Tests
         public void BarcodePageImageDecodesBackToItsCode()
         {
             var request = (HttpWebRequest)WebRequest.Create(Site.Url + "/admin/extjob/extqrcode.aspx?sCode=STU2024001");
-            request.CookieContainer = SignedIn();
+            request.CookieContainer = Site.SignedIn();
             using (var response = (HttpWebResponse)request.GetResponse())
             using (var image = new Bitmap(response.GetResponseStream()))
             {
@@ -123,7 +114,7 @@ namespace LanviRen.Tests
         public void ModuleRegistrationCheckRefusesAnUnregisteredModule()
         {
             HttpStatusCode status;
-            string html = Site.Get("/admin/extbook/extbooksuppliersmanager.aspx", SignedIn(), out status);
+            string html = Site.Get("/admin/extbook/extbooksuppliersmanager.aspx", Site.SignedIn(), out status);
             StringAssert.Contains("模块未注册", html);
             StringAssert.DoesNotContain("<form", html);
         }

@@ -15,15 +15,6 @@ namespace LanviRen.Tests
     {
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         /// <summary>Fills a manager form's text boxes and presses its save button, as a browser posts it.</summary>
         static string Save(string path, CookieContainer cookies, string fields)
         {
@@ -51,7 +42,7 @@ namespace LanviRen.Tests
         [Test]
         public void FeeItemManagerAddsWithANewNumberAndEdits()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             StringAssert.Contains("成功", Save("/admin/extpay/extstudentpaymanager.aspx", cookies, "txtSkyCID=A" + Run + "&txtSkyTID=2024"));
             string id = Scalar("select iID from TB_ExtStudentPay where sSkyCID=@v", "A" + Run);
             StringAssert.StartsWith("SP", Scalar("select sSPID from TB_ExtStudentPay where iID=@v", id));
@@ -62,7 +53,7 @@ namespace LanviRen.Tests
         [Test]
         public void CheckRuleManagerReportsSuccessAndGivesEachRuleItsOwnCode()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             StringAssert.Contains("成功", Save("/admin/extpay/extcheckrulemanager.aspx", cookies, "txtCRName=" + Enc("r1-" + Run) + "&drpRoleID=1"));
             StringAssert.Contains("成功", Save("/admin/extpay/extcheckrulemanager.aspx", cookies, "txtCRName=" + Enc("r2-" + Run) + "&drpRoleID=2"));
             string one = Scalar("select sCRID from TB_ExtCheckRule where sCRName=@v", "r1-" + Run);
@@ -74,14 +65,14 @@ namespace LanviRen.Tests
         [Test]
         public void CertificateManagerAddsACertificate()
         {
-            StringAssert.Contains("成功", Save("/admin/extpay/extcertificatemanager.aspx", SignedIn(), "txtCID=C" + Run + "&txtUserID=U" + Run));
+            StringAssert.Contains("成功", Save("/admin/extpay/extcertificatemanager.aspx", Site.SignedIn(), "txtCID=C" + Run + "&txtUserID=U" + Run));
             Assert.AreEqual("U" + Run, Scalar("select sUserID from TB_ExtCertificate where sCID=@v", "C" + Run));
         }
 
         [Test]
         public void RefundOfAStudentPaymentIsSavedAgainstItAndReportedAsSuccess()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             Save("/admin/extpay/extstudentpaystudentmanager.aspx", cookies, "txt" + Enc("用户编号") + "=R" + Run + "&txt" + Enc("实缴费用") + "=300");
             string stu = Scalar("select iID from SkySalaryStudent where s用户编号=@v", "R" + Run);
             string reply = Save("/admin/extpay/extstudentpayrefundmanager.aspx?idsrc=" + stu, cookies, "txtRefundMoney=50");
@@ -92,7 +83,7 @@ namespace LanviRen.Tests
         [Test]
         public void PayItemEditPageListsTheBatchAndOpensWithoutOne()
         {
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             HttpStatusCode status;
             Site.Get("/admin/extpay/StudentPayItemEditPage.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status);
@@ -110,7 +101,7 @@ namespace LanviRen.Tests
         {
             var log = new TB_ExtStudentPayLogService();
             log.AddByEntity(new TB_ExtStudentPayLog { sSPID = "D" + Run, sPLInfo = "gone-" + Run });
-            var cookies = SignedIn();
+            var cookies = Site.SignedIn();
             HttpStatusCode status;
             string page = Site.Get("/admin/extpay/extstudentpayloglist.aspx", cookies, out status);
             var box = Regex.Match(page, "name=\"(rptInfo\\$ctl\\d+\\$chkSkyChoose)\"[^>]*/>(?:(?!chkSkyChoose).)*?<td>D" + Run + "</td>", RegexOptions.Singleline);

@@ -12,15 +12,6 @@ namespace LanviRen.Tests
     {
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         [Test]
         public void PayListFindsAnItemByItsName()
         {
@@ -82,7 +73,7 @@ namespace LanviRen.Tests
             Assert.AreEqual("S" + Run, page.dt.Rows[0]["sCRID"].ToString());
 
             HttpStatusCode status;
-            string html = Site.Get("/admin/extpay/extcheckrulelist.aspx", SignedIn(), out status);
+            string html = Site.Get("/admin/extpay/extcheckrulelist.aspx", Site.SignedIn(), out status);
             Assert.AreEqual(HttpStatusCode.OK, status);
             StringAssert.Contains("R" + Run, html);
         }
@@ -103,7 +94,7 @@ namespace LanviRen.Tests
         {
             Assert.AreEqual(0, new TB_ExtCheckSyncLogService().AddByEntity(new TB_ExtCheckSyncLog { sSyncType = "1", sSData = "sent-" + Run, sSReturn = "ok" }));
             HttpStatusCode status;
-            string html = Site.Get("/admin/extpay/extchecksyncloglist.aspx", SignedIn(), out status);
+            string html = Site.Get("/admin/extpay/extchecksyncloglist.aspx", Site.SignedIn(), out status);
             Assert.AreEqual(HttpStatusCode.OK, status);
             StringAssert.Contains("sent-" + Run, html);
         }

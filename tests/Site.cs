@@ -28,6 +28,27 @@ namespace LanviRen.Tests
             return Read(request, out status);
         }
 
+        /// <summary>A browser's cookies after signing in as the seeded admin.</summary>
+        public static CookieContainer SignedIn()
+        {
+            var cookies = new CookieContainer();
+            HttpStatusCode status;
+            string page = Get("/admin/default.aspx", cookies, out status);
+            Post("/admin/default.aspx", Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
+            return cookies;
+        }
+
+        /// <summary>Opens a page and posts its form back with the given fields, as a browser does; both answer 200.</summary>
+        public static string Submit(CookieContainer cookies, string path, string fields)
+        {
+            HttpStatusCode status;
+            string form = Get(path, cookies, out status);
+            NUnit.Framework.Assert.AreEqual(HttpStatusCode.OK, status, form);
+            string html = Post(path, Hidden(form) + fields, cookies, out status);
+            NUnit.Framework.Assert.AreEqual(HttpStatusCode.OK, status, html);
+            return html;
+        }
+
         /// <summary>The form's hidden fields (view state) of a page, as a browser posts them back; the event fields are the caller's.</summary>
         public static string Hidden(string html)
         {

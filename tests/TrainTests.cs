@@ -9,15 +9,6 @@ namespace LanviRen.Tests
     [TestFixture]
     public class TrainTests
     {
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static string Form(string page, string fields)
         {
             return Site.Hidden(page) + fields;
@@ -35,7 +26,7 @@ namespace LanviRen.Tests
         [Test]
         public void PlanSavedIsReportedAsSuccessAndSearchFindsOnlyIt()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             string tag = "tp" + Guid.NewGuid().ToString("N").Substring(0, 8);
             StringAssert.Contains("新增培训计划成功", AddPlan(cookies, tag + "a"));
             AddPlan(cookies, tag + "b");
@@ -55,7 +46,7 @@ namespace LanviRen.Tests
         [Test]
         public void PlanEditKeepsTheRowAndChangesIt()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             string tag = "te" + Guid.NewGuid().ToString("N").Substring(0, 8);
             AddPlan(cookies, tag);
             HttpStatusCode status;
@@ -75,7 +66,7 @@ namespace LanviRen.Tests
         [Test]
         public void RewardSavedIsReportedAsSuccessAndCounted()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             HttpStatusCode status;
             string before = Site.Get("/admin/exttrain/extrewarddetailsum.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, before);
@@ -88,7 +79,7 @@ namespace LanviRen.Tests
         [Test]
         public void TrainingSummaryAndCertificateListRun()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             HttpStatusCode status;
             string sum = Site.Get("/admin/exttrain/exttrainregsum.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, sum);

@@ -12,15 +12,6 @@ namespace LanviRen.Tests
     {
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static void Sql(string sql, params string[] values)
         {
             var para = new DbParameter[values.Length];
@@ -31,7 +22,7 @@ namespace LanviRen.Tests
         static string Page(string path)
         {
             HttpStatusCode status;
-            string html = Site.Get(path, SignedIn(), out status);
+            string html = Site.Get(path, Site.SignedIn(), out status);
             Assert.AreEqual(HttpStatusCode.OK, status, html);
             return html;
         }

@@ -14,15 +14,6 @@ namespace LanviRen.Tests
     {
         static string NewID() { return "g" + Guid.NewGuid().ToString("N").Substring(0, 10); }
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static string Save(CookieContainer cookies, string path, string form)
         {
             HttpStatusCode status;
@@ -41,7 +32,7 @@ namespace LanviRen.Tests
         [Test]
         public void GoodStudentAddNumbersOnlyTheNewRowAndReachesTheAuditList()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             string a = NewID(), b = NewID(), old = NewID();
             new TB_ExtGoodStudentService().res.ExecuteSQL("insert into TB_ExtGoodStudent (sUserID, sFormSN) values (@u, 'keep')",
                 new[] { new System.Data.SqlClient.SqlParameter("@u", old) });
@@ -79,7 +70,7 @@ namespace LanviRen.Tests
         [Test]
         public void SignUpsAddedOnTheManagerGetDistinctAutoNumbers()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             string a = NewID(), b = NewID();
             StringAssert.Contains("成功", Save(cookies, "/admin/signup/extsignupmanager.aspx", "txtUserName=" + a + "&txtUserTel=1"));
             StringAssert.Contains("成功", Save(cookies, "/admin/signup/extsignupmanager.aspx", "txtUserName=" + b + "&txtUserTel=2"));

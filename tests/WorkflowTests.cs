@@ -15,15 +15,6 @@ namespace LanviRen.Tests
     {
         static string NewID() { return "w" + Guid.NewGuid().ToString("N").Substring(0, 10); }
 
-        static CookieContainer SignedIn()
-        {
-            var cookies = new CookieContainer();
-            HttpStatusCode status;
-            string page = Site.Get("/admin/default.aspx", cookies, out status);
-            Site.Post("/admin/default.aspx", Site.Hidden(page) + "sLoginID=admin&sUserPwd=admin", cookies, out status);
-            return cookies;
-        }
-
         static string Save(CookieContainer cookies, string path, string form)
         {
             HttpStatusCode status;
@@ -37,7 +28,7 @@ namespace LanviRen.Tests
         [Test]
         public void FlowsAddedOnTheManagerGetAutoNumbersAndTheListSearchesByName()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             string name = NewID();
             for (int i = 0; i < 2; i++)
                 StringAssert.Contains("成功", Save(cookies, "/admin/workflow/workflowmanager.aspx", "txtFLowName=" + name + i + "&txtFormName=f"));
@@ -103,7 +94,7 @@ namespace LanviRen.Tests
         [Test]
         public void MessageTemplatesAndSendsAreSavedAndListed()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             string id = NewID();
             StringAssert.Contains("成功", Save(cookies, "/admin/workflow/messagetemplatemanager.aspx", "txtMTName=" + id + "&txtMTTitle=t"));
             StringAssert.Contains("成功", Save(cookies, "/admin/workflow/messagesendmanager.aspx", "txtMTID=MT1&txtUserName=" + id + "&txtMTTitle=t"));
@@ -128,7 +119,7 @@ namespace LanviRen.Tests
         [Test]
         public void SignUpTypeFeedsTheSignUpFormAndTheSumCountsPerType()
         {
-            CookieContainer cookies = SignedIn();
+            CookieContainer cookies = Site.SignedIn();
             string name = NewID();
             StringAssert.Contains("成功", Save(cookies, "/admin/signup/extsignuptypemanager.aspx", "txtSUTName=" + name + "&drpIsEnable=1"));
             HttpStatusCode status;
