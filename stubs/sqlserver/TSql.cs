@@ -4,7 +4,7 @@
 // WITH (NOLOCK) dropped, CONVERT/CAST types mapped, DATEDIFF(day, ..) -> datediff('day', ..),
 // @@IDENTITY -> tsql_identity(), COUNT(..) -> COUNT(..)::int, `alias = expr` and `expr 'alias'` in select
 // lists -> `expr AS alias`, LIKE -> ILIKE (SQL Server compares case-insensitively), INSERT without INTO,
-// DELETE without FROM, '' into int/datetime columns -> 0 / 1900-01-01 (as SQL Server converts them),
+// DELETE without FROM, UPDATE alias .. FROM table alias, FOR XML PATH('') -> string_agg, '' into int/datetime columns -> 0 / 1900-01-01 (as SQL Server converts them),
 // @parameters -> literals. EXEC, SET, BEGIN TRAN/COMMIT/ROLLBACK become statement kinds that Session.cs runs.
 // The functions these rewrites call (isnull, getdate, datediff, tsql_str, ...) are in Builtins.sql.
 using System;
@@ -602,6 +602,8 @@ namespace SqlServerStandIn
             for (int i = 0; i < t.Count; i++)
                 if (t[i].K == TK.Str) { int p = PrevSig(t, i); if (p >= 0 && t[p].Is("as")) t[i] = new Tok(TK.QIdent, t[i].T); }
 
+            FixForXmlPath(t);
+
             // pass 6: INSERT without INTO, DELETE without FROM, UPDATE SET a.b =, '' into numbers and dates
             int f = NextSig(t, -1);
             if (f >= 0 && t[f].Is("insert"))
@@ -826,11 +828,73 @@ namespace SqlServerStandIn
             }
         }
 
+        // UPDATE alias SET .. FROM table alias [, ..] WHERE ..: PostgreSQL names the table after UPDATE.
+        static void FixUpdateAlias(List<Tok> t, int f)
+        {
+            int a = NextSig(t, f), set = a >= 0 ? NextSig(t, a) : -1;
+            if (set < 0 || t[a].K != TK.Word || !t[set].Is("set")) return;
+            int d = 0, from = -1;
+            for (int j = set + 1; j < t.Count && from < 0; j++)
+            {
+                if (t[j].K == TK.LParen) d++;
+                else if (t[j].K == TK.RParen) d--;
+                else if (d == 0 && t[j].Is("where")) return;
+                else if (d == 0 && t[j].Is("from")) from = j;
+            }
+            int tb = from >= 0 ? NextSig(t, from) : -1, i = tb;
+            if (TableName(t, ref i) == null || i < 0) return;
+            int nameEnd = PrevSig(t, i), alias = t[i].Is("as") ? NextSig(t, i) : i;
+            if (alias < 0 || !t[alias].Is(t[a].T)) return;
+            int after = NextSig(t, alias);
+            var moved = t.GetRange(tb, nameEnd - tb + 1);
+            if (after >= 0 && t[after].K == TK.Comma) t.RemoveRange(tb, after - tb + 1);
+            else if (after < 0 || t[after].IsAny("where", "option") || t[after].K == TK.Semi) t.RemoveRange(from, alias - from + 1);
+            else return;
+            moved.Add(new Tok(TK.Space, " "));
+            t.InsertRange(a, moved);
+        }
+
+        // (SELECT [DISTINCT] expr FROM .. FOR XML PATH('')) concatenates the rows: string_agg.
+        static void FixForXmlPath(List<Tok> t)
+        {
+            for (int i = 0; i < t.Count; i++)
+            {
+                if (!t[i].Is("for")) continue;
+                int x = NextSig(t, i), p = x >= 0 ? NextSig(t, x) : -1, lp = p >= 0 ? NextSig(t, p) : -1;
+                if (lp < 0 || !t[x].Is("xml") || !t[p].Is("path") || t[lp].K != TK.LParen) continue;
+                int rp = Close(t, lp), open = i, d = 0;
+                for (; open >= 0; open--)
+                {
+                    if (t[open].K == TK.RParen) d++;
+                    else if (t[open].K == TK.LParen && d-- == 0) break;
+                }
+                int sel = NextSig(t, open);
+                if (open < 0 || sel < 0 || !t[sel].Is("select")) continue;
+                int from = -1, order = -1; d = 0;
+                for (int j = sel + 1; j < i; j++)
+                {
+                    if (t[j].K == TK.LParen) d++;
+                    else if (t[j].K == TK.RParen) d--;
+                    else if (d == 0 && from < 0 && t[j].Is("from")) from = j;
+                    else if (d == 0 && t[j].Is("order")) order = j;
+                }
+                if (from < 0) continue;
+                var tail = new List<Tok> { new Tok(TK.Raw, ", ''") };
+                if (order >= 0) { tail.Add(new Tok(TK.Space, " ")); tail.AddRange(t.GetRange(order, i - order)); }
+                tail.Add(new Tok(TK.Raw, ") "));
+                t.RemoveRange(order >= 0 ? order : i, rp - (order >= 0 ? order : i) + 1);
+                t.InsertRange(from, tail);
+                t.Insert(sel + 1, new Tok(TK.Raw, " string_agg("));
+            }
+        }
+
         static void FixUpdate(List<Tok> t, int f, ICatalog catalog)
         {
+            FixUpdateAlias(t, f);
             int i = NextSig(t, f);
             if (i < 0) return;
             string table = TableName(t, ref i);
+            if (i >= 0 && t[i].K == TK.Word && !t[i].Is("set")) i = NextSig(t, i);   // UPDATE table alias SET
             if (i < 0 || !t[i].Is("set")) return;
             int d = 0; bool itemStart = true;
             for (int j = i + 1; j < t.Count; j++)

@@ -92,7 +92,7 @@ namespace Us.BLL.analysis
             // The summary lists filter iType = 1. The drill-down lists below use iType = 0.
             sSearch += " and d.iType = 1";
 
-            sSQL +=sSearch;
+            sSQL = string.Format(sSQL, sSearch);
             iResult = res.PaginationPage(sSQL, ref pPage);
             UsRemove(iResult, ref pPage);
             return iResult;
@@ -159,7 +159,7 @@ namespace Us.BLL.analysis
 
             sSearch += " and u.iType = 1 ";
 
-            sSQL += sSearch;
+            sSQL = string.Format(sSQL, sSearch);
             iResult = res.PaginationPage(sSQL, ref pPage);
             UsRemove(iResult, ref pPage);
             return iResult;
@@ -198,7 +198,7 @@ namespace Us.BLL.analysis
 
             sSearch += " and u.iType = 1 ";
 
-            sSQL += sSearch;
+            sSQL = string.Format(sSQL, sSearch);
             pPage.sSQL = sSQL;
             iResult = res.PaginationPage(sSQL, ref pPage);
             return iResult;
@@ -252,7 +252,7 @@ namespace Us.BLL.analysis
             SkySortInit(ref pPage);
             sSearch += SqlOrderBy(pPage);
 
-            sSQL += sSearch;
+            sSQL = string.Format(sSQL, sSearch);
 
             iResult = res.PaginationPage(sSQL, ref pPage);
             return iResult;
@@ -312,7 +312,7 @@ namespace Us.BLL.analysis
             sSearch += SqlOrderBy(pPage);
 
              
-            sSQL += sSearch;
+            sSQL = string.Format(sSQL, sSearch);
 
             iResult = res.PaginationPage(sSQL, ref pPage);
             return iResult;
