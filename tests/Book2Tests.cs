@@ -59,8 +59,8 @@ namespace LanviRen.Tests
             db.ExecuteSQL("insert into TB_ExtBookPurchaseDetail (sBPID, sBCount, sSDDetail) values ('" + run + "', '4', '1')");
             string line = db.ExecuteSQLScalar("select iID from TB_ExtBookPurchaseDetail where sBPID='" + run + "'");
             db.ExecuteSQL("insert into TB_ExtBookList (iBPID, ISBN) values (" + line + ", '" + run + "')");
-            db.ExecuteSQL("insert into TB_ExtBookSubscribeDetail (sBSID, ISBN, sBCount) values ('ZD" + run + "', '" + run + "', '10')");
-            string id = db.ExecuteSQLScalar("select iID from TB_ExtBookSubscribeDetail where ISBN='" + run + "'");
+            db.ExecuteSQL("insert into TB_ExtBookSubscribeDetail (sBSID, sISBN, sBCount) values ('ZD" + run + "', '" + run + "', '10')");
+            string id = db.ExecuteSQLScalar("select iID from TB_ExtBookSubscribeDetail where sISBN='" + run + "'");
 
             string html = Get(c, B + "extbookoutsubscribemanager.aspx?ids=" + id);
             StringAssert.IsMatch("value=\"4\"[^>]*name=\"txtBCountYC\"|name=\"txtBCountYC\"[^>]*value=\"4\"", html);

@@ -60,5 +60,15 @@ namespace LanviRen.Tests
             Assert.AreEqual("系统管理员", page.dt.Rows[0]["sRName"]);
             Assert.GreaterOrEqual(page.iRecordCount, 1);
         }
+
+        [Test]
+        public void UpdateThroughAnAliasAndRowsJoinedByForXmlPath()
+        {
+            DbTools db = new DbTools();
+            string role = "x" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            db.ExecuteSQL("insert into TB_UserRole(sRoleID,sRName) values('" + role + "','a');insert into TB_UserRole(sRoleID,sRName) values('" + role + "','b')");
+            db.ExecuteSQL("update r set r.sRName = r.sRName + '1' from TB_UserRole r where r.sRoleID = '" + role + "'");
+            Assert.AreEqual("a1,b1", db.ExecuteSQLScalar("select stuff((select ',' + sRName from TB_UserRole where sRoleID = '" + role + "' order by sRName for xml path('')), 1, 1, '')"));
+        }
     }
 }

@@ -46,6 +46,14 @@ namespace Us.Entity.Extend
         /// </summary>
         public string sSData { get; set; }
         /// <summary>
+        /// 红包金额
+        /// </summary>
+        public string sRPMoney { get; set; }
+        /// <summary>
+        /// 接收数据
+        /// </summary>
+        public string sRData { get; set; }
+        /// <summary>
         /// 信息创建时间
         /// </summary>
         public string dCreateDate { get; set; }

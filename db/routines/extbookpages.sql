@@ -27,7 +27,7 @@ CREATE TABLE IF NOT EXISTS TB_ExtBookList (
 );
 ALTER TABLE TB_ExtBookList ADD COLUMN IF NOT EXISTS iBPID      integer;
 ALTER TABLE TB_ExtBookList ADD COLUMN IF NOT EXISTS ISBN       text;
-ALTER TABLE TB_ExtBookList ADD COLUMN IF NOT EXISTS iBookPrice numeric(18,2);
+ALTER TABLE TB_ExtBookList ADD COLUMN IF NOT EXISTS iBookPrice integer;
 ALTER TABLE TB_ExtBookList ADD COLUMN IF NOT EXISTS iBCount    integer;
 
 CREATE TABLE IF NOT EXISTS TB_ExtBooksCopy (
@@ -51,8 +51,9 @@ ALTER TABLE TB_ExtBookPurchaseDetail ALTER COLUMN sIsDel SET DEFAULT '0';
 ALTER TABLE TB_ExtBookPurchaseDetail ADD COLUMN IF NOT EXISTS SupplyNum integer;
 ALTER TABLE TB_ExtBookPurchaseDetail ADD COLUMN IF NOT EXISTS EndNum integer;
 
--- extbookoutsubscribemanager reads ISBN of a subscription line
-ALTER TABLE TB_ExtBookSubscribeDetail ADD COLUMN IF NOT EXISTS ISBN text;
+-- extbookoutlist lists the outbound lines in state '0'; the outbound screens that save a line without a state
+-- (extbookoutsubscribemanager, extbookoutmanager) write such lines (extbookoutmainDetailmanager saves its own '3')
+ALTER TABLE TB_ExtBookOut ALTER COLUMN sOutState SET DEFAULT '0';
 
 -- FunBookOutNumber(ISBN, outbound number): how many copies of the book the outbound lines of that number
 -- (TB_ExtBookOut.sBOID, as the caller's WHERE names them) take out; extbookoutmainmanager subtracts it from

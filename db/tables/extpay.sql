@@ -168,5 +168,7 @@ CREATE TABLE IF NOT EXISTS TB_WXRedPack (
     sRPTitle    text,
     sRPSeqNO    text,
     sSData      text,
+    sRPMoney    text,
+    sRData      text,
     dCreateDate timestamp
 );

@@ -231,16 +231,16 @@ namespace Us.BLL.Extend.extpay
             this.sSQL = @"select t4.sKeyID,t4.sName AS'班级名',
 SUM((SELECT COUNT(*) FROM TB_ExtCheckCard CC WHERE sEType='0' AND sEState ='1' AND CC.sUserID=t.sKeyID 
 AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  
-t1.sStartTime< dCreateDate  AND iID>='@time3' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )) or 
+t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )) or 
  EXISTS(SELECT * FROM TB_ExtAskLeave WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )))))as '签到人数',
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )))))as '签到人数',
 SUM((SELECT COUNT(*) FROM TB_ExtCheckCard CC WHERE sEType='1' AND sEState ='1' AND CC.sUserID=t.sKeyID 
 AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  
-t1.sStartTime< dCreateDate  AND iID>='@time3' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )) or 
+t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )) or 
  EXISTS(SELECT * FROM TB_ExtAskLeave WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )))))as '签退人数'
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )))))as '签退人数'
  FROM TB_ExtUser t
 INNER JOIN TB_ExtMajorClass T2 ON T2.sKeyID = T.sClassIDs 
 INNER JOIN TB_ExtClassTime T4 ON T4.sKeyID = T2.sExtClassTimeID 
@@ -254,7 +254,9 @@ GROUP BY t4.sKeyID,t4.sName  ";
             if (entity.iID != null && entity.iID != "")
                 this.sSQL = this.sSQL.Replace("@time2", SqlSafe(entity.iID));
             if (entity.sUserID != null && entity.sUserID != "")
-                this.sSearch += @" AND t.sIsDel = '" + SqlSafe(entity.sUserID) + "' ";
+                this.sSQL = this.sSQL.Replace("@sMajorCID", SqlSafe(entity.sUserID));
+            else
+                this.sSQL = this.sSQL.Replace(" and T2.sMajorCID = '@sMajorCID'", "");
             if (entity.sEName != null && entity.sEName != "")
             {
                 sNameStr = @" AND sName = '" + SqlSafe(entity.sEName) + "' ";
@@ -266,7 +268,6 @@ GROUP BY t4.sKeyID,t4.sName  ";
             }
 
             SkySortInit(ref pPage);
-            this.sSearch += SqlOrderBy(pPage.sKeyID, pPage.sOrder);
             this.sSQL = this.sSQL + this.sSearch;
             pPage.sSQL = this.sSQL;
 
@@ -296,16 +297,16 @@ GROUP BY t4.sKeyID,t4.sName  ";
 SELECT t4.sSName AS'专业名称',
 SUM((SELECT COUNT(*) FROM TB_ExtCheckCard CC WHERE sEType='0' AND sEState ='1' AND CC.sUserID=t.sKeyID 
 AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  
-t1.sStartTime< dCreateDate  AND iID>='@time3' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )) or 
+t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )) or 
  EXISTS(SELECT * FROM TB_ExtAskLeave WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )))))as '签到总计',
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )))))as '签到总计',
 SUM((SELECT COUNT(*) FROM TB_ExtCheckCard CC WHERE sEType='1' AND sEState ='1' AND CC.sUserID=t.sKeyID 
 AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  
-t1.sStartTime< dCreateDate  AND iID>='@time3' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )) or 
+t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )) or 
  EXISTS(SELECT * FROM TB_ExtAskLeave WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )))))as '签退总计'
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )))))as '签退总计'
  FROM TB_ExtUser t
  
 INNER JOIN TB_ExtMajorClass T2 ON T2.sKeyID = T.sClassIDs 
@@ -335,8 +336,7 @@ GROUP BY t4.sSName  ";
                 this.sSearch += @" AND t.sKeyID = '" + SqlSafe(entity.sKeyID) + "' ";
 
             SkySortInit(ref pPage);
-            this.sSearch += SqlOrderBy(pPage.sKeyID, pPage.sOrder);
-            this.sSQL = this.sSQL + this.sSearch;
+            this.sSQL = this.sSQL.Replace("GROUP BY", this.sSearch + " GROUP BY");
             pPage.sSQL = this.sSQL;
 
             // No paging here either: the whole result goes into pPage.dt and 0 is returned.
@@ -361,16 +361,16 @@ GROUP BY t4.sSName  ";
             this.sSQL = @"SELECT t2.sName AS'班级名称',t4.sSName AS '专业名称',
 SUM((SELECT COUNT(*) FROM TB_ExtCheckCard CC WHERE sEType='0' AND sEState ='1' AND CC.sUserID=t.sKeyID 
 AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  
-t1.sStartTime< dCreateDate  AND iID>='@time3' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )) or 
+t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )) or 
  EXISTS(SELECT * FROM TB_ExtAskLeave WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )))))as '签到总计',
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )))))as '签到总计',
 SUM((SELECT COUNT(*) FROM TB_ExtCheckCard CC WHERE sEType='1' AND sEState ='1' AND CC.sUserID=t.sKeyID 
 AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  
-t1.sStartTime< dCreateDate  AND iID>='@time3' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )) or 
+t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )) or 
  EXISTS(SELECT * FROM TB_ExtAskLeave WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )))))as '签退总计'
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )))))as '签退总计'
  FROM TB_ExtUser t
 INNER JOIN TB_ExtMajorClass T2 ON T2.sKeyID = T.sClassIDs 
 
@@ -398,8 +398,7 @@ GROUP BY t4.sSName,t2.sName  ";
                 this.sSearch += @" AND t.sKeyID = '" + SqlSafe(entity.sKeyID) + "' ";
 
             SkySortInit(ref pPage);
-            this.sSearch += SqlOrderBy(pPage.sKeyID, pPage.sOrder);
-            this.sSQL = this.sSQL + this.sSearch;
+            this.sSQL = this.sSQL.Replace("GROUP BY", this.sSearch + " GROUP BY");
             pPage.sSQL = this.sSQL;
             // Unlike the two totals above, this one goes through PaginationPage, so its return
             // value and pPage.dt follow the pager.
@@ -422,16 +421,16 @@ GROUP BY t4.sSName,t2.sName  ";
             this.sSQL = @"SELECT t.*,t2.sUserName as'工号',t4.sName as'班级名', 
 SUM((SELECT COUNT(*) FROM TB_ExtCheckCard CC WHERE sEType='0' AND sEState ='1' AND CC.sUserID=t.sUserID 
 AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  
-t2.sStartTime< dCreateDate  AND iID>='@time3' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sUserID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t2.sStartTime< dCreateDate  AND iID>='@time3' )) or 
+t2.sStartTime< dCreateDate  AND dCreateDate<='@time2' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sUserID = sUserID  
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t2.sStartTime< dCreateDate  AND dCreateDate<='@time2' )) or 
  EXISTS(SELECT * FROM TB_ExtAskLeave WHERE t.sUserID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t2.sStartTime< dCreateDate  AND iID>='@time3' )))))as '签到次数',
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t2.sStartTime< dCreateDate  AND dCreateDate<='@time2' )))))as '签到次数',
 SUM((SELECT COUNT(*) FROM TB_ExtCheckCard CC WHERE sEType='1' AND sEState ='1' AND CC.sUserID=t.sUserID 
 AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  
-t2.sStartTime< dCreateDate  AND iID>='@time3' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sUserID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t2.sStartTime< dCreateDate  AND iID>='@time3' )) or 
+t2.sStartTime< dCreateDate  AND dCreateDate<='@time2' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sUserID = sUserID  
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t2.sStartTime< dCreateDate  AND dCreateDate<='@time2' )) or 
  EXISTS(SELECT * FROM TB_ExtAskLeave WHERE t.sUserID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t2.sStartTime< dCreateDate  AND iID>='@time3' )))))as '签退次数'
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t2.sStartTime< dCreateDate  AND dCreateDate<='@time2' )))))as '签退次数'
  FROM TB_ExtCheckCard t
 INNER JOIN TB_ExtUser T2 ON T2.sKeyID = T.sUserID 
 INNER JOIN TB_ExtMajorClass T3 ON T2.sClassIDs = T3.sKeyID 
@@ -460,7 +459,7 @@ INNER JOIN TB_ExtClassTime T4 ON T4.sKeyID = T3.sExtClassTimeID WHERE 1=1 and T.
 
             // This GROUP BY text is appended after the filters, so every filter added above must
             // come before it in sSearch.
-            this.sSearch += " GROUP BY t4.sName,t.sKeyID,t.iID,t.dCreateDate,t.sUserID,t.sRoleID,t.sEType,t.dUpdateDate,t.sIsDel,t.sUpdateBy,t.dCardDate,t.sEState,t.sEName";
+            this.sSearch += " GROUP BY t4.sName,t2.sUserName,t.sKeyID,t.iID,t.dCreateDate,t.sUserID,t.sRoleID,t.sEType,t.dUpdateDate,t.sIsDel,t.sUpdateBy,t.dCardDate,t.sEState,t.sEName";
             this.sSQL = this.sSQL + this.sSearch;
             pPage.sSQL = this.sSQL;
             iResult = this.res.PaginationPage(this.sSQL, ref pPage);
@@ -472,6 +471,7 @@ INNER JOIN TB_ExtClassTime T4 ON T4.sKeyID = T3.sExtClassTimeID WHERE 1=1 and T.
             e.dCreateDate = entity.dCreateDate;
             e.iID = entity.iID;
             int num1 = 0, num2 = 0;
+            pPage.dt.Columns.Add("MVCOtherALL");
             // Only sUserID changes per row; the date range stays the one the caller gave, so every
             // student is counted over the same span.
             for (int i = 0; i < pPage.dt.Rows.Count; i++)
@@ -480,8 +480,7 @@ INNER JOIN TB_ExtClassTime T4 ON T4.sKeyID = T3.sExtClassTimeID WHERE 1=1 and T.
                 this.GetListDetailStudent(e, ref p);
                 num1 = Convert.ToInt32(p.sMVCOID);
                 num2 = Convert.ToInt32(p.sMVCOther);
-                // The page table must already have a column named MVCOtherALL, or the DataRow
-                // indexer throws. The value is the morning count plus the afternoon count from the
+                // The value in MVCOtherALL is the morning count plus the afternoon count from the
                 // detail call, so 2 abnormal mornings and 1 abnormal afternoon store "3".
                 pPage.dt.Rows[i]["MVCOtherALL"] = (num1 + num2).ToString();
 
@@ -581,7 +580,7 @@ INNER JOIN TB_ExtClassTime T4 ON T4.sKeyID = T3.sExtClassTimeID WHERE 1=1 and T.
                 {
                     drStr1 = "";
                     drStr2 = "";
-                    ConStr = @"sUserID='{0}' and convert(varchar(10), dCreateDate, 120) = '{1}' and sEType='{2}' ";
+                    ConStr = @"sUserID='{0}' and dCreateDate >= #{1} 00:00:00# and dCreateDate <= #{1} 23:59:59# and sEType='{2}' ";
                     ConStr = String.Format(ConStr, entity.sUserID, ddd, DbTools.Db_SqlServer);
                     drArr2 = dt.Select(ConStr);
                     if (drArr2.Length == 0)
@@ -594,7 +593,7 @@ INNER JOIN TB_ExtClassTime T4 ON T4.sKeyID = T3.sExtClassTimeID WHERE 1=1 and T.
                         // record with the highest iID for that day.
                         drStr1 = this.UsGetStateName(drArr2[0]);
                     }
-                    ConStr = @"sUserID='{0}' and convert(varchar(10), dCreateDate, 120) = '{1}' and sEType='{2}' ";
+                    ConStr = @"sUserID='{0}' and dCreateDate >= #{1} 00:00:00# and dCreateDate <= #{1} 23:59:59# and sEType='{2}' ";
                     ConStr = String.Format(ConStr, entity.sUserID, ddd, DbTools.Db_Oracle);
                     drArr2 = dt.Select(ConStr);
                     if (drArr2.Length == 0)
@@ -613,7 +612,7 @@ INNER JOIN TB_ExtClassTime T4 ON T4.sKeyID = T3.sExtClassTimeID WHERE 1=1 and T.
                     dr2 = drArr[0];
                     if (dr2["bAM"].ToString() == DbTools.Db_Oracle)
                     {
-                        ConStr = @"sUserID='{0}' and convert(varchar(10), dCreateDate, 120) = '{1}' and sEType='{2}' ";
+                        ConStr = @"sUserID='{0}' and dCreateDate >= #{1} 00:00:00# and dCreateDate <= #{1} 23:59:59# and sEType='{2}' ";
                         ConStr = String.Format(ConStr, entity.sUserID, ddd, DbTools.Db_SqlServer);
                         drArr2 = dt.Select(ConStr);
                         if (drArr2.Length == 0)
@@ -627,7 +626,7 @@ INNER JOIN TB_ExtClassTime T4 ON T4.sKeyID = T3.sExtClassTimeID WHERE 1=1 and T.
                     }
                     if (dr2["bPM"].ToString() == DbTools.Db_Oracle)
                     {
-                        ConStr = @"sUserID='{0}' and convert(varchar(10), dCreateDate, 120) = '{1}' and sEType='{2}' ";
+                        ConStr = @"sUserID='{0}' and dCreateDate >= #{1} 00:00:00# and dCreateDate <= #{1} 23:59:59# and sEType='{2}' ";
                         ConStr = String.Format(ConStr, entity.sUserID, ddd, DbTools.Db_Oracle);
                         drArr2 = dt.Select(ConStr);
                         if (drArr2.Length == 0)
@@ -742,38 +741,37 @@ INNER JOIN TB_ExtClassTime T4 ON T4.sKeyID = T3.sExtClassTimeID WHERE 1=1 and T.
 
             //初始化
             this.sSQL = @"SELECT t.*,
-SUM((SELECT COUNT(*) FROM TB_ExtCheckCard CC WHERE sEType='0' AND sEState ='1' AND CC.sKeyID=t.sKeyID 
+SUM((SELECT COUNT(*) FROM TB_ExtCheckCard CC WHERE sEType='0' AND sEState ='1' AND CC.sUserID=t.sKeyID 
 AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  
-t1.sStartTime< dCreateDate  AND iID>='@time3' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )) or 
+t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )) or 
  EXISTS(SELECT * FROM TB_ExtAskLeave WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )))))as '签到次数',
-SUM((SELECT COUNT(*) FROM TB_ExtCheckCard CC WHERE sEType='1' AND sEState ='1' AND CC.sKeyID=t.sKeyID 
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )))))as '签到次数',
+SUM((SELECT COUNT(*) FROM TB_ExtCheckCard CC WHERE sEType='1' AND sEState ='1' AND CC.sUserID=t.sKeyID 
 AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  
-t1.sStartTime< dCreateDate  AND iID>='@time3' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )) or 
+t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' OR  EXISTS(SELECT * FROM TB_ExtLeaveRecord WHERE t.sKeyID = sUserID  
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )) or 
  EXISTS(SELECT * FROM TB_ExtAskLeave WHERE t.sKeyID = sUserID  
-AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND iID>='@time3' )))))as '签退次数'
+AND ((dCreateDate>= '@time1'  AND dCreateDate<= '@time2' ) OR  t1.sStartTime< dCreateDate  AND dCreateDate<='@time2' )))))as '签退次数'
  FROM TB_ExtUser t
 INNER JOIN TB_ExtMajorClass T2 ON T2.sKeyID = T.sClassIDs 
 INNER JOIN TB_ExtClassTime T4 ON T4.sKeyID = T2.sExtClassTimeID 
 INNER JOIN TB_ExtLesson T1 ON T2.sExtLessonID = T1.sKeyID WHERE sRoleID='2' 
-GROUP BY t4.sKeyID,t4.sName ";
+GROUP BY t4.sKeyID,t4.sName,t.iID ";
 
             this.sSearch = "";
             if (entity.dCreateDate != null && entity.dCreateDate != "")
                 this.sSQL = this.sSQL.Replace("@time1", SqlSafe(entity.dCreateDate));
             if (entity.iID != null && entity.iID != "")
                 this.sSQL = this.sSQL.Replace("@time2", SqlSafe(entity.iID));
-            // These filters are appended after the GROUP BY already in the base query.
+            // These filters go in before the GROUP BY of the base query.
             if (entity.sUserID != null && entity.sUserID != "")
                 this.sSearch += @" AND sClassIDs = '" + SqlSafe(entity.sUserID) + "' ";
             if (entity.sKeyID != null && entity.sKeyID != "")
                 this.sSearch += @" AND t.sKeyID = '" + SqlSafe(entity.sKeyID) + "' ";
 
             SkySortInit(ref pPage);
-            this.sSearch += SqlOrderBy(pPage.sKeyID, pPage.sOrder);
-            this.sSQL = this.sSQL + this.sSearch;
+            this.sSQL = this.sSQL.Replace("GROUP BY", this.sSearch + " GROUP BY");
             pPage.sSQL = this.sSQL;
 
             // The return value comes from the pager, and the rows land in pPage.dt.

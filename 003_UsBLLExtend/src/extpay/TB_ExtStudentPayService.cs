@@ -39,9 +39,10 @@ namespace Us.BLL.Extend.extpay
             {
                 sSearch += "and sSPState = '" + SafeSql(entity.sSPState) + "'  ";
             }
+            // the lists put the department in iID: a class code starts with its department's
             if (!string.IsNullOrEmpty(entity.iID))
             {
-                sSearch += "and iID = '" + SafeSql(entity.iID) + "'  ";
+                sSearch += "and sSkyCID like '" + SafeSql(entity.iID) + "%'  ";
             }
             if (!string.IsNullOrEmpty(entity.sCreateBy))
             {

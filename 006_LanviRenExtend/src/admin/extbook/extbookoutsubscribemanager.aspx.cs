@@ -46,7 +46,7 @@ namespace LanviRen.Extend.admin.extbook
                 int iSkyID;
                 int.TryParse(Sky_IDS, out iSkyID);
                 sSQL = "select top 1 sBCount from dbo.TB_ExtBookPurchaseDetail where iID in "
-                   + " ( select iBPID FROM dbo.TB_ExtBookList WHERE ISBN in (SELECT ISBN FROM dbo.TB_ExtBookSubscribeDetail  WHERE iID=" + iSkyID.ToString() + ")"
+                   + " ( select iBPID FROM dbo.TB_ExtBookList WHERE ISBN in (SELECT sISBN FROM dbo.TB_ExtBookSubscribeDetail  WHERE iID=" + iSkyID.ToString() + ")"
                    + " ) and sSDDetail=1 ";
                 //已售书数量
                 DataTable dtTable = new DataTable();

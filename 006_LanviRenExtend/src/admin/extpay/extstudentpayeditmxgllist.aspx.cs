@@ -272,8 +272,8 @@ namespace LanviRen.Extend.admin.extpay
                             }
                         }
         
-                        sSQL = string.Format(@"update TB_ExtStudentPayDetail set sPSPayMoney = '{0}',sPSPaidMoney = '{1}',sPSState='1',sPSRemark='{4}',sUpdateDate=getdate() where iID = {2} and sPSStateName='未缴费' and sIsDel='0';
-							update TB_ExtStudentPayGDP set sPSPayMoney = '{0}',sPSPaidMoney = '{1}',sPSState='1',sPSRemark='{4}',sUpdateDate=getdate() where sSPDID={2} and sPGDPVID !=(SELECT iID FROM dbo.TB_ExtPayGDPValue WHERE sGDPVName='合同预收') and sIsDel='0';
+                        sSQL = string.Format(@"update TB_ExtStudentPayDetail set sPSPayMoney = '{0}',sPSPaidMoney = '{1}',sPSState='1',sPSRemark='{5}',sUpdateDate=getdate() where iID = {2} and sPSStateName='未缴费' and sIsDel='0';
+							update TB_ExtStudentPayGDP set sPSPayMoney = '{0}',sPSPaidMoney = '{1}',sPSState='1',sPSRemark='{5}',sUpdateDate=getdate() where sSPDID={2} and sPGDPVID !=(SELECT iID FROM dbo.TB_ExtPayGDPValue WHERE sGDPVName='合同预收') and sIsDel='0';
                         update dbo.TB_ExtTeacherContract SET sPTCPayState = 2,sUpdateBy='{3}',
                         sUpdateDate=GETDATE() WHERE sISDel=0 AND sPTCSignState=1 AND sPTCState=1  AND sPTCPayState=3 AND iID IN(
                         SELECT  TB_ExtTeacherContract.iID

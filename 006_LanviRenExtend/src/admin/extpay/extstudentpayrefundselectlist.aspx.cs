@@ -165,7 +165,7 @@ namespace LanviRen.Extend.admin.extpay {
             string sMoneyinfo = "";
             int id = 0;
             model = (TB_ExtStudentPay)FormToEntity(Page, model);
-            model.sSPID = this.ViewState["sSPID"].ToString();
+            model.sSPID = Convert.ToString(this.ViewState["sSPID"]);
             fid = Convert.ToString(this.ViewState["id"]);
 
             string sSQLUpdateuser = @"update TB_ExtStudentPay set

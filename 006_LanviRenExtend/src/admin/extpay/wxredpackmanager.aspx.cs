@@ -91,13 +91,13 @@ namespace LanviRen.Extend.admin.extpay
 
                 //处理结果信息
                 msg = msg + pDefault.sTInfo;
-                if (result == 0)         //失败
-                {
-                    msg = msg + "错误！";
-                }
-                else                    //成功
+                if (result == 0)         //成功
                 {
                     msg = msg + "成功！";
+                }
+                else                    //失败
+                {
+                    msg = msg + "错误！";
                 }
 
                 //插入操作历史信息

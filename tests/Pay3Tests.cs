@@ -1,0 +1,132 @@
+using System;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.Net;
+using NUnit.Framework;
+using Us.BLL.Extend.extpay;
+using Us.Entity.Extend;
+using Us.FrameWork;
+
+namespace LanviRen.Tests
+{
+    /// <summary>The extpay check-in sums over card records typed in the card manager, and the fee batch edit screens.</summary>
+    public class Pay3Tests
+    {
+        static readonly string R = Guid.NewGuid().ToString("N").Substring(0, 6);
+        static readonly string Today = DateTime.Now.ToString("yyyy-MM-dd"), Tomorrow = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd");
+        CookieContainer cookies;
+
+        static string Sql(string sql, string v)
+        {
+            using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
+            using (var cmd = new SqlCommand(sql, c))
+            {
+                c.Open();
+                cmd.Parameters.AddWithValue("@v", v);
+                return Convert.ToString(cmd.ExecuteScalar());
+            }
+        }
+
+        static string Card(CookieContainer cookies, string user, string role, string type)
+        {
+            return Site.Submit(cookies, "/admin/extpay/extcheckcardmanager.aspx", "txtKeyID=K" + user + type + "&drpRoleID=" + role + "&txtUserID=" + user
+                + "&txtEName=n&txtCardDate=" + Today + "&drpEState=1&drpEType=" + type + "&btnSubmit=save");
+        }
+
+        /// <summary>A major, class time, lesson and class, two students and a teacher in it (nothing in the program writes these), and their cards typed in the card manager.</summary>
+        [OneTimeSetUp]
+        public void TypeCards()
+        {
+            Sql("insert into TB_ExtMajor (sKeyID,sSName) values ('M'+@v,'maj'+@v);"
+              + "insert into TB_ExtClassTime (sKeyID,sName) values ('CT'+@v,'ct'+@v);"
+              + "insert into TB_ExtLesson (sKeyID,sStartTime) values ('L'+@v,'2000-01-01');"
+              + "insert into TB_ExtMajorClass (sKeyID,sName,sMajorCID,sExtClassTimeID,sExtLessonID) values ('C'+@v,'cls'+@v,'M'+@v,'CT'+@v,'L'+@v);"
+              + "insert into TB_ExtUser (sKeyID,sUserName,sRoleID,sClassIDs,sName) values ('A'+@v,'ua'+@v,'1','C'+@v,'a'),('B'+@v,'ub'+@v,'1','C'+@v,'b'),('T'+@v,'ut'+@v,'2','C'+@v,'t')", R);
+            cookies = Site.SignedIn();
+            StringAssert.Contains("成功", Card(cookies, "A" + R, "1", "0"));
+            Card(cookies, "A" + R, "1", "1");
+            Card(cookies, "B" + R, "1", "0");
+            Card(cookies, "T" + R, "2", "0");
+        }
+
+        string Sum(string page)
+        {
+            return Site.Submit(cookies, "/admin/extpay/" + page + ".aspx", "txtBeginDate=" + Today + "&txtEndDate=" + Tomorrow + "&btnSearch=q");
+        }
+
+        [Test]
+        public void SumsByClassMajorAndClassTimeCountTwoSignInsAndOneSignOut()
+        {
+            StringAssert.Contains("<tr><td>cls" + R + "</td><td>maj" + R + "</td><td>2</td><td>1</td></tr>", Sum("extcheckcardstudentsumclass"));
+            StringAssert.Contains("<tr><td>maj" + R + "</td><td>2</td><td>1</td></tr>", Sum("extcheckcardstudentsumfessional"));
+            StringAssert.Contains("<tr><td>CT" + R + "</td><td>ct" + R + "</td><td>2</td><td>1</td></tr>", Sum("extcheckcardstudentsum"));
+        }
+
+        [Test]
+        public void StudentAndTeacherSumsCountEachOwnCards()
+        {
+            StringAssert.Contains("<tr><td>A" + R + "</td><td>ua" + R + "</td><td>ct" + R + "</td><td>1</td><td>1</td>", Sum("extcheckcardstudentsumstudent"));
+            StringAssert.Contains("<tr><td>T" + R + "</td><td>ut" + R + "</td><td>t</td><td>1</td><td>0</td></tr>", Sum("extcheckcardteachersum"));
+        }
+
+        [Test]
+        public void StudentDetailShowsTheDayOfTheCard()
+        {
+            HttpStatusCode status;
+            string html = Site.Get("/admin/extpay/extcheckcardstudentsumstudentdetail.aspx?userid=A" + R + "&sdate=" + Today + "&edate=" + Tomorrow, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, html);
+            StringAssert.IsMatch("<tr><td>1</td><td>" + Today + "</td><td>[^<]+</td><td>1 [0-9:]+</td><td>1 [0-9:]+</td></tr>", html);
+        }
+
+        [Test]
+        public void SumByClassExportsItsList()
+        {
+            string page = Sum("extcheckcardstudentsumclass");
+            HttpStatusCode status;
+            string reply = Site.Post("/admin/extpay/extcheckcardstudentsumclass.aspx", Site.Hidden(page) + "__EVENTTARGET=LnkBExcel&__EVENTARGUMENT=", cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status);
+            StringAssert.DoesNotContain("<html", reply);
+        }
+
+        [Test]
+        public void PayListsTakeTheDepartmentAsTheClassCodePrefix()
+        {
+            new TB_ExtStudentPayService().AddByEntity(new TB_ExtStudentPay { sSPID = "G" + R, sSPName = "dep-" + R, sSkyCID = "Q" + R + "01" });
+            var hit = new PaginationPage { sKeyID = "iID" };
+            new TB_ExtStudentPayService().GetList(new TB_ExtStudentPay { iID = "Q" + R, sSPName = "dep-" + R }, ref hit);
+            Assert.AreEqual(1, hit.dt.Rows.Count);
+            var miss = new PaginationPage { sKeyID = "iID" };
+            new TB_ExtStudentPayService().GetList(new TB_ExtStudentPay { iID = "Z" + R, sSPName = "dep-" + R }, ref miss);
+            Assert.AreEqual(0, miss.dt.Rows.Count);
+        }
+
+        [Test]
+        public void DetailListSavesTheNoteAndSubmitsTheBatch()
+        {
+            new TB_ExtStudentPayService().AddByEntity(new TB_ExtStudentPay { sSPID = "H" + R, sSPName = "mx-" + R, sSPState = "1", sSkyCID = "0101" });
+            string id = Sql("select iID from TB_ExtStudentPay where sSPID=@v", "H" + R);
+            Sql("insert into TB_ExtStudentPayDetail (iID,sSPID,sPSStateName,sIsDel) values (" + int.Parse(id) + ",@v,'未缴费','0')", "H" + R);
+            string path = "/admin/extpay/extstudentpayeditmxgllist.aspx?iID=" + id, row = "rptInfo%24ctl01%24txt";
+            string fields = "&" + row + Uri.EscapeDataString("应缴费用") + "=9&" + row + Uri.EscapeDataString("实缴费用") + "=8&"
+                + row + Uri.EscapeDataString("应退费用") + "=1&" + row + Uri.EscapeDataString("备注") + "=note" + R;
+            Site.Submit(cookies, path, "btnSave=save" + fields);
+            Assert.AreEqual("note" + R, Sql("select sPSRemark from TB_ExtStudentPayDetail where sSPID=@v", "H" + R));
+            Site.Submit(cookies, path, "btnNext=next" + fields);
+            Assert.AreEqual("2", Sql("select sSPState from TB_ExtStudentPay where sSPID=@v", "H" + R));
+        }
+
+        [Test]
+        public void RedPacketManagerKeepsTheAmountAndReportsSuccess()
+        {
+            string reply = Site.Submit(cookies, "/admin/extpay/wxredpackmanager.aspx", "txtUserID=W" + R + "&txtRPMoney=2.5&txtRPTitle=t&btnSubmit=save");
+            StringAssert.Contains("成功", reply);
+            Assert.AreEqual("2.5", Sql("select sRPMoney from TB_WXRedPack where sUserID=@v", "W" + R));
+        }
+
+        [Test]
+        public void RefundSelectSaveWithoutABatchAnswersWithItsMessage()
+        {
+            StringAssert.Contains("特殊操作", Site.Submit(cookies, "/admin/extpay/extstudentpayrefundselectlist.aspx", "btnSave=save"));
+        }
+    }
+}
