@@ -3,23 +3,28 @@
 -- UsPA_LessonSumByDate(sUserID, sDateID): the daily work values of one or more users in a month
 -- (PageWorkdaily.UsGetUserPJDetail / UsGetUserPJDetailV2: exec UsPA_LessonSumByDate 'user[,user..]','month').
 -- sUserID is a user id or a comma list (quotes around the ids are ignored); sDateID the month (TB_WorkDaily.sDateID,
--- or the yyyy-MM of dCreateDate). One row per work record: rtCCBM user, rtName work item, rtData / rtRiQi day
--- (yyyy-MM-dd), rtValue the value.
+-- or the yyyy-MM of dCreateDate). One row per work record: rtCCBM user (its creator, else its filler sFUserID: the form fills only that), rtName / rtBM / sEval its evaluation item
+-- (TB_EvaluationDetail.sEvalName, else the work name: workajax's chart series are evaluation items), rtData / rtRiQi
+-- day (yyyy-MM-dd), rtValue the value.
+DROP FUNCTION IF EXISTS UsPA_LessonSumByDate(text, text);
 CREATE OR REPLACE FUNCTION UsPA_LessonSumByDate(sUserID text, sDateID text)
-RETURNS TABLE (rtCCBM text, rtName text, rtData text, rtRiQi text, rtValue text)
+RETURNS TABLE (rtCCBM text, rtName text, rtBM text, sEval text, rtData text, rtRiQi text, rtValue text)
 LANGUAGE sql STABLE AS $$
-    SELECT w.sCreateBy, coalesce(w.sWorkName, ''), to_char(w.dCreateDate, 'YYYY-MM-DD'), to_char(w.dCreateDate, 'YYYY-MM-DD'),
+    SELECT coalesce(nullif(w.sCreateBy, ''), w.sFUserID), coalesce(e.sEvalName, w.sWorkName, ''), coalesce(e.sEvalName, w.sWorkName, ''),
+           coalesce(e.sEvalName, w.sWorkName, ''), to_char(w.dCreateDate, 'YYYY-MM-DD'), to_char(w.dCreateDate, 'YYYY-MM-DD'),
            coalesce(w.sEvalue, '0')
       FROM TB_WorkDaily w
-     WHERE w.sCreateBy = ANY (string_to_array(replace(replace(coalesce(UsPA_LessonSumByDate.sUserID, ''), '''', ''), ' ', ''), ','))
+      LEFT JOIN TB_EvaluationDetail e ON e.sEvalID = w.sEvalID
+     WHERE coalesce(nullif(w.sCreateBy, ''), w.sFUserID) = ANY (string_to_array(replace(replace(coalesce(UsPA_LessonSumByDate.sUserID, ''), '''', ''), ' ', ''), ','))
        AND (w.sDateID = UsPA_LessonSumByDate.sDateID OR to_char(w.dCreateDate, 'YYYY-MM') = UsPA_LessonSumByDate.sDateID)
        AND coalesce(w.sIsDel, '0') <> '1'
-     ORDER BY w.sCreateBy, w.dCreateDate
+     ORDER BY 1, w.dCreateDate
 $$;
 
 -- UsP_TeacherJudgeSort(sDate, sDateDepart, sDepart, sPostID, iType): ranking of the users by their total work
 -- evaluation (TB_WorkScore.sEValue) in month sDate (PageWorkdaily.UsGerRankUserGroup / UsGerRankUserPost).
--- iType 1: users of the group sDateDepart (TB_UserInfo.sUserGroup); 2: users of the department sDepart;
+-- iType 1: users of the group sDateDepart (TB_UserInfo.sUserGroup; empty: the whole institute, 所内排名); 2: users of
+-- the department sDepart;
 -- 3: users of the group sDateDepart on post sPostID. Rows: sUserID, sUserName, decTotal, sSort (1 = best).
 CREATE OR REPLACE FUNCTION UsP_TeacherJudgeSort(sDate text, sDateDepart text, sDepart text, sPostID text, iType integer)
 RETURNS TABLE (sUserID text, sUserName text, decTotal numeric, sSort integer)
@@ -34,9 +39,10 @@ LANGUAGE sql STABLE AS $$
              GROUP BY s.sUserID) t ON t.sUserID = u.sUserID
      WHERE coalesce(u.sIsDel, '0') <> '1'
        AND CASE UsP_TeacherJudgeSort.iType
-               WHEN 1 THEN u.sUserGroup = UsP_TeacherJudgeSort.sDateDepart
+               WHEN 1 THEN coalesce(UsP_TeacherJudgeSort.sDateDepart, '') IN ('', u.sUserGroup)
                WHEN 2 THEN u.sDeptID = UsP_TeacherJudgeSort.sDepart
-               WHEN 3 THEN u.sUserGroup = UsP_TeacherJudgeSort.sDateDepart AND u.sPostID = UsP_TeacherJudgeSort.sPostID
+               WHEN 3 THEN coalesce(UsP_TeacherJudgeSort.sDateDepart, '') IN ('', u.sUserGroup)
+                       AND coalesce(UsP_TeacherJudgeSort.sPostID, '') IN ('', u.sPostID)
                ELSE true END
 $$;
 

@@ -59,7 +59,7 @@ namespace LanviRen.admin.autocourse
         protected void UsLoadDefault()
         {
             System.Data.DataTable _DataTable = new DataTable();
-            _DataTable = SkyAutoCourseserver.GetAllAutoCourseRoom(drpSkyTID.SelectedItem.Value.ToString(), true, drpRoomType.SelectedItem.Value);
+            _DataTable = SkyAutoCourseserver.GetAllAutoCourseRoom(drpSkyTID.SelectedValue, true, drpRoomType.SelectedItem.Value);
 
             string _ShowType = drpShowType.SelectedItem.Value;
 

@@ -59,7 +59,7 @@ namespace LanviRen.admin.autocourse
         protected void UsLoadDefault()
         {
             System.Data.DataTable _DataTable = new DataTable();
-            _DataTable = SkyAutoCourseserver.GetAllAutoCourse(drpSkyTID.SelectedItem.Value.ToString(), true, drpSkyDID.SelectedItem.Value);
+            _DataTable = SkyAutoCourseserver.GetAllAutoCourse(drpSkyTID.SelectedValue, true, drpSkyDID.SelectedItem.Value);
 
             string _ShowType = drpShowType.SelectedItem.Value;
 

@@ -105,7 +105,7 @@ namespace LanviRen.admin.workdaily
         public float UsGetOnePJJJFValueV3(DataTable dt, string sUserID, AnalysisPara para, string sDate)
         {
             DataRow[] drs;
-            string ls = "rtData=" + sDate + " and rtCCBM=" + sUserID + " and rtName='" + (para.evalname ?? "").Replace("'", "''") + "'";
+            string ls = "rtData='" + sDate + "' and rtCCBM='" + sUserID + "' and rtName='" + (para.evalname ?? "").Replace("'", "''") + "'";
             drs = dt.Select(ls);
             float result = 0;
             for (int i = 0; i < drs.Length; i++)
@@ -174,7 +174,7 @@ namespace LanviRen.admin.workdaily
         public float UsGetOnePJJJFValueV2(DataTable dt, string sUserID, AnalysisPara para, string sDate)
         {
             DataRow[] drs;
-            string ls = "rtData=" + sDate + " and rtCCBM=" + sUserID + "'";
+            string ls = "rtData='" + sDate + "' and rtCCBM='" + sUserID + "'";
             drs = dt.Select(ls);
             float result = 0;
             for (int i = 0; i < drs.Length; i++)
@@ -366,16 +366,16 @@ namespace LanviRen.admin.workdaily
         public float UsGetOnePJJJFValue(DataTable dt, string ZbName, AnalysisPara para, string sDate)
         {
             DataRow[] drs;
-            string ls = "rtData=" + sDate + "'";
+            string ls = "rtData='" + sDate + "'";
             int ftype = 1;
             if (ZbName.IndexOf("工程进度费") >= 0)
             {
-                ls = "rtRiQi=" + sDate + " and rtName='年提工程进度费分配'";
+                ls = "rtRiQi='" + sDate + "' and rtName='年提工程进度费分配'";
                 ftype = 2;
             }
             else if (ZbName.IndexOf("质量安全款") >= 0)
             {
-                ls = "rtRiQi=" + sDate + " and rtName='质量安全款分配'";
+                ls = "rtRiQi='" + sDate + "' and rtName='质量安全款分配'";
                 ftype = 3;
             }
             else if (ZbName.IndexOf("绩效风险款") >= 0)
@@ -499,7 +499,7 @@ namespace LanviRen.admin.workdaily
             DataRow[] drs;
             if (para.type == "day")
             {
-                drs = dt.Select("rtData=" + sDate + " and rtName='" + ZbName + "'");
+                drs = dt.Select("rtData='" + sDate + "' and rtName='" + ZbName + "'");
             }
             else
             {

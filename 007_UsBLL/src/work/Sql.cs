@@ -9,16 +9,16 @@ namespace Us.BLL.work
         internal static class User
         {
             /// <summary>
-            /// 个人汇总：每人该月评价数与评价总分
+            /// 个人汇总：每个被评价人（sUserID）该月评价数与评价总分；sUpdateBy 为其姓名（按姓名查询）
             /// </summary>
             public const string GetListSQL = @"SELECT * FROM ( SELECT * FROM ( SELECT ROW_NUMBER() OVER(ORDER BY A.UserID) AS ROW, A.* FROM (
-                        SELECT S.sUpdateBy, S.sUpdateBy AS UserID, U.sUserName AS UserName, U.sDeptID AS DeptID, D.sDeptName AS DeptName,
+                        SELECT U.sUserName AS sUpdateBy, S.sUserID AS UserID, U.sUserName AS UserName, U.sDeptID AS DeptID, D.sDeptName AS DeptName,
                                COUNT(S.iID) AS iCount, SUM(CAST(ISNULL(S.sEValue,'0') AS DECIMAL(18,2))) AS decTotal
                         FROM TB_WorkScore S
-                        LEFT JOIN TB_UserInfo U ON U.sUserID=S.sUpdateBy
+                        LEFT JOIN TB_UserInfo U ON U.sUserID=S.sUserID
                         LEFT JOIN TB_Department D ON D.sDeptID=U.sDeptID
                         WHERE S.sDateID='【sDateID】' AND ISNULL(S.sIsDel,'0')='0'
-                        GROUP BY S.sUpdateBy, U.sUserName, U.sDeptID, D.sDeptName ) A WHERE 1=1 ";
+                        GROUP BY S.sUserID, U.sUserName, U.sDeptID, D.sDeptName ) A WHERE 1=1 ";
 
             /// <summary>
             /// 个人汇总（Oracle）
@@ -33,7 +33,7 @@ namespace Us.BLL.work
                                COUNT(S.iID) AS iCount, SUM(CAST(ISNULL(S.sEValue,'0') AS DECIMAL(18,2))) AS decTotal
                         FROM TB_Department D
                         LEFT JOIN TB_UserInfo U ON U.sDeptID=D.sDeptID
-                        LEFT JOIN TB_WorkScore S ON S.sUpdateBy=U.sUserID AND S.sDateID='【sDateID】' AND ISNULL(S.sIsDel,'0')='0'
+                        LEFT JOIN TB_WorkScore S ON S.sUserID=U.sUserID AND S.sDateID='【sDateID】' AND ISNULL(S.sIsDel,'0')='0'
                         GROUP BY D.sDeptID, D.sDeptName, D.sUserID ) B WHERE 1=1 ";
 
             /// <summary>

@@ -10,7 +10,7 @@
 <div>类别 <asp:DropDownList ID="drpLType" runat="server"><asp:ListItem Value="0">部门</asp:ListItem><asp:ListItem Value="1">个人</asp:ListItem></asp:DropDownList></div>
 <div>部门 <asp:TextBox ID="txtDeptID" runat="server" /></div>
 <div>用户 <asp:TextBox ID="txtUserID" runat="server" /></div>
-<div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBList" runat="server" OnClick="SkyLnkBAMD_Click">列表</asp:LinkButton> <asp:LinkButton ID="LnkBReport" runat="server" OnClick="SkyLnkBAMD_Click">图表</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
+<div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBList" runat="server" OnClick="SkyLnkBAMD_Click">列表</asp:LinkButton> <asp:LinkButton ID="LnkBReport" runat="server" OnClick="SkyLnkBAMD_Click">报表</asp:LinkButton> <asp:LinkButton ID="LnkBViewDT" runat="server" OnClick="SkyLnkBAMD_Click">明细</asp:LinkButton> <asp:LinkButton ID="LnkBViewTJ" runat="server" OnClick="SkyLnkBAMD_Click">图表</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
 <asp:Repeater ID="rptInfo" runat="server">
 <HeaderTemplate><table border="1" cellspacing="0"></HeaderTemplate>
 <ItemTemplate><tr><%# string.Concat(System.Array.ConvertAll(((System.Data.DataRowView)Container.DataItem).Row.ItemArray, o => "<td>" + System.Web.HttpUtility.HtmlEncode(o) + "</td>")) %></tr></ItemTemplate>

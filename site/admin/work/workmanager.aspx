@@ -4,7 +4,7 @@
 <head id="Head1" runat="server"><meta charset="utf-8" /><title>资料</title><asp:Literal ID="litregscript" runat="server" /></head>
 <body>
 <form id="form1" runat="server">
-<div>名称 <asp:TextBox ID="txtWorkName" runat="server" /></div>
+<div>名称 <asp:TextBox ID="txtWorkName" runat="server" ToolTip="名称" required="required" /></div>
 <div>期间 <asp:DropDownList ID="drpDateID" runat="server"></asp:DropDownList></div>
 <div>大类 <asp:DropDownList ID="drpBITypeID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpBITypeID_SelectedIndexChanged"></asp:DropDownList></div>
 <div>小类 <asp:DropDownList ID="drpSITypeID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSITypeID_SelectedIndexChanged"><asp:ListItem Value="">--请选择--</asp:ListItem></asp:DropDownList></div>

@@ -8,7 +8,7 @@
 <div>计划类型 <asp:DropDownList ID="drpWPType" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="1">月度计划</asp:ListItem><asp:ListItem Value="2">季度计划</asp:ListItem><asp:ListItem Value="3">年度计划</asp:ListItem></asp:DropDownList></div>
 <div>姓名 <asp:TextBox ID="txtUserName" runat="server" /></div>
 <div>用户 <asp:TextBox ID="txtUserID" runat="server" /></div>
-<div>计划名称 <asp:TextBox ID="txtPName" runat="server" /></div>
+<div>计划名称 <asp:TextBox ID="txtPName" runat="server" ToolTip="计划名称" required="required" /></div>
 <div>计划内容 <asp:TextBox ID="txtPPlan" runat="server" /></div>
 <div>完成情况 <asp:TextBox ID="txtPFinish" runat="server" /></div>
 <div>完成率 <asp:TextBox ID="txtPRate" runat="server" /></div>

@@ -10,7 +10,7 @@
 <div>部门 <asp:TextBox ID="txtDeptName" runat="server" /></div>
 <div>用户 <asp:TextBox ID="txtUserID" runat="server" /></div>
 <div>姓名 <asp:TextBox ID="txtUserName" runat="server" /></div>
-<div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBList" runat="server" OnClick="SkyLnkBAMD_Click">列表</asp:LinkButton> <asp:LinkButton ID="LnkBReport" runat="server" OnClick="SkyLnkBAMD_Click">图表</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
+<div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBList" runat="server" OnClick="SkyLnkBAMD_Click">列表</asp:LinkButton> <asp:LinkButton ID="LnkBReport" runat="server" OnClick="SkyLnkBAMD_Click">报表</asp:LinkButton> <asp:LinkButton ID="LnkBChart" runat="server" OnClick="SkyLnkBAMD_Click">图表</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
 <asp:Repeater ID="rptInfo" runat="server">
 <HeaderTemplate><table border="1" cellspacing="0"><tr><th>部门</th><th>姓名</th><th>评价数</th><th>总得分</th></tr></HeaderTemplate>
 <ItemTemplate><tr><td><%# Eval("DeptName") %></td><td><%# Eval("UserName") %></td><td><%# Eval("iCount") %></td><td><%# Eval("decTotal") %></td></tr></ItemTemplate>
