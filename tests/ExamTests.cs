@@ -89,7 +89,7 @@ namespace LanviRen.Tests
         {
             DbTools db = new DbTools();
             db.AddByEntity(new TB_ExtExamData { sDID = "qd" + Run, sDTitle = "ask-" + Run });
-            db.ExecuteSQL("insert into TB_ExtExamScoreItem (sEESID, sEEPSDID, sEESIsRight) values ('s" + Run + "', 'qd" + Run + "', '1')");
+            db.ExecuteSQL("insert into TB_ExtExamScoreItem (sEESID, sDID, sEESIsRight) values ('s" + Run + "', 'qd" + Run + "', '1')");
             var page = new PaginationPage { iPageIndex = 1, iPageSize = 10, sKeyID = "iID" };
             Assert.AreEqual(0, new TB_ExtExamScoreItemService().GetList(new TB_ExtExamScoreItem { sEESID = "s" + Run }, ref page));
             Assert.AreEqual(1, page.dt.Rows.Count);

@@ -900,7 +900,7 @@ namespace LanviRen.Extend
                 string sTmpValue = "";
                
                 sTmpValue = proInfo.GetValue(Entity, null).ToString();
-                dict.Add(sTmpKey, sTmpValue);              
+                dict[sTmpKey] = sTmpValue;              
             }
             return dict;
         }

@@ -112,6 +112,11 @@ namespace Us.FrameWork
             // 字段名可不带类型字母（SName 对应列 sSName）
             for (int i = 0; i < vValueKeys.Length; i++)
             {
+                if (!dt.Columns.Contains(vValueKeys[i]) && vValueKeys[i].IndexOf('.') > 0)
+                {
+                    // 带表别名的字段（i.sSTNumber 对应列 sSTNumber）
+                    vValueKeys[i] = vValueKeys[i].Substring(vValueKeys[i].LastIndexOf('.') + 1);
+                }
                 if (!dt.Columns.Contains(vValueKeys[i]))
                 {
                     foreach (DataColumn dc in dt.Columns)

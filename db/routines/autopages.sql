@@ -31,12 +31,10 @@ CREATE TABLE IF NOT EXISTS TB_Conditionkey (
 );
 
 -- Drop-down sources of BasePageV5 (first column the value, second the text).
-CREATE TABLE IF NOT EXISTS TB_Reward (
-    SRewardID       text,
-    SRewardName     text,
-    SBaseRewardType text,
-    SC_Flag         text
-);
+-- TB_Reward: the rewards and penalties entered on extrewardmanager (TB_ExtReward).
+CREATE OR REPLACE VIEW TB_Reward AS
+SELECT r.sRID AS SRewardID, r.sRName AS SRewardName, r.sRewardType AS SBaseRewardType, '1'::text AS SC_Flag
+  FROM TB_ExtReward r;
 
 CREATE TABLE IF NOT EXISTS TB_JOB_TrainType (
     TrainTypeID   text,

@@ -18,9 +18,6 @@ ALTER TABLE TB_ExtExamPaperTypeItem ADD COLUMN IF NOT EXISTS iShowID text;
 -- extexamsorttreeajax: the learner count of a category (select isnull(DataCount,0) from TB_ExtExamSort where iID=..)
 ALTER TABLE TB_ExtExamSort ADD COLUMN IF NOT EXISTS DataCount integer;
 
--- extexamsorttreeajax: the password of an exam plan (select isnull(PWD,'') from TB_ExtExamPlan where iID=..)
-ALTER TABLE TB_ExtExamPlan ADD COLUMN IF NOT EXISTS PWD text;
-
 -- TB_ExtExamCollectionService / TB_ExtExamCourseTypeService / TB_ExtExamDataService list only the enabled rows
 -- (... where 1=1 and Enable=1); a row the pages add is enabled.
 ALTER TABLE TB_ExtExamCollection ADD COLUMN IF NOT EXISTS Enable integer default 1;
@@ -71,3 +68,10 @@ SELECT 'SkyAutoID', v.BValue, v.BAlias, 1
 FROM (VALUES ('TB_ExtExamCourseType', 'CT'), ('DT', 'DT'), ('ExtEDataCode', 'ED'), ('TB_ExtExamPaper', 'EP'),
              ('TYPExamPaperType', 'PT'), ('TBEPlan', 'PL'), ('EESID', 'ES')) AS v(BValue, BAlias)
 WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' AND b.BValue = v.BValue);
+
+-- admin/extexam/extexamplannewsmanager?TID=..: the plan's notice is built from this message template
+-- (MessageTemplate("ExtExam_NewsPli", plan)); without it the page cannot start. ${X} is the plan's field sX.
+INSERT INTO TB_MessageTemplate (sMTID, sMTName, sMTTitle, sMTInfo)
+SELECT 'ExtExam_NewsPli', '考试计划公告', '考试计划公告',
+       '${EppName}：${EppDate}，${EppNumber}，密码：${EppIsPwd}。考试地址：${IsDel}'
+WHERE NOT EXISTS (SELECT 1 FROM TB_MessageTemplate WHERE sMTID = 'ExtExam_NewsPli');

@@ -4,7 +4,8 @@
 // WITH (NOLOCK) dropped, CONVERT/CAST types mapped, DATEDIFF(day, ..) -> datediff('day', ..),
 // @@IDENTITY -> tsql_identity(), COUNT(..) -> COUNT(..)::int, `alias = expr` and `expr 'alias'` in select
 // lists -> `expr AS alias`, LIKE -> ILIKE (SQL Server compares case-insensitively), INSERT without INTO,
-// DELETE without FROM, UPDATE alias .. FROM table alias, FOR XML PATH('') -> string_agg, '' into int/datetime columns -> 0 / 1900-01-01 (as SQL Server converts them),
+// DELETE without FROM, UPDATE alias .. FROM table alias, FOR XML PATH('') -> string_agg, alias.col in ORDER BY after
+// UNION -> col, '' into int/datetime columns -> 0 / 1900-01-01 (as SQL Server converts them),
 // @parameters -> literals. EXEC, SET, BEGIN TRAN/COMMIT/ROLLBACK become statement kinds that Session.cs runs.
 // The functions these rewrites call (isnull, getdate, datediff, tsql_str, ...) are in Builtins.sql.
 using System;
@@ -603,6 +604,7 @@ namespace SqlServerStandIn
                 if (t[i].K == TK.Str) { int p = PrevSig(t, i); if (p >= 0 && t[p].Is("as")) t[i] = new Tok(TK.QIdent, t[i].T); }
 
             FixForXmlPath(t);
+            FixUnionOrderBy(t);
 
             // pass 6: INSERT without INTO, DELETE without FROM, UPDATE SET a.b =, '' into numbers and dates
             int f = NextSig(t, -1);
@@ -885,6 +887,24 @@ namespace SqlServerStandIn
                 t.RemoveRange(order >= 0 ? order : i, rp - (order >= 0 ? order : i) + 1);
                 t.InsertRange(from, tail);
                 t.Insert(sel + 1, new Tok(TK.Raw, " string_agg("));
+            }
+        }
+
+        // ORDER BY after a UNION sorts the union's columns: PostgreSQL takes no table alias there (ees.col -> col).
+        static void FixUnionOrderBy(List<Tok> t)
+        {
+            int d = 0; bool union = false;
+            for (int i = 0; i < t.Count; i++)
+            {
+                if (t[i].K == TK.LParen) d++;
+                else if (t[i].K == TK.RParen) d--;
+                else if (d == 0 && t[i].Is("union")) union = true;
+                else if (d == 0 && union && t[i].Is("order"))
+                    for (int j = i + 1; j < t.Count; j++)
+                    {
+                        int dot = NextSig(t, j);
+                        if (t[j].K == TK.Word && dot >= 0 && t[dot].K == TK.Dot) { t.RemoveRange(j, dot - j + 1); }
+                    }
             }
         }
 

@@ -14,8 +14,8 @@ namespace Us.BLL.Extend.extexam
         public int GetList(TB_ExtExamScoreItem entity, ref PaginationPage pPage)
         {
             int i = 0;
-            sSQL = @"Select ese.sEEPID sEppID,(Select epp.sExamName from TB_ExtExamPager epp where epp.sEPID=ese.sEEPID)sEppIDName,"
-                + "(Select sDisplayValue from TB_ExtData where sDID=ese.sEEPSDID)sEEPSDIDName,* from TB_ExtExamScoreItem ese where 1=1";
+            sSQL = @"Select ese.sEppID sEppID,(Select epp.sExamName from TB_ExtExamPager epp where epp.sEPID=ese.sEppID)sEppIDName,"
+                + "(Select sDisplayValue from TB_ExtData where sDID=ese.sDID)sEEPSDIDName,* from TB_ExtExamScoreItem ese where 1=1";
             //默认查询条件
             if (string.IsNullOrEmpty(entity.sEESID) == false)
             {
@@ -23,15 +23,15 @@ namespace Us.BLL.Extend.extexam
             }
             if (string.IsNullOrEmpty(entity.sEPID) == false)
             {
-                sSearch += " And ese.sEEPIID like '%" + SafeSql(entity.sEPID) + "%'";
+                sSearch += " And ese.sEPID like '%" + SafeSql(entity.sEPID) + "%'";
             }
             if (string.IsNullOrEmpty(entity.sEppID) == false)
             {
-                sSearch += " And ese.sEEPID like '%" + SafeSql(entity.sEppID) + "%'";
+                sSearch += " And ese.sEppID like '%" + SafeSql(entity.sEppID) + "%'";
             }
             if (string.IsNullOrEmpty(entity.sDID) == false)
             {
-                sSearch += " And ese.sEEPSDID like '%" + SafeSql(entity.sDID) + "%'";
+                sSearch += " And ese.sDID like '%" + SafeSql(entity.sDID) + "%'";
             }
             if (string.IsNullOrEmpty(entity.sEESIsRight) == false)
             {

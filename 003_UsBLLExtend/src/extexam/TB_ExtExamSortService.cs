@@ -15,7 +15,7 @@ namespace Us.BLL.Extend.extexam
         public int GetList(TB_ExtExamSort entity, ref PaginationPage pPage)
         {
             int i = 0;
-            sSQL = @"Select uts.*,dbo.UsToolsGetExamName(uts.sSID)sSIDName,dbo.UsToolsGetExamName(0)SSFName,dbo.UsToolsGetExamType(uts.sSExamType)sSExamTypeName FROM TB_ExtExamSort uts";
+            sSQL = @"Select uts.*,dbo.UsToolsGetExamName(uts.sSID)sSIDName,dbo.UsToolsGetExamName(0)SSFName,dbo.UsToolsGetExamType(uts.sSExamType)sSExamTypeName FROM TB_ExtExamSort uts where 1=1";
             //默认查询条件
             if (string.IsNullOrEmpty(entity.sSID) == false)
             {
@@ -98,7 +98,7 @@ namespace Us.BLL.Extend.extexam
                     break;
             }
             sReturn = sReturn + strstyle;
-            string pzArrUl = "ul";
+            string pzArrUl = @"{0}"" title=""{1}"">{2}";
             string str = "";
             for (int i = 0; i < dt.Rows.Count; i++)
             {
@@ -203,7 +203,7 @@ namespace Us.BLL.Extend.extexam
             }
             strinp = strinp.Replace("$3$", str);
             sReturn = sReturn + strinp;
-            string pzArrUl = "ul";
+            string pzArrUl = @"<span class=""{6}""><input type=""checkbox"" value=""{0}"" name=""MenuGroup{3}"" id=""{7}"" /><label for=""{7}"">{1}</label></span>";
             string str2 = "";
             for (int i = 0; i < dt.Rows.Count; i++)
             {

@@ -97,7 +97,7 @@ from TB_ExtTrainPlan  a where 1=1
  a.StartTime,
  a.EndTime,
  a.Participant,
- a.sUserName,
+ a.sUserName, a.sBMDate, a.sJFDate, a.sBMEndDate, a.sJFEndDate,
  a.sTPState,
  a.sCreateBy,
  a.CreateDate,

@@ -29,8 +29,8 @@ namespace LanviRen.Extend.admin.extexam
             pDefault.sAddUrl = "extexamscoreitemmanager.aspx"; //添加地址
             // Titles and field names pair up by position: the nth title heads the column of the
             // nth field. Both lists must keep the same count and order (8 each here).
-            pDefault.sExcelTitle = "姓名,课件编号,自定义课程编号,课件名,报名人数,最大时间(预计/秒),访问延时(ms),类别";//Excel标题
-            pDefault.sExcelValue = "NI_Name,CW_ID,UD_ID,CW_Name,CountTRecord,sumC_RecordCountTime,sumC_RecordTime,sCW_Type";//Excel值
+            pDefault.sExcelTitle = "成绩编号,考试计划编号,试卷编号,试题编号,标准答案,考生答案,是否正确,得分";//Excel标题
+            pDefault.sExcelValue = "sEESID,sEppID,sEPID,sDID,sDAnswer,sDUserAnswer,sEESIsRight,sEPScore";//Excel值
             // Gives the entity type name to the base delete routine as its table name.
             pDefault.sTName = model.GetType().Name;
             // Editing opens the same page as adding.

@@ -154,8 +154,8 @@ namespace LanviRen.Extend.admin.extexam
             string s_Data = "";
 
             s_ID = Convert.ToString(this.ViewState["iIDForUpdate"]);
-            int iR = m_Service.DeleteById(s_ID);
-            if (iR == 0)
+            int iR = m_Service.DeleteById(txtSID.Text);
+            if (iR != 0)
             {
                 s_Data = "警告：删除ID为[" + s_ID + "]的记录本身必须不存在子节点！";
             }

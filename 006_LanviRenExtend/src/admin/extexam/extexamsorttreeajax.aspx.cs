@@ -86,7 +86,7 @@ namespace LanviRen.Extend.admin.extexam
             string output = "0";
             string sID = UsToolsBadCharSQL(Request.Params["sID"] ?? "");
             string PSD = Request.Params["PSD"] ?? "";
-            sSQL = "select  isnull(PWD,'') as PWD from TB_ExtExamPlan where iID ='" + sID + "'";
+            sSQL = "select  isnull(sEppPwd,'') as PWD from TB_ExtExamPlan where iID ='" + sID + "'";
             string DataCount = bll.dbTools.ExecuteSQLScalar(sSQL);
             if (DataCount.ToLower() == PSD.ToLower())
             {

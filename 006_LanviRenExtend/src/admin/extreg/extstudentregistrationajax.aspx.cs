@@ -77,7 +77,7 @@ namespace LanviRen.Extend.admin.extreg
             string sTemp = "";
             //过滤非法字符
             sSkyCID = this.UsToolsBadCharSQL(sSkyCID);
-            sSQL = @"select max(cast(right(UserID,2) as int)) from [TB_ExtStudentRegistration] where SkyCID='" + sSkyCID + "'";
+            sSQL = @"select max(cast(right(sUserID,2) as int)) from [TB_ExtStudentRegistration] where sSkyCID='" + sSkyCID + "'";
             object obj = new object();
             this.BLL.dbTools.ExecuteSQL(sSQL, ref obj);
             string sReusltTemp = "";
@@ -136,7 +136,7 @@ namespace LanviRen.Extend.admin.extreg
         private bool SkyisFalse(string sID)
         {
             sID = this.UsToolsBadCharSQL(sID);
-            sSQL = @"select count(1) from [TB_ExtStudentRegistration] where UserID='" + sID + "'";
+            sSQL = @"select count(1) from [TB_ExtStudentRegistration] where sUserID='" + sID + "'";
             object obj = new object();
             this.BLL.dbTools.ExecuteSQL(sSQL, ref obj);
             if (obj.ToString() == "0")
@@ -174,7 +174,7 @@ namespace LanviRen.Extend.admin.extreg
             }
             else
             {
-                sSQL = @"select count(1) from TB_ExtStudentRegistration where SkyRegisterCode='" + sCode + @"' and SkyCID<>'" + sCID + "'";
+                sSQL = @"select count(1) from TB_ExtStudentRegistration where SkyRegisterCode='" + sCode + @"' and sSkyCID<>'" + sCID + "'";
             }
             object obj2 = new object();
             this.BLL.dbTools.ExecuteSQL(sSQL, ref obj2);

@@ -17,10 +17,10 @@ namespace LanviRen.Extend.admin.exttrain {
         protected void Page_Load(object sender, EventArgs e) {
         }
         /// <summary>
-        /// Setting RecordId is what loads the panel, and reading it always gives an empty string. A
+        /// Setting sID (the workflow pages set it by that name) is what loads the panel, and reading it always gives an empty string. A
         /// null id leaves the controls untouched.
         /// </summary>
-        public string RecordId {
+        public string sID {
             get { return ""; }
             set { UsLoadDefault(value);}
         }

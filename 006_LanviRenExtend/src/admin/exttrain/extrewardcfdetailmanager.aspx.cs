@@ -99,8 +99,8 @@ namespace LanviRen.Extend.admin.exttrain {
                     xTB_ExtRewardDetail.sWFState = BasePageV2.wfState;
                     xTB_ExtRewardDetail.sWFState = BasePageV2.wfState;
                     iCount = xTB_ExtRewardDetailService.AddByEntity(xTB_ExtRewardDetail);
-                    sSQL = "select top 1 ID from [" + xTB_ExtRewardDetail.GetType().Name
-                        + "] order by muser desc";
+                    sSQL = "select top 1 iID from [" + xTB_ExtRewardDetail.GetType().Name
+                        + "] order by iID desc";
                     object iOutID = new Object();
                     xTB_ExtRewardDetailService.dbTools.ExecuteSQL(sSQL, ref iOutID);
                     xTB_ExtRewardDetail.iID = iOutID.ToString();

@@ -101,6 +101,8 @@ namespace LanviRen.Extend.admin.exttrain
                     // SkyAutoIDGetSet.
                     model.iID = null;
                     model.sTrainID = SkyAutoIDGetSet("0120");
+                    // The creator is recorded: the own-plans list (exttrainplanlistsearch) shows plans by sCreateBy.
+                    model.sCreateBy = LoginUserInfo.sUserID;
                     iResult = ser.AddByEntity(model);
                 }
                 else
