@@ -66,3 +66,9 @@ CREATE TABLE IF NOT EXISTS TB_ExtState_Noteid (
     sClassName text,
     sState     text
 );
+
+-- extstudentchangestatemanager's 取编号 button (SkyAutoIDGetSet: BDefID 'SkyAutoID', prefix BAlias, next number BMeMo):
+-- without the row the application-form number stays empty.
+INSERT INTO TB_BasicValueSet (BDefID, BValue, BAlias, BMeMo)
+SELECT 'SkyAutoID', '毕业生去向变更申请表编号', 'BG', 1
+WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' AND b.BValue = '毕业生去向变更申请表编号');

@@ -20,3 +20,11 @@ CREATE OR REPLACE VIEW TB_JOB_PROFESSIONAL AS
     SELECT sSkyPID, sSkyPName, '1'::text AS SC_Flag FROM SkyProfessional;
 CREATE OR REPLACE VIEW V_STU_PROFILE AS
     SELECT iID, sProName, sUserID AS SCreateUserID FROM TB_ExtStudentProfile;
+
+-- Auto numbers (SkyAutoIDGetSet/SkyAutoIDGet: BDefID 'SkyAutoID', prefix BAlias, next number BMeMo) of the direction
+-- numbers (sDNumber = company id + number; the exports find a direction by it) and the certificates' serial numbers.
+INSERT INTO TB_BasicValueSet (BDefID, BValue, BAlias, BMeMo)
+SELECT 'SkyAutoID', v.BValue, v.BAlias, 1
+FROM (VALUES ('studentdirection', 'D'), ('Stu_ExtStudentDirection2016', 'SX'), ('TB_ExtStudentDirection', 'D'),
+             ('TB_ExtRegCertificate', 'RC')) AS v(BValue, BAlias)
+WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' AND b.BValue = v.BValue);

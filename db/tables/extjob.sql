@@ -136,8 +136,8 @@ CREATE TABLE IF NOT EXISTS TB_ExtStudentDirection (
     sUserDate          text,
     sSBJ8              text,
     sUserZZMM          text,
-    dCreateDate        timestamp,
-    dUpdateDate        timestamp
+    dCreateDate        timestamp DEFAULT now(),
+    dUpdateDate        timestamp DEFAULT now()
 );
 
 -- TB_ExtStudentProfile (Us.Entity.Extend.TB_ExtStudentProfile)

@@ -177,19 +177,19 @@ namespace Us.BLL.Extend.extgx
             {
                 sSearch += " AND sCAType='" + SqlEscape(entity.sCAType) + "'" + Environment.NewLine;
             }
-            if (!String.IsNullOrEmpty(entity.sSkyDID) && entity.sSkyDID.IndexOf("Sky_") < 0)
+            if (!String.IsNullOrEmpty(entity.sSkyDID) && entity.sSkyDID.IndexOf("-") < 0)
             {
                 sSearch += " AND (CAST(sSkyDID as VARCHAR(MAX)) LIKE '" + SqlEscape(entity.sSkyDID) + "%' or CAST(sSkyPID as VARCHAR(MAX)) LIKE '" + SqlEscape(entity.sSkyDID) + "%')" + Environment.NewLine;
             }
-            if (!String.IsNullOrEmpty(entity.sSkyPID) && entity.sSkyPID.IndexOf("Sky_") < 0)
+            if (!String.IsNullOrEmpty(entity.sSkyPID) && entity.sSkyPID.IndexOf("-") < 0)
             {
                 sSearch += " AND (CAST(sSkyPID as VARCHAR(MAX)) LIKE '" + SqlEscape(entity.sSkyPID) + "%' or CAST(sSkyCID as VARCHAR(MAX)) LIKE '" + SqlEscape(entity.sSkyPID) + "%')" + Environment.NewLine;
             }
-            if (!String.IsNullOrEmpty(entity.sSkyCID) && entity.sSkyCID.IndexOf("Sky_") < 0)
+            if (!String.IsNullOrEmpty(entity.sSkyCID) && entity.sSkyCID.IndexOf("-") < 0)
             {
                 sSearch += " AND (CAST(sSkyCID as VARCHAR(MAX)) LIKE '" + SqlEscape(entity.sSkyCID) + "%' or CAST(sSkyAID as VARCHAR(MAX)) LIKE '" + SqlEscape(entity.sSkyCID) + "%')" + Environment.NewLine;
             }
-            if (!String.IsNullOrEmpty(entity.sSkyAID) && entity.sSkyAID.IndexOf("Sky_") < 0)
+            if (!String.IsNullOrEmpty(entity.sSkyAID) && entity.sSkyAID.IndexOf("-") < 0)
             {
                 sSearch += " AND (CAST(sSkyAID as VARCHAR(MAX)) LIKE '" + SqlEscape(entity.sSkyAID) + "%' or CAST(sSkyAID as VARCHAR(MAX)) LIKE '" + SqlEscape(entity.sSkyAID) + "%')" + Environment.NewLine;
             }

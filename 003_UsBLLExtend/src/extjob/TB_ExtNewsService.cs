@@ -159,6 +159,7 @@ namespace Us.BLL.Extend.extjob
             SkySortInit(ref pPage);
             sSearch = sSearch + SortText(pPage);
             sSQL = sSQL + sSearch;
+            pPage.sSQL = sSQL;
             iRes = res.PaginationPage(sSQL, ref pPage);
 
             return iRes;

@@ -18,7 +18,7 @@
 <div>变更类型 <asp:DropDownList ID="drpCAType" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>审批状态 <asp:DropDownList ID="drpAuditState" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>是否同意 <asp:DropDownList ID="drpYesNo" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
-<div>复学状态 <asp:DropDownList ID="drpUState2013" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>复学状态 <asp:DropDownList ID="drpUState2013" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="复学">复学</asp:ListItem></asp:DropDownList></div>
 <div>毕业去向 <asp:DropDownList ID="drpSDNote" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>照片 <asp:DropDownList ID="PicDropDown" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBAdd" runat="server" OnClick="SkyLnkBAMD_Click">添加</asp:LinkButton> <asp:LinkButton ID="LnkBEdit" runat="server" OnClick="SkyLnkBAMD_Click">编辑</asp:LinkButton> <asp:LinkButton ID="LnkBDelete" runat="server" OnClick="SkyLnkBAMD_Click" OnClientClick="return confirm('确认删除？');">删除</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>

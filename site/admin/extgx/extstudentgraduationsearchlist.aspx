@@ -14,9 +14,9 @@
 <div>性别 <asp:DropDownList ID="drpSSex" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="男">男</asp:ListItem><asp:ListItem Value="女">女</asp:ListItem></asp:DropDownList></div>
 <div>身份证号 <asp:TextBox ID="txtSInd" runat="server" /></div>
 <div>生源地 <asp:DropDownList ID="drpSShengyuandi" runat="server"></asp:DropDownList></div>
-<div>复学状态 <asp:DropDownList ID="drpUState2013" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>复学状态 <asp:DropDownList ID="drpUState2013" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="复学">复学</asp:ListItem></asp:DropDownList></div>
 <div>毕业去向 <asp:DropDownList ID="drpSDNote" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
-<div>照片 <asp:DropDownList ID="drpSPic" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>照片 <asp:DropDownList ID="drpSPic" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="有户">有照片</asp:ListItem><asp:ListItem Value="无">无照片</asp:ListItem></asp:DropDownList></div>
 <div>政治面貌 <asp:DropDownList ID="drpSZhengzhi" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>民族 <asp:DropDownList ID="drpSNational" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBAdd" runat="server" OnClick="SkyLnkBAMD_Click">添加</asp:LinkButton> <asp:LinkButton ID="LnkBEdit" runat="server" OnClick="SkyLnkBAMD_Click">编辑</asp:LinkButton> <asp:LinkButton ID="LnkBDelete" runat="server" OnClick="SkyLnkBAMD_Click" OnClientClick="return confirm('确认删除？');">删除</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>

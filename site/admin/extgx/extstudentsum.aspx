@@ -16,9 +16,9 @@
 <div>性别 <asp:DropDownList ID="drpSSex" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="男">男</asp:ListItem><asp:ListItem Value="女">女</asp:ListItem></asp:DropDownList></div>
 <div>身份证号 <asp:TextBox ID="txtSInd" runat="server" /></div>
 <div>生源地 <asp:DropDownList ID="drpSShengyuandi" runat="server"></asp:DropDownList></div>
-<div>复学状态 <asp:DropDownList ID="drpUState2013" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>复学状态 <asp:DropDownList ID="drpUState2013" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="复学">复学</asp:ListItem></asp:DropDownList></div>
 <div>毕业去向 <asp:DropDownList ID="drpSDNote" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
-<div>照片 <asp:DropDownList ID="drpSPic" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>照片 <asp:DropDownList ID="drpSPic" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="有户">有照片</asp:ListItem><asp:ListItem Value="无">无照片</asp:ListItem></asp:DropDownList></div>
 <div>政治面貌 <asp:DropDownList ID="drpSZhengzhi" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>民族 <asp:DropDownList ID="drpSNational" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>统计类型 <asp:DropDownList ID="drpSumType" runat="server"><asp:ListItem Value="1">2017度毕业学生名单表</asp:ListItem><asp:ListItem Value="2">学生基本信息</asp:ListItem><asp:ListItem Value="3">学生基本资料表</asp:ListItem><asp:ListItem Value="4">学生学习资料单</asp:ListItem><asp:ListItem Value="5">毕业生基本资料</asp:ListItem><asp:ListItem Value="6">学生学习基本信息表</asp:ListItem><asp:ListItem Value="7">新生基本信息表</asp:ListItem><asp:ListItem Value="8">研究生基本信息</asp:ListItem><asp:ListItem Value="21">成都市级教育教学质量监测登记表（学生用表1-3-3）</asp:ListItem><asp:ListItem Value="22">甘孜州八县基础教育质量监测登记表（学生用表1-3-3）</asp:ListItem><asp:ListItem Value="23">甘孜州非八县基础教育质量监测登记表（学生用表1-3-3）</asp:ListItem><asp:ListItem Value="24">阿坝州基础教育质量监测登记表（学生用表1-3-3）</asp:ListItem><asp:ListItem Value="25">凉山州基础教育质量监测登记表（学生用表1-3-3）</asp:ListItem><asp:ListItem Value="26">中职基础教育质量监测登记表（学生用表1-3-3）</asp:ListItem></asp:DropDownList></div>

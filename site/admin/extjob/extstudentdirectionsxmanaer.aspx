@@ -28,7 +28,7 @@
 <div>寄语 <asp:TextBox ID="txtUInfo" runat="server" TextMode="MultiLine" /></div>
 <div>开始日期 <asp:TextBox ID="txtStartDate" runat="server" Enabled="false" /></div>
 <div>结束日期 <asp:TextBox ID="txtEndDate" runat="server" Enabled="false" /></div>
-<div>状态 <asp:DropDownList ID="drpDirectionStatus" runat="server" Enabled="false"><asp:ListItem Value="">请选择</asp:ListItem><asp:ListItem Value="已提交">已提交</asp:ListItem><asp:ListItem Value="未提交">未提交</asp:ListItem></asp:DropDownList></div>
+<div>状态 <asp:DropDownList ID="drpDirectionStatus" runat="server" Enabled="false"><asp:ListItem Value="已提交">已提交</asp:ListItem><asp:ListItem Value="未提交">未提交</asp:ListItem></asp:DropDownList></div>
 <div>实习总结 <asp:TextBox ID="txtInternshipSummary" runat="server" TextMode="MultiLine" Enabled="false" /></div>
 <div>实习成绩 <asp:TextBox ID="txtPracticeResults" runat="server" Enabled="false" /></div>
 <div>实习等级 <asp:DropDownList ID="drpPracticeLevel" runat="server" Enabled="false"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>

@@ -115,6 +115,7 @@ namespace LanviRen.Extend.admin.extjob
                     sLogInfo = "新增";
                     // Clearing iID keeps any ID bound from the form out of the insert.
                     _Model.iID = null;
+                    _Model.sCreateBy = LoginUserInfo.sUserID;
                     iRet = _BLL.AddByEntity(_Model);
                    
                 }
