@@ -149,7 +149,7 @@ namespace Us.BLL.Extend.extjob
 
             TB_ExtJobCompany entity = new TB_ExtJobCompany();
             sSQL = "SELECT " + SkyField.TB_ExtJobCompany;
-            sSQL += " FROM " + SkyTable.TB_ExtJobCompany + " WHERE sHashPassword='" + SqlEscape(sPwd) + "' and (sUserID=@name or sCEmail=@name) and iActive=1";
+            sSQL += " FROM " + SkyTable.TB_ExtJobCompany + " WHERE sUserPwd='" + SqlEscape(sPwd) + "' and (sUserID=@name or sCEmail=@name) and sActive='1'";
             sSQL = sSQL.Replace("@name", "'" + SqlEscape(sName) + "'");
             entity = (TB_ExtJobCompany)res.GetEntityByEntity(entity, sSQL);
 

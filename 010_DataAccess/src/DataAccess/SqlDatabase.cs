@@ -247,7 +247,7 @@ namespace DataAccess
             #region "语句的封装防止单表和多表join"
             string vR;
             int iPos;
-            if (vContent.IndexOf("select") > 0)
+            if (vContent.IndexOf("select") > 0 && !vContent.TrimStart().StartsWith("select", StringComparison.OrdinalIgnoreCase))
             {
                 iPos = vContent.IndexOf("select");
                 vR = vContent.Substring(0, iPos);
