@@ -36,7 +36,7 @@ namespace LanviRen.Tests
             string list = Site.Get("/admin/workflow/workflowlist.aspx", cookies, out status);
             string found = Site.Post("/admin/workflow/workflowlist.aspx", Site.Hidden(list) + "txtFLowName=" + name + "1&btnSearch=x", cookies, out status);
             Assert.AreEqual(1, Regex.Matches(found, "<td>" + name).Count, found);
-            StringAssert.IsMatch("<td>WF[0-9]+</td><td>" + name + "1</td>", found);
+            StringAssert.IsMatch("<td>[0-9]+</td><td>" + name + "1</td>", found);
         }
 
         [Test]

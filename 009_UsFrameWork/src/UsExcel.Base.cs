@@ -419,7 +419,7 @@ namespace Us.FrameWork
         }
 
         /// <summary>
-        /// 拆分导出键（, | $ 分隔，去掉引号与空项）
+        /// 拆分导出键（, | $ ^ ; 分隔，去掉引号、#类型后缀与空项）
         /// </summary>
         static string[] UsExcelSplitKey(string sKey)
         {
@@ -428,9 +428,9 @@ namespace Us.FrameWork
                 return new string[0];
             }
             System.Collections.Generic.List<string> lKeys = new System.Collections.Generic.List<string>();
-            foreach (string s in sKey.Split(new char[] { ',', '|', '$', '^' }))
+            foreach (string s in sKey.Split(new char[] { ',', '|', '$', '^', ';' }))
             {
-                string sItem = s.Trim().Trim('\'');
+                string sItem = s.Split('#')[0].Trim().Trim('\'');
                 if (sItem.Length > 0)
                 {
                     lKeys.Add(sItem);

@@ -22,10 +22,8 @@ CREATE TABLE IF NOT EXISTS TB_WorkFlowAudit (
     MessageSql text
 );
 
--- workflowselfmanage: select FlowInfo from TB_WorkFlow where FlowID = ...; select top 1 * ... (FormAddr, subject).
-ALTER TABLE TB_WorkFlow ADD COLUMN IF NOT EXISTS FlowID text;
+-- workflowselfmanage: select FlowInfo from TB_WorkFlow where sFlowID = ...; select top 1 * ... (subject).
 ALTER TABLE TB_WorkFlow ADD COLUMN IF NOT EXISTS FlowInfo text;
-ALTER TABLE TB_WorkFlow ADD COLUMN IF NOT EXISTS FormAddr text;
 ALTER TABLE TB_WorkFlow ADD COLUMN IF NOT EXISTS subject text;
 
 -- TB_WorkFlowService.GetRoleTreeJSSelect / GetUserTreeJSSelect (treeroleselect, treeuserselect):
@@ -83,7 +81,7 @@ CREATE OR REPLACE VIEW ST_SignUpType AS
 -- of the flow, step, message template, sign-up type and sign-up managers: without a row the new code is empty.
 INSERT INTO TB_BasicValueSet (BDefID, BValue, BAlias, BMeMo)
 SELECT 'SkyAutoID', v.BValue, v.BAlias, 1
-FROM (VALUES ('TB_WorkFlow,sFlowID', 'WF'), ('workflowdetail', 'FD'), ('TB_MessageTemplate,sMTID', 'MT'), ('130', 'SUT'))
+FROM (VALUES ('TB_WorkFlow,sFlowID', ''), ('workflowdetail', 'FD'), ('TB_MessageTemplate,sMTID', 'MT'), ('130', 'SUT'))
      AS v(BValue, BAlias)
 WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' AND b.BValue = v.BValue);
 
@@ -96,3 +94,16 @@ CREATE TABLE IF NOT EXISTS TB_SkyDept (
     sSkyDID   text,
     sDeptName text
 );
+
+-- workflowgeneralonemanager: every one-step request is stored under flow 'LevelOneGeneral' and, after the add,
+-- joined to its TB_WorkFlow row (select TB_WorkFlow.[iID] ... on sFlowID ... where iid = @@identity): the flow row.
+INSERT INTO TB_WorkFlow (sFlowID, sFLowName, sFlowState, sFormName)
+SELECT 'LevelOneGeneral', '一步通用表单', '1', 'TB_WorkFlowGeneralOne'
+WHERE NOT EXISTS (SELECT 1 FROM TB_WorkFlow WHERE sFlowID = 'LevelOneGeneral');
+
+-- TB_WorkFlowActivityDetailService.GetListForShow (workflowselfview's flow log): the names of the roles that took part
+-- (select '，' + r.sRoleName from TB_WorkFlowActivityDetail a, [AppRole] as r where a.sRoleID = r.sRoleID ...): the
+-- program's roles, whose IDs the flow pages write there (sRoleID = LoginUserInfo.sRoleID in workflowselfmanage and
+-- workflowauditingnext).
+CREATE OR REPLACE VIEW AppRole AS
+    SELECT sRoleID, sRName AS sRoleName FROM TB_UserRole;

@@ -128,8 +128,7 @@ namespace Us.BLL.Extend.workflow
                               ) AS sRoleNames,
                               MAX(db.sFormName) AS sFormName
               FROM TB_WorkFlowActivityDetail AS db
-              GROUP BY db.sFormID, 
-                       db.sFlowID ";
+              WHERE 1=1 ";
 
             if (!string.IsNullOrEmpty(entity.sFlowID))
             {
@@ -139,7 +138,7 @@ namespace Us.BLL.Extend.workflow
             {
                 sSearch += "AND db.sFormID = '" + SafeSql(entity.sFormID) + "'" + "\r\n";
             }
-            this.sSearch = this.sSearch + "ORDER BY sFlowID DESC";
+            this.sSearch = this.sSearch + "GROUP BY db.sFormID, db.sFlowID ORDER BY sFlowID DESC";
             sSQL = sSQL + sSearch;
 
             //--打包传出参数

@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <div>报名分类 <asp:DropDownList ID="drpSUTID" runat="server" /></div>
 <div>日期 <asp:TextBox ID="txtStartDate" runat="server" /></div>
-<div>姓名 <asp:TextBox ID="txtUserName" runat="server" /></div>
+<div>姓名 <asp:TextBox ID="txtUserName" runat="server" required="required" ToolTip="姓名" /></div>
 <div>电话 <asp:TextBox ID="txtUserTel" runat="server" /></div>
 <div>邮箱 <asp:TextBox ID="txtUserEmail" runat="server" /></div>
 <div>金额 <asp:TextBox ID="txtUserMoney" runat="server" /></div>

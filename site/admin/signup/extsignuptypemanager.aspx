@@ -4,7 +4,7 @@
 <head id="Head1" runat="server"><meta charset="utf-8" /><title>报名类型</title><asp:Literal ID="litregscript" runat="server" /></head>
 <body>
 <form id="form1" runat="server">
-<div>类型名称 <asp:TextBox ID="txtSUTName" runat="server" /></div>
+<div>类型名称 <asp:TextBox ID="txtSUTName" runat="server" required="required" ToolTip="类型名称" /></div>
 <div>启用 <asp:DropDownList ID="drpIsEnable" runat="server"><asp:ListItem Value="1">启用</asp:ListItem><asp:ListItem Value="0">停用</asp:ListItem></asp:DropDownList></div>
 <div>开始日期 <asp:TextBox ID="txtStartDate" runat="server" /></div>
 <div>结束日期 <asp:TextBox ID="txtEndDate" runat="server" /></div>

@@ -8,7 +8,7 @@
 <div>表单名称 <asp:TextBox ID="txtFormName" runat="server" /></div>
 <div>表单ID <asp:TextBox ID="txtFormID" runat="server" /></div>
 <div>表单地址 <asp:TextBox ID="txtFormAddr" runat="server" /></div>
-<div>表单标题 <asp:TextBox ID="txtFormTitle" runat="server" /></div>
+<div>表单标题 <asp:TextBox ID="txtFormTitle" runat="server" required="required" ToolTip="表单标题" /></div>
 <div>步骤编码 <asp:TextBox ID="txtFDetailID" runat="server" /></div>
 <div>步骤名称 <asp:TextBox ID="txtFDetailName" runat="server" /></div>
 <div>角色 <asp:TextBox ID="txtRoleID" runat="server" /></div>

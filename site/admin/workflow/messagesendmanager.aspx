@@ -8,7 +8,7 @@
 <div>类型 <asp:TextBox ID="txtMSType" runat="server" /></div>
 <div>电话 <asp:TextBox ID="txtUserTel" runat="server" /></div>
 <div>邮箱 <asp:TextBox ID="txtUserEmail" runat="server" /></div>
-<div>接收人 <asp:TextBox ID="txtUserName" runat="server" /></div>
+<div>接收人 <asp:TextBox ID="txtUserName" runat="server" required="required" ToolTip="接收人" /></div>
 <div>接收人编号 <asp:TextBox ID="txtUserID" runat="server" /></div>
 <div>标题 <asp:TextBox ID="txtMTTitle" runat="server" /></div>
 <div>内容 <asp:TextBox ID="txtMTInfo" runat="server" TextMode="MultiLine" Rows="4" Columns="60" /></div>

@@ -5,7 +5,7 @@
 <body>
 <form id="form1" runat="server">
 <div>编码 <asp:TextBox ID="txtMTID" runat="server" /></div>
-<div>名称 <asp:TextBox ID="txtMTName" runat="server" /></div>
+<div>名称 <asp:TextBox ID="txtMTName" runat="server" required="required" ToolTip="名称" /></div>
 <div>标题 <asp:TextBox ID="txtMTTitle" runat="server" /></div>
 <div>内容 <asp:TextBox ID="txtMTInfo" runat="server" TextMode="MultiLine" Rows="4" Columns="60" /></div>
 <div>变量 <asp:TextBox ID="txtMTVariable" runat="server" /></div>

@@ -9,7 +9,7 @@
 <div>表单ID <asp:TextBox ID="txtFormID" runat="server" /></div>
 <div>表单地址 <asp:TextBox ID="txtFormAddr" runat="server" /></div>
 <div>步骤编码 <asp:TextBox ID="txtFDetailID" runat="server" /></div>
-<div>步骤名称 <asp:TextBox ID="txtFDetailName" runat="server" /></div>
+<div>步骤名称 <asp:TextBox ID="txtFDetailName" runat="server" required="required" ToolTip="步骤名称" /></div>
 <div>角色 <asp:TextBox ID="txtRoleID" runat="server" /></div>
 <div>用户 <asp:TextBox ID="txtUserID" runat="server" /></div>
 <div>下一步角色 <asp:TextBox ID="txtToRoleID" runat="server" /></div>

@@ -7,7 +7,7 @@
 <div>流程编码 <asp:TextBox ID="txtFlowID" runat="server" /></div>
 <div>流程名称 <asp:TextBox ID="txtFlowName" runat="server" /></div>
 <div>步骤编码 <asp:TextBox ID="txtFDetailID" runat="server" /></div>
-<div>步骤名称 <asp:TextBox ID="txtFDetailName" runat="server" /></div>
+<div>步骤名称 <asp:TextBox ID="txtFDetailName" runat="server" required="required" ToolTip="步骤名称" /></div>
 <div>上级步骤 <asp:TextBox ID="txtParentID" runat="server" /></div>
 <div>顺序 <asp:TextBox ID="txtShowID" runat="server" /></div>
 <div>指派角色 <asp:TextBox ID="txtRoleName" runat="server" /> <asp:TextBox ID="txtRoleID" runat="server" /></div>

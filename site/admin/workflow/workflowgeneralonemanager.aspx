@@ -6,7 +6,7 @@
 <form id="form1" runat="server">
 <div>类型 <asp:DropDownList ID="drpGOType" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpGOType_SelectedIndexChanged"><asp:ListItem Value="2">日期类申请</asp:ListItem><asp:ListItem Value="1">课程类申请(1)</asp:ListItem><asp:ListItem Value="4">课程类申请(4)</asp:ListItem><asp:ListItem Value="10">课程类申请(10)</asp:ListItem><asp:ListItem Value="12">课程类申请(12)</asp:ListItem><asp:ListItem Value="13">课程类申请(13)</asp:ListItem><asp:ListItem Value="16">专业类申请</asp:ListItem><asp:ListItem Value="3">其他申请</asp:ListItem></asp:DropDownList></div>
 <div>申请日期 <asp:TextBox ID="txtSQDate" runat="server" /></div>
-<div>标题 <asp:TextBox ID="txtUserTitle" runat="server" /></div>
+<div>标题 <asp:TextBox ID="txtUserTitle" runat="server" required="required" ToolTip="标题" /></div>
 <div>电话 <asp:TextBox ID="txtUserTel" runat="server" /></div>
 <table>
 <tr id="tr1" runat="server"><td>开始日期</td><td><asp:TextBox ID="txtBeginDate" runat="server" /></td><td>结束日期</td><td><asp:TextBox ID="txtEndDate" runat="server" /></td></tr>

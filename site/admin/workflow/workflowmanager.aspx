@@ -5,7 +5,7 @@
 <body>
 <form id="form1" runat="server">
 <div>流程编码 <asp:TextBox ID="txtFlowID" runat="server" /></div>
-<div>流程名称 <asp:TextBox ID="txtFLowName" runat="server" /></div>
+<div>流程名称 <asp:TextBox ID="txtFLowName" runat="server" required="required" ToolTip="流程名称" /></div>
 <div>状态 <asp:DropDownList ID="drpFlowState" runat="server"><asp:ListItem Value="1">启用</asp:ListItem><asp:ListItem Value="0">停用</asp:ListItem></asp:DropDownList></div>
 <div>表单名称 <asp:TextBox ID="txtFormName" runat="server" /></div>
 <div>表单地址 <asp:TextBox ID="txtFormAddr" runat="server" /></div>

@@ -27,8 +27,8 @@ namespace LanviRen.Extend.admin.signup
             // With no add URL the "lnkbadd" case does nothing, and sEditUrl is empty too.
             pDefault.sAddUrl = "";
             pDefault.sTName = TB_ExtSignUp.GetType().Name;
-            pDefault.sExcelTitle = "编号,报名分类,用户姓名,电话,用户主页地址,状态,填表时间,备注";
-            pDefault.sExcelValue = "iid,(select val from TB_ExtSignUp where sTID='extsignuptype' and sID=sSUTid),sUserName,sUserTel,sIP,(select val from TB_ExtSignUp where sTID='extSignState' and sID=sSUState),CONVERT(varchar,dWriteDate,120),sUserNote";
+            pDefault.sExcelTitle = "报名分类,数值合计,人数";
+            pDefault.sExcelValue = "SSUTID,iValueNumBack,vCount";
 
 
             // Assigned before the postback check so export on a later postback still has the

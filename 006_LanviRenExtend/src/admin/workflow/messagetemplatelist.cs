@@ -47,10 +47,10 @@ namespace LanviRen.Extend.admin.workflow
             pDefault.sTInfo = "信息列表";
             pDefault.sAddUrl = "messagetemplatemanager.aspx?type=Add";
 
-            // Titles and field names are listed in the same order, so "编码" goes with MT_MTID. Add
+            // Titles and field names are listed in the same order, so "编码" goes with sMTID. Add
             // or remove entries in both strings together.
             pDefault.sExcelTitle = "编码|名称|";
-            pDefault.sExcelValue = "MT_MTID|MT_MTName|";
+            pDefault.sExcelValue = "sMTID|sMTName|";
 
             // The table name comes from the entity's type name, so renaming TB_MessageTemplate
             // changes what the delete receives.

@@ -51,9 +51,9 @@ namespace LanviRen.Extend.admin.workflow
             pDefault.sAddUrl = "workflowactivitydetailmanager.aspx?type=Add";
 
             // Six titles and six field names in the same order, for example "步骤编码" with
-            // AD_FDetailID. Change both strings together.
+            // sFDetailID. Change both strings together.
             pDefault.sExcelTitle = "主流程编码|流程名称|步骤编码|步骤名称|申请角色列表|Url地址";
-            pDefault.sExcelValue = "FL_FlowID|FL_FormName|AD_FDetailID|AD_FDetailName|AD_RoleID|AD_OAUrl";
+            pDefault.sExcelValue = "sFlowID|sFormName|sFDetailID|sFDetailName|sRoleID|sFormAddr";
 
             // The table name comes from the entity's type name, so renaming
             // TB_WorkFlowActivityDetail changes what the delete receives.

@@ -65,7 +65,7 @@ namespace LanviRen.Extend.admin.workflow
         {
             UserControl uc = LoadControl(sFormAddr) as UserControl;
             Type t = uc.GetType();
-            PropertyInfo ProjectPI = t.GetProperty("jid");
+            PropertyInfo ProjectPI = t.GetProperty("sID");
             ProjectPI.SetValue(uc, sKeyID, null);
             //加载到容器
             panel.Controls.Clear();

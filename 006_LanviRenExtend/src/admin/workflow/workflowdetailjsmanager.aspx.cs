@@ -171,7 +171,7 @@ namespace LanviRen.Extend.admin.workflow
             {
                 DataRow dr = dt.Rows[i];
                 sReturn = sAdd;
-                sYB = dr["FDetailType"].ToString();
+                sYB = dr["sFDetailType"].ToString();
                 // Type code yb is passed on as abort and fb as block; any other code is passed on
                 // unchanged.
                 if (sYB == "yb")
@@ -186,14 +186,14 @@ namespace LanviRen.Extend.admin.workflow
                 {
                     sYB = "pass";
                 }
-                sReturn = sReturn.Replace("[#Name#]", sUserT + dr["FDetailID"].ToString()).Replace("[#UserID#]", dr["FDetailName"].ToString() + "(" + dr["UserName"].ToString() + ")").Replace("[#IsMeet#]", "1").Replace("[#TopH#]", (10 + i * iTop).ToString()).Replace("[#FDetailType#]", sYB);
+                sReturn = sReturn.Replace("[#Name#]", sUserT + dr["sFDetailID"].ToString()).Replace("[#UserID#]", dr["sFDetailName"].ToString() + "(" + dr["sUserName"].ToString() + ")").Replace("[#IsMeet#]", "1").Replace("[#TopH#]", (10 + i * iTop).ToString()).Replace("[#FDetailType#]", sYB);
                 sAll += sReturn;
-                string sT1 = dr["FDetailType"].ToString();
+                string sT1 = dr["sFDetailType"].ToString();
                 // Only rows whose type is neither empty nor p add to the solid-line text.
                 if (sT1 != "" && sT1 != "p")
                 {
                     sReturn = sN;
-                    sReturn = sReturn.Replace("[#Name#]", "step" + dr["FDetailID"].ToString()).Replace("[#UserID#]", sUserT + sT1).Replace("[#Type#]", "step" + dr["FDetailID"].ToString());
+                    sReturn = sReturn.Replace("[#Name#]", "step" + dr["sFDetailID"].ToString()).Replace("[#UserID#]", sUserT + sT1).Replace("[#Type#]", "step" + dr["sFDetailID"].ToString());
                     sT += sReturn;
                 }
 

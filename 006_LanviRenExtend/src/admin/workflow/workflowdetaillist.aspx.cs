@@ -45,7 +45,7 @@ namespace LanviRen.Extend.admin.workflow
             pDefault.sAddUrl = "workflowdetailmanager.aspx";
             //设置功能
             pDefault.sExcelTitle = "FlowID=id值|FDetailID=步骤ID|FDetailName=步骤名称|FDetailUserID=指派人ID|FDetailUserName=指派人|FDetailRoleID=指派角色ID|FDetailRoleName=指派角色|FDetailToUserID=足迹人ID|FDetailToUserName=足迹人|FDetailToRoleID=足迹角色ID|FDetailToRoleName=足迹角色|FDetailAllowBack=回退|FDetailState=状态|FDetailOrder=顺序|FDetailType=类型|FDetailLastTime=最后修改时间|FDetailNote=备注|FDetailMark=标识|FDSQL=userSql|FDetailInfo=FlowSql|FlowName=流程文件名";
-            pDefault.sExcelValue = "FlowID=;FDetailID=;FDetailName=;FDetailUserID=;FDetailUserName=;FDetailRoleID=;FDetailRoleName=;FDetailToUserID=;FDetailToUserName=;FDetailToRoleID=;FDetailToRoleName=;FDetailAllowBack=;FDetailState=;FDetailOrder=;FDetailType=;FDetailLastTime=;FDetailNote=;FDetailMark=;FDSQL=;FDetailInfo=;FlowName=;";
+            pDefault.sExcelValue = "FlowID;FDetailID;FDetailName;FDetailUserID;FDetailUserName;FDetailRoleID;FDetailRoleName;FDetailToUserID;FDetailToUserName;FDetailToRoleID;FDetailToRoleName;FDetailAllowBack;FDetailState;FDetailOrder;FDetailType;FDetailLastTime;FDetailNote;FDetailMark;FDSQL;FDetailInfo;FlowName;";
             sFlowID = Request.Params["id"] == null ? "" : Request.Params["id"];
             //设置对应表名
             pDefault.sTName = ent.GetType().Name;

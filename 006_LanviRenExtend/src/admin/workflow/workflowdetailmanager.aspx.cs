@@ -96,10 +96,10 @@ namespace LanviRen.Extend.admin.workflow
             //加载流程名
             long lFlowID;
             // Only an id that parses as a long is put into the SQL text; for example, "12" gives
-            // fLowID=12.
+            // sFlowID='12'.
             if (sFlowID != "" && long.TryParse(sFlowID.Trim(), out lFlowID))
             {
-                string sql="select fLowName from TB_WorkFLow where fLowID="+lFlowID.ToString();
+                string sql="select sFLowName from TB_WorkFLow where sFlowID='"+lFlowID.ToString()+"'";
                 Object o = new Object();
                 entityBLL.res.ExecuteSQL(sql, ref o);
                 txtFlowName.Text = o.ToString();

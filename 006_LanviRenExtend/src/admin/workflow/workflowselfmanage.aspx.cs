@@ -73,7 +73,7 @@ namespace LanviRen.Extend.admin.workflow
             
             UserControl ctr = (UserControl)this.LoadControl(mShortEntity.sFormAddr);
             System.Type ctrlype = ctr.GetType();
-            System.Reflection.PropertyInfo prop = ctrlype.GetProperty("sWFID");
+            System.Reflection.PropertyInfo prop = ctrlype.GetProperty("sID");
             prop.SetValue(ctr, sTBKey, null);
 
             panel.Controls.Clear();
@@ -111,7 +111,7 @@ namespace LanviRen.Extend.admin.workflow
             }
 
 
-            SQLString = string.Format(@"select FlowInfo from TB_WorkFlow where FlowID='{0}'", sFlowID.Replace("'", "''"));            
+            SQLString = string.Format(@"select FlowInfo from TB_WorkFlow where sFlowID='{0}'", sFlowID.Replace("'", "''"));            
             DataTable FlowTable = new DataTable();
             mBll.dbTools.ExecuteSQL(SQLString, ref FlowTable);
             FlowInfo = FlowTable.Rows[0]["FlowInfo"].ToString();
@@ -139,7 +139,7 @@ namespace LanviRen.Extend.admin.workflow
                     sTBTitle = this.ViewState["sTBTitle"].ToString();
 
                     DataTable mdtModel = new DataTable();
-                    sSQL = string.Format(@"/*dialect*/select top 1 * from TB_WorkFlow where FlowID='{0}'", sFlowID.Replace("'", "''"));
+                    sSQL = string.Format(@"/*dialect*/select top 1 * from TB_WorkFlow where sFlowID='{0}'", sFlowID.Replace("'", "''"));
                     mBll.dbTools.ExecuteSQL(sSQL, ref mdtModel);
 
                     tableName = mdtModel.Rows[0]["sFormName"].ToString();
@@ -158,7 +158,7 @@ namespace LanviRen.Extend.admin.workflow
                     mShortFlowTEntity.sFDetailName = mdtModel.Rows[0]["subject"].ToString();
 
                     mShortFlowTEntity.sFlowID = mdtModel.Rows[0]["sFlowID"].ToString();
-                    mShortFlowTEntity.sFormAddr = mdtModel.Rows[0]["FormAddr"].ToString();
+                    mShortFlowTEntity.sFormAddr = mdtModel.Rows[0]["sFormAddr"].ToString();
                     mShortFlowTEntity.sUserName = LoginUserInfo.sUserName;
 
 
@@ -189,7 +189,7 @@ namespace LanviRen.Extend.admin.workflow
 
 
                     mShortDTEntity.sFlowID = mdtModel.Rows[0]["sFlowID"].ToString();
-                    mShortDTEntity.sFormAddr = mdtModel.Rows[0]["FormAddr"].ToString();
+                    mShortDTEntity.sFormAddr = mdtModel.Rows[0]["sFormAddr"].ToString();
 
 
                     mShortDTEntity.sToUserID = txtUserID.Text;

@@ -57,7 +57,7 @@ namespace LanviRen.Extend.admin.workflow
             
             UserControl ctr = (UserControl)this.LoadControl(mShortEntity.sFormAddr);
             System.Type ctrlype = ctr.GetType();
-            System.Reflection.PropertyInfo prop = ctrlype.GetProperty("sWFID");
+            System.Reflection.PropertyInfo prop = ctrlype.GetProperty("sID");
             prop.SetValue(ctr, sTBKey, null);
            
 

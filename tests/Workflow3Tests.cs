@@ -1,0 +1,179 @@
+using System;
+using System.Data.SqlClient;
+using System.Net;
+using System.Text.RegularExpressions;
+using NUnit.Framework;
+using Us.BLL.Extend.workflow;
+using Us.Entity.Extend;
+
+namespace LanviRen.Tests
+{
+    /// <summary>Flow self view/manage, auditing next step, step and JS editors, list approve/cancel/delete/export (admin/workflow).</summary>
+    public class Workflow3Tests
+    {
+        static string NewID() { return "9" + (Guid.NewGuid().GetHashCode() & 0x3fffffff).ToString(); }
+
+        static readonly TB_WorkFlowService Flows = new TB_WorkFlowService();
+
+        static string Scalar(string sql, string value)
+        {
+            return Flows.res.ExecuteSQLScalar(sql.Replace("@v", "'" + value + "'"));
+        }
+
+        static string Click(CookieContainer cookies, string path, string page, string target, string fields = "")
+        {
+            HttpStatusCode status;
+            string html = Site.Post(path, Site.Hidden(page) + "__EVENTTARGET=" + Uri.EscapeDataString(target) + "&__EVENTARGUMENT=&" + fields, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, html);
+            return html;
+        }
+
+        /// <summary>A flow whose form is the good-student info control, with one good student; returns the student's iID.</summary>
+        static string FlowWithStudent(string flow)
+        {
+            Assert.AreEqual(0, Flows.AddByEntity(new TB_WorkFlow { sFlowID = flow, sFLowName = "f" + flow, sFormName = "TB_ExtGoodStudent", sFormAddr = "/admin/workflow/extgoodstudentinfo.ascx" }));
+            Assert.AreEqual(0, new TB_ExtGoodStudentService().AddByEntity(new TB_ExtGoodStudent { sUserID = "u" + flow, sUserName = "n" + flow }));
+            return Scalar("select iID from TB_ExtGoodStudent where sUserID = @v", "u" + flow);
+        }
+
+        [Test]
+        public void SelfViewShowsTheFormAndTheWorkflowRolesThatTookPart()
+        {
+            string flow = NewID(), id = FlowWithStudent(flow);
+            var details = new TB_WorkFlowActivityDetailService();
+            foreach (string role in new[] { "a", "b" })
+            {
+                Flows.res.ExecuteSQL("insert into TB_UserRole (sRoleID, sRName) values (@id, @name)",
+                    new[] { new SqlParameter("@id", role + flow), new SqlParameter("@name", "角色" + role + flow) });
+                Assert.AreEqual(0, details.AddByEntity(new TB_WorkFlowActivityDetail { sFlowID = flow, sFormID = id, sFormName = "TB_ExtGoodStudent", sRoleID = role + flow }));
+            }
+            HttpStatusCode status;
+            string page = Site.Get("/admin/workflow/workflowselfview.aspx?sFlowID=" + flow + "&sTBKey=" + id, Site.SignedIn(), out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, page);
+            StringAssert.Contains("value=\"n" + flow + "\"", page);
+            StringAssert.Contains("角色a" + flow, page);
+            StringAssert.Contains("角色b" + flow, page);
+        }
+
+        [Test]
+        public void SelfManageSubmitLogsTheActivityAndTheChosenStep()
+        {
+            string flow = NewID(), id = FlowWithStudent(flow);
+            Flows.res.ExecuteSQL("insert into TB_WorkFlowAudit (FlowID, AduitModel, FlowStateName, AduitSHToRoleID, AduitSHCondition) values (@f, @m, '班主任审核', 'r', 'admin')",
+                new[] { new SqlParameter("@f", flow), new SqlParameter("@m", "m" + flow) });
+            string path = "/admin/workflow/workflowselfmanage.aspx?sFlowID=" + flow + "&sTBKey=" + id + "&sTBTitle=t";
+            string html = Site.Submit(Site.SignedIn(), path, "radLType=m" + flow + "&txtFInfo=ok&btnSubmit=x");
+            StringAssert.DoesNotContain("Exception", html);
+            Assert.AreEqual("1", Scalar("select count(*) from TB_WorkFlowActivity where sFlowID = @v", flow));
+            Assert.AreEqual("m" + flow, Scalar("select sFDetailID from TB_WorkFlowActivityDetail where sFlowID = @v", flow));
+            Assert.AreEqual("/admin/workflow/extgoodstudentinfo.ascx", Scalar("select sFormAddr from TB_WorkFlowActivityDetail where sFlowID = @v", flow));
+        }
+
+        [Test]
+        public void AuditingNextStepKeepsAHistoryRowAndOpensTheChosenStep()
+        {
+            string flow = NewID(), id = FlowWithStudent(flow);
+            Assert.AreEqual(0, new TB_WorkFlowActivityDetailService().AddByEntity(new TB_WorkFlowActivityDetail { sFlowID = flow, sFormID = id, sFormName = "TB_ExtGoodStudent", sFormAddr = "/admin/workflow/extgoodstudentinfo.ascx", sYesNo = "0" }));
+            Assert.AreEqual(0, new TB_WorkFlowDetailService().AddByEntity(new TB_WorkFlowDetail { sFlowID = flow, sFDetailID = "s" + flow, sFDetailName = "院系审核" }));
+            Flows.res.ExecuteSQL("insert into TB_WorkFlowDetailPath (sFlowID, sFDToID) values (@f, @t)", new[] { new SqlParameter("@f", flow), new SqlParameter("@t", "s" + flow) });
+            string iID = Scalar("select iID from TB_WorkFlowActivityDetail where sFlowID = @v", flow);
+            string html = Site.Submit(Site.SignedIn(), "/admin/workflow/workflowauditingnext.aspx?iID=" + iID, "audit=radYes&radLType=s" + flow + "&btnSubmit=x");
+            StringAssert.Contains("审核流程并新增成功", html);
+            Assert.AreEqual("1", Scalar("select sYesNo from TB_WorkFlowActivityDetail where iID = " + iID + " and sFlowID = @v", flow));
+            Assert.AreEqual("1", Scalar("select count(*) from TB_WorkFlowActivityDetail where sAuditState = '1000' and sFlowID = @v", flow));
+            Assert.AreEqual("院系审核", Scalar("select sFDetailName from TB_WorkFlowActivityDetail where sFDetailID = @v", "s" + flow));
+        }
+
+        [Test]
+        public void StepManagerShowsItsFlowNameAndTheJsEditorBuildsTheChartFromTheSteps()
+        {
+            string flow = NewID();
+            CookieContainer cookies = Site.SignedIn();
+            Assert.AreEqual(0, Flows.AddByEntity(new TB_WorkFlow { sFlowID = flow, sFLowName = "f" + flow }));
+            foreach (string step in new[] { "甲", "乙" })
+                Assert.AreEqual(0, new TB_WorkFlowDetailService().AddByEntity(new TB_WorkFlowDetail { sFlowID = flow, sFDetailID = step + flow, sFDetailName = step, sFDetailType = "yb" }));
+            HttpStatusCode status;
+            StringAssert.Contains("value=\"f" + flow + "\" name=\"txtFlowName\"", Site.Get("/admin/workflow/workflowdetailmanager.aspx?id=" + flow, cookies, out status));
+
+            string path = "/admin/workflow/workflowdetailjsmanager.aspx?id=" + flow;
+            string built = Site.Submit(cookies, path, "btnCreate=x");
+            StringAssert.Contains("共2个节点", built);
+            StringAssert.Contains("成功", Site.Post(path, Site.Hidden(built) + "txtResult=" + Uri.EscapeDataString("chart" + flow) + "&btnSubmit=x", cookies, out status));
+            StringAssert.Contains("chart" + flow, Site.Get("/admin/workflow/workflowdetailjsview.aspx?id=" + flow, cookies, out status));
+        }
+
+        [Test]
+        public void GoodStudentsAreApprovedOnTheAuditListAndCancelledOnTheList()
+        {
+            string flow = NewID();
+            CookieContainer cookies = Site.SignedIn();
+            StringAssert.Contains("成功", Site.Submit(cookies, "/admin/workflow/extgoodstudentmanager.aspx", "txtUserID=u" + flow + "&txtUserName=n" + flow + "&btnSubmit=x"));
+            string id = Scalar("select iID from TB_ExtGoodStudent where sUserID = @v", "u" + flow);
+            foreach (string path in new[] { "/admin/workflow/extgoodstudentauditinglist.aspx", "/admin/workflow/extgoodstudentlist.aspx" })
+            {
+                HttpStatusCode status;
+                string list = Site.Post(path, Site.Hidden(Site.Get(path, cookies, out status)) + "txtUserID=u" + flow + "&btnSearch=x", cookies, out status);
+                Click(cookies, path, list, Regex.Match(list, @"rptInfo\$ctl01\$lnkLeaveQuit").Value, "txtUserID=u" + flow);
+                Assert.AreEqual(path.Contains("auditing") ? "sypg" : "Stop", Scalar("select sWFState from TB_ExtGoodStudent where iID = @v", id));
+            }
+        }
+
+        [Test]
+        public void FlowListDeletesTheCheckedRowAndStepListExportsItsRows()
+        {
+            string flow = NewID();
+            CookieContainer cookies = Site.SignedIn();
+            Assert.AreEqual(0, Flows.AddByEntity(new TB_WorkFlow { sFlowID = flow, sFLowName = "f" + flow }));
+            string path = "/admin/workflow/workflowlist.aspx";
+            HttpStatusCode status;
+            string list = Site.Post(path, Site.Hidden(Site.Get(path, cookies, out status)) + "txtFlowID=" + flow + "&btnSearch=x", cookies, out status);
+            Click(cookies, path, list, "LnkBDelete", "txtFlowID=" + flow + "&rptInfo%24ctl01%24chkSkyChoose=on");
+            Assert.AreEqual("0", Scalar("select count(*) from TB_WorkFlow where sFlowID = @v", flow));
+
+            Assert.AreEqual(0, new TB_MessageSendService().AddByEntity(new TB_MessageSend { sMTID = "MT", sUserName = "n" + flow, sMTTitle = "t" }));
+            Assert.AreEqual("n" + flow, Export(cookies, "/admin/workflow/messagesendlist.aspx", "txtUserName=n" + flow).GetRow(1).GetCell(3).StringCellValue);
+        }
+
+        static NPOI.SS.UserModel.ISheet Export(CookieContainer cookies, string path, string search)
+        {
+            HttpStatusCode status;
+            string list = Site.Post(path, Site.Hidden(Site.Get(path, cookies, out status)) + search + "&btnSearch=x", cookies, out status);
+            var request = (HttpWebRequest)WebRequest.Create(Site.Url + path);
+            request.CookieContainer = cookies;
+            request.Method = "POST";
+            request.ContentType = "application/x-www-form-urlencoded";
+            byte[] body = System.Text.Encoding.UTF8.GetBytes(Site.Hidden(list) + "__EVENTTARGET=LnkBExcel&__EVENTARGUMENT=&" + search);
+            using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
+            var file = new System.IO.MemoryStream();
+            using (var response = request.GetResponse()) response.GetResponseStream().CopyTo(file);
+            file.Position = 0;
+            return new NPOI.HSSF.UserModel.HSSFWorkbook(file).GetSheetAt(0);
+        }
+
+        [Test]
+        public void SignUpSumExportsTheCountPerType()
+        {
+            string type = "t" + NewID();
+            var service = new Us.BLL.Extend.extsignup.TB_ExtSignUpService();
+            for (int i = 0; i < 2; i++)
+                Assert.AreEqual(0, service.AddByEntity(new TB_ExtSignUp { sSUTID = type, sUserName = type + i }));
+            NPOI.SS.UserModel.IRow row = Export(Site.SignedIn(), "/admin/signup/extsignupsum.aspx", "txtSUTID=" + type).GetRow(1);
+            Assert.AreEqual(type, row.GetCell(0).StringCellValue);
+            Assert.AreEqual(2, row.GetCell(2).NumericCellValue);
+        }
+
+        [Test]
+        public void OneStepDateRequestKeepsItsDatesAndIsEdited()
+        {
+            string title = "r" + NewID();
+            CookieContainer cookies = Site.SignedIn();
+            string path = "/admin/workflow/workflowgeneralonemanager.aspx";
+            StringAssert.Contains("成功", Site.Submit(cookies, path, "drpGOType=2&txtUserTitle=" + title + "&txtBeginDate=2026-01-02&txtEndDate=2026-01-05&btnSubmit=x"));
+            string id = Scalar("select iID from TB_WorkFlowGeneralOne where sUserTitle = @v", title);
+            Assert.AreEqual("2026-01-02", Scalar("select sGOCode from TB_WorkFlowGeneralOne where sUserTitle = @v", title));
+            Assert.AreEqual("LevelOneGeneral", Scalar("select sFlowID from TB_WorkFlowGeneralOne where sUserTitle = @v", title));
+            StringAssert.Contains("成功", Site.Submit(cookies, path + "?id=" + id, "txtUserTitle=" + title + "e&txtBeginDate=2026-02-02&txtEndDate=2026-02-05&btnSubmit=x"));
+            Assert.AreEqual("2026-02-05", Scalar("select sGOName from TB_WorkFlowGeneralOne where sUserTitle = @v", title + "e"));
+        }
+    }
+}
