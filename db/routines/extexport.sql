@@ -167,3 +167,9 @@ ON CONFLICT (iID) DO NOTHING;
 ALTER TABLE TB_ExtCoursePlan ADD COLUMN IF NOT EXISTS iStatus integer;
 ALTER TABLE TB_ExtCoursePlan ADD COLUMN IF NOT EXISTS dUpdateTime timestamp;
 SELECT setval(pg_get_serial_sequence('tb_dictionary', 'iid'), (SELECT max(iID) FROM TB_Dictionary));
+
+-- Auto number of the direction import (extexport/exportmainserver: sDNumber = company code + SkyAutoIDGetSet
+-- ("ExtStudentDirection")): without the row every imported direction gets the same number.
+INSERT INTO TB_BasicValueSet (BDefID, BValue, BAlias, BMeMo)
+SELECT 'SkyAutoID', 'ExtStudentDirection', 'D', 1
+WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' AND b.BValue = 'ExtStudentDirection');

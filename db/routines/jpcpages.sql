@@ -74,3 +74,14 @@ WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' 
 -- extjpcoursenavigationlist and the tree/select pages show only rows with sIsDel='0'; the manager's form
 -- has no such field, so a new column entry takes the column default (as the delete flag does elsewhere)
 ALTER TABLE TB_ExtJPCourseNavigation ALTER COLUMN sIsDel SET DEFAULT '0';
+
+-- The course pickers of the quality-course pages (BasePageV5.UsToolsInitExtJPCourse: SELECT * FROM TB_E_JPCourse
+-- WHERE SC_Flag = '1', value = first column, text = second) list the quality courses, which are TB_ExtJPCourse
+-- rows; nothing writes a TB_E_JPCourse table, so it is a view over them (replacing the empty table of autopages.sql).
+DO $$ BEGIN
+    IF EXISTS (SELECT 1 FROM pg_class WHERE relname = 'tb_e_jpcourse' AND relkind = 'r') THEN
+        DROP TABLE TB_E_JPCourse;
+    END IF;
+END $$;
+CREATE OR REPLACE VIEW TB_E_JPCourse AS
+SELECT sCourseID AS JPCourseID, sCourseName AS JPCourseName, '1'::text AS SC_Flag FROM TB_ExtJPCourse;

@@ -47,7 +47,7 @@ namespace Us.BLL.Extend.extcourse
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkyProfessional GetEntityByEntitySQL(SkyProfessional entity)
         {
-            sSQL = "select * from SkyProfessional where SkyPID='" + (entity.sSkyPID ?? string.Empty).Replace("'", "''") + "'";
+            sSQL = "select * from SkyProfessional where sSkyPID='" + (entity.sSkyPID ?? string.Empty).Replace("'", "''") + "'";
             SkyProfessional retvalue = (SkyProfessional)res.GetEntityByEntity(entity,sSQL);
             return retvalue;
         }

@@ -292,9 +292,9 @@ namespace Us.BLL.Extend.extjpcourse
 
 
          
-        #region 批量保存Ajax保存排序【通过sid】【##】
+        #region 批量保存Ajax保存排序【通过sid】
         /// <summary>
-        /// 批量保存Ajax保存排序【通过sid】【##】
+        /// 批量保存Ajax保存排序【通过sid】
         /// </summary>
         /// <param name="sPid">父ID</param>
         /// <param name="sIDList">ID列表</param>
@@ -314,7 +314,7 @@ namespace Us.BLL.Extend.extjpcourse
                 }
                 sSQL = @" Update TB_ExtJPCourseNavigation Set sPID='" + SafeSql(sPid) + @"',iOrder='" + (i + 1) + @"' " +
                       @" Where  sNID = '" + SafeSql(sID[i]) + @"' ";
-                sSQLALL += sSQL + "##";
+                sSQLALL += sSQL + ";";
                 if (Us.FrameWork.DbTools.DbType == @" ok ")
                 {
                     res.ExecuteSQL(sSQL);
@@ -363,7 +363,7 @@ namespace Us.BLL.Extend.extjpcourse
             {
                 sUl = @" sstyle!!display!%";
             }
-            channelSSL1 = channelSSL1.Replace(@"##nou", sUl);
+            channelSSL1 = channelSSL1.Replace(@"##nou", sUl).Replace(@"##sID", "0").Replace(@"##huref", "#12").Replace(@"##sName", sCourseID).Replace(@"##li", "");
 
             sRet += channelSSL1;
             

@@ -66,11 +66,11 @@ namespace LanviRen.Extend.admin.extcourse
       制表人：${{sMakerUserName}}            
       ";
             sStuClassShow = string.Format(sStuClassShow
-                                   , drT["ClassName"].ToString()
+                                   , dr["ClassName"].ToString()
                                    , dr["sTName"].ToString()
-                                   , drT["sTitle"].ToString()
+                                   , dr["sTitle"].ToString()
                                    , sClassName
-                                   , drT["sStartDate"].ToString(), dr["sStartDate"].ToString());
+                                   , dr["sStartDate"].ToString(), dr["sEndDate"].ToString());
             Us.BLL.clsPublic.WebSoftConfig config = new Us.BLL.clsPublic.WebSoftConfig();
             Us.Entity.S_DorteVexConfig model2 = config.BasicGetSoftConfigByID("frmSF_Base");
             string strSchoolName = model2.sSchoolName;

@@ -32,7 +32,7 @@ namespace LanviRen.Extend.admin.extcourse
 
             pDefault.sTInfo = "课程考勤规则设置";
             pDefault.sAddUrl = @"courseattendanceedit.aspx?sEditType=Add&SkyDepartCourseID=" + Request.Params["SkyDepartCourseID"];
-            pDefault.sTName = "s_skyteachingplan";
+            pDefault.sTName = "SkyCourseAttendance";
             pDefault.sEditUrl = @"courseattendanceedit.aspx";
             pDefault.sSize = "700,500";
             if (!this.Page.IsPostBack)

@@ -918,7 +918,7 @@ namespace LanviRen.Extend.admin.extexport
             {
                 dRow = dt.Rows[i];
 
-                sInfo = (TB_ExtStudentDirection)DataRowToEntity(dRow, sInfo);
+                sInfo = (TB_ExtStudentDirection)DataRowToEntity(dRow, new TB_ExtStudentDirection());
 
                 //字典数据转换
                 sInfo.sSkyDID = getDictionaryByType(dtDictionary, "系别", sInfo.sSkyDID);

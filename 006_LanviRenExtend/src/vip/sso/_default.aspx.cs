@@ -308,7 +308,7 @@ namespace LanviRen.Extend.vip.sso
                     tEntity.iID = itemExist.iID;
                     iReturn = tServever.UpdateByEntity(tEntity);
 
-                    if (iReturn == 0)
+                    if (iReturn != 0)
                     {
                         JMessage.resultmsg = "<span>" + "消息:" + "编辑失败." + "</span>";
                     }
@@ -323,7 +323,7 @@ namespace LanviRen.Extend.vip.sso
                     tEntity.iID = null;
                     iReturn = tServever.AddByEntity(tEntity);
 
-                    if (iReturn == 0)
+                    if (iReturn != 0)
                     {
                         JMessage.resultmsg = "<span>" + "消息:" + "添加失败." + "</span>";
                     }

@@ -206,12 +206,12 @@ namespace LanviRen.Extend.vip.jpc.m01
                 rptInfo.DataBind();
                 // The ids swap places in this link: cid gets the menu id and id gets the resolved
                 // navigation id.
-                string link = "articlelist.aspx?cid=" + sNID + "&id=" + sCID + "&cs=" + sCourseID + "&aid=";
+                string link = "article.aspx?cid=" + sNID + "&id=" + sCID + "&cs=" + sCourseID + "&aid=";
                 // When the current page holds exactly one article, the browser goes straight to it
                 // with its aid appended.
                 if (cols.dt.Rows.Count == 1)
                 {
-                    link += cols.dt.Rows[0]["aid"].ToString();
+                    link += cols.dt.Rows[0]["sAID"].ToString();
                     Response.Redirect(link);
                 }
             }
