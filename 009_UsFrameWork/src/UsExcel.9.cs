@@ -88,9 +88,8 @@ namespace Us.FrameWork
             {
                 workbook = new HSSFWorkbook();
             }
-            // The whole fill runs once per DataTable row and rewrites the same file each time with
-            // the same values. With an empty table no file is written here, yet the download step
-            // below still runs.
+            // The whole fill runs once per DataTable row; the file is written once after it (with an
+            // empty table, the template or an empty workbook).
             for (int j = 0; j < uExcel.dt.Rows.Count; j++)
             {
                 DataRow row2 = uExcel.dt.Rows[j];
@@ -210,10 +209,10 @@ namespace Us.FrameWork
                         sheet.GetRow(iCol).GetCell(ic).SetCellValue(Convert.ToInt32(orw[ik].ToString()));
                     }
                 }
-                FileStream file = File.Create(sExcelPath);
-                workbook.Write(file);
-                file.Close();
             }
+            FileStream file = File.Create(sExcelPath);
+            workbook.Write(file);
+            file.Close();
             if (uExcel.bExcelToClient)
             {
                 // Gets the physical path of the saved file and the name the browser sees.
@@ -306,10 +305,10 @@ namespace Us.FrameWork
                         }
                     }
                 }
-                FileStream file = File.Create(sExcelPath);
-                workbook.Write(file);
-                file.Close();
             }
+            FileStream file = File.Create(sExcelPath);
+            workbook.Write(file);
+            file.Close();
             if (uExcel.bExcelToClient)
             {
                 UsExportExcelOut(sExcelPath, uExcel.sShowName);
@@ -399,10 +398,10 @@ namespace Us.FrameWork
                         }
                     }
                 }
-                FileStream file = File.Create(sExcelPath);
-                workbook.Write(file);
-                file.Close();
             }
+            FileStream file = File.Create(sExcelPath);
+            workbook.Write(file);
+            file.Close();
             if (uExcel.bExcelToClient)
             {
                 UsExportExcelOut(sExcelPath, uExcel.sShowName);
@@ -516,10 +515,10 @@ namespace Us.FrameWork
                         }
                     }
                 }
-                FileStream file = File.Create(sExcelPath);
-                workbook.Write(file);
-                file.Close();
             }
+            FileStream file = File.Create(sExcelPath);
+            workbook.Write(file);
+            file.Close();
             if (uExcel.bExcelToClient)
             {
                 UsExportExcelOut(sExcelPath, uExcel.sShowName);
@@ -599,10 +598,10 @@ namespace Us.FrameWork
                     sheet.GetRow(iCol).GetCell(ic).SetCellValue(Convert.ToInt32(sNumber));
                 }
                 
-                FileStream file = File.Create(sExcelPath);
-                workbook.Write(file);
-                file.Close();
             }
+            FileStream file = File.Create(sExcelPath);
+            workbook.Write(file);
+            file.Close();
             if (uExcel.bExcelToClient)
             {
                 UsExportExcelOut(sExcelPath, uExcel.sShowName);

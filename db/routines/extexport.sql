@@ -135,6 +135,8 @@ CREATE TABLE IF NOT EXISTS SkyAttendance (
 );
 
 -- Students as the attendance services read them: student key sS_ID, user sU_ID (class sC_ID etc. are SkyStudent's own).
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS sS_ST integer;
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS sS_STATE integer;
 CREATE OR REPLACE VIEW view_SkyStudent AS
 SELECT s.*, s.iID::text AS sS_ID, s.sUserID AS sU_ID
   FROM SkyStudent s;

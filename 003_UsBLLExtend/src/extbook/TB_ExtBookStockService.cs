@@ -167,7 +167,7 @@ namespace Us.BLL.Extend.extbook
         public int GetListSumByFessional(TB_ExtBookStock entity, ref PaginationPage pPage)
         {
             int iReturn = 0;
-            sSQL = @" select a.iUserId,a.sISBN,a.iStock,b.sClassification
+            sSQL = @" select a.iID,a.iUserId,a.sISBN,a.iStock,b.sClassification
                     from TB_ExtBookStock  a
                     left join TB_ExtBookNewList b on a.sISBN = b.sISBN WHERE b.IsDel = 0";
             if (!string.IsNullOrEmpty(entity.sISBN))
@@ -192,7 +192,7 @@ namespace Us.BLL.Extend.extbook
         public int GetListSumByClass(TB_ExtBookStock entity, ref PaginationPage pPage)
         {
             int iReturn = 0;
-            sSQL = @" select a.sISBN,b.sClassification,a.iUserId,a.iStock
+            sSQL = @" select a.iID,a.sISBN,b.sClassification,a.iUserId,a.iStock
                     from TB_ExtBookStock  a
                     left join TB_ExtBookNewList b on a.sISBN = b.sISBN WHERE b.IsDel = 0";
             if (!string.IsNullOrEmpty(entity.sISBN))

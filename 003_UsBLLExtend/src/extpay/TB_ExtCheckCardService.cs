@@ -77,9 +77,9 @@ namespace Us.BLL.Extend.extpay
 
             TB_ExtCheckCard entityResult = new TB_ExtCheckCard();
             //初始化
-            this.sSQL = @" SELECT p.*, u.sUserName FROM [TB_ExtPublish] p INNER JOIN TB_ExtUser u ON p.CreateUserID = u.sKeyID where p.sKeyID='" + SqlSafe(entity.sKeyID) + "' ";
-            // The SQL text is passed along with the entity, so the row comes from this joined
-            // query rather than from a lookup on the entity's own table.
+            this.sSQL = @" SELECT p.* FROM [TB_ExtCheckCard] p where p.sKeyID='" + SqlSafe(entity.sKeyID) + "' ";
+            // The SQL text is passed along with the entity, so the row is found by sKeyID rather
+            // than by iID.
             entityResult = (TB_ExtCheckCard)this.res.GetEntityByEntity(entity, this.sSQL);
 
             return entityResult;

@@ -1,0 +1,76 @@
+using System;
+using NUnit.Framework;
+using Us.BLL.Extend.extbook;
+using Us.BLL.Extend.extpay;
+using Us.BLL.Extend.extsignup;
+using Us.Entity.Extend;
+using Us.FrameWork;
+
+namespace LanviRen.Tests
+{
+    /// <summary>Extension services whose SQL the pages run: book stock sums, the SSO card lookup, subscription details, department users.</summary>
+    public class ExtendServiceTests
+    {
+        static readonly DbTools db = new DbTools();
+        static string Run() { return Guid.NewGuid().ToString("N").Remove(6); }
+        static PaginationPage Page() { return new PaginationPage { sKeyID = "iID", sOrder = "desc" }; }
+
+        [Test]
+        public void StockSumsListTheStockOfABookByClassificationNewestFirst()
+        {
+            string run = Run();
+            db.ExecuteSQL("insert into TB_ExtBookNewList (sISBN, sClassification, IsDel) values ('" + run + "', 'C" + run + "', 0)");
+            db.ExecuteSQL("insert into TB_ExtBookStock (sISBN, iUserId, iStock) values ('" + run + "', 7, 3)");
+            db.ExecuteSQL("insert into TB_ExtBookStock (sISBN, iUserId, iStock) values ('" + run + "', 7, 5)");
+
+            var byClass = Page();
+            Assert.AreEqual(0, new TB_ExtBookStockService().GetListSumByClass(new TB_ExtBookStock { sISBN = run }, ref byClass));
+            Assert.AreEqual(2, byClass.dt.Rows.Count);
+            Assert.AreEqual("5", byClass.dt.Rows[0]["iStock"].ToString());
+            Assert.AreEqual("C" + run, byClass.dt.Rows[1]["sClassification"].ToString());
+
+            var otherClass = Page();
+            Assert.AreEqual(0, new TB_ExtBookStockService().GetListSumByFessional(new TB_ExtBookStock { sISBN = run, sIsDel = "X" + run }, ref otherClass));
+            Assert.AreEqual(0, otherClass.dt.Rows.Count);
+        }
+
+        [Test]
+        public void SsoCardLookupFindsTheCardOfItsKeyOnly()
+        {
+            string run = Run();
+            var service = new TB_ExtCheckCardService();
+            Assert.AreEqual(0, service.AddByEntity(new TB_ExtCheckCard { sKeyID = "K" + run, sUserID = "U" + run, sEState = "1", sEType = "0" }));
+            string id = db.ExecuteSQLScalar("select iID from TB_ExtCheckCard where sKeyID='K" + run + "'");
+
+            var exist = new TB_ExtCheckCard { sKeyID = "K" + run };
+            service.GetEntityByEntitySQL(exist);
+            Assert.AreEqual(id, exist.iID);
+            Assert.AreEqual("U" + run, exist.sUserID);
+
+            var unknown = new TB_ExtCheckCard { sKeyID = "N" + run };
+            service.GetEntityByEntitySQL(unknown);
+            Assert.IsTrue(string.IsNullOrEmpty(unknown.iID));
+        }
+
+        [Test]
+        public void SubscriptionDetailsAndDepartmentUsersAreSearchedByTheirKeys()
+        {
+            string run = Run();
+            db.ExecuteSQL("insert into TB_ExtBookSubscribeDetail (sBSID, sBName, iSubscribeNum, Amount) values ('S" + run + "', 'b', 4, '40')");
+            db.ExecuteSQL("insert into TB_ExtBookSubscribeDetail (sBSID, sBName, iSubscribeNum, Amount) values ('T" + run + "', 'b', 1, '10')");
+            var details = Page();
+            Assert.AreEqual(0, new TB_ExtBookSubscribeDetailService().GetList(new TB_ExtBookSubscribeDetail { sBSID = "S" + run }, ref details));
+            Assert.AreEqual(1, details.dt.Rows.Count);
+            Assert.AreEqual("40", details.dt.Rows[0]["Amount"].ToString());
+
+            db.ExecuteSQL("insert into TB_ExtDept (sdeptid, sdeptname) values ('D" + run + "', 'dept" + run + "')");
+            db.ExecuteSQL("insert into TB_ExtUser (sUserID, sUserCName, sUserName) values ('U" + run + "', 'c" + run + "', 'n" + run + "')");
+            db.ExecuteSQL("insert into TB_ExtDeptUser (sUserID, sdeptid) values ('U" + run + "', 'D" + run + "')");
+            var users = Page();
+            Assert.AreEqual(0, new TB_ExtDeptUserService().GetList(new TB_ExtDeptUser { sdeptid = "D" + run }, ref users));
+            Assert.AreEqual(1, users.dt.Rows.Count);
+            Assert.AreEqual("c" + run, users.dt.Rows[0]["suid"].ToString());
+            Assert.AreEqual("dept" + run, users.dt.Rows[0]["sdeptname"].ToString());
+        }
+    }
+}
