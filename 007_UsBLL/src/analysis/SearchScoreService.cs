@@ -329,9 +329,8 @@ namespace Us.BLL.analysis
             sSQL = @"select sDateCNName from TB_DictionaryEach where sDEType = '" + SqlValue(sDateID) + @"' and sDEID = '" + SqlValue(sDeptID) + @"'";
             res.ExecuteSQL(sSQL, ref oName);
 
-            // oName starts as an empty string, so an empty result is returned when the call leaves
-            // it unchanged.
-            return oName.ToString();
+            // No matching row gives null, which is returned as an empty string.
+            return Convert.ToString(oName);
         }
 
         #region 大部门
@@ -469,7 +468,7 @@ namespace Us.BLL.analysis
             sSQL = @"select sDateCNName from TB_DictionaryEach where sDEType = '" + SqlValue(sDateID) + @"' and sDEID = (select sPostID from TB_User where sUserID = '" + SqlValue(sUserID) + @"')";
             res.ExecuteSQL(sSQL, ref oName);
 
-            return oName.ToString();
+            return Convert.ToString(oName);
         }
 
         #region 大级
@@ -561,10 +560,10 @@ namespace Us.BLL.analysis
         {
             int iResult = 0;
 
-            sSQL = @"select e1.sInfo as sDepName,ev.iID,ev.sPostID,ev.sPackID,ev.sPackName,ev.iValue as sValue,u1.sRealName,u1.sJobNumber,ev.dUpdateDate,ev.sUpdateBy,e1.sEName from TB_EvaluationValue_User ev  left join TB_DictionaryEach e1 on e1.sDEID = ev.sPostID and e1.sDEType = 'N3' left join TB_UserPacks u2 on u2.sUserID = ev.iID left join TB_PackageUpdate p2 on p2.sPtID = ev.sPackID and p2.sPackID = u2.sPackID left join TB_Evaluation e1 on e1.iID = p2.sEID left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sUserID = '{1}'";
+            sSQL = @"select de1.sInfo as sDepName,ev.iID,ev.sPostID,ev.sPackID,ev.sPackName,ev.iValue as sValue,u1.sRealName,u1.sJobNumber,ev.dUpdateDate,ev.sUpdateBy,e1.sEName from TB_EvaluationValue_User ev  left join TB_DictionaryEach de1 on de1.sDEID = ev.sPostID and de1.sDEType = 'N3' left join TB_UserPacks u2 on u2.sUserID = ev.iID left join TB_PackageUpdate p2 on p2.sPtID = ev.sPackID and p2.sPackID = u2.sPackID left join TB_Evaluation e1 on e1.iID = p2.sEID left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sUserID = '{1}'";
             sSQL = sSQL.Replace("{0}", SqlValue(objType.sDateID)).Replace("{1}", SqlValue(objType.sUserID));
 
-            sSearch += "group by iID,sPostID,sPackID,sPackName,iValue,sRealName,sJobNumber,dUpdateDate,sUpdateBy,sEName,sInfo";
+            sSearch += " group by ev.iID,ev.sPostID,ev.sPackID,ev.sPackName,ev.iValue,u1.sRealName,u1.sJobNumber,ev.dUpdateDate,ev.sUpdateBy,e1.sEName,de1.sInfo";
 
             sSQL += sSearch;
 
@@ -579,10 +578,10 @@ namespace Us.BLL.analysis
         {
             int iResult = 0;
 
-            sSQL = @"  select e1.sInfo as sDepName,ev.iID,ev.sPostID,ev.sPackID,ev.sPackName,p2.sPackValue as iValue,u1.sRealName,u1.sJobNumber,ev.dUpdateDate,ev.sUpdateBy,e1.sEName from TB_EvaluationValue_User ev left join TB_DictionaryEach e1 on e1.sDEID = ev.sPostID and e1.sDEType = 'N3' left join (select * from TB_PackageUpdate where sIsDel = 0 and sPtID = '{2}')  p2 on p2.sPackID = ev.iID left join TB_Evaluation e1 on e1.iID = p2.sEID left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sUserID = '{1}'";
+            sSQL = @"  select de1.sInfo as sDepName,ev.iID,ev.sPostID,ev.sPackID,ev.sPackName,p2.sPackValue as iValue,u1.sRealName,u1.sJobNumber,ev.dUpdateDate,ev.sUpdateBy,e1.sEName from TB_EvaluationValue_User ev left join TB_DictionaryEach de1 on de1.sDEID = ev.sPostID and de1.sDEType = 'N3' left join (select * from TB_PackageUpdate where sIsDel = 0 and sPtID = '{2}')  p2 on p2.sPackID = ev.iID left join TB_Evaluation e1 on e1.iID = p2.sEID left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sUserID = '{1}'";
             sSQL = sSQL.Replace("{0}", SqlValue(objType.sDateID)).Replace("{1}", SqlValue(objType.sUserID)).Replace("{2}", SqlValue(objType.iID));
 
-            sSearch += "group by iID,sPostID,sPackID,sPackName,iValue,sRealName,sJobNumber,dUpdateDate,sUpdateBy,sEName,sInfo";
+            sSearch += " group by ev.iID,ev.sPostID,ev.sPackID,ev.sPackName,p2.sPackValue,u1.sRealName,u1.sJobNumber,ev.dUpdateDate,ev.sUpdateBy,e1.sEName,de1.sInfo";
 
             sSQL += sSearch;
 
@@ -621,11 +620,11 @@ namespace Us.BLL.analysis
             string strSQL = " group by u.sUserID,u.sRealName,ts.iScore,ae.iScore,a.dUpdateDate,a.sUpdateBy,t.TID,t.TTitle,t.TStateCode,t.dCreateDate,t.sCreateBy,d.sDLName,d.sDLID,ts.sSingleName) L group by   L.sUserID,L.sRealName,L.TSingleScore,L.dUpdateDate,L.sUpdateBy,L.TID,L.TTitle,L.TStateCode,L.dCreateDate,L.sCreateBy,L.sDeptID,L.sDLName";
             if (!string.IsNullOrEmpty(objType.dCreateDate))
             {
-                strSQL += " where t.dCreateDate >= '" + SqlValue(objType.dCreateDate) + "'";
+                sSearch += " and t.dCreateDate >= '" + SqlValue(objType.dCreateDate) + "'";
             }
             if (!string.IsNullOrEmpty(objType.dUpdateDate))
             {
-                strSQL += " where t.dCreateDate < '" + SqlValue(objType.dUpdateDate) + "'";
+                sSearch += " and t.dCreateDate < '" + SqlValue(objType.dUpdateDate) + "'";
             }
             if (!string.IsNullOrEmpty(objType.sTParentID))
             {
@@ -634,23 +633,22 @@ namespace Us.BLL.analysis
                 // inserted there.
                 if (objType.sTParentID == "0")
                 {
-                    strSQL += @" where TParentID=" + objType.sTParentID + "";
+                    sSearch += @" and TParentID=" + objType.sTParentID + "";
                 }
                 else
                 {
-                    strSQL += @" where TParentID<>0 ";
+                    sSearch += @" and TParentID<>0 ";
                 }
                 
             }
 
 
             SkySortInit(ref pPage);
-            sSearch += SqlOrderBy(pPage);
+            strSQL += " " + SqlOrderBy(pPage);
 
-            sSQL += sSearch;
-            // {0} in sSQL receives strSQL, which closes the inner query L and adds the outer
-            // grouping.
-            sSQL = string.Format(sSQL, strSQL);
+            // {0} in sSQL receives the filters of the inner query, then strSQL, which closes the
+            // inner query L and adds the outer grouping and the order.
+            sSQL = string.Format(sSQL, sSearch + strSQL);
             // The final SQL text is kept on the page object as well as being run.
             pPage.sSQL = sSQL;
             iResult = res.PaginationPage(sSQL, ref pPage);

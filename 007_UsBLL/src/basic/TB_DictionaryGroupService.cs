@@ -170,7 +170,7 @@ namespace Us.BLL.basic
 				 }
 				 else
 				 {
-					this.sSQL="update TB_DictionaryGroup set  TB_DictionaryGroupID='"+SqlText(sPid)+"',iOrderID="+(i+1).ToString()+" where sCodeID='"+SqlText(sarrayList[i])+"'";
+					this.sSQL="update TB_DictionaryGroup set  sParentID='"+SqlText(sPid)+"',iOrderID="+(i+1).ToString()+" where sCodeID='"+SqlText(sarrayList[i])+"'";
 
 					sSQLAll=sSQLAll+sSQL+";" ;
 

@@ -29,7 +29,7 @@ namespace Us.BLL.evaluation
             //用户自定义的函数【开始】
             SkySortInit(ref pPage);
             //用户自定义的函数【结束】
-            sSearch = sSearch + " and t1." + QuoteColumnName(pPage.sKeyID) + " like N'%" + (pPage.sOrder ?? "").Replace("'", "''");
+            sSearch = sSearch + " and t1." + QuoteColumnName(pPage.sKeyID) + " like N'%" + (pPage.sOrder ?? "").Replace("'", "''") + "'";
             sSQL = sSQL + sSearch;
             i = res.PaginationPage(sSQL, ref pPage);
             return i;

@@ -23,7 +23,7 @@ namespace Us.BLL.evaluation
         public int GetList(TB_EvaluationValue_USelf objType, ref PaginationPage pPage)
         {
             int iReturn = 0;
-            sSQL = @"SELECT B.sNameCHS sDeptIDStr,C.sNameCHS sCreateByStr,A.sDeptID as [TB_EvaluationValue_USelfsDeptID] FROM TB_EvaluationValue_USelf A INNER JOIN TS_User B ON A.sDeptID=B.sDeptID  LEFT JOIN TS_User C ON A.sCreateBy=B.sUserID WHERE 1=1";
+            sSQL = @"SELECT B.sNameCHS sDeptIDStr,C.sNameCHS sCreateByStr,A.sDeptID as [TB_EvaluationValue_USelfsDeptID] FROM TB_EvaluationValue_USelf A INNER JOIN TS_User B ON A.sDeptID=B.sDeptID  LEFT JOIN TS_User C ON A.sCreateBy=C.sUserID WHERE 1=1";
 
                 #region 搜索条件
 
@@ -150,7 +150,7 @@ namespace Us.BLL.evaluation
             for (int i = 0; i < pPage.dt.Rows.Count; i++)
             {
                 DataRow dr = pPage.dt.Rows[i];
-                if(res.UsToolsIsDBNull(dr["COUNT"] ) == "0")
+                if(res.UsToolsIsDBNull(dr["COUNT1"] ) == "0")
                 {
                     string COUNT1 = res.UsToolsIsDBNull(dr["fDemote3Score"]);
                     if (COUNT1 != "")

@@ -372,11 +372,11 @@ namespace Us.BLL.evaluation
             string v = UsConfig.UsAppSettingsGet("IntegerType");
             if (v == "Float")
             {
-                sSQL += "BLL_ValueSp_Float";
+                sSQL += ") AS BLL_ValueSp_Float";
             }
             else
             {
-                sSQL += "BLL_ValueSp";
+                sSQL += ") AS BLL_ValueSp";
             }
             //2.5.执行分页方法
             iRes = res.PaginationPage(sSQL, ref pPage);

@@ -16,13 +16,14 @@ namespace Us.BLL.evaluation
         /// <summary>个人评分列表</summary>
         public const string SELALL = "SELECT * FROM (SELECT a.*, u.sUserName AS sEUserName FROM TB_EvaluationValue_User a LEFT JOIN TB_UserInfo u ON u.sUserID=a.sEUserID) t WHERE 1=1 ";
 
-        /// <summary>评比人列表（usr 用户，a 评分，updUser 评分修改人，U 已由 {#sCreateBy#} 评过的用户，di 组织项）</summary>
-        public const string SELALLBYEUSER = @"SELECT * FROM (SELECT usr.*, usr.sUserName AS UserName, a.dCreateDate AS dEvalDate
-            FROM TB_UserInfo usr
-            LEFT JOIN TB_EvaluationValue_User a ON a.sEUserID=usr.sUserID
-            LEFT JOIN TB_UserInfo updUser ON updUser.sUserID=a.sUpdateBy
+        /// <summary>评比人列表（usr 用户，a 评分，updUser 评分修改人，U 已由 {#sCreateBy#} 评过的用户，di 组织项）；
+        /// 调用方的条件既用别名（usr. a. updUser. U. di.）也用不带别名的用户列，故只有 usr 含用户列</summary>
+        public const string SELALLBYEUSER = @"SELECT usr.*, a.dCreateDate AS dEvalDate
+            FROM (SELECT u.*, u.sUserName AS UserName FROM TB_UserInfo u) usr
+            LEFT JOIN (SELECT sEUserID, sIsDel, dCreateDate, sUpdateBy FROM TB_EvaluationValue_User) a ON a.sEUserID=usr.sUserID
+            LEFT JOIN (SELECT sUserID AS sUpdUserID, sCreateBy FROM TB_UserInfo) updUser ON updUser.sUpdUserID=a.sUpdateBy
             LEFT JOIN (SELECT DISTINCT sEUserID AS UserID FROM TB_EvaluationValue_User WHERE sCreateBy='{#sCreateBy#}') U ON U.UserID=usr.sUserID
-            LEFT JOIN TB_DefItem di ON CAST(di.iID AS VARCHAR(50))=usr.sDeptID) usr WHERE 1=1 ";
+            LEFT JOIN (SELECT iID AS sDefItemID, sOrgs FROM TB_DefItem) di ON CAST(di.sDefItemID AS VARCHAR(50))=usr.sDeptID WHERE 1=1 ";
 
         /// <summary>评分项统计（{0} 条件，{1} 岗位名，{2} 岗位ID，{3} 修改人，{4} 大类）</summary>
         public const string SEL_COUNT = @"SELECT * FROM (SELECT evab.*, evab.sEvalName AS sTBName, evab.sPostID AS sDeptID, '0' AS sIDType, evab.sEValue AS iVal1
@@ -32,7 +33,7 @@ namespace Us.BLL.evaluation
         public const string SEL_COUNT_HISTORY = @"SELECT * FROM (SELECT evab.*, evab.sEvalName AS sTBName, evab.sPostID AS sDeptID, '0' AS sIDType, evab.sEValue AS iVal1
             FROM TB_EvaluationDetail evab WHERE ISNULL(evab.sIsDel,'0')='{#sIsDel#}' AND (evab.sUpdateBy='{#sUpdateBy#}' OR evab.sCreateBy='{#sCreateBy#}') {0}) AS ";
 
-        /// <summary>2017 年历史评分项（调用方接条件与别名）</summary>
+        /// <summary>2017 年历史评分项（调用方接条件，再接 ") AS " 与别名）</summary>
         public const string SEL_COUNT_HISTORY_NEW = @"SELECT * FROM (SELECT evab.*, '0' AS sIDType, evab.sEValue AS iVal1 FROM TB_EvaluationDetail evab WHERE 1=1 ";
 
         /// <summary>小类下的历史评分项</summary>

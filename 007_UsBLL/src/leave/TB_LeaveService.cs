@@ -124,7 +124,7 @@ namespace Us.BLL.leave
         {
             DataTable dt = new DataTable();
             sSQL = @"select * from tb_leave where sLeaveID =" + sLeaveID + @" ";
-            sSQL = @"select a.sLeaveID,convert(varchar(16), datestart, 120) as datestart,convert(varchar(16), dateend, 120) as dateend,d.smeng as AuditResult,''"
+            sSQL = @"select a.sLeaveID,convert(varchar(16), datestart, 120) as datestart,convert(varchar(16), dateend, 120) as dateend,d.sYesNo as AuditResult,''"
                 + @"from tb_leave a,(select c.sLeaveID,c.sAudit,b.sYesNo"
                 + @" from tb_leaveflow b,( select max(iflow) iflow, sAudit, sLeaveID from tb_leaveflow group by sLeaveID,sAudit) c "
                 + @" where b.sleaveid = c.sLeaveID and b.sAudit = c.sAudit and b.iflow = c.iflow ) d";

@@ -30,7 +30,7 @@ namespace Us.BLL.news
             int iCount = 0; //返回查询记录条数
 
             sSQL = "SELECT * FROM " + objType.GetType().Name + " where "; //--替换表名
-            sSQL = " ( iState='100' or iCreateBy='') and iType in (SELECT     sRoleName " +
+            sSQL += " ( iState='100' or iCreateBy='') and iType in (SELECT     sRoleName " +
                     " FROM         TB_Role where sParentID in (select sRoleID from tb_userrole where suserid=''))";
 
             if (!string.IsNullOrEmpty(objType.sNTitle))
@@ -232,7 +232,7 @@ namespace Us.BLL.news
             int iCount = 0; //返回查询记录条数
 
             sSQL = "SELECT * FROM " + objType.GetType().Name + " where "; //--替换表名
-            sSQL = " (iState in (100,400) or iCreateBy='{0}') and sUpdateIDList not like '%,{1}!%' and (iType in (select num  from tb_construction where00 in (100,400) and userid='{2}')  or iType in ('S','SC'))";
+            sSQL += " (iState in (100,400) or iCreateBy='{0}') and sUpdateIDList not like '%,{1}!%' and (iType in (select num  from tb_construction where00 in (100,400) and userid='{2}')  or iType in ('S','SC'))";
             sSQL = string.Format(sSQL, SqlSafe(objType.sUpdateBy), SqlSafe(objType.sUpdateBy), SqlSafe(objType.sCreateBy), SqlSafe(objType.sUpdateBy), SqlSafe(objType.sCreateBy));
             if (!string.IsNullOrEmpty(objType.sNTitle))
                 sSearch += " and sNTitle like '%" + SqlSafe(objType.sNTitle) + "%'";//--拼接条件
