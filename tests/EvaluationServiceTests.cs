@@ -1,12 +1,11 @@
 using System;
 using System.Data;
-using System.Data.Common;
-using System.Data.SqlClient;
 using NUnit.Framework;
 using Us.BLL.analysis;
 using Us.BLL.evaluation;
 using Us.Entity;
 using Us.FrameWork;
+using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
 {
@@ -14,24 +13,6 @@ namespace LanviRen.Tests
     public class EvaluationServiceTests
     {
         static string NewID() { return "e" + Guid.NewGuid().ToString("N").Substring(0, 10); }
-
-        static void Sql(string sql, params object[] values)
-        {
-            DbParameter[] para = new DbParameter[values.Length];
-            for (int i = 0; i < values.Length; i++)
-                para[i] = new SqlParameter("@p" + i, values[i]);
-            Assert.AreEqual(0, new DbTools().ExecuteSQL(sql, para), sql);
-        }
-
-        static PaginationPage Page(string sKeyID)
-        {
-            PaginationPage page = new PaginationPage();
-            page.iPageSize = 10;
-            page.iPageIndex = 1;
-            page.sKeyID = sKeyID;
-            page.sOrder = "desc";
-            return page;
-        }
 
         [Test]
         public void DepartmentMonthSummaryTakesTheAverageOfItsUserScoresAndNamesTheDepartment()

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using System.Data.Common;
-using System.Data.SqlClient;
 using NUnit.Framework;
 using Us.BLL.basic;
 using Us.BLL.leave;
@@ -9,6 +7,7 @@ using Us.BLL.salary;
 using Us.BLL.task;
 using Us.Entity;
 using Us.FrameWork;
+using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
 {
@@ -19,24 +18,6 @@ namespace LanviRen.Tests
 
         /// <summary>A number unique enough per run (the leave and task services join on numeric IDs written into the SQL).</summary>
         static int NewNumber() { lock (rnd) { return 100000000 + rnd.Next(900000000); } }
-
-        static void Sql(string sql, params object[] values)
-        {
-            DbParameter[] para = new DbParameter[values.Length];
-            for (int i = 0; i < values.Length; i++)
-                para[i] = new SqlParameter("@p" + i, values[i]);
-            new DbTools().ExecuteSQL(sql, para);
-        }
-
-        static PaginationPage Page(string sKeyID)
-        {
-            PaginationPage page = new PaginationPage();
-            page.iPageSize = 10;
-            page.iPageIndex = 1;
-            page.sKeyID = sKeyID;
-            page.sOrder = "desc";
-            return page;
-        }
 
         [Test]
         public void LeaveShowsItsDatesAndTheLastAuditOfEachStepAndItsFlowPagesByLeave()
