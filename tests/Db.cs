@@ -17,6 +17,18 @@ namespace LanviRen.Tests
             Assert.AreEqual(0, new DbTools().ExecuteSQL(sql, para), sql);
         }
 
+        /// <summary>The first value of a statement whose one value is @v, run on its own connection (UsConf).</summary>
+        public static string Scalar(string sql, string value)
+        {
+            using (var c = new SqlConnection(System.Configuration.ConfigurationManager.AppSettings["UsConf"]))
+            using (var cmd = new SqlCommand(sql, c))
+            {
+                c.Open();
+                cmd.Parameters.AddWithValue("@v", value);
+                return System.Convert.ToString(cmd.ExecuteScalar());
+            }
+        }
+
         public static PaginationPage Page(string sKeyID)
         {
             PaginationPage page = new PaginationPage();

@@ -1,11 +1,10 @@
 using System;
-using System.Configuration;
-using System.Data.SqlClient;
 using System.Net;
 using NUnit.Framework;
 using Us.BLL.Extend.extgx;
 using Us.Entity.Extend.GX;
 using Us.FrameWork;
+using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
 {
@@ -25,17 +24,6 @@ namespace LanviRen.Tests
             return reply;
         }
 
-        static string Sql(string sql, string value)
-        {
-            using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
-            using (var cmd = new SqlCommand(sql, c))
-            {
-                c.Open();
-                cmd.Parameters.AddWithValue("@v", value);
-                return Convert.ToString(cmd.ExecuteScalar());
-            }
-        }
-
         [Test]
         public void NewChangeRequestsCarryTheirCreatorAndShowInTheCreatorsList()
         {
@@ -43,8 +31,8 @@ namespace LanviRen.Tests
             const string manager = "/admin/extgx/extstudentchangestatemanager.aspx";
             foreach (string n in new[] { "a", "b" })
                 StringAssert.Contains("成功", Post(manager, cookies, "txtUserID=g" + n + Run + "&txtUserName=N" + n + Run + "&txtSkyNote=x&btnSubmit=save"));
-            Assert.AreEqual("admin", Sql("select sCreateBy from TB_ExtChangeState where sUserID=@v", "ga" + Run));
-            Assert.AreEqual("1", Sql("select sWFState from TB_ExtChangeState where sUserID=@v", "gb" + Run));
+            Assert.AreEqual("admin", Scalar("select sCreateBy from TB_ExtChangeState where sUserID=@v", "ga" + Run));
+            Assert.AreEqual("1", Scalar("select sWFState from TB_ExtChangeState where sUserID=@v", "gb" + Run));
 
             HttpStatusCode status;
             string list = Site.Get("/admin/extgx/extstudentchangestatelist.aspx", cookies, out status);
@@ -73,9 +61,9 @@ namespace LanviRen.Tests
         public void GraduationListOffersTheDepartmentStatesOfTheClasses()
         {
             string dep = "GD" + Run;
-            Sql("insert into SkyClass (sSkyCName, sSkyDID, sSkyPID) values (@v, @v, @v)", dep);
-            Sql("insert into skydep (SkyDID, sState) values (@v, @v)", dep);
-            Sql("insert into SkyStudent (sUserID, sUserName, sSkyDID) values (@v, 'G', @v)", dep);
+            Scalar("insert into SkyClass (sSkyCName, sSkyDID, sSkyPID) values (@v, @v, @v)", dep);
+            Scalar("insert into skydep (SkyDID, sState) values (@v, @v)", dep);
+            Scalar("insert into SkyStudent (sUserID, sUserName, sSkyDID) values (@v, 'G', @v)", dep);
 
             string reply = Post("/admin/extgx/extstudentgraduationlist.aspx", Site.SignedIn(), "txtUserID=" + dep + "&btnSearch=x");
             StringAssert.Contains("value=\"" + dep + "\">" + dep + "</option>", reply.Replace("selected=\"selected\" ", ""));

@@ -1,11 +1,10 @@
 using System;
-using System.Configuration;
-using System.Data.SqlClient;
 using System.IO;
 using System.Net;
 using NUnit.Framework;
 using Us.BLL.Extend.extjob;
 using Us.Entity.Extend;
+using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
 {
@@ -13,17 +12,6 @@ namespace LanviRen.Tests
     public class Job3Tests
     {
         static string NewID() { return "k" + Guid.NewGuid().ToString("N").Substring(0, 9); }
-
-        static string Sql(string sql, string value)
-        {
-            using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
-            using (var cmd = new SqlCommand(sql, c))
-            {
-                c.Open();
-                cmd.Parameters.AddWithValue("@v", value);
-                return Convert.ToString(cmd.ExecuteScalar());
-            }
-        }
 
         /// <summary>The body text of a Word download (word/document.xml of the .docx).</summary>
         static string WordText(CookieContainer cookies, string path)
@@ -48,8 +36,8 @@ namespace LanviRen.Tests
             string id = NewID();
             foreach (string n in new[] { "a", "b" })
                 Site.Submit(cookies, "/admin/extjob/extstudentdirectionmanager.aspx", "txtUserName=" + id + n + "&txtUserID=" + id + n + "&txtCID=7&txtCName=Co" + id + "&txtJName=weld&btnSubmit=x");
-            string a = Sql("SELECT sDNumber FROM TB_ExtStudentDirection WHERE sUserID=@v", id + "a");
-            Assert.AreNotEqual(a, Sql("SELECT sDNumber FROM TB_ExtStudentDirection WHERE sUserID=@v", id + "b"));
+            string a = Scalar("SELECT sDNumber FROM TB_ExtStudentDirection WHERE sUserID=@v", id + "a");
+            Assert.AreNotEqual(a, Scalar("SELECT sDNumber FROM TB_ExtStudentDirection WHERE sUserID=@v", id + "b"));
             string doc = WordText(cookies, "/admin/extjob/extstudentdirectionexport.aspx?sDNumber=" + a);
             StringAssert.Contains("Co" + id, doc);
             StringAssert.Contains(a, doc);
@@ -61,8 +49,8 @@ namespace LanviRen.Tests
             CookieContainer cookies = Site.SignedIn();
             string id = NewID();
             Site.Submit(cookies, "/admin/extjob/extstudentdirectionsxmanaer.aspx", "txtUserName=" + id + "&txtUserID=" + id + "&txtCID=3&txtCName=Beta&txtTeacherComments=fine" + id + "&btnSubmit=x");
-            Assert.AreEqual("已提交", Sql("SELECT sDirectionStatus FROM TB_ExtStudentDirection WHERE sUserID=@v", id));
-            string number = Sql("SELECT sDNumber FROM TB_ExtStudentDirection WHERE sUserID=@v", id);
+            Assert.AreEqual("已提交", Scalar("SELECT sDirectionStatus FROM TB_ExtStudentDirection WHERE sUserID=@v", id));
+            string number = Scalar("SELECT sDNumber FROM TB_ExtStudentDirection WHERE sUserID=@v", id);
             StringAssert.Contains("fine" + id, WordText(cookies, "/admin/extjob/extstudentdirectionsxexport.aspx?iid=" + number));
         }
 
@@ -72,9 +60,9 @@ namespace LanviRen.Tests
             CookieContainer cookies = Site.SignedIn();
             string id = NewID();
             Site.Submit(cookies, "/admin/extjob/extregcertificatemanager.aspx", "txtUserName=" + id + "&txtUserID=" + id + "&txtCName=Corp&txtRCNumber=N" + id + "&txtStartDate=2026-01-01&txtEndDate=2026-06-30&btnSubmit=x");
-            string cert = Sql("SELECT iID FROM TB_ExtRegCertificate WHERE sUserID=@v", id);
+            string cert = Scalar("SELECT iID FROM TB_ExtRegCertificate WHERE sUserID=@v", id);
             StringAssert.Contains("N" + id, WordText(cookies, "/admin/extjob/extregcertificateexport.aspx?skyID=" + cert));
-            Assert.AreEqual("0", Sql("SELECT sRCIsExport FROM TB_ExtRegCertificate WHERE sUserID=@v", id));
+            Assert.AreEqual("0", Scalar("SELECT sRCIsExport FROM TB_ExtRegCertificate WHERE sUserID=@v", id));
         }
 
         [Test]
@@ -83,7 +71,7 @@ namespace LanviRen.Tests
             CookieContainer cookies = Site.SignedIn();
             string id = NewID();
             Site.Submit(cookies, "/admin/extjob/extworkintentmanager.aspx", "txtUserID=" + id + "&txtUserName=" + id + "&txtJID=1&txtCID=1&btnSubmit=x");
-            Sql("INSERT INTO TB_ExtWorkIntent (sUserID, sCreateBy) VALUES (@v, 'someoneelse')", id + "x");
+            Scalar("INSERT INTO TB_ExtWorkIntent (sUserID, sCreateBy) VALUES (@v, 'someoneelse')", id + "x");
             string html = Site.Submit(cookies, "/admin/extjob/extworkintentlistself.aspx", "txtUserID=" + id + "&btnSearch=x");
             StringAssert.Contains(">" + id + "<", html);
             StringAssert.DoesNotContain(id + "x", html);
@@ -101,34 +89,34 @@ namespace LanviRen.Tests
         public void AreaChangeAuditListShowsTheUsersRequestsAndSubmitStartsTheFlow()
         {
             string id = NewID();
-            Sql("INSERT INTO TB_ExtChangeArea (sUserID, sCreateBy, sWFState) VALUES (@v, 'admin', '1')", id);
-            Sql("INSERT INTO TB_ExtChangeArea (sUserID, sCreateBy, sWFState) VALUES (@v, 'someoneelse', '1')", id + "x");
+            Scalar("INSERT INTO TB_ExtChangeArea (sUserID, sCreateBy, sWFState) VALUES (@v, 'admin', '1')", id);
+            Scalar("INSERT INTO TB_ExtChangeArea (sUserID, sCreateBy, sWFState) VALUES (@v, 'someoneelse', '1')", id + "x");
             CookieContainer cookies = Site.SignedIn();
             const string list = "/admin/extgx/extstudentchangeauditinglist.aspx";
             string html = Site.Submit(cookies, list, "txtUserID=" + id + "&btnSearch=x");
             StringAssert.Contains("<td>" + id + "</td>", html);
             StringAssert.DoesNotContain("<td>" + id + "x</td>", Site.Submit(cookies, list, "txtUserID=" + id + "x&btnSearch=x"));
             Site.Post(list, Site.Hidden(html) + "txtUserID=" + id + "&__EVENTTARGET=rptInfo%24ctl01%24lnkLeaveQuit&__EVENTARGUMENT=", cookies, out _);
-            Assert.AreEqual("入职审核", Sql("SELECT sWFState FROM TB_ExtChangeArea WHERE sUserID=@v", id));
+            Assert.AreEqual("入职审核", Scalar("SELECT sWFState FROM TB_ExtChangeArea WHERE sUserID=@v", id));
         }
 
         [Test]
         public void StateListSavesTheChosenResumptionState()
         {
             string id = NewID();
-            Sql("INSERT INTO SkyStudent (sUserID, sUserName) VALUES (@v, @v)", id);
+            Scalar("INSERT INTO SkyStudent (sUserID, sUserName) VALUES (@v, @v)", id);
             CookieContainer cookies = Site.SignedIn();
             string html = Site.Submit(cookies, "/admin/extgx/extstudentstatelist.aspx", "txtUserID=" + id + "&btnSearch=x");
             Site.Post("/admin/extgx/extstudentstatelist.aspx", Site.Hidden(html) + "txtUserID=" + id + "&rptInfo%24ctl01%24ddlRxType=%E5%A4%8D%E5%AD%A6&__EVENTTARGET=LnkBSave&__EVENTARGUMENT=", cookies, out _);
-            Assert.AreEqual("复学", Sql("SELECT sUState2013 FROM SkyStudent WHERE sUserID=@v", id));
+            Assert.AreEqual("复学", Scalar("SELECT sUState2013 FROM SkyStudent WHERE sUserID=@v", id));
         }
 
         [Test]
         public void PhotoListFiltersOnWhetherAPhotoIsKept()
         {
             string id = NewID();
-            Sql("INSERT INTO SkyStudent (sUserID, sUserName, sSPic) VALUES (@v, @v, 'p.jpg')", id + "p");
-            Sql("INSERT INTO SkyStudent (sUserID, sUserName) VALUES (@v, @v)", id + "n");
+            Scalar("INSERT INTO SkyStudent (sUserID, sUserName, sSPic) VALUES (@v, @v, 'p.jpg')", id + "p");
+            Scalar("INSERT INTO SkyStudent (sUserID, sUserName) VALUES (@v, @v)", id + "n");
             string html = Site.Submit(Site.SignedIn(), "/admin/extgx/extstudentpiclist.aspx", "txtUserName=" + id + "p&drpSPic=%E6%9C%89%E6%88%B7&btnSearch=x");
             StringAssert.Contains("<td>" + id + "p</td>", html);
             StringAssert.DoesNotContain("<td>" + id + "n</td>", html);
@@ -138,7 +126,7 @@ namespace LanviRen.Tests
         public void PhotoUploadRecordsThePhotoOfTheNumberedStudent()
         {
             string sid = (DateTime.Now.Ticks % 1000000000).ToString();
-            Sql("INSERT INTO TB_ExtStudent (sid) VALUES (CAST(@v AS bigint))", sid);
+            Scalar("INSERT INTO TB_ExtStudent (sid) VALUES (CAST(@v AS bigint))", sid);
             var request = (HttpWebRequest)WebRequest.Create(Site.Url + "/admin/extgx/extstudentpicup.aspx");
             request.Method = "POST";
             request.CookieContainer = Site.SignedIn();
@@ -147,7 +135,7 @@ namespace LanviRen.Tests
             byte[] body = System.Text.Encoding.UTF8.GetBytes("istate=1&Uploadinf=" + Uri.EscapeDataString("[\"url," + sid + ".jpg\":\"localfile," + sid + ".jpg\":\"type\":\"localsize,2048\"]"));
             using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
             using (var reader = new StreamReader(request.GetResponse().GetResponseStream())) Assert.AreEqual("200", reader.ReadToEnd());
-            Assert.AreEqual(sid + ".jpg", Sql("SELECT S59 FROM TB_ExtStudent WHERE sid=CAST(@v AS bigint)", sid));
+            Assert.AreEqual(sid + ".jpg", Scalar("SELECT S59 FROM TB_ExtStudent WHERE sid=CAST(@v AS bigint)", sid));
         }
     }
 }

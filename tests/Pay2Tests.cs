@@ -1,12 +1,11 @@
 using System;
-using System.Configuration;
-using System.Data.SqlClient;
 using System.Net;
 using System.Text.RegularExpressions;
 using NUnit.Framework;
 using Us.BLL.Extend.extpay;
 using Us.Entity.Extend;
 using Us.FrameWork;
+using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
 {
@@ -27,17 +26,6 @@ namespace LanviRen.Tests
         }
 
         static string Enc(string s) { return Uri.EscapeDataString(s); }
-
-        static string Scalar(string sql, string value)
-        {
-            using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
-            using (var cmd = new SqlCommand(sql, c))
-            {
-                c.Open();
-                cmd.Parameters.AddWithValue("@v", value);
-                return Convert.ToString(cmd.ExecuteScalar());
-            }
-        }
 
         [Test]
         public void FeeItemManagerAddsWithANewNumberAndEdits()

@@ -1,8 +1,7 @@
 using System;
-using System.Configuration;
-using System.Data.SqlClient;
 using System.Net;
 using NUnit.Framework;
+using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
 {
@@ -12,17 +11,6 @@ namespace LanviRen.Tests
     {
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
         const string Manager = "/admin/extreg/extstudentregistrationmanager.aspx";
-
-        static string Scalar(string sql, string value)
-        {
-            using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
-            using (var cmd = new SqlCommand(sql, c))
-            {
-                c.Open();
-                cmd.Parameters.AddWithValue("@v", value);
-                return Convert.ToString(cmd.ExecuteScalar());
-            }
-        }
 
         static string Ajax(CookieContainer cookies, string query)
         {

@@ -1,9 +1,8 @@
 using System;
-using System.Configuration;
-using System.Data.SqlClient;
 using System.Net;
 using System.Text.RegularExpressions;
 using NUnit.Framework;
+using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
 {
@@ -22,17 +21,6 @@ namespace LanviRen.Tests
             string reply = Site.Post(path, Site.Hidden(page) + fields, cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, reply);
             return reply;
-        }
-
-        static string Scalar(string sql, string value)
-        {
-            using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
-            using (var cmd = new SqlCommand(sql, c))
-            {
-                c.Open();
-                cmd.Parameters.AddWithValue("@v", value);
-                return Convert.ToString(cmd.ExecuteScalar());
-            }
         }
 
         static string Plan(CookieContainer cookies, string name, string from, string to)
