@@ -18,8 +18,7 @@ namespace LanviRen.Tests
 
         static string Post(CookieContainer c, string path, string fields)
         {
-            HttpStatusCode s;
-            return Site.Post(path, Site.Hidden(Site.Get(path, c, out s)) + fields, c, out s);
+            return Site.Submit(c, path, fields);
         }
 
         static byte[] Raw(CookieContainer c, string path, string contentType, byte[] body)

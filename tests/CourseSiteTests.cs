@@ -1,11 +1,10 @@
 using System;
-using System.Configuration;
-using System.Data.SqlClient;
 using System.Net;
 using NUnit.Framework;
 using Us.BLL.Extend.extjpcourse;
 using Us.Entity.Extend;
 using Us.FrameWork;
+using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
 {
@@ -13,17 +12,6 @@ namespace LanviRen.Tests
     public class CourseSiteTests
     {
         static string NewID() { return "c" + Guid.NewGuid().ToString("N").Substring(0, 10); }
-
-        static object Scalar(string sql, string value)
-        {
-            using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
-            using (var cmd = new SqlCommand(sql, c))
-            {
-                c.Open();
-                cmd.Parameters.AddWithValue("@v", value);
-                return cmd.ExecuteScalar();
-            }
-        }
 
         [Test]
         public void NavigationManagerAddsANumberedColumnThatTheListShows()
@@ -72,7 +60,7 @@ namespace LanviRen.Tests
             var page = new PaginationPage { iPageIndex = 1, iPageSize = 10, sKeyID = "iID" };
             new TB_ExtJPCourseService().GetList(new TB_ExtJPCourse { sCourseID = id }, ref page);
             Assert.AreEqual(1, page.dt.Rows.Count);
-            Assert.AreEqual(Scalar("SELECT iID FROM TB_ExtJPCourse WHERE sCourseID=@v", id), page.dt.Rows[0]["iID"]);
+            Assert.AreEqual(Scalar("SELECT iID FROM TB_ExtJPCourse WHERE sCourseID=@v", id), Convert.ToString(page.dt.Rows[0]["iID"]));
         }
 
         [Test]

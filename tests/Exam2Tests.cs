@@ -15,10 +15,7 @@ namespace LanviRen.Tests
 
         static string Post(CookieContainer cookies, string path, string fields)
         {
-            HttpStatusCode status;
-            string page = Site.Get(path, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, page);
-            return Site.Post(path, Site.Hidden(page) + fields, cookies, out status);
+            return Site.Submit(cookies, path, fields);
         }
 
         static string AddScore(CookieContainer cookies, string n, string user, string score)

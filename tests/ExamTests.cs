@@ -17,10 +17,7 @@ namespace LanviRen.Tests
 
         static string Submit(CookieContainer cookies, string path, string fields)
         {
-            HttpStatusCode status;
-            string page = Site.Get(path, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, page);
-            return Site.Post(path, Site.Hidden(page) + fields + "&btnSubmit=ok", cookies, out status);
+            return Site.Submit(cookies, path, fields + "&btnSubmit=ok");
         }
 
         static string E(string s) { return Uri.EscapeDataString(s); }

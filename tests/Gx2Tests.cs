@@ -16,12 +16,7 @@ namespace LanviRen.Tests
         /// <summary>Posts a page's form back with the given fields, as a browser does.</summary>
         static string Post(string path, CookieContainer cookies, string fields)
         {
-            HttpStatusCode status;
-            string page = Site.Get(path, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status);
-            string reply = Site.Post(path, Site.Hidden(page) + fields, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, reply);
-            return reply;
+            return Site.Submit(cookies, path, fields);
         }
 
         [Test]

@@ -1,10 +1,9 @@
 using System;
-using System.Configuration;
-using System.Data.SqlClient;
 using System.Net;
 using NUnit.Framework;
 using Us.BLL.Extend.extgx;
 using Us.Entity.Extend.GX;
+using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
 {
@@ -13,20 +12,9 @@ namespace LanviRen.Tests
     {
         static string NewID() { return "g" + Guid.NewGuid().ToString("N").Substring(0, 10); }
 
-        static object Sql(string sql, string value)
-        {
-            using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
-            using (var cmd = new SqlCommand(sql, c))
-            {
-                c.Open();
-                cmd.Parameters.AddWithValue("@v", value);
-                return cmd.ExecuteScalar();
-            }
-        }
-
         static void AddStudent(string id, string name, string sex)
         {
-            Sql("INSERT INTO SkyStudent (sUserID, sUserName, sSSex, sSState) VALUES (@v, '" + name + "', '" + sex + "', '在读')", id);
+            Scalar("INSERT INTO SkyStudent (sUserID, sUserName, sSSex, sSState) VALUES (@v, '" + name + "', '" + sex + "', '在读')", id);
         }
 
         [Test]
@@ -60,17 +48,17 @@ namespace LanviRen.Tests
         {
             string a = NewID(), pro = NewID();
             AddStudent(a, a, "男");
-            Sql("INSERT INTO TB_ExtJobCompany (sCName) VALUES (@v)", "公司" + a);
-            string company = Convert.ToString(Sql("SELECT iID FROM TB_ExtJobCompany WHERE sCName=@v", "公司" + a));
-            Sql("INSERT INTO TB_ExtStudentProfile (sProID, sUserID, sUserName) VALUES (@v, '" + a + "', '" + a + "')", pro);
-            Sql("INSERT INTO TB_ExtWorkIntent (iCID, iJID, sUserID, sUserName, sEmploymentStatus, sProID) VALUES ("
+            Scalar("INSERT INTO TB_ExtJobCompany (sCName) VALUES (@v)", "公司" + a);
+            string company = Convert.ToString(Scalar("SELECT iID FROM TB_ExtJobCompany WHERE sCName=@v", "公司" + a));
+            Scalar("INSERT INTO TB_ExtStudentProfile (sProID, sUserID, sUserName) VALUES (@v, '" + a + "', '" + a + "')", pro);
+            Scalar("INSERT INTO TB_ExtWorkIntent (iCID, iJID, sUserID, sUserName, sEmploymentStatus, sProID) VALUES ("
                 + company + ", 0, @v, @v, '未就业', '" + pro + "')", a);
-            string id = Convert.ToString(Sql("SELECT iID FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
+            string id = Convert.ToString(Scalar("SELECT iID FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
             StringAssert.Contains("更新工作意向登记", Site.Submit(Site.SignedIn(), "/admin/extjob/extworkintentcheck.aspx?sProID=" + pro + "&ID=" + id,
                 "drpEmploymentStatus=%E5%BE%85%E5%B0%B1%E4%B8%9A&txtAdmitFeedback=ok&btnSubmit=x"));
-            Assert.AreEqual("待就业", Sql("SELECT sEmploymentStatus FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
-            Assert.AreEqual("公司" + a, Sql("SELECT sCName FROM TB_ExtRegCertificate WHERE sUserID=@v", a));
-            Assert.AreEqual("公司" + a, Sql("SELECT sCName FROM TB_ExtStudentDirection WHERE sUserID=@v", a));
+            Assert.AreEqual("待就业", Scalar("SELECT sEmploymentStatus FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
+            Assert.AreEqual("公司" + a, Scalar("SELECT sCName FROM TB_ExtRegCertificate WHERE sUserID=@v", a));
+            Assert.AreEqual("公司" + a, Scalar("SELECT sCName FROM TB_ExtStudentDirection WHERE sUserID=@v", a));
         }
 
         [Test]
@@ -79,9 +67,9 @@ namespace LanviRen.Tests
             string a = NewID();
             CookieContainer cookies = Site.SignedIn();
             StringAssert.Contains("新增", Site.Submit(cookies, "/admin/extjob/4_extwxmanager.aspx", "txtUserID=" + a + "&txtUserName=" + a + "&txtJID=1&txtCID=1&btnSubmit=x"));
-            string id = Convert.ToString(Sql("SELECT iID FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
+            string id = Convert.ToString(Scalar("SELECT iID FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
             StringAssert.Contains("修改", Site.Submit(cookies, "/admin/extjob/4_extwxmanager.aspx?ID=" + id, "txtContentfeedback=fb2&btnSubmit=x"));
-            Assert.AreEqual("fb2", Sql("SELECT sContentFeedback FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
+            Assert.AreEqual("fb2", Scalar("SELECT sContentFeedback FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
         }
 
         [Test]
@@ -89,8 +77,8 @@ namespace LanviRen.Tests
         {
             string a = NewID();
             AddStudent(a, a, "女");
-            Sql("UPDATE TB_SkySituation SET sUState2013='复学' WHERE sUserID=@v", a);
-            Assert.AreEqual("复学", Sql("SELECT sUState2013 FROM SkyStudent WHERE sUserID=@v", a));
+            Scalar("UPDATE TB_SkySituation SET sUState2013='复学' WHERE sUserID=@v", a);
+            Assert.AreEqual("复学", Scalar("SELECT sUState2013 FROM SkyStudent WHERE sUserID=@v", a));
         }
     }
 }

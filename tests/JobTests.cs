@@ -1,11 +1,10 @@
 using System;
-using System.Configuration;
 using System.Data;
-using System.Data.SqlClient;
 using System.Net;
 using NUnit.Framework;
 using Us.BLL.Extend.extjob;
 using Us.Entity.Extend;
+using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
 {
@@ -13,19 +12,6 @@ namespace LanviRen.Tests
     public class JobTests
     {
         static string NewID() { return "j" + Guid.NewGuid().ToString("N").Substring(0, 10); }
-
-        /// <summary>Gets the page, then posts its form back with the given fields (already url-encoded).</summary>
-
-        static object Scalar(string sql, string value)
-        {
-            using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
-            using (var cmd = new SqlCommand(sql, c))
-            {
-                c.Open();
-                cmd.Parameters.AddWithValue("@v", value);
-                return cmd.ExecuteScalar();
-            }
-        }
 
         [Test]
         public void CompanyIsAddedThenEdited()

@@ -17,12 +17,7 @@ namespace LanviRen.Tests
         /// <summary>Fills a manager form's text boxes and presses its save button, as a browser posts it.</summary>
         static string Save(string path, CookieContainer cookies, string fields)
         {
-            HttpStatusCode status;
-            string page = Site.Get(path, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status);
-            string reply = Site.Post(path, Site.Hidden(page) + fields + "&btnSubmit=save", cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, reply);
-            return reply;
+            return Site.Submit(cookies, path, fields + "&btnSubmit=save");
         }
 
         static string Enc(string s) { return Uri.EscapeDataString(s); }

@@ -1,11 +1,10 @@
 using System;
-using System.Configuration;
-using System.Data.SqlClient;
 using System.Net;
 using NUnit.Framework;
 using Us.BLL.Extend.extpay;
 using Us.Entity.Extend;
 using Us.FrameWork;
+using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
 {
@@ -15,17 +14,6 @@ namespace LanviRen.Tests
         static readonly string R = Guid.NewGuid().ToString("N").Substring(0, 6);
         static readonly string Today = DateTime.Now.ToString("yyyy-MM-dd"), Tomorrow = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd");
         CookieContainer cookies;
-
-        static string Sql(string sql, string v)
-        {
-            using (var c = new SqlConnection(ConfigurationManager.AppSettings["UsConf"]))
-            using (var cmd = new SqlCommand(sql, c))
-            {
-                c.Open();
-                cmd.Parameters.AddWithValue("@v", v);
-                return Convert.ToString(cmd.ExecuteScalar());
-            }
-        }
 
         static string Card(CookieContainer cookies, string user, string role, string type)
         {
@@ -37,7 +25,7 @@ namespace LanviRen.Tests
         [OneTimeSetUp]
         public void TypeCards()
         {
-            Sql("insert into TB_ExtMajor (sKeyID,sSName) values ('M'+@v,'maj'+@v);"
+            Scalar("insert into TB_ExtMajor (sKeyID,sSName) values ('M'+@v,'maj'+@v);"
               + "insert into TB_ExtClassTime (sKeyID,sName) values ('CT'+@v,'ct'+@v);"
               + "insert into TB_ExtLesson (sKeyID,sStartTime) values ('L'+@v,'2000-01-01');"
               + "insert into TB_ExtMajorClass (sKeyID,sName,sMajorCID,sExtClassTimeID,sExtLessonID) values ('C'+@v,'cls'+@v,'M'+@v,'CT'+@v,'L'+@v);"
@@ -104,15 +92,15 @@ namespace LanviRen.Tests
         public void DetailListSavesTheNoteAndSubmitsTheBatch()
         {
             new TB_ExtStudentPayService().AddByEntity(new TB_ExtStudentPay { sSPID = "H" + R, sSPName = "mx-" + R, sSPState = "1", sSkyCID = "0101" });
-            string id = Sql("select iID from TB_ExtStudentPay where sSPID=@v", "H" + R);
-            Sql("insert into TB_ExtStudentPayDetail (iID,sSPID,sPSStateName,sIsDel) values (" + int.Parse(id) + ",@v,'未缴费','0')", "H" + R);
+            string id = Scalar("select iID from TB_ExtStudentPay where sSPID=@v", "H" + R);
+            Scalar("insert into TB_ExtStudentPayDetail (iID,sSPID,sPSStateName,sIsDel) values (" + int.Parse(id) + ",@v,'未缴费','0')", "H" + R);
             string path = "/admin/extpay/extstudentpayeditmxgllist.aspx?iID=" + id, row = "rptInfo%24ctl01%24txt";
             string fields = "&" + row + Uri.EscapeDataString("应缴费用") + "=9&" + row + Uri.EscapeDataString("实缴费用") + "=8&"
                 + row + Uri.EscapeDataString("应退费用") + "=1&" + row + Uri.EscapeDataString("备注") + "=note" + R;
             Site.Submit(cookies, path, "btnSave=save" + fields);
-            Assert.AreEqual("note" + R, Sql("select sPSRemark from TB_ExtStudentPayDetail where sSPID=@v", "H" + R));
+            Assert.AreEqual("note" + R, Scalar("select sPSRemark from TB_ExtStudentPayDetail where sSPID=@v", "H" + R));
             Site.Submit(cookies, path, "btnNext=next" + fields);
-            Assert.AreEqual("2", Sql("select sSPState from TB_ExtStudentPay where sSPID=@v", "H" + R));
+            Assert.AreEqual("2", Scalar("select sSPState from TB_ExtStudentPay where sSPID=@v", "H" + R));
         }
 
         [Test]
@@ -120,7 +108,7 @@ namespace LanviRen.Tests
         {
             string reply = Site.Submit(cookies, "/admin/extpay/wxredpackmanager.aspx", "txtUserID=W" + R + "&txtRPMoney=2.5&txtRPTitle=t&btnSubmit=save");
             StringAssert.Contains("成功", reply);
-            Assert.AreEqual("2.5", Sql("select sRPMoney from TB_WXRedPack where sUserID=@v", "W" + R));
+            Assert.AreEqual("2.5", Scalar("select sRPMoney from TB_WXRedPack where sUserID=@v", "W" + R));
         }
 
         [Test]

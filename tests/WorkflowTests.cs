@@ -17,10 +17,7 @@ namespace LanviRen.Tests
 
         static string Save(CookieContainer cookies, string path, string form)
         {
-            HttpStatusCode status;
-            string page = Site.Get(path, cookies, out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, page);
-            return Site.Post(path, Site.Hidden(page) + form + "&btnSubmit=" + Uri.EscapeDataString("保存"), cookies, out status);
+            return Site.Submit(cookies, path, form + "&btnSubmit=" + Uri.EscapeDataString("保存"));
         }
 
         static PaginationPage Page() { return new PaginationPage { iPageIndex = 1, iPageSize = 20, sKeyID = "iID", sOrder = "desc" }; }
