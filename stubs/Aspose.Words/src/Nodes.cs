@@ -305,33 +305,41 @@ namespace Aspose.Words
         }
     }
 
-    /// <summary>The sections of a document.</summary>
-    public class SectionCollection
+    /// <summary>The children of one node type, in document order: the base of Sections, Rows and Cells.</summary>
+    public abstract class ChildCollection<T> where T : Node
     {
-        private readonly CompositeNode doc;
+        private readonly CompositeNode parent;
 
-        internal SectionCollection(CompositeNode doc)
+        internal ChildCollection(CompositeNode parent)
         {
-            this.doc = doc;
+            this.parent = parent;
         }
 
-        internal List<Section> List
+        internal List<T> List
         {
             get
             {
-                List<Section> l = new List<Section>();
-                foreach (Node n in doc.children)
+                List<T> l = new List<T>();
+                foreach (Node n in parent.children)
                 {
-                    Section s = n as Section;
-                    if (s != null) l.Add(s);
+                    T t = n as T;
+                    if (t != null) l.Add(t);
                 }
                 return l;
             }
         }
 
-        public int Count { get { return List.Count; } }
+        public T this[int index] { get { return List[index]; } }
+    }
 
-        public Section this[int index] { get { return List[index]; } }
+    /// <summary>The sections of a document.</summary>
+    public class SectionCollection : ChildCollection<Section>
+    {
+        internal SectionCollection(CompositeNode doc) : base(doc)
+        {
+        }
+
+        public int Count { get { return List.Count; } }
     }
 
     /// <summary>Main text of a section: Paragraphs and Tables.</summary>

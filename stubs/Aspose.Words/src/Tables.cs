@@ -122,57 +122,19 @@ namespace Aspose.Words.Tables
     }
 
     /// <summary>The rows of a table.</summary>
-    public class RowCollection
+    public class RowCollection : ChildCollection<Row>
     {
-        private readonly Table table;
-
-        internal RowCollection(Table table)
+        internal RowCollection(Table table) : base(table)
         {
-            this.table = table;
         }
-
-        internal List<Row> List
-        {
-            get
-            {
-                List<Row> l = new List<Row>();
-                foreach (Node n in table.children)
-                {
-                    Row r = n as Row;
-                    if (r != null) l.Add(r);
-                }
-                return l;
-            }
-        }
-
-        public Row this[int index] { get { return List[index]; } }
     }
 
     /// <summary>The cells of a row.</summary>
-    public class CellCollection
+    public class CellCollection : ChildCollection<Cell>
     {
-        private readonly Row row;
-
-        internal CellCollection(Row row)
+        internal CellCollection(Row row) : base(row)
         {
-            this.row = row;
         }
-
-        internal List<Cell> List
-        {
-            get
-            {
-                List<Cell> l = new List<Cell>();
-                foreach (Node n in row.children)
-                {
-                    Cell c = n as Cell;
-                    if (c != null) l.Add(c);
-                }
-                return l;
-            }
-        }
-
-        public Cell this[int index] { get { return List[index]; } }
     }
 
     /// <summary>Row formatting.</summary>
