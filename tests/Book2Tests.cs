@@ -1,35 +1,12 @@
 using System;
-using System.Net;
-using System.Text.RegularExpressions;
 using NUnit.Framework;
-using Us.FrameWork;
+using static LanviRen.Tests.BookTests;
 
 namespace LanviRen.Tests
 {
     /// <summary>The auto purchase totals and the subscription outbound counts (admin/extbook) as a browser posts them.</summary>
     public class Book2Tests
     {
-        static readonly DbTools db = new DbTools();
-        const string B = "/admin/extbook/";
-        static string Run() { return Guid.NewGuid().ToString("N").Remove(6); }
-        static string F(string name, string value) { return "&" + name + "=" + Uri.EscapeDataString(value); }
-
-        static string Get(CookieContainer c, string path)
-        {
-            HttpStatusCode s;
-            string html = Site.Get(path, c, out s);
-            Assert.AreEqual(HttpStatusCode.OK, s, html);
-            return html;
-        }
-
-        static string Post(CookieContainer c, string path, string html, string fields)
-        {
-            HttpStatusCode s;
-            string answer = Site.Post(path, Site.Hidden(html) + fields, c, out s);
-            Assert.AreEqual(HttpStatusCode.OK, s, answer);
-            return answer;
-        }
-
         [Test]
         public void AutoPurchaseTotalsAreTheSumOfItsUndeletedLines()
         {
@@ -38,14 +15,14 @@ namespace LanviRen.Tests
             db.ExecuteSQL("insert into TB_ExtBook (sBookISBN, sPublisher, sPrice, sIsDel) values ('" + run + "', 'pub', 10, 0)");
             string book = db.ExecuteSQLScalar("select max(iID) from TB_ExtBook where sBookISBN='" + run + "'");
             foreach (string[] l in new[] { new[] { "3", "30.00" }, new[] { "2", "10.00" }, new[] { "7", "70.00" } })
-                Post(c, detail, Get(c, detail), F("txtBPID", bpid) + F("txtBCount", l[0]) + F("txtBookALLPrice", l[1]) + F("btnSubmit", "保存"));
+                Submit(c, detail, F("txtBPID", bpid) + F("txtBCount", l[0]) + F("txtBookALLPrice", l[1]) + F("btnSubmit", "保存"));
             db.ExecuteSQL("update TB_ExtBookPurchaseDetail set sBID='" + book + "' where sBPID='" + bpid + "'");
             db.ExecuteSQL("update TB_ExtBookPurchaseDetail set sIsDel='1' where sBPID='" + bpid + "' and sBCount='7'");
             db.ExecuteSQL("insert into TB_ExtBookPurchase (sBPID, sBPName) values ('" + bpid + "', 'auto" + run + "')");
             string id = db.ExecuteSQLScalar("select iID from TB_ExtBookPurchase where sBPID='" + bpid + "'");
 
             string manager = B + "extbookpurchaseautomanager.aspx?iId=" + id, form = Get(c, manager);
-            Post(c, manager, form, F("txtBPID", bpid) + F("txtBPName", "auto" + run) + F("rptInfo$ctl01$chk", "on") + F("btnSubmit", "保存"));
+            Submit(c, manager, F("txtBPID", bpid) + F("txtBPName", "auto" + run) + F("rptInfo$ctl01$chk", "on") + F("btnSubmit", "保存"), null, form);
             string where = " from TB_ExtBookPurchase where iID=" + id;
             Assert.AreEqual(40m, Convert.ToDecimal(db.ExecuteSQLScalar("select sBookALLPrice" + where)));
             Assert.AreEqual("5", db.ExecuteSQLScalar("select sBCount" + where));

@@ -1,38 +1,11 @@
-using System;
-using System.Net;
-using System.Text.RegularExpressions;
 using NUnit.Framework;
-using Us.FrameWork;
+using static LanviRen.Tests.BookTests;
 
 namespace LanviRen.Tests
 {
     /// <summary>Outbound by subscription, book information, outbound records, sums and the ajax pages (admin/extbook).</summary>
     public class Book3Tests
     {
-        static readonly DbTools db = new DbTools();
-        const string B = "/admin/extbook/";
-        static readonly string Search = F("btnSearch", "查询");
-        static string Run() { return Guid.NewGuid().ToString("N").Remove(6); }
-        static string F(string name, string value) { return "&" + name + "=" + Uri.EscapeDataString(value); }
-        static MatchCollection Rows(string html) { return Regex.Matches(html, "<tr><td><span title=.*?</tr>"); }
-
-        static string Get(CookieContainer c, string path)
-        {
-            HttpStatusCode s;
-            string html = Site.Get(path, c, out s);
-            Assert.AreEqual(HttpStatusCode.OK, s, html);
-            return html;
-        }
-
-        static string Post(CookieContainer c, string path, string fields, string target = null, string html = null)
-        {
-            HttpStatusCode s;
-            string body = Site.Hidden(html ?? Get(c, path)) + fields + (target == null ? "" : "&__EVENTTARGET=" + target + "&__EVENTARGUMENT=");
-            string answer = Site.Post(path, body, c, out s);
-            Assert.AreEqual(HttpStatusCode.OK, s, answer);
-            return answer;
-        }
-
         static string Line(string run, string count)
         {
             db.ExecuteSQL("insert into TB_ExtBookSubscribeDetail (sBSID, sISBN, sBName, sBCount) values ('ZD" + run + "', '" + run + "', 'bk" + run + "', '" + count + "')");
@@ -46,12 +19,12 @@ namespace LanviRen.Tests
             string run = Run(), id = Line(run, "4"), manager = B + "extbookoutsubscribemanager.aspx?ids=" + id;
             db.ExecuteSQL("insert into TB_ExtBookList (ISBN, iBookPrice, iBCount) values ('" + run + "', 0, 9)");
             db.ExecuteSQL("insert into TB_ExtBooksCopy (sISBN, sBookPrice) values ('" + run + "', '2.5')");
-            StringAssert.Contains("信息添加成功", Post(c, manager, F("btnSubmit", "保存")));
+            StringAssert.Contains("信息添加成功", Submit(c, manager, F("btnSubmit", "保存")));
 
-            var rows = Rows(Post(c, B + "extbookoutlist.aspx", F("txtISBN", run) + Search));
+            var rows = Rows(Submit(c, B + "extbookoutlist.aspx", F("txtISBN", run) + Search));
             Assert.AreEqual(1, rows.Count);
             StringAssert.Contains("<td>2.50</td><td>4</td><td>10.00</td>", rows[0].Value);
-            var sold = Rows(Post(c, B + "extbookoutsubscribelist.aspx", F("txtISBN", run) + Search));
+            var sold = Rows(Submit(c, B + "extbookoutsubscribelist.aspx", F("txtISBN", run) + Search));
             StringAssert.Contains("<td>已出库</td>", sold[0].Value);
             Assert.AreEqual("1", db.ExecuteSQLScalar("select sSDDetail from TB_ExtBookSubscribeDetail where iID=" + id));
         }
@@ -62,7 +35,7 @@ namespace LanviRen.Tests
             var c = Site.SignedIn();
             string run = Run(), id = Line(run, "20");
             db.ExecuteSQL("insert into TB_ExtBookList (ISBN, iBookPrice, iBCount) values ('" + run + "', 0, 5)");
-            StringAssert.Contains("没有查到该书的库存信息", Post(c, B + "extbookoutsubscribemanager.aspx?ids=" + id, F("btnSubmit", "保存")));
+            StringAssert.Contains("没有查到该书的库存信息", Submit(c, B + "extbookoutsubscribemanager.aspx?ids=" + id, F("btnSubmit", "保存")));
             Assert.AreEqual("0", db.ExecuteSQLScalar("select count(*) from TB_ExtBookOut where sISBN='" + run + "'"));
         }
 
@@ -73,11 +46,11 @@ namespace LanviRen.Tests
             string run = Run(), list = B + "extbookinfolist.aspx";
             foreach (string n in new[] { "1", "2" })
                 db.ExecuteSQL("insert into TB_ExtBookInfo (sISBN, sBName) values ('" + run + n + "', 'info" + run + n + "')");
-            string found = Post(c, list, F("txtBName", "info" + run + "2") + Search);
+            string found = Submit(c, list, F("txtBName", "info" + run + "2") + Search);
             Assert.AreEqual(1, Rows(found).Count);
             StringAssert.Contains("<td>" + run + "2</td>", found);
 
-            string after = Post(c, list, F("txtBName", "info" + run + "2") + "&rptInfo%24ctl01%24chkSkyChoose=on", "LnkBDelete", found);
+            string after = Submit(c, list, F("txtBName", "info" + run + "2") + "&rptInfo%24ctl01%24chkSkyChoose=on", "LnkBDelete", found);
             Assert.AreEqual(0, Rows(after).Count);
             Assert.AreEqual("1", db.ExecuteSQLScalar("select count(*) from TB_ExtBookInfo where sBName like 'info" + run + "_'"));
         }
@@ -88,10 +61,10 @@ namespace LanviRen.Tests
             var c = Site.SignedIn();
             string run = Run(), list = B + "extbookoutmainlist.aspx";
             db.ExecuteSQL("insert into TB_ExtBookOutMain (sBSID, sBSName, sBSType) values ('M" + run + "', 'out" + run + "', '0'), ('M" + run + "', 'out" + run + "', '1')");
-            string team = Post(c, list, F("txtBSID", "M" + run) + F("drpBSType", "1") + Search);
+            string team = Submit(c, list, F("txtBSID", "M" + run) + F("drpBSType", "1") + Search);
             Assert.AreEqual(1, Rows(team).Count);
-            Assert.AreEqual(0, Rows(Post(c, list, F("txtBSID", "M" + run) + F("drpBSType", "1") + "&rptInfo%24ctl01%24chkSkyChoose=on", "LnkBDelete", team)).Count);
-            Assert.AreEqual(1, Rows(Post(c, list, F("txtBSID", "M" + run) + Search)).Count);
+            Assert.AreEqual(0, Rows(Submit(c, list, F("txtBSID", "M" + run) + F("drpBSType", "1") + "&rptInfo%24ctl01%24chkSkyChoose=on", "LnkBDelete", team)).Count);
+            Assert.AreEqual(1, Rows(Submit(c, list, F("txtBSID", "M" + run) + Search)).Count);
         }
 
         [Test]
@@ -100,7 +73,7 @@ namespace LanviRen.Tests
             var c = Site.SignedIn();
             string run = Run();
             db.ExecuteSQL("insert into TB_ExtBookStock (sISBN, iPrices, iStock) values ('S" + run + "', 10, 3), ('T" + run + "', 20, 1)");
-            string html = Post(c, B + "extbooksumbybook.aspx", F("txtISBN", "S" + run) + Search);
+            string html = Submit(c, B + "extbooksumbybook.aspx", F("txtISBN", "S" + run) + Search);
             StringAssert.Contains("<td>S" + run + "</td><td></td><td>3</td><td></td><td>21</td>", html);
             StringAssert.DoesNotContain("T" + run, html);
         }

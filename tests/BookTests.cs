@@ -9,14 +9,22 @@ namespace LanviRen.Tests
     /// <summary>The book screens (admin/extbook) as a browser posts them.</summary>
     public class BookTests
     {
-        static readonly DbTools db = new DbTools();
-        const string B = "/admin/extbook/", Tick = "&rptInfo%24ctl01%24chkSkyChoose=on";
-        static readonly string Save = F("btnSubmit", "保存"), Search = F("btnSearch", "查询");
-        static string Run() { return Guid.NewGuid().ToString("N").Remove(6); }
+        internal static readonly DbTools db = new DbTools();
+        internal const string B = "/admin/extbook/";
+        const string Tick = "&rptInfo%24ctl01%24chkSkyChoose=on";
+        internal static readonly string Save = F("btnSubmit", "保存"), Search = F("btnSearch", "查询");
+        internal static string Run() { return Guid.NewGuid().ToString("N").Remove(6); }
 
-        static string Get(CookieContainer c, string path) { HttpStatusCode s; return Site.Get(path, c, out s); }
+        internal static string Get(CookieContainer c, string path)
+        {
+            HttpStatusCode s;
+            string html = Site.Get(path, c, out s);
+            Assert.AreEqual(HttpStatusCode.OK, s, html);
+            return html;
+        }
 
-        static string Submit(CookieContainer c, string path, string fields, string target = null, string html = null)
+        /// <summary>Posts the form of html (or of the page, fetched) with the fields and an optional event target; answers 200.</summary>
+        internal static string Submit(CookieContainer c, string path, string fields, string target = null, string html = null)
         {
             HttpStatusCode status;
             string body = Site.Hidden(html ?? Get(c, path)) + fields + (target == null ? "" : "&__EVENTTARGET=" + target + "&__EVENTARGUMENT=");
@@ -25,9 +33,9 @@ namespace LanviRen.Tests
             return answer;
         }
 
-        static string F(string name, string value) { return "&" + name + "=" + Uri.EscapeDataString(value); }
+        internal static string F(string name, string value) { return "&" + name + "=" + Uri.EscapeDataString(value); }
 
-        static MatchCollection Rows(string html) { return Regex.Matches(html, "<tr><td><span title=.*?</tr>"); }
+        internal static MatchCollection Rows(string html) { return Regex.Matches(html, "<tr><td><span title=.*?</tr>"); }
 
         [Test]
         public void ShelfIsAddedFoundByNameEditedAndDeleted()
