@@ -6,6 +6,7 @@ using Us.BLL.Extend.extsignup;
 using Us.BLL.Extend.workflow;
 using Us.Entity.Extend;
 using Us.FrameWork;
+using static LanviRen.Tests.WorkflowTests;
 
 namespace LanviRen.Tests
 {
@@ -13,13 +14,6 @@ namespace LanviRen.Tests
     public class Workflow2Tests
     {
         static string NewID() { return "g" + Guid.NewGuid().ToString("N").Substring(0, 10); }
-
-        static string Save(CookieContainer cookies, string path, string form)
-        {
-            return Site.Submit(cookies, path, form + "&btnSubmit=" + Uri.EscapeDataString("保存"));
-        }
-
-        static PaginationPage Page() { return new PaginationPage { iPageIndex = 1, iPageSize = 20, sKeyID = "iID", sOrder = "desc" }; }
 
         static string FormSN(string sUserID)
         {

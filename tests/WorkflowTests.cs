@@ -15,12 +15,12 @@ namespace LanviRen.Tests
     {
         static string NewID() { return "w" + Guid.NewGuid().ToString("N").Substring(0, 10); }
 
-        static string Save(CookieContainer cookies, string path, string form)
+        internal static string Save(CookieContainer cookies, string path, string form)
         {
             return Site.Submit(cookies, path, form + "&btnSubmit=" + Uri.EscapeDataString("保存"));
         }
 
-        static PaginationPage Page() { return new PaginationPage { iPageIndex = 1, iPageSize = 20, sKeyID = "iID", sOrder = "desc" }; }
+        internal static PaginationPage Page() { return new PaginationPage { iPageIndex = 1, iPageSize = 20, sKeyID = "iID", sOrder = "desc" }; }
 
         [Test]
         public void FlowsAddedOnTheManagerGetAutoNumbersAndTheListSearchesByName()
