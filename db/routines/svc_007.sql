@@ -54,5 +54,3 @@ SELECT l.* FROM SkySalaryImgLog l;
 CREATE OR REPLACE VIEW t_SkySalaryFiled AS
 SELECT f.* FROM SkySalaryFiled f;
 
--- TB_UserInfoService.GetUserTreeJSSelect builds the department tree from TB_DeptInfo (services.sql) by parent.
-ALTER TABLE TB_DeptInfo ADD COLUMN IF NOT EXISTS sDeptParentID text;
