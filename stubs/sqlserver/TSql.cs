@@ -881,10 +881,11 @@ namespace SqlServerStandIn
                     else if (d == 0 && t[j].Is("order")) order = j;
                 }
                 if (from < 0) continue;
-                var tail = new List<Tok> { new Tok(TK.Raw, ", ''") };
-                if (order >= 0) { tail.Add(new Tok(TK.Space, " ")); tail.AddRange(t.GetRange(order, i - order)); }
+                int cut = order >= 0 ? order : i;   // from here on: an ORDER BY moves into string_agg, FOR XML PATH('') is dropped
+                var tail = new List<Tok> { new Tok(TK.Raw, ", ''"), new Tok(TK.Space, " ") };
+                tail.AddRange(t.GetRange(cut, i - cut));
                 tail.Add(new Tok(TK.Raw, ") "));
-                t.RemoveRange(order >= 0 ? order : i, rp - (order >= 0 ? order : i) + 1);
+                t.RemoveRange(cut, rp - cut + 1);
                 t.InsertRange(from, tail);
                 t.Insert(sel + 1, new Tok(TK.Raw, " string_agg("));
             }
@@ -900,11 +901,14 @@ namespace SqlServerStandIn
                 else if (t[i].K == TK.RParen) d--;
                 else if (d == 0 && t[i].Is("union")) union = true;
                 else if (d == 0 && union && t[i].Is("order"))
+                {
                     for (int j = i + 1; j < t.Count; j++)
                     {
                         int dot = NextSig(t, j);
-                        if (t[j].K == TK.Word && dot >= 0 && t[dot].K == TK.Dot) { t.RemoveRange(j, dot - j + 1); }
+                        if (t[j].K == TK.Word && dot >= 0 && t[dot].K == TK.Dot) t.RemoveRange(j, dot - j + 1);
                     }
+                    return;
+                }
             }
         }
 
