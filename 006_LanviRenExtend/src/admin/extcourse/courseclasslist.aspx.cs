@@ -79,7 +79,7 @@ namespace LanviRen.Extend.admin.extcourse
                 Pager.RecordCount = pPage.iRecordCount;
                 rptInfo.DataSource = pPage.dt;
                 rptInfo.DataBind();
-                ViewState["sSQL"] = pPage.sSQL;
+                ViewState["OrderBy"] = pPage.sSQL;
                 //分组Rowspan
                 SkyGroupRowsRepeater(this.rptInfo, "SkyTID");
             }

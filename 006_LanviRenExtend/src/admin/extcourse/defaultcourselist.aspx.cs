@@ -65,7 +65,7 @@ namespace LanviRen.Extend.admin.extcourse
                 Pager.RecordCount = pPage.iRecordCount;
                 rptInfo.DataSource = pPage.dt;
                 rptInfo.DataBind();
-                ViewState["sSQL"] = pPage.sSQL;
+                ViewState["OrderBy"] = pPage.sSQL;
             }
         }
         #endregion

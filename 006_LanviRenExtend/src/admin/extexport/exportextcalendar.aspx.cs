@@ -105,7 +105,7 @@ namespace LanviRen.Extend.admin.extexport
             skyTermService.GetEntityByEntitySQL(skyTerm);
             sWhere=string.Format(sWhere,skyTerm.sStartDateT,skyTerm.sEndDateT);
            
-            this.ViewState["sSQL"]=sWhere;
+            this.ViewState["sWhere"]=sWhere;
             // Titles and field names pair up by position across the two '|' lists, so both must
             // keep the same count and order.
             pDefault.sExcelTitle="时间|开始时间|结束时间|活动|道场|课程|老师|助教|人数";

@@ -103,7 +103,7 @@ namespace LanviRen.Extend.admin.extjpcourse
                 this.Pager.RecordCount = pagList.iRecordCount;
                 this.rptInfo.DataSource = pagList.dt;
                 this.rptInfo.DataBind();
-                this.ViewState["sSQL"] = pagList.sSQL;
+                this.ViewState["Sort"] = pagList.sSQL;
             }
         }
 

@@ -120,7 +120,7 @@ namespace LanviRen.Extend.admin.extlecture
 
                 // Only a successful query replaces the stored SQL, so after a failed bind the
                 // previous query text stays in ViewState.
-                this.ViewState["sSQL"] = pPagination.sSQL;
+                this.ViewState["SkyExcelSQL"] = pPagination.sSQL;
             }
         }
 

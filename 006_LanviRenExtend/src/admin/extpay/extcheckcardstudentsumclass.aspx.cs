@@ -91,7 +91,7 @@ namespace LanviRen.Extend.admin.extpay
                 this.rptInfo.DataBind();
                 // View state travels with the page, so the query that built this list is available
                 // on the next postback.
-                this.ViewState["sSQL"] = info.sSQL;
+                this.ViewState["iSQL"] = info.sSQL;
                 //2014-08-29增加图形统计
                 if (!this.UsChart1.Visible)
                 {

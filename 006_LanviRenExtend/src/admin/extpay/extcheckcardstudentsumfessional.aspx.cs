@@ -83,7 +83,7 @@ namespace LanviRen.Extend.admin.extpay
                 this.rptInfo.DataBind();
                 // The query that produced this list is kept in view state and returns with the
                 // next postback.
-                this.ViewState["sSQL"] = info.sSQL;
+                this.ViewState["iSQL"] = info.sSQL;
 
                 //2014-08-29增加图形统计
                 if (!this.UsChart1.Visible)
