@@ -160,12 +160,8 @@ namespace SqlServerStandIn
 
         static bool PrevIsName(List<Tok> r)
         {
-            for (int k = r.Count - 1; k >= 0; k--)
-            {
-                if (r[k].K == TK.Space) return false;
-                return r[k].K == TK.Word || r[k].K == TK.QIdent || r[k].K == TK.RParen;
-            }
-            return false;
+            Tok last = r.Count > 0 ? r[r.Count - 1] : null;
+            return last != null && (last.K == TK.Word || last.K == TK.QIdent || last.K == TK.RParen);
         }
 
         static bool IsWordStart(char c) => char.IsLetter(c) || c == '_' || c == '#' || c > 127 && !char.IsWhiteSpace(c) && !IsFullwidthPunct(c);
