@@ -25,6 +25,18 @@ namespace Us.Entity.Extend
         /// 奖惩子类型
         /// </summary>
         public string sRewardCType { get; set; }
+        /// <summary>
+        /// 奖惩单位
+        /// </summary>
+        public string sRCompany { get; set; }
+        /// <summary>
+        /// 奖惩依据
+        /// </summary>
+        public string sRPolicy { get; set; }
+        /// <summary>
+        /// 奖惩说明
+        /// </summary>
+        public string sRInfo { get; set; }
 
         public TB_ExtReward() { }
     }

@@ -69,6 +69,26 @@ namespace Us.Entity.Extend
         /// 删除标记
         /// </summary>
         public string sIsDel { get; set; }
+        /// <summary>
+        /// 奖惩日期
+        /// </summary>
+        public string sRDDate { get; set; }
+        /// <summary>
+        /// 详细情况
+        /// </summary>
+        public string sRDInfo { get; set; }
+        /// <summary>
+        /// 个人评分
+        /// </summary>
+        public string sRDSelfNote { get; set; }
+        /// <summary>
+        /// 单位评分
+        /// </summary>
+        public string sRDCompanyNote { get; set; }
+        /// <summary>
+        /// 所属专业
+        /// </summary>
+        public string sSkyPID { get; set; }
 
         public TB_ExtRewardDetail() { }
     }

@@ -69,6 +69,30 @@ namespace Us.Entity.Extend
         /// 信息修改人
         /// </summary>
         public string sUpdateBy { get; set; }
+        /// <summary>
+        /// 报名类型
+        /// </summary>
+        public string sBMType { get; set; }
+        /// <summary>
+        /// 联系电话
+        /// </summary>
+        public string sUserTel { get; set; }
+        /// <summary>
+        /// 电子邮箱
+        /// </summary>
+        public string sSPEmail { get; set; }
+        /// <summary>
+        /// 家庭地址
+        /// </summary>
+        public string sUserJTDZ { get; set; }
+        /// <summary>
+        /// 培训简介
+        /// </summary>
+        public string sTPTntro { get; set; }
+        /// <summary>
+        /// 培训安排
+        /// </summary>
+        public string sTPPlan { get; set; }
 
         public TB_ExtTrainPlan() { }
     }

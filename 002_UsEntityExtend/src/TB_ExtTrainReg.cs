@@ -141,6 +141,78 @@ namespace Us.Entity.Extend
         /// 删除标记
         /// </summary>
         public string sIsDel { get; set; }
+        /// <summary>
+        /// 性别
+        /// </summary>
+        public string sUserSex { get; set; }
+        /// <summary>
+        /// 民族
+        /// </summary>
+        public string sUserMZ { get; set; }
+        /// <summary>
+        /// 政治面貌
+        /// </summary>
+        public string sUserZZMM { get; set; }
+        /// <summary>
+        /// 班级职务
+        /// </summary>
+        public string sUserBJZW { get; set; }
+        /// <summary>
+        /// 国别
+        /// </summary>
+        public string sSGuoBie { get; set; }
+        /// <summary>
+        /// 角色
+        /// </summary>
+        public string sRoleID { get; set; }
+        /// <summary>
+        /// 所属院系
+        /// </summary>
+        public string sSkyDID { get; set; }
+        /// <summary>
+        /// 所属班级
+        /// </summary>
+        public string sSkyCID { get; set; }
+        /// <summary>
+        /// 报名开始日期
+        /// </summary>
+        public string sBMDate { get; set; }
+        /// <summary>
+        /// 报名截止日期
+        /// </summary>
+        public string sBMEndDate { get; set; }
+        /// <summary>
+        /// 缴费开始日期
+        /// </summary>
+        public string sJFDate { get; set; }
+        /// <summary>
+        /// 缴费截止日期
+        /// </summary>
+        public string sJFEndDate { get; set; }
+        /// <summary>
+        /// 最少人数
+        /// </summary>
+        public string iMinNumber { get; set; }
+        /// <summary>
+        /// 最多人数
+        /// </summary>
+        public string iMaxNumber { get; set; }
+        /// <summary>
+        /// 成绩
+        /// </summary>
+        public string sBMScore { get; set; }
+        /// <summary>
+        /// 证书名称
+        /// </summary>
+        public string sCertName { get; set; }
+        /// <summary>
+        /// 证书编号
+        /// </summary>
+        public string sCertNumber { get; set; }
+        /// <summary>
+        /// 发证单位
+        /// </summary>
+        public string sCertAddr { get; set; }
 
         public TB_ExtTrainReg() { }
     }

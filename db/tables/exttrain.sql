@@ -8,7 +8,10 @@ CREATE TABLE IF NOT EXISTS TB_ExtReward (
     sRID         text,
     sRName       text,
     sRewardType  text,
-    sRewardCType text
+    sRewardCType text,
+    sRCompany    text,
+    sRPolicy     text,
+    sRInfo       text
 );
 
 -- TB_ExtRewardDetail (Us.Entity.Extend.TB_ExtRewardDetail)
@@ -28,7 +31,12 @@ CREATE TABLE IF NOT EXISTS TB_ExtRewardDetail (
     sRewardCType text,
     sFlowID      text,
     sCreateBy    text,
-    sIsDel       text
+    sIsDel       text,
+    sRDDate        text,
+    sRDInfo        text,
+    sRDSelfNote    text,
+    sRDCompanyNote text,
+    sSkyPID        text
 );
 
 -- TB_ExtTrainPlan (Us.Entity.Extend.TB_ExtTrainPlan)
@@ -48,7 +56,13 @@ CREATE TABLE IF NOT EXISTS TB_ExtTrainPlan (
     iMaxNumber  integer,
     iMinNumber  integer,
     sCreateBy   text,
-    sUpdateBy   text
+    sUpdateBy   text,
+    sBMType     text,
+    sUserTel    text,
+    sSPEmail    text,
+    sUserJTDZ   text,
+    sTPTntro    text,
+    sTPPlan     text
 );
 
 -- TB_ExtTrainReg (Us.Entity.Extend.TB_ExtTrainReg)
@@ -86,5 +100,23 @@ CREATE TABLE IF NOT EXISTS TB_ExtTrainReg (
     sWFInfo        text,
     dCreateDate    timestamp,
     dUpdateDate    timestamp,
-    sIsDel         text
+    sIsDel         text,
+    sUserSex       text,
+    sUserMZ        text,
+    sUserZZMM      text,
+    sUserBJZW      text,
+    sSGuoBie       text,
+    sRoleID        text,
+    sSkyDID        text,
+    sSkyCID        text,
+    sBMDate        text,
+    sBMEndDate     text,
+    sJFDate        text,
+    sJFEndDate     text,
+    iMinNumber     text,
+    iMaxNumber     text,
+    sBMScore       text,
+    sCertName      text,
+    sCertNumber    text,
+    sCertAddr      text
 );
