@@ -23,7 +23,7 @@ namespace LanviRen.Extend.admin.exttrain
 		/// <summary>
 		/// Excel 对应字段
 		/// </summary>
-		public static string sTInfo4ExecelValue = "sRDName,sUserID,sUserName,sRewardType,sRDCompany,sRDAddr,sWFState";
+		public static string sTInfo4ExecelValue = "RDName,UserID,UserName,RewardType,RDCompany,RDAddr,Wfstate";
 		/// <summary>
 		/// 超级管理员角色ID
 		/// </summary>
@@ -58,9 +58,9 @@ namespace LanviRen.Extend.admin.exttrain
 		/// </summary>
 		public static string sbm待审核 = "0";
 		/// <summary>
-		/// 审核通过（成绩列表按 1 取通过的报名）
+		/// 通过（成绩管理登记报名时写入的 是；证书发放列表按它取报名）
 		/// </summary>
-		public static string sbm通过 = "1";
+		public static string sbm通过 = "是";
 	}
 
 	/// <summary>
