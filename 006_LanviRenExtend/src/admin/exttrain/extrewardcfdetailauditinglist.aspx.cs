@@ -31,7 +31,7 @@ namespace LanviRen.Extend.admin.exttrain
             pDefault.sSize = "20";
 
             pDefault.sTInfo = "报送出国留学信息及审批登记管理(审核)";
-            pDefault.sAddUrl = "extrewarddetailapply.aspx";
+            pDefault.sAddUrl = "extrewardcfdetailmanager.aspx";
 
             pDefault.sExcelTitle = "";
             pDefault.sExcelValue = "";

@@ -35,7 +35,7 @@ namespace LanviRen.Extend.admin.exttrain
             //表信息描述
             pDefault.sTInfo = "TB_ExtRewardDetail";
             //新添加页面,请修改别的文件时用此路径
-            pDefault.sAddUrl = "exttrainhandler_1_2_3_4.aspx?T=" + myEntity.GetType().Name;
+            pDefault.sAddUrl = "extrewarddetailmanager.aspx";
             //导出Excel文件名
             pDefault.sExcelTitle = "";
             // 列表字段集合,标题单元格,可作为导出文件标题,也用于前端显示
@@ -160,7 +160,7 @@ namespace LanviRen.Extend.admin.exttrain
                     if (pDefault.sAddUrl != "")
                     {
                         // The redirect is skipped when sAddUrl is empty. On this page Page_Load
-                        // always sets it to the handler page with T=TB_ExtRewardDetail.
+                        // always sets it to the reward detail manager.
                         Response.Redirect(pDefault.sAddUrl);
                     }
                     break;

@@ -40,7 +40,7 @@ namespace LanviRen.Extend.admin.exttrain
         {
             pDefault.sSize = "10";
             pDefault.sTInfo = "培训考核";
-            pDefault.sAddUrl = "exttrainreg.aspx";
+            pDefault.sAddUrl = "exttrainregmanager.aspx";
             // Titles and value expressions pair by position, 23 of each. The date expressions
             // convert with style 120 and keep characters 1 to 10, which is the yyyy-mm-dd part of
             // yyyy-mm-dd hh:mi:ss.

@@ -49,7 +49,7 @@ namespace LanviRen.Extend.admin.exttrain
         {
             pDefault.sSize = "15";
             pDefault.sTInfo = "培训报名信息";
-            pDefault.sAddUrl = "exttrainregedit.aspx";
+            pDefault.sAddUrl = "exttrainregmanager.aspx";
             pDefault.sExcelTitle = "考试编号,工号,姓名,部门,单位,业务类型,业务属性,报名状态,成绩,成绩结果,证书,证书发放状态,发放日期,培训时间,接收人";
             pDefault.sExcelValue = "sSTNumber,sUserID,sUserName,sUserInd,sUsertDW,sSkyBMTypeName,sSkyPName,sBMState,sCJModel,sCJState,sCertIsHave,sCertSendState,sCertSendDate,sBMModey,sCertReceive";
 
