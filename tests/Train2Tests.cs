@@ -14,7 +14,7 @@ namespace LanviRen.Tests
 
         static string Enc(string s) { return Uri.EscapeDataString(s); }
 
-        static string Post(string path, CookieContainer cookies, string page, string fields)
+        internal static string Post(string path, CookieContainer cookies, string page, string fields)
         {
             HttpStatusCode status;
             if (page == null) page = Site.Get(path, cookies, out status);
@@ -23,14 +23,14 @@ namespace LanviRen.Tests
             return reply;
         }
 
-        static string Plan(CookieContainer cookies, string name, string from, string to)
+        internal static string Plan(CookieContainer cookies, string name, string from, string to)
         {
             StringAssert.Contains("成功", Post("/admin/exttrain/exttrainplanmanager.aspx", cookies, null, "txtTrainName=" + name
                 + "&drpTPState=1&drpExtTPState=1&txtMinNumber=1&txtMaxNumber=9&txtBMDate=" + from + "&txtBMEndDate=" + to + "&btnSubmit=save"));
             return Scalar("select iID from TB_ExtTrainPlan where sTrainName=@v", name);
         }
 
-        static string Register(CookieContainer cookies, string plan, string user)
+        internal static string Register(CookieContainer cookies, string plan, string user)
         {
             StringAssert.Contains("成功", Post("/admin/exttrain/exttrainregmanager.aspx?PlanID=" + plan, cookies, null,
                 "drpBMType=" + Enc("个人") + "&txtUserID=" + user + "&txtUserName=" + user + "&btnSubmit=save"));
@@ -74,37 +74,78 @@ namespace LanviRen.Tests
         public void ScoreAndCertificateAreRecordedAndTheCertificateListFindsThem()
         {
             var cookies = Site.SignedIn();
-            string reg = Register(cookies, Plan(cookies, "rs" + Run, "2020-01-01", "2099-01-01"), "rs" + Run);
-            // Approval (sBMState 1) is the job of the licence-checked auditing list.
-            Scalar("update TB_ExtTrainReg set sBMState='1' where sUserID=@v", "rs" + Run);
-            StringAssert.Contains("Success", Post("/admin/exttrain/exttrainregscoremanager.aspx?iID=" + reg, cookies, null,
-                "drpCJState=" + Enc("合格") + "&drpCertIsHave=" + Enc("是") + "&btnSubmit=save"));
+            string plan = Plan(cookies, "rs" + Run, "2020-01-01", "2099-01-01");
+            // A registration entered with its score (报名状态 是) is one the certificate list takes.
+            StringAssert.Contains("Success", Post("/admin/exttrain/exttrainregscoremanager.aspx?ipid=" + plan, cookies, null, "drpBMType=" + Enc("个人")
+                + "&txtUserID=rs" + Run + "&txtUserName=rs" + Run + "&drpCJState=" + Enc("合格") + "&drpCertIsHave=" + Enc("是") + "&btnSubmit=save"));
+            string reg = Scalar("select iID from TB_ExtTrainReg where sUserID=@v", "rs" + Run);
             StringAssert.Contains("成功", Post("/admin/exttrain/exttrainregcertmanager.aspx?ID=" + reg, cookies, null,
                 "drpCertSendState=" + Enc("已发放") + "&txtCertReceive=me&btnSubmit=save"));
             string found = Post("/admin/exttrain/exttrainregcertlist.aspx", cookies, null, "txtUserID=rs" + Run + "&drpCJState=" + Enc("合格") + "&btnSearch=go");
-            StringAssert.IsMatch("<td>rs" + Run + "</td>.*<td>合格</td><td>是</td><td>已发放</td>", found);
+            StringAssert.IsMatch("<td>rs" + Run + "</td>.*<td>是</td><td>是</td><td>合格</td><td>是</td><td>已发放</td>", found);
+            // One registered on the registration form (报名状态 0) waits for its score: the certificate list leaves it out.
+            Register(cookies, plan, "rw" + Run);
+            StringAssert.DoesNotContain("<td>rw" + Run + "</td>", Post("/admin/exttrain/exttrainregcertlist.aspx", cookies, null, "txtUserID=rw" + Run + "&btnSearch=go"));
             HttpStatusCode status;
             string doc = Site.Get("/admin/exttrain/exttrainregexport.aspx?SN=" + Scalar("select sSTNumber from TB_ExtTrainReg where iID=@v", reg), cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status);
             StringAssert.StartsWith("PK", doc);
         }
 
+        /// <summary>The reopened form shows the value typed into each named control (box, text area or chosen item).</summary>
+        static void Shows(string form, string control, string value)
+        {
+            StringAssert.IsMatch("value=\"" + value + "\"[^>]*name=\"" + control + "\"|name=\"" + control + "\"(?:[^>]*>\\s*" + value + "</textarea>"
+                + "|[^>]*>(?:(?!</select>)[\\s\\S])*selected=\"selected\" value=\"" + value + "\")", form, control);
+        }
+
+        [Test]
+        public void FormsKeepEveryFieldTypedAfterSavingAndReopening()
+        {
+            var cookies = Site.SignedIn();
+            HttpStatusCode status;
+            string t = "f" + Run;
+            StringAssert.Contains("成功", Post("/admin/exttrain/exttrainplanmanager.aspx", cookies, null, "txtTrainName=" + t + "&drpTPState=1&drpExtTPState=1&drpBMType="
+                + Enc("单位") + "&txtUserTel=tel" + t + "&txtSPEmail=mail" + t + "&txtUserJTDZ=addr" + t + "&txtTPTntro=intro" + t + "&txtTPPlan=plan" + t + "&btnSubmit=save"));
+            string plan = Scalar("select iID from TB_ExtTrainPlan where sTrainName=@v", t);
+            string form = Site.Get("/admin/exttrain/exttrainplanmanager.aspx?ID=" + plan, cookies, out status);
+            Shows(form, "drpBMType", "单位");
+            foreach (string c in new[] { "txtUserTel:tel", "txtSPEmail:mail", "txtUserJTDZ:addr", "txtTPTntro:intro", "txtTPPlan:plan" })
+                Shows(form, c.Split(':')[0], c.Split(':')[1] + t);
+
+            StringAssert.Contains("Success", Post("/admin/exttrain/exttrainregscoremanager.aspx?ipid=" + plan, cookies, null, "drpBMType=" + Enc("个人") + "&txtUserID=" + t
+                + "&txtUserName=" + t + "&drpUserSex=" + Enc("女") + "&txtSGuoBie=gb" + t + "&drpCJState=" + Enc("合格") + "&txtBMScore=88&txtCertName=cn" + t
+                + "&txtCertNumber=no" + t + "&txtCertAddr=ca" + t + "&btnSubmit=save"));
+            form = Site.Get("/admin/exttrain/exttrainregcertmanager.aspx?ID=" + Scalar("select iID from TB_ExtTrainReg where sUserID=@v", t), cookies, out status);
+            Shows(form, "drpUserSex", "女");
+            Shows(form, "txtBMScore", "88");
+            foreach (string c in new[] { "txtSGuoBie:gb", "txtCertName:cn", "txtCertNumber:no", "txtCertAddr:ca" })
+                Shows(form, c.Split(':')[0], c.Split(':')[1] + t);
+
+            StringAssert.Contains("成功", Post("/admin/exttrain/extrewardmanager.aspx", cookies, null, "txtRID=" + t + "&txtRName=" + t + "&drpRewardType=2&txtRCompany=co" + t
+                + "&txtRPolicy=po" + t + "&txtRInfo=in" + t + "&btnSubmit=save"));
+            form = Site.Get("/admin/exttrain/extrewardmanager.aspx?IDValue=" + Scalar("select iID from TB_ExtReward where sRID=@v", t), cookies, out status);
+            foreach (string c in new[] { "txtRCompany:co", "txtRPolicy:po", "txtRInfo:in" })
+                Shows(form, c.Split(':')[0], c.Split(':')[1] + t);
+
+            StringAssert.Contains("成功", Post("/admin/exttrain/extrewardcfdetailmanager.aspx", cookies, null, "drpRID=" + t + "&txtRDName=" + t + "&txtRDDate=2024-05-06&txtRDInfo=in" + t
+                + "&txtRDSelfNote=sn" + t + "&txtRDCompanyNote=cn" + t + "&btnSubmit=save"));
+            form = Site.Get("/admin/exttrain/extrewardcfdetailmanager.aspx?iID=" + Scalar("select iID from TB_ExtRewardDetail where sRDName=@v", t), cookies, out status);
+            Shows(form, "txtRDDate", "2024-05-06");
+            foreach (string c in new[] { "txtRDInfo:in", "txtRDSelfNote:sn", "txtRDCompanyNote:cn" })
+                Shows(form, c.Split(':')[0], c.Split(':')[1] + t);
+        }
+
         [Test]
         public void PenaltyDetailIsAddedEditedFoundAndDeleted()
         {
             var cookies = Site.SignedIn();
-            Scalar("insert into SkyDepartment (sSkyDID, sSkyDName) values (@v, @v)", "D" + Run);
-            Scalar("insert into SkyClass (sSkyCID, sSkyCName, sSkyDID) values (@v, @v, 'D" + Run + "')", "C" + Run);
-            Scalar("insert into SkyStudent (sUserID, sUserName, sSkyDID, sSkyCID) values (@v, @v, 'D" + Run + "', 'C" + Run + "')", "S" + Run);
             StringAssert.Contains("成功", Post("/admin/exttrain/extrewardmanager.aspx", cookies, null,
                 "txtRID=P" + Run + "&txtRName=p" + Run + "&drpRewardType=2&btnSubmit=save"));
             const string manager = "/admin/exttrain/extrewardcfdetailmanager.aspx";
-            string fields = "drpSkyDID=D" + Run + "&drpSkyCID=C" + Run;
-            string page = Post(manager, cookies, Post(manager, cookies, null, fields + "&__EVENTTARGET=drpSkyDID"), fields + "&__EVENTTARGET=drpSkyCID");
-            fields += "&drpUserID=" + Enc("S" + Run + "#C" + Run) + "&drpRID=P" + Run;
-            StringAssert.Contains("成功", Post(manager, cookies, page, fields + "&txtRDName=d" + Run + "&btnSubmit=save"));
+            StringAssert.Contains("成功", Post(manager, cookies, null, "drpRID=P" + Run + "&txtRDName=d" + Run + "&btnSubmit=save"));
             string id = Scalar("select iID from TB_ExtRewardDetail where sRID=@v", "P" + Run);
-            StringAssert.Contains("成功", Post(manager + "?iID=" + id, cookies, null, fields + "&txtRDName=e" + Run + "&btnSubmit=save"));
+            StringAssert.Contains("成功", Post(manager + "?iID=" + id, cookies, null, "drpRID=P" + Run + "&txtRDName=e" + Run + "&btnSubmit=save"));
 
             const string bills = "/admin/exttrain/extrewardcfdetailbilllist.aspx";
             string list = Post(bills, cookies, null, "drpRewardType=2&drpWFState=1&drpRID=P" + Run + "&btnSearch=go");
@@ -120,9 +161,9 @@ namespace LanviRen.Tests
             var cookies = Site.SignedIn();
             StringAssert.Contains("成功", Post("/admin/exttrain/extrewardmanager.aspx", cookies, null,
                 "txtRID=Q" + Run + "&txtRName=q" + Run + "&drpRewardType=1&btnSubmit=save"));
-            Scalar("update TB_ExtReward set sSkyDID=@v where sRID='Q" + Run + "'", "E" + Run);
             const string sum = "/admin/exttrain/extrewarddetailsum.aspx";
-            StringAssert.Contains("<td>Q" + Run + "</td>", Post(sum, cookies, null, "txtTrainID=E" + Run + "&btnSearch=go"));
+            StringAssert.Contains("<td>Q" + Run + "</td>", Post(sum, cookies, null, "txtTrainID=&btnSearch=go"));
+            // No page gives a reward its department (TB_ExtReward.sSkyDID): a department's sum leaves it out.
             StringAssert.DoesNotContain("<td>Q" + Run + "</td>", Post(sum, cookies, null, "txtTrainID=F" + Run + "&btnSearch=go"));
         }
     }
