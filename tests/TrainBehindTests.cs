@@ -191,6 +191,8 @@ namespace LanviRen.Tests
             Behind.Type(list, "txtUserName", Run);
             Behind.Call(list, "BindRepeater");
             Assert.AreEqual(0, Rows(list).Rows.Count);
+            Click(list, "LnkBExcel");
+            Assert.AreEqual("学号|姓名|身份证号", Workbook(list)[0]);
         }
 
         [Test]
@@ -249,7 +251,9 @@ namespace LanviRen.Tests
             var m = Open<extrewarddetailmanager>("extrewarddetailmanager");
             m.UsToolsInitExtReward(Behind.Control<DropDownList>(m, "drpRID"), true, "1");
             Behind.Control<DropDownList>(m, "drpRID").SelectedValue = rid;
-            Choose(m, "drpRewardType", "1");
+            Behind.Control<DropDownList>(m, "drpRewardType").Items.Add(new ListItem("奖励", "1"));
+            Behind.Call(m, "drpRID_SelectedIndexChanged");
+            Assert.AreEqual("1", Behind.Control<DropDownList>(m, "drpRewardType").SelectedValue);
             Choose(m, "drpSkyPID", "P" + Run);
             string name = Tag("rd");
             foreach (var f in new[] { "txtRDName", "txtRDDate", "txtRDInfo", "txtRDSelfNote", "txtRDCompanyNote", "txtRDCompany", "txtRDAddr" })
