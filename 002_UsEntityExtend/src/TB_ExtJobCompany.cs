@@ -85,6 +85,10 @@ namespace Us.Entity.Extend
         /// 办公地址
         /// </summary>
         public string sUAddr { get; set; }
+        /// <summary>
+        /// 照片
+        /// </summary>
+        public string sUPhotos { get; set; }
 
         public TB_ExtJobCompany() { }
     }

@@ -69,6 +69,22 @@ namespace Us.Entity.Extend
         /// 信息创建人
         /// </summary>
         public string sCreateBy { get; set; }
+        /// <summary>
+        /// 职位类别
+        /// </summary>
+        public string sWSort { get; set; }
+        /// <summary>
+        /// 招聘人数
+        /// </summary>
+        public string sRNumber { get; set; }
+        /// <summary>
+        /// 工作经验
+        /// </summary>
+        public string sWExperience { get; set; }
+        /// <summary>
+        /// 最低学历
+        /// </summary>
+        public string sMinQualifications { get; set; }
 
         public TB_ExtJobOffers() { }
     }

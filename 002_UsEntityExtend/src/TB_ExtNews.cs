@@ -50,6 +50,22 @@ namespace Us.Entity.Extend
         /// 新闻内容
         /// </summary>
         public string sNInfo { get; set; }
+        /// <summary>
+        /// 接收角色（extnewsviewlist 按表的 sUpdateBy 找它）
+        /// </summary>
+        public string sNRoleID { get; set; }
+        /// <summary>
+        /// 接收角色名称
+        /// </summary>
+        public string sNRoleIDName { get; set; }
+        /// <summary>
+        /// 接收用户（extnewsviewlist 按表的 sCreateBy 找它）
+        /// </summary>
+        public string sNUserID { get; set; }
+        /// <summary>
+        /// 接收用户名称
+        /// </summary>
+        public string sNUserIDName { get; set; }
 
         public TB_ExtNews() { }
     }

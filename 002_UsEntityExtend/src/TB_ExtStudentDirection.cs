@@ -165,6 +165,18 @@ namespace Us.Entity.Extend
         /// 信息修改时间
         /// </summary>
         public string dUpdateDate { get; set; }
+        /// <summary>
+        /// 开始日期
+        /// </summary>
+        public string sStartDate { get; set; }
+        /// <summary>
+        /// 结束日期
+        /// </summary>
+        public string sEndDate { get; set; }
+        /// <summary>
+        /// 实习成绩
+        /// </summary>
+        public string sPracticeResults { get; set; }
 
         public TB_ExtStudentDirection() { }
     }

@@ -23,7 +23,8 @@ CREATE TABLE IF NOT EXISTS TB_ExtJobCompany (
     sCSType        text,
     sCURL          text,
     sCinfo         text,
-    sUAddr         text
+    sUAddr         text,
+    sUPhotos text
 );
 
 -- TB_ExtJobOffers (Us.Entity.Extend.TB_ExtJobOffers)
@@ -43,7 +44,11 @@ CREATE TABLE IF NOT EXISTS TB_ExtJobOffers (
     sIOName      text,
     sFilePath    text,
     sUInfo       text,
-    sCreateBy    text
+    sCreateBy    text,
+    sWSort text,
+    sRNumber text,
+    sWExperience text,
+    sMinQualifications text
 );
 
 -- TB_ExtNews (Us.Entity.Extend.TB_ExtNews)
@@ -57,8 +62,14 @@ CREATE TABLE IF NOT EXISTS TB_ExtNews (
     sNState   text,
     sNTitle   text,
     sNSType   text,
-    sCreateBy text,
-    sUpdateBy text
+    sNRoleID     text,
+    sNRoleIDName text,
+    sNUserID     text,
+    sNUserIDName text,
+    -- extnewsviewlist (TB_ExtNewsService.GetListSelf) finds a notice's receivers in these two: the role in
+    -- sUpdateBy, the user in sCreateBy; the manager writes them as sNRoleID / sNUserID
+    sCreateBy text GENERATED ALWAYS AS (sNUserID) STORED,
+    sUpdateBy text GENERATED ALWAYS AS (sNRoleID) STORED
 );
 
 -- TB_ExtNewsFlux (Us.Entity.Extend.TB_ExtNewsFlux)
@@ -137,7 +148,10 @@ CREATE TABLE IF NOT EXISTS TB_ExtStudentDirection (
     sSBJ8              text,
     sUserZZMM          text,
     dCreateDate        timestamp DEFAULT now(),
-    dUpdateDate        timestamp DEFAULT now()
+    dUpdateDate        timestamp DEFAULT now(),
+    sStartDate text,
+    sEndDate text,
+    sPracticeResults text
 );
 
 -- TB_ExtStudentProfile (Us.Entity.Extend.TB_ExtStudentProfile)
@@ -155,7 +169,62 @@ CREATE TABLE IF NOT EXISTS TB_ExtStudentProfile (
     sSZJX     text,
     sSHJQK    text,
     sSZYJL    text,
-    sProName  text
+    sProName  text,
+    sSkyCID text,
+    sProState text,
+    sSQZYX text,
+    sSAHTC text,
+    sUserDate text,
+    sUserInd text,
+    sUserMZ text,
+    sUserZZMM text,
+    sUserSYD text,
+    sUserJTDZ text,
+    sUserBJZW text,
+    sSsystem text,
+    sSGuoBie text,
+    sSEntryDate text,
+    sSZMoney text,
+    sSEntryWay text,
+    sSAccount text,
+    sSIsPayment text,
+    sSBJ8 text,
+    sSBJ9 text,
+    sSJNote text,
+    sSCPost text,
+    sSBZSM text,
+    sSStudentAdd1 text,
+    sSStudentAdd2 text,
+    sSStudentAdd3 text,
+    sSStudentAdd4 text,
+    sSStudentAdd5 text,
+    sSStudentAdd6 text,
+    sSStudentAdd7 text,
+    sSStudentAdd8 text,
+    sSStudentAdd9 text,
+    sSStudentAdd10 text,
+    sSStudentAdd11 text,
+    sSStudentAdd12 text,
+    sSStudentAdd13 text,
+    sSStudentAdd14 text,
+    sSStudentAdd15 text,
+    sSStudentAdd16 text,
+    sSStudentAdd17 text,
+    sSStudentAdd18 text,
+    sSStudentAdd19 text,
+    sSStudentAdd20 text,
+    sSStudentAdd21 text,
+    sSStudentAdd22 text,
+    sSStudentAdd23 text,
+    sSStudentAdd24 text,
+    sSStudentAdd25 text,
+    sSStudentAdd26 text,
+    sSStudentAdd27 text,
+    sSStudentAdd28 text,
+    sSStudentAdd29 text,
+    sSStudentAdd30 text,
+    sSZXBX text,
+    sUserAttach text
 );
 
 -- TB_ExtWorkIntent (Us.Entity.Extend.TB_ExtWorkIntent)
