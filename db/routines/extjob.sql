@@ -13,18 +13,38 @@ CREATE TABLE IF NOT EXISTS APP_usSkyMessage (
 -- BasePageV5's drop-down sources of the job pages (first column the value, second the text):
 --   UsToolsInitExtJobCompany:   SELECT * FROM TB_JOB_COMPANY WHERE SC_Flag = '1'          (companies, the active ones)
 --   UsToolsInitSkyProfessional: SELECT * FROM TB_JOB_PROFESSIONAL WHERE SC_Flag = '1'     (majors)
---   UsToolsInitStudentProfile:  SELECT * FROM V_STU_PROFILE WHERE SCreateUserID = '<user>' (the user's résumés)
+--   UsToolsInitStudentProfile:  SELECT * FROM V_STU_PROFILE WHERE SCreateUserID = '<user>' (the user's résumés, by
+--   sProID: the applied offer's work intent keeps it and extworkintentcheck opens the résumé by it)
 CREATE OR REPLACE VIEW TB_JOB_COMPANY AS
     SELECT iID, sCName, sActive AS SC_Flag FROM TB_ExtJobCompany;
 CREATE OR REPLACE VIEW TB_JOB_PROFESSIONAL AS
     SELECT sSkyPID, sSkyPName, '1'::text AS SC_Flag FROM SkyProfessional;
 CREATE OR REPLACE VIEW V_STU_PROFILE AS
-    SELECT iID, sProName, sUserID AS SCreateUserID FROM TB_ExtStudentProfile;
+    SELECT sProID, sProName, sUserID AS SCreateUserID FROM TB_ExtStudentProfile;
 
 -- Auto numbers (SkyAutoIDGetSet/SkyAutoIDGet: BDefID 'SkyAutoID', prefix BAlias, next number BMeMo) of the direction
 -- numbers (sDNumber = company id + number; the exports find a direction by it) and the certificates' serial numbers.
+-- The direction manager (studentdirection) and the work-intent check (TB_ExtStudentDirection) number the directions of
+-- one company apart, so each counter has its own prefix.
 INSERT INTO TB_BasicValueSet (BDefID, BValue, BAlias, BMeMo)
 SELECT 'SkyAutoID', v.BValue, v.BAlias, 1
-FROM (VALUES ('studentdirection', 'D'), ('Stu_ExtStudentDirection2016', 'SX'), ('TB_ExtStudentDirection', 'D'),
+FROM (VALUES ('studentdirection', 'D'), ('Stu_ExtStudentDirection2016', 'SX'), ('TB_ExtStudentDirection', 'J'),
              ('TB_ExtRegCertificate', 'RC')) AS v(BValue, BAlias)
 WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' AND b.BValue = v.BValue);
+
+-- UsWordApp.ExportWordStudentProfile (extstudentprofileexport) reads these of the student's résumé row
+-- (TB_ExtStudentProfileService.GetStudentByID: select * from TB_ExtStudentProfile where sUserID = ...).
+ALTER TABLE TB_ExtStudentProfile
+    ADD COLUMN IF NOT EXISTS sStudentCard text, ADD COLUMN IF NOT EXISTS sFamilyAdd text,
+    ADD COLUMN IF NOT EXISTS sCenterName text, ADD COLUMN IF NOT EXISTS sClassName text,
+    ADD COLUMN IF NOT EXISTS sMajorName text, ADD COLUMN IF NOT EXISTS sSFacultyID text,
+    ADD COLUMN IF NOT EXISTS sStuATTID text, ADD COLUMN IF NOT EXISTS sBankName text,
+    ADD COLUMN IF NOT EXISTS sPCBranch text, ADD COLUMN IF NOT EXISTS sPCAccounts text,
+    ADD COLUMN IF NOT EXISTS sGraduationDate text;
+
+-- extjobcompanycheckmanager mails the company the result of the check from this template
+-- (MessageTemplate(StudentMessageContent.AdviserMessage, company)); without it the check cannot save. ${X} is the
+-- company's field sX.
+INSERT INTO TB_MessageTemplate (sMTID, sMTName, sMTTitle, sMTInfo)
+SELECT 'AdviserMessage', '公司信息审核结果', '公司信息审核结果', '${CName}：您的公司信息审核结果为 ${Verify}（1 已审核）。'
+WHERE NOT EXISTS (SELECT 1 FROM TB_MessageTemplate WHERE sMTID = 'AdviserMessage');

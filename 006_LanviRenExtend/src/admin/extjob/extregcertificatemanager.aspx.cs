@@ -95,6 +95,7 @@ namespace LanviRen.Extend.admin.extjob
                 if (iR == 0)
                 {
                     sval += eCf.Key("UsOK");
+                    if (sID == "") SkyAutoIDSet(eCf.Key("TB_ExtRegCertificate.sRCSEQ"), txtRCSEQ);
                 }
                 else
                 {

@@ -19,7 +19,7 @@ namespace LanviRen.Extend.admin.extjob
         {
             pDefault.sSize = "550";
             pDefault.sTInfo = "学生简历";
-            pDefault.sAddUrl = "extstudentprofiletianbaoer.aspx";
+            pDefault.sAddUrl = "extstudentprofilemanager.aspx";
             pDefault.sExcelTitle = "学号,姓名,专业,院系,性别,联系电话,学习经历";//英文逗号隔开，也可以数据库字段
             pDefault.sExcelValue = "sUserID,sUserName,sPName,sDName,sSex,sSPTel,sEducation";//英文逗号隔开，查询别名
             pDefault.sTName = model.GetType().Name;

@@ -14,7 +14,7 @@ namespace LanviRen.Extend.admin.extjob
         {
             pDefault.sSize = "s";
             pDefault.sTInfo = "学生工作意向登记查询";
-            pDefault.sAddUrl = "add_extworkintent.aspx";
+            pDefault.sAddUrl = "extworkintentmanager.aspx";
             // Each comma-separated entry is alias|header, with an optional third field. The
             // entries match sExcelValue by position, 16 each, so both lists must change together.
             pDefault.sExcelTitle = "deptID|学院代号,ckey|学号,StudentName|姓名|20,className|班级,StudentSex|性别,zhiJieOrDingXiang|直接就业或定向就业,dingXinagState|定向合同状态,OName|职位名称,CName|企业名称,yuanName|原定工作地点,newInfo|新工作地点备注,OName002|要求短期实习的企业,OName003|进入企业时间,admitType|录取类型,AdmitFeedback|录取情况反馈,iLoginIP|登记人IP";
