@@ -94,7 +94,7 @@ namespace LanviRen.Extend.vip.company
             {
                 if (toType.ToLower() == "admin")
                 {
-                    string sSessionCode = Session["CheckCode"].ToString();
+                    string sSessionCode = Session["sscode"].ToString();
 
                     if (sCode.ToLower() == sSessionCode.ToLower())
                     {

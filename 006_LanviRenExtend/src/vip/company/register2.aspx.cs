@@ -48,7 +48,7 @@ namespace LanviRen.Extend.vip.company
             }
             else
             {
-                Response.Redirect("register_default.aspx?i=1");
+                Response.Redirect("register.aspx?i=1");
             }
         }
 
