@@ -122,8 +122,14 @@ namespace LanviRen.Tests
             string name = NewID();
             var cookies = new CookieContainer();
             HttpStatusCode status;
+            StringAssert.Contains("register2.aspx", Site.Get("/vip/company/register.aspx", cookies, out status)); // step 1 leads to step 2
+            Site.Get("/vip/company/syscode.aspx", cookies, out status);
+            StringAssert.Contains("验证码错误", Site.Post("/vip/company/check.aspx", "toType=admin&txtCode=wrong", cookies, out status));
             StringAssert.Contains("\"code\":1", Site.Post("/vip/company/check.aspx", "regpwd=pw&regemail=" + name + "%40x.cn&regname=" + name, cookies, out status));
-            StringAssert.Contains(name, Site.Get("/vip/company/register2.aspx", cookies, out status));
+            string step2 = Site.Get("/vip/company/register2.aspx", cookies, out status);
+            StringAssert.Contains(name, step2);
+            StringAssert.Contains("name=\"sCTel\"", step2);
+            StringAssert.Contains("register3.aspx", step2);
             StringAssert.Contains("succ", Site.Post("/vip/company/checkcompanyupdate.aspx", "sCEmail=" + name + "%40x.cn&sCTel=123", cookies, out status));
             StringAssert.Contains(name, Site.Get("/vip/company/register3.aspx", cookies, out status));
             Assert.AreEqual("1", Scalar("SELECT sActive FROM TB_ExtJobCompany WHERE sCName=@v", name));

@@ -44,21 +44,26 @@ namespace LanviRen.Tests
         }
 
         [Test]
-        public void CheckToPendingMakesCertificateAndPlacement()
+        public void CheckToPendingMakesCertificateAndPlacementNumberedApartFromTheDirectionManager()
         {
-            string a = NewID(), pro = NewID();
-            AddStudent(a, a, "男");
-            Scalar("INSERT INTO TB_ExtJobCompany (sCName) VALUES (@v)", "公司" + a);
-            string company = Convert.ToString(Scalar("SELECT iID FROM TB_ExtJobCompany WHERE sCName=@v", "公司" + a));
-            Scalar("INSERT INTO TB_ExtStudentProfile (sProID, sUserID, sUserName) VALUES (@v, '" + a + "', '" + a + "')", pro);
-            Scalar("INSERT INTO TB_ExtWorkIntent (iCID, iJID, sUserID, sUserName, sEmploymentStatus, sProID) VALUES ("
-                + company + ", 0, @v, @v, '未就业', '" + pro + "')", a);
-            string id = Convert.ToString(Scalar("SELECT iID FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
-            StringAssert.Contains("更新工作意向登记", Site.Submit(Site.SignedIn(), "/admin/extjob/extworkintentcheck.aspx?sProID=" + pro + "&ID=" + id,
-                "drpEmploymentStatus=%E5%BE%85%E5%B0%B1%E4%B8%9A&txtAdmitFeedback=ok&btnSubmit=x"));
-            Assert.AreEqual("待就业", Scalar("SELECT sEmploymentStatus FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
-            Assert.AreEqual("公司" + a, Scalar("SELECT sCName FROM TB_ExtRegCertificate WHERE sUserID=@v", a));
-            Assert.AreEqual("公司" + a, Scalar("SELECT sCName FROM TB_ExtStudentDirection WHERE sUserID=@v", a));
+            string a = NewID(), company = JobBehindTests.AddCompany("公司" + a);
+            string offer = JobBehindTests.AddOffer(a, company), pro = JobBehindTests.AddProfile(a);
+            CookieContainer cookies = Site.SignedIn();
+            StringAssert.Contains("投递简历成功", Site.Submit(cookies, "/admin/extjob/extjobofferssearchmanager.aspx?id=" + offer, "drpStudentProfile=" + pro + "&btnSubmit=x"));
+            string id = Scalar("SELECT iID FROM TB_ExtWorkIntent WHERE sProID=@v", pro);
+            string check = Site.Get("/admin/extjob/extworkintentcheck.aspx?sProID=" + pro + "&ID=" + id, cookies, out _);
+            StringAssert.Contains("焊工", check); // the résumé the application names
+            StringAssert.Contains("更新工作意向登记", Site.Post("/admin/extjob/extworkintentcheck.aspx?sProID=" + pro + "&ID=" + id, Site.Hidden(check)
+                + "drpEmploymentStatus=%E5%BE%85%E5%B0%B1%E4%B8%9A&txtAdmitFeedback=ok&btnSubmit=x", cookies, out _));
+            Assert.AreEqual("待就业", Scalar("SELECT sEmploymentStatus FROM TB_ExtWorkIntent WHERE iID=CAST(@v AS int)", id));
+            Assert.AreEqual("公司" + a, Scalar("SELECT sCName FROM TB_ExtRegCertificate WHERE iJID=CAST(@v AS int)", offer));
+            string placed = Scalar("SELECT sDNumber FROM TB_ExtStudentDirection WHERE iJID=CAST(@v AS int)", offer);
+
+            Site.Submit(cookies, "/admin/extjob/extstudentdirectionmanager.aspx", "txtUserName=" + a + "&txtUserID=" + a + "&txtCID=" + company + "&txtCName=%E5%85%AC%E5%8F%B8" + a + "&btnSubmit=x");
+            string managed = Scalar("SELECT sDNumber FROM TB_ExtStudentDirection WHERE sUserID=@v", a);
+            var series = new System.Text.RegularExpressions.Regex("[0-9]+$");
+            Assert.AreNotEqual(series.Replace(placed, ""), series.Replace(managed, "")); // each page numbers in its own series
+            StringAssert.Contains(a, Job3Tests.WordText(cookies, "/admin/extjob/extstudentdirectionexport.aspx?sDNumber=" + managed));
         }
 
         [Test]

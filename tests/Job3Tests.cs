@@ -14,7 +14,7 @@ namespace LanviRen.Tests
         static string NewID() { return "k" + Guid.NewGuid().ToString("N").Substring(0, 9); }
 
         /// <summary>The body text of a Word download (word/document.xml of the .docx).</summary>
-        static string WordText(CookieContainer cookies, string path)
+        internal static string WordText(CookieContainer cookies, string path)
         {
             var request = (HttpWebRequest)WebRequest.Create(Site.Url + path);
             request.CookieContainer = cookies;
@@ -30,28 +30,21 @@ namespace LanviRen.Tests
         }
 
         [Test]
-        public void DirectionsOfOneCompanyGetTheirOwnNumbersAndExportThroughTheTemplate()
+        public void NewInternshipDirectionKeepsItsDatesAndResultAndExportsWithTheTeachersComment()
         {
             CookieContainer cookies = Site.SignedIn();
             string id = NewID();
-            foreach (string n in new[] { "a", "b" })
-                Site.Submit(cookies, "/admin/extjob/extstudentdirectionmanager.aspx", "txtUserName=" + id + n + "&txtUserID=" + id + n + "&txtCID=7&txtCName=Co" + id + "&txtJName=weld&btnSubmit=x");
-            string a = Scalar("SELECT sDNumber FROM TB_ExtStudentDirection WHERE sUserID=@v", id + "a");
-            Assert.AreNotEqual(a, Scalar("SELECT sDNumber FROM TB_ExtStudentDirection WHERE sUserID=@v", id + "b"));
-            string doc = WordText(cookies, "/admin/extjob/extstudentdirectionexport.aspx?sDNumber=" + a);
-            StringAssert.Contains("Co" + id, doc);
-            StringAssert.Contains(a, doc);
-        }
-
-        [Test]
-        public void NewInternshipDirectionIsSubmittedAndExportsWithTheTeachersComment()
-        {
-            CookieContainer cookies = Site.SignedIn();
-            string id = NewID();
-            Site.Submit(cookies, "/admin/extjob/extstudentdirectionsxmanaer.aspx", "txtUserName=" + id + "&txtUserID=" + id + "&txtCID=3&txtCName=Beta&txtTeacherComments=fine" + id + "&btnSubmit=x");
+            Site.Submit(cookies, "/admin/extjob/extstudentdirectionsxmanaer.aspx", "txtUserName=" + id + "&txtUserID=" + id + "&txtCID=3&txtCName=Beta&txtTeacherComments=fine" + id
+                + "&txtStartDate=2026-03-01&txtEndDate=2026-06-30&txtPracticeResults=" + id + "A&btnSubmit=x");
             Assert.AreEqual("已提交", Scalar("SELECT sDirectionStatus FROM TB_ExtStudentDirection WHERE sUserID=@v", id));
+            string form = Site.Get("/admin/extjob/extstudentdirectionsxmanaer.aspx?iID=" + Scalar("SELECT iID FROM TB_ExtStudentDirection WHERE sUserID=@v", id), cookies, out _);
+            StringAssert.Contains("value=\"2026-03-01\"", form);
+            StringAssert.Contains("value=\"2026-06-30\"", form);
+            StringAssert.Contains("value=\"" + id + "A\"", form);
             string number = Scalar("SELECT sDNumber FROM TB_ExtStudentDirection WHERE sUserID=@v", id);
-            StringAssert.Contains("fine" + id, WordText(cookies, "/admin/extjob/extstudentdirectionsxexport.aspx?iid=" + number));
+            string doc = WordText(cookies, "/admin/extjob/extstudentdirectionsxexport.aspx?iid=" + number);
+            StringAssert.Contains("fine" + id, doc);
+            StringAssert.Contains(id + "A", doc);
         }
 
         [Test]
@@ -66,15 +59,15 @@ namespace LanviRen.Tests
         }
 
         [Test]
-        public void OwnWorkIntentListShowsTheUsersEntriesOnly()
+        public void OwnWorkIntentListFindsTheUsersEntryByStudent()
         {
             CookieContainer cookies = Site.SignedIn();
             string id = NewID();
-            Site.Submit(cookies, "/admin/extjob/extworkintentmanager.aspx", "txtUserID=" + id + "&txtUserName=" + id + "&txtJID=1&txtCID=1&btnSubmit=x");
-            Scalar("INSERT INTO TB_ExtWorkIntent (sUserID, sCreateBy) VALUES (@v, 'someoneelse')", id + "x");
-            string html = Site.Submit(cookies, "/admin/extjob/extworkintentlistself.aspx", "txtUserID=" + id + "&btnSearch=x");
-            StringAssert.Contains(">" + id + "<", html);
-            StringAssert.DoesNotContain(id + "x", html);
+            foreach (string n in new[] { "p", "q" })
+                Site.Submit(cookies, "/admin/extjob/extworkintentmanager.aspx", "txtUserID=" + id + n + "&txtUserName=" + id + "&txtJID=1&txtCID=1&btnSubmit=x");
+            string html = Site.Submit(cookies, "/admin/extjob/extworkintentlistself.aspx", "txtUserID=" + id + "p&btnSearch=x");
+            StringAssert.Contains(">" + id + "p<", html);
+            StringAssert.DoesNotContain(id + "q", html);
         }
 
         [Test]

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Net;
 using NUnit.Framework;
-using Us.BLL.Extend.extjob;
-using Us.Entity.Extend;
 using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
@@ -25,12 +23,22 @@ namespace LanviRen.Tests
         }
 
         [Test]
+        public void CompanyCheckRecordsTheVerdictAndTellsTheCompany()
+        {
+            CookieContainer cookies = Site.SignedIn();
+            string name = NewID(), id = JobBehindTests.AddCompany(name);
+            StringAssert.Contains("修改成功", Site.Submit(cookies, "/admin/extjob/extjobcompanycheckmanager.aspx?m=" + id, "drpVerify=1&btnSubmit=x"));
+            Assert.AreEqual("1", Scalar("SELECT sVerify FROM TB_ExtJobCompany WHERE sCName=@v", name));
+            Assert.AreEqual(name, Scalar("SELECT sCName FROM TB_ExtJobCompany WHERE iID=CAST(@v AS int)", id)); // the shown fields stay
+            StringAssert.Contains(name + "：您的公司信息审核结果为 1", Scalar("SELECT sMTInfo FROM TB_MessageSend WHERE sUserID=@v", name));
+        }
+
+        [Test]
         public void OfferListSearchesByNameAndDeletesTheChecked()
         {
-            string id = NewID();
-            var service = new TB_ExtJobOffersService();
-            Assert.AreEqual(0, service.AddByEntity(new TB_ExtJobOffers { sOName = id + "weld", sWState = "正在招聘" }));
-            Assert.AreEqual(0, service.AddByEntity(new TB_ExtJobOffers { sOName = id + "desk", sWState = "正在招聘" }));
+            string id = NewID(), company = JobBehindTests.AddCompany("c" + id);
+            JobBehindTests.AddOffer(id + "weld", company);
+            JobBehindTests.AddOffer(id + "desk", company);
             CookieContainer cookies = Site.SignedIn();
             string html = Site.Submit(cookies, "/admin/extjob/extjobofferslist.aspx", "txtOName=" + id + "desk&btnSearch=x");
             StringAssert.Contains(id + "desk", html);
@@ -46,24 +54,22 @@ namespace LanviRen.Tests
         [Test]
         public void ApplyingForAnOfferRecordsTheWorkIntent()
         {
-            string id = NewID();
-            var offer = new TB_ExtJobOffers { sOName = id, sWState = "正在招聘", sReleaseDate = "20200101", sEndDate = "20991231" };
-            new TB_ExtJobOffersService().AddByEntity(offer);
-            string offerID = Convert.ToString(Scalar("SELECT iID FROM TB_ExtJobOffers WHERE sOName=@v", id));
-            CookieContainer cookies = Site.SignedIn();
-            Site.Submit(cookies, "/admin/extjob/extjobcompanymanager.aspx", "txtCName=" + id + "&drpActive=1&btnSubmit=x");
-            string html = Site.Submit(cookies, "/admin/extjob/extjobofferssearchmanager.aspx?id=" + offerID, "btnSubmit=x");
+            string id = NewID(), company = JobBehindTests.AddCompany(id);
+            string offerID = JobBehindTests.AddOffer(id, company);
+            string html = Site.Submit(Site.SignedIn(), "/admin/extjob/extjobofferssearchmanager.aspx?id=" + offerID, "btnSubmit=x");
             StringAssert.Contains("投递简历成功", html);
-            Assert.AreEqual("1", Convert.ToString(Scalar("SELECT count(*) FROM TB_ExtWorkIntent WHERE iJID=CAST(@v AS int) AND sUserID='admin'", offerID)));
+            Assert.AreEqual(company, Convert.ToString(Scalar("SELECT iCID FROM TB_ExtWorkIntent WHERE iJID=CAST(@v AS int) AND sUserID='admin'", offerID)));
         }
 
         [Test]
-        public void NewsViewListShowsGradeThreeToEveryoneButNotAnotherUsersGradeOne()
+        public void NewsViewListShowsANoticeToEveryoneItsGradeAndReceiversReach()
         {
             CookieContainer cookies = Site.SignedIn();
             string id = NewID();
             Site.Submit(cookies, "/admin/extjob/extnewsmanager.aspx", "txtNTitle=" + id + "all&drpNGrade=3&drpNState=0&btnSubmit=x");
-            Site.Submit(cookies, "/admin/extjob/extnewsmanager.aspx", "txtNTitle=" + id + "own&drpNGrade=1&drpNState=0&btnSubmit=x");
+            Site.Submit(cookies, "/admin/extjob/extnewsmanager.aspx", "txtNTitle=" + id + "own&drpNGrade=1&drpNState=0&txtNUserID=someoneelse&btnSubmit=x");
+            Site.Submit(cookies, "/admin/extjob/extnewsmanager.aspx", "txtNTitle=" + id + "mine&drpNGrade=1&drpNState=0&txtNUserID=admin&txtNUserIDName=admin&btnSubmit=x");
+            Site.Submit(cookies, "/admin/extjob/extnewsmanager.aspx", "txtNTitle=" + id + "role&drpNGrade=2&drpNState=0&txtNRoleID=1&btnSubmit=x");
 
             string managed = Site.Submit(cookies, "/admin/extjob/extnewslist.aspx", "txtNTitle=" + id + "&btnSearch=x");
             StringAssert.Contains(id + "all", managed);
@@ -72,15 +78,25 @@ namespace LanviRen.Tests
             string seen = Site.Submit(cookies, "/admin/extjob/extnewsviewlist.aspx", "txtNTitle=" + id + "&btnSearch=x");
             StringAssert.Contains(id + "all", seen);
             StringAssert.DoesNotContain(id + "own", seen);
+            StringAssert.Contains(id + "mine", seen);
+            StringAssert.Contains(id + "role", seen);
+
+            string news = Scalar("SELECT iID FROM TB_ExtNews WHERE sNTitle=@v", id + "mine");
+            StringAssert.Contains("value=\"admin\"", Site.Get("/admin/extjob/extnewsmanager.aspx?skyID=" + news, cookies, out _));
         }
 
         [Test]
-        public void RegistrationCertificateIsAddedAndFoundByStudentName()
+        public void RegistrationCertificatesTakeTheNextSerialNumberAndAreFoundByStudentName()
         {
             CookieContainer cookies = Site.SignedIn();
             string id = NewID();
-            StringAssert.Contains("成功", Site.Submit(cookies, "/admin/extjob/extregcertificatemanager.aspx", "txtUserName=" + id + "a&txtRCNumber=RC1&btnSubmit=x"));
-            Site.Submit(cookies, "/admin/extjob/extregcertificatemanager.aspx", "txtUserName=" + id + "b&txtRCNumber=RC2&btnSubmit=x");
+            foreach (string n in new[] { "a", "b" })
+            {
+                string form = Site.Get("/admin/extjob/extregcertificatemanager.aspx", cookies, out _);
+                string seq = System.Text.RegularExpressions.Regex.Match(form, "value=\"([^\"]*)\" name=\"txtRCSEQ\"").Groups[1].Value;
+                StringAssert.Contains("成功", Site.Post("/admin/extjob/extregcertificatemanager.aspx", Site.Hidden(form) + "txtRCSEQ=" + seq + "&txtUserName=" + id + n + "&txtRCNumber=RC1&btnSubmit=x", cookies, out _));
+            }
+            Assert.AreNotEqual(Scalar("SELECT sRCSEQ FROM TB_ExtRegCertificate WHERE sUserName=@v", id + "a"), Scalar("SELECT sRCSEQ FROM TB_ExtRegCertificate WHERE sUserName=@v", id + "b"));
             string html = Site.Submit(cookies, "/admin/extjob/extregcertificatelist.aspx", "txtUserName=" + id + "b&btnSearch=x");
             StringAssert.Contains(id + "b", html);
             StringAssert.DoesNotContain(id + "a", html);
