@@ -28,60 +28,65 @@ namespace LanviRen.Tests
             return html;
         }
 
-        /// <summary>A flow whose form is the good-student info control, with one good student; returns the student's iID.</summary>
-        static string FlowWithStudent(string flow)
+        /// <summary>
+        /// A flow made on the flow manager whose form is the good-student info control, with two steps made on the step
+        /// manager (a, then b under it, both assigned to the seeded admin role and user), and one good student made on its
+        /// manager; returns the student's iID.
+        /// </summary>
+        static string FlowWithStudent(CookieContainer cookies, string flow)
         {
-            Assert.AreEqual(0, Flows.AddByEntity(new TB_WorkFlow { sFlowID = flow, sFLowName = "f" + flow, sFormName = "TB_ExtGoodStudent", sFormAddr = "/admin/workflow/extgoodstudentinfo.ascx" }));
-            Assert.AreEqual(0, new TB_ExtGoodStudentService().AddByEntity(new TB_ExtGoodStudent { sUserID = "u" + flow, sUserName = "n" + flow }));
+            StringAssert.Contains("成功", WorkflowTests.Save(cookies, "/admin/workflow/workflowmanager.aspx", "txtFlowID=" + flow + "&txtFLowName=f" + flow
+                + "&txtFormName=TB_ExtGoodStudent&txtFormAddr=" + Uri.EscapeDataString("/admin/workflow/extgoodstudentinfo.ascx") + "&txtFlowInfo=i" + flow));
+            foreach (string step in new[] { "a", "b" })
+                StringAssert.Contains("成功", WorkflowTests.Save(cookies, "/admin/workflow/workflowdetailmanager.aspx?id=" + flow, "txtFDetailID=" + step + flow
+                    + "&txtFDetailName=" + (step == "a" ? "班主任审核" : "院系审核") + "&txtParentID=" + (step == "b" ? "a" + flow : "")
+                    + "&txtRoleID=1&txtUserName=admin&txtUserID=admin"));
+            StringAssert.Contains("成功", WorkflowTests.Save(cookies, "/admin/workflow/extgoodstudentmanager.aspx", "txtUserID=u" + flow + "&txtUserName=n" + flow));
             return Scalar("select iID from TB_ExtGoodStudent where sUserID = @v", "u" + flow);
         }
 
+        /// <summary>Self submit offers the flow's own steps, logs the activity and the chosen step; the self view then shows the form and the role that took part.</summary>
         [Test]
-        public void SelfViewShowsTheFormAndTheWorkflowRolesThatTookPart()
+        public void SelfSubmitOffersTheFlowsStepsAndTheViewShowsItsLog()
         {
-            string flow = NewID(), id = FlowWithStudent(flow);
-            var details = new TB_WorkFlowActivityDetailService();
-            foreach (string role in new[] { "a", "b" })
-            {
-                Flows.res.ExecuteSQL("insert into TB_UserRole (sRoleID, sRName) values (@id, @name)",
-                    new[] { new SqlParameter("@id", role + flow), new SqlParameter("@name", "角色" + role + flow) });
-                Assert.AreEqual(0, details.AddByEntity(new TB_WorkFlowActivityDetail { sFlowID = flow, sFormID = id, sFormName = "TB_ExtGoodStudent", sRoleID = role + flow }));
-            }
-            HttpStatusCode status;
-            string page = Site.Get("/admin/workflow/workflowselfview.aspx?sFlowID=" + flow + "&sTBKey=" + id, Site.SignedIn(), out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, page);
-            StringAssert.Contains("value=\"n" + flow + "\"", page);
-            StringAssert.Contains("角色a" + flow, page);
-            StringAssert.Contains("角色b" + flow, page);
-        }
-
-        [Test]
-        public void SelfManageSubmitLogsTheActivityAndTheChosenStep()
-        {
-            string flow = NewID(), id = FlowWithStudent(flow);
-            Flows.res.ExecuteSQL("insert into TB_WorkFlowAudit (FlowID, AduitModel, FlowStateName, AduitSHToRoleID, AduitSHCondition) values (@f, @m, '班主任审核', 'r', 'admin')",
-                new[] { new SqlParameter("@f", flow), new SqlParameter("@m", "m" + flow) });
+            string flow = NewID();
+            CookieContainer cookies = Site.SignedIn();
+            string id = FlowWithStudent(cookies, flow);
             string path = "/admin/workflow/workflowselfmanage.aspx?sFlowID=" + flow + "&sTBKey=" + id + "&sTBTitle=t";
-            string html = Site.Submit(Site.SignedIn(), path, "radLType=m" + flow + "&txtFInfo=ok&btnSubmit=x");
-            StringAssert.DoesNotContain("Exception", html);
-            Assert.AreEqual("1", Scalar("select count(*) from TB_WorkFlowActivity where sFlowID = @v", flow));
-            Assert.AreEqual("m" + flow, Scalar("select sFDetailID from TB_WorkFlowActivityDetail where sFlowID = @v", flow));
+            HttpStatusCode status;
+            string form = Site.Get(path, cookies, out status);
+            StringAssert.Contains("i" + flow, form);
+            StringAssert.Contains("value=\"a" + flow + "\"", form);
+            StringAssert.Contains("value=\"b" + flow + "\"", form);
+            string html = Site.Post(path, Site.Hidden(form) + "radLType=a" + flow + "&txtUserID=admin&txtSHToRoleID=1&txtFInfo=ok&btnSubmit=x", cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, html);
+            Assert.AreEqual("f" + flow, Scalar("select sFDetailName from TB_WorkFlowActivity where sFlowID = @v", flow));
+            Assert.AreEqual("a" + flow, Scalar("select sFDetailID from TB_WorkFlowActivityDetail where sFlowID = @v", flow));
             Assert.AreEqual("/admin/workflow/extgoodstudentinfo.ascx", Scalar("select sFormAddr from TB_WorkFlowActivityDetail where sFlowID = @v", flow));
+
+            string view = Site.Get("/admin/workflow/workflowselfview.aspx?sFlowID=" + flow + "&sTBKey=" + id, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, view);
+            StringAssert.Contains("value=\"n" + flow + "\"", view);
+            StringAssert.Contains("<td>，系统管理员</td>", view);
         }
 
+        /// <summary>The next step offers the flow's own steps; going on keeps a history row and opens the chosen step.</summary>
         [Test]
         public void AuditingNextStepKeepsAHistoryRowAndOpensTheChosenStep()
         {
-            string flow = NewID(), id = FlowWithStudent(flow);
-            Assert.AreEqual(0, new TB_WorkFlowActivityDetailService().AddByEntity(new TB_WorkFlowActivityDetail { sFlowID = flow, sFormID = id, sFormName = "TB_ExtGoodStudent", sFormAddr = "/admin/workflow/extgoodstudentinfo.ascx", sYesNo = "0" }));
-            Assert.AreEqual(0, new TB_WorkFlowDetailService().AddByEntity(new TB_WorkFlowDetail { sFlowID = flow, sFDetailID = "s" + flow, sFDetailName = "院系审核" }));
-            Flows.res.ExecuteSQL("insert into TB_WorkFlowDetailPath (sFlowID, sFDToID) values (@f, @t)", new[] { new SqlParameter("@f", flow), new SqlParameter("@t", "s" + flow) });
+            string flow = NewID();
+            CookieContainer cookies = Site.SignedIn();
+            string id = FlowWithStudent(cookies, flow);
+            Site.Submit(cookies, "/admin/workflow/workflowselfmanage.aspx?sFlowID=" + flow + "&sTBKey=" + id + "&sTBTitle=t", "radLType=a" + flow + "&btnSubmit=x");
             string iID = Scalar("select iID from TB_WorkFlowActivityDetail where sFlowID = @v", flow);
-            string html = Site.Submit(Site.SignedIn(), "/admin/workflow/workflowauditingnext.aspx?iID=" + iID, "audit=radYes&radLType=s" + flow + "&btnSubmit=x");
+            string path = "/admin/workflow/workflowauditingnext.aspx?iID=" + iID;
+            HttpStatusCode status;
+            StringAssert.Contains("value=\"b" + flow + "\"", Site.Get(path, cookies, out status));
+            string html = Site.Submit(cookies, path, "audit=radYes&radLType=b" + flow + "&btnSubmit=x");
             StringAssert.Contains("审核流程并新增成功", html);
             Assert.AreEqual("1", Scalar("select sYesNo from TB_WorkFlowActivityDetail where iID = " + iID + " and sFlowID = @v", flow));
             Assert.AreEqual("1", Scalar("select count(*) from TB_WorkFlowActivityDetail where sAuditState = '1000' and sFlowID = @v", flow));
-            Assert.AreEqual("院系审核", Scalar("select sFDetailName from TB_WorkFlowActivityDetail where sFDetailID = @v", "s" + flow));
+            Assert.AreEqual("院系审核", Scalar("select sFDetailName from TB_WorkFlowActivityDetail where sFDetailID = @v", "b" + flow));
         }
 
         [Test]
@@ -119,12 +124,15 @@ namespace LanviRen.Tests
         }
 
         [Test]
-        public void FlowListDeletesTheCheckedRowAndStepListExportsItsRows()
+        public void FlowListExportsStateAndDateAndDeletesTheCheckedRowAndSendListExportsItsRows()
         {
             string flow = NewID();
             CookieContainer cookies = Site.SignedIn();
-            Assert.AreEqual(0, Flows.AddByEntity(new TB_WorkFlow { sFlowID = flow, sFLowName = "f" + flow }));
+            StringAssert.Contains("成功", WorkflowTests.Save(cookies, "/admin/workflow/workflowmanager.aspx", "txtFlowID=" + flow + "&txtFLowName=f" + flow + "&drpFlowState=0"));
             string path = "/admin/workflow/workflowlist.aspx";
+            NPOI.SS.UserModel.IRow row = Export(cookies, path, "txtFlowID=" + flow).GetRow(1);
+            Assert.AreEqual("f" + flow + "|0", row.GetCell(0) + "|" + row.GetCell(1));
+            StringAssert.StartsWith(DateTime.Now.Year.ToString(), row.GetCell(2).ToString());
             HttpStatusCode status;
             string list = Site.Post(path, Site.Hidden(Site.Get(path, cookies, out status)) + "txtFlowID=" + flow + "&btnSearch=x", cookies, out status);
             Click(cookies, path, list, "LnkBDelete", "txtFlowID=" + flow + "&rptInfo%24ctl01%24chkSkyChoose=on");

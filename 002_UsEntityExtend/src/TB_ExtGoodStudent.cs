@@ -73,6 +73,24 @@ namespace Us.Entity.Extend
         /// 信息修改人
         /// </summary>
         public string sUpdateBy { get; set; }
+        /// <summary>性别</summary>
+        public string sUserSex { get; set; }
+        /// <summary>民族</summary>
+        public string sUserMZ { get; set; }
+        /// <summary>政治面貌</summary>
+        public string sUserZZMM { get; set; }
+        /// <summary>班级职务</summary>
+        public string sUserBJZW { get; set; }
+        /// <summary>生源地</summary>
+        public string sUserSYD { get; set; }
+        /// <summary>本人简历</summary>
+        public string sUserBRJL { get; set; }
+        /// <summary>主要事迹</summary>
+        public string sUserZYSJ { get; set; }
+        /// <summary>获奖情况</summary>
+        public string sUserHJQK { get; set; }
+        /// <summary>申请原因</summary>
+        public string sUserAttach { get; set; }
 
         public TB_ExtGoodStudent() { }
     }

@@ -57,6 +57,14 @@ namespace Us.Entity.Extend
         /// 用户编号
         /// </summary>
         public string sUserID { get; set; }
+        /// <summary>日期</summary>
+        public string sStartDate { get; set; }
+        /// <summary>邮箱</summary>
+        public string sUserEmail { get; set; }
+        /// <summary>金额</summary>
+        public string sUserMoney { get; set; }
+        /// <summary>地址</summary>
+        public string sUserAddr { get; set; }
 
         public TB_ExtSignUp() { }
     }

@@ -25,6 +25,10 @@ namespace Us.Entity.Extend
         /// 消息内容
         /// </summary>
         public string sMTInfo { get; set; }
+        /// <summary>变量</summary>
+        public string sMTVariable { get; set; }
+        /// <summary>备注</summary>
+        public string sMTNote { get; set; }
 
         public TB_MessageTemplate() { }
     }

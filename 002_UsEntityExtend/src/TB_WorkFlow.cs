@@ -49,6 +49,12 @@ namespace Us.Entity.Extend
         /// 流程说明
         /// </summary>
         public string sFLowNote { get; set; }
+        /// <summary>流程地址</summary>
+        public string sFlowAddr { get; set; }
+        /// <summary>流程图片</summary>
+        public string sFlowImages { get; set; }
+        /// <summary>流程说明</summary>
+        public string sFlowInfo { get; set; }
 
         public TB_WorkFlow() { }
     }

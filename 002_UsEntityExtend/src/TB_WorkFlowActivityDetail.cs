@@ -81,6 +81,8 @@ namespace Us.Entity.Extend
         /// 信息创建人
         /// </summary>
         public string sCreateBy { get; set; }
+        /// <summary>说明</summary>
+        public string sFInfo { get; set; }
 
         public TB_WorkFlowActivityDetail() { }
     }

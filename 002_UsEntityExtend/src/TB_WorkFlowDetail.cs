@@ -49,6 +49,20 @@ namespace Us.Entity.Extend
         /// 下一步处理人姓名
         /// </summary>
         public string sToUserName { get; set; }
+        /// <summary>上级步骤</summary>
+        public string sParentID { get; set; }
+        /// <summary>顺序</summary>
+        public string sShowID { get; set; }
+        /// <summary>指派角色</summary>
+        public string sRoleName { get; set; }
+        /// <summary>指派角色编号</summary>
+        public string sRoleID { get; set; }
+        /// <summary>下一步角色</summary>
+        public string sToRoleName { get; set; }
+        /// <summary>下一步角色编号</summary>
+        public string sToRoleID { get; set; }
+        /// <summary>说明</summary>
+        public string sFDetailInfo { get; set; }
 
         public TB_WorkFlowDetail() { }
     }

@@ -61,6 +61,8 @@ namespace Us.Entity.Extend
         /// 删除标记
         /// </summary>
         public string sIsDel { get; set; }
+        /// <summary>内容</summary>
+        public string sUserInfo { get; set; }
 
         public TB_WorkFlowGeneral() { }
     }

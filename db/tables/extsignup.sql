@@ -77,7 +77,11 @@ CREATE TABLE IF NOT EXISTS TB_ExtSignUp (
     sRoleID       text,
     sUserID       text,
     sID           text,
-    sTID          text
+    sTID          text,
+    sStartDate    text,
+    sUserEmail    text,
+    sUserMoney    text,
+    sUserAddr     text
 );
 
 -- TB_ExtSignUpType (Us.Entity.Extend.TB_ExtSignUpType)

@@ -21,7 +21,16 @@ CREATE TABLE IF NOT EXISTS TB_ExtGoodStudent (
     dCreateDate timestamp,
     sCreateBy   text,
     sUpdateBy   text,
-    sID         text
+    sID         text,
+    sUserSex    text,
+    sUserMZ     text,
+    sUserZZMM   text,
+    sUserBJZW   text,
+    sUserSYD    text,
+    sUserBRJL   text,
+    sUserZYSJ   text,
+    sUserHJQK   text,
+    sUserAttach text
 );
 
 -- TB_MessageSend (Us.Entity.Extend.TB_MessageSend)
@@ -43,7 +52,9 @@ CREATE TABLE IF NOT EXISTS TB_MessageTemplate (
     sMTID    text,
     sMTName  text,
     sMTTitle text,
-    sMTInfo  text
+    sMTInfo  text,
+    sMTVariable text,
+    sMTNote  text
 );
 
 -- TB_WorkFlow (Us.Entity.Extend.TB_WorkFlow)
@@ -58,7 +69,11 @@ CREATE TABLE IF NOT EXISTS TB_WorkFlow (
     sFBackSQL  text,
     sFAgreeSQL text,
     sFDenySQL  text,
-    sFLowNote  text
+    sFLowNote  text,
+    sFlowAddr   text,
+    sFlowImages text,
+    sFlowInfo   text,
+    dtCreate   timestamp DEFAULT now()
 );
 
 -- TB_WorkFlowActivity (Us.Entity.Extend.TB_WorkFlowActivity)
@@ -100,7 +115,8 @@ CREATE TABLE IF NOT EXISTS TB_WorkFlowActivityDetail (
     sToRoleID    text,
     dCreateDate  timestamp,
     sCreateBy    text,
-    sFDToID      text
+    sFDToID      text,
+    sFInfo       text
 );
 
 -- TB_WorkFlowDetail (Us.Entity.Extend.TB_WorkFlowDetail)
@@ -117,7 +133,13 @@ CREATE TABLE IF NOT EXISTS TB_WorkFlowDetail (
     sToUserID     text,
     sToUserName   text,
     sDetailID     text,
-    sRoleID       text
+    sRoleID       text,
+    sParentID     text,
+    sShowID       text,
+    sRoleName     text,
+    sToRoleName   text,
+    sToRoleID     text,
+    sFDetailInfo  text
 );
 
 -- TB_WorkFlowGeneral (Us.Entity.Extend.TB_WorkFlowGeneral)
@@ -135,7 +157,8 @@ CREATE TABLE IF NOT EXISTS TB_WorkFlowGeneral (
     sUserAttach text,
     sSkyPID     text,
     sCreateBy   text,
-    sIsDel      text
+    sIsDel      text,
+    sUserInfo   text
 );
 
 -- TB_WorkFlowGeneralOne (Us.Entity.Extend.TB_WorkFlowGeneralOne)

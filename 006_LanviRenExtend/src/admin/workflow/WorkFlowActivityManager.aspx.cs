@@ -37,6 +37,7 @@ namespace LanviRen.Extend.admin.workflow
 				this.enTB_WorkFlowActivity.iID = sID;
 				this.enTB_WorkFlowActivity = this.brTB_WorkFlowActivityService.GetEntityByEntity(this.enTB_WorkFlowActivity);
 				EntityToForm(Page, this.enTB_WorkFlowActivity);
+				UsToolsDrpSetDefaultValue(drpFActivityState, this.enTB_WorkFlowActivity.sAuditState);
 				ViewState["ID"] = sID;
 			}
 		}
@@ -50,6 +51,7 @@ namespace LanviRen.Extend.admin.workflow
 				string sTInfo = "";
 				int iRE = 0;
 				this.enTB_WorkFlowActivity = (TB_WorkFlowActivity)FormToEntity(Page, this.enTB_WorkFlowActivity);
+				this.enTB_WorkFlowActivity.sAuditState = drpFActivityState.SelectedValue;
 				sID = Convert.ToString(ViewState["ID"]);
 				if (sID == "")
 				{

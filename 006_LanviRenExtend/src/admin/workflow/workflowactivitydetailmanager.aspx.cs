@@ -37,6 +37,7 @@ namespace LanviRen.Extend.admin.workflow
 				this.enTB_WorkFlowActivityDetail.iID = sID;
 				this.enTB_WorkFlowActivityDetail = this.brTB_WorkFlowActivityDetailService.GetEntityByEntity(this.enTB_WorkFlowActivityDetail);
 				EntityToForm(Page, this.enTB_WorkFlowActivityDetail);
+				UsToolsDrpSetDefaultValue(drpFActivityState, this.enTB_WorkFlowActivityDetail.sAuditState);
 				// Kept in ViewState so the submit postback updates this record instead of adding
 				// one.
 				ViewState["ID"] = sID;
@@ -52,6 +53,7 @@ namespace LanviRen.Extend.admin.workflow
 				string sTInfo = "";
 				int iRE = 0;
 				this.enTB_WorkFlowActivityDetail = (TB_WorkFlowActivityDetail)FormToEntity(Page, this.enTB_WorkFlowActivityDetail);
+				this.enTB_WorkFlowActivityDetail.sAuditState = drpFActivityState.SelectedValue;
 				sID = Convert.ToString(ViewState["ID"]);
 				// Convert.ToString gives an empty string for the missing ViewState entry, which
 				// selects the add path.

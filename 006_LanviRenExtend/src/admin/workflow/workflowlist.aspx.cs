@@ -27,7 +27,7 @@ namespace LanviRen.Extend.admin.workflow
             // Titles and field names are parallel comma lists and must stay equal in count and
             // order.
             pDefault.sExcelTitle = "密级名称,状态,创建日期";
-            pDefault.sExcelValue = "sFlowName,sWFState,dtCreate";
+            pDefault.sExcelValue = "sFlowName,sFlowState,dtCreate";
 
             // *** 用于系统处理 ***
             pDefault.sTName = workflowModel.GetType().Name;
