@@ -80,7 +80,8 @@ namespace LanviRen.Tests
                 StringAssert.DoesNotContain("<html", Event(cookies, "/admin/work/" + page + ".aspx", "", "LnkBExcel"), page);
         }
 
-        /// <summary>Two users of a new department, scored 3+3 and 4: the sums go to the scored user and their department.</summary>
+        /// <summary>Two users of a new department, scored 3+3 and 4, with a finished work item and two plans (one fully achieved):
+        /// the sums go to the scored user and their department.</summary>
         [Test]
         public void WorkScoreSumsAddUpTheScoredUsersAndTheirDepartment()
         {
@@ -89,13 +90,19 @@ namespace LanviRen.Tests
             Site.Submit(cookies, "/admin/work/workmanager.aspx", WorkFields(work, "5"));
             string code = Scalar("select sWorkID from TB_Work where sWorkName='" + work + "'");
             Sql("insert into TB_Department (sDeptID, sDeptName, sParentDeptID, sIsDel) values ('" + dept + "','" + dept + "','0','0')");
-            Sql("insert into TB_UserInfo (sUserID, sLoginID, sUserName, sDeptID, sIsDel) values ('" + ua + "','" + ua + "','" + ua + "','" + dept + "','0'), ('" + ub + "','" + ub + "','" + ub + "','" + dept + "','0')");
+            Sql("insert into TB_UserInfo (sUserID, sLoginID, sUserName, sDeptID, sIsDel, sUserSex) values ('" + ua + "','" + ua + "','" + ua + "','" + dept + "','0','女'), ('" + ub + "','" + ub + "','" + ub + "','" + dept + "','0','男')");
             Sql("insert into TB_WorkScore (sDateID, sWorkID, sEValue, sEvalInfo, sUserID, sIsDel) values ('" + Month + "','" + code + "','3','" + work + "','" + ua + "','0'), ('"
                 + Month + "','" + code + "','3','" + work + "','" + ua + "','0'), ('" + Month + "','" + code + "','4','" + work + "','" + ub + "','0')");
             string users = Site.Submit(cookies, "/admin/work/worksumuser.aspx", "txtUserName=" + ua + "&btnSearch=q");
             StringAssert.Contains("<td>" + ua + "</td><td>2</td><td>6.00</td>", users);
             StringAssert.DoesNotContain(ub, users);
-            StringAssert.Contains("<td>" + dept + "</td><td>3</td><td>10.00</td>", Site.Submit(cookies, "/admin/work/worksumdept.aspx", "txtDeptName=" + dept + "&btnSearch=q"));
+            NPOI.SS.UserModel.IRow sex = Workflow3Tests.Export(cookies, "/admin/work/worksumuser.aspx", "txtUserName=" + ua).GetRow(1);
+            Assert.AreEqual("女|2", sex.GetCell(0) + "|" + sex.GetCell(1));
+            Site.Submit(cookies, "/admin/work/workmanager.aspx", WorkFields(work + "f", "5").Replace("drpWorkState=1", "drpWorkState=3") + "&txtFUserID=" + ua);
+            foreach (string plan in new[] { ua + "&txtPRate=100", ub + "&txtPRate=50" })
+                Site.Submit(cookies, "/admin/work/workplanmanager.aspx", "drpDateID=" + Month + "&drpWPType=1&txtPName=p&txtUserID=" + plan + "&btnSubmit=save");
+            StringAssert.Contains("<td>" + dept + "</td><td>1</td><td>2</td><td>1</td><td>0</td><td>0</td><td>10.00</td>",
+                Site.Submit(cookies, "/admin/work/worksumdept.aspx", "txtDeptName=" + dept + "&btnSearch=q"));
             StringAssert.Contains("UsChartLegend", Event(cookies, "/admin/work/worksumuser.aspx", "txtUserName=" + ua, "LnkBChart"));
             string detail = Site.Submit(cookies, "/admin/work/workpfdetaillist.aspx", "txtWorkName=" + work + "&txtUserID=" + ub + "&btnSearch=q");
             StringAssert.Contains("<td>4</td>", detail);
@@ -119,7 +126,8 @@ namespace LanviRen.Tests
             Assert.AreEqual(rank.Groups[2].Value, rank.Groups[1].Value, low);
         }
 
-        /// <summary>The work chart answers a day's values of the daily logs a user filled (3 + 4) as the 绩效风险款 series.</summary>
+        /// <summary>The work chart answers a day's values of the daily logs a user filled (3 + 4) as the 绩效风险款 series, and
+        /// the pie their month total.</summary>
         [Test]
         public void WorkChartAddsUpTheDayOfTheUser()
         {
@@ -133,6 +141,8 @@ namespace LanviRen.Tests
             string json = Site.Get("/admin/workdaily/workajax.aspx?key=jjfsum&sdate=" + day + "-" + day + "&userid=" + user + "&dateid=" + Month, cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, json);
             StringAssert.EndsWith("{\"name\":\"绩效风险款\",\"data\":[7.0]}]}", json);
+            json = Site.Get("/admin/workdaily/workajax.aspx?key=sumpie&userid=" + user + "&dateid=" + Month, cookies, out status);
+            StringAssert.Contains("\"y\":7.0", json);
         }
 
         [Test]

@@ -142,7 +142,7 @@ namespace LanviRen.Tests
             Assert.AreEqual("n" + flow, Export(cookies, "/admin/workflow/messagesendlist.aspx", "txtUserName=n" + flow).GetRow(1).GetCell(3).StringCellValue);
         }
 
-        static NPOI.SS.UserModel.ISheet Export(CookieContainer cookies, string path, string search)
+        internal static NPOI.SS.UserModel.ISheet Export(CookieContainer cookies, string path, string search)
         {
             HttpStatusCode status;
             string list = Site.Post(path, Site.Hidden(Site.Get(path, cookies, out status)) + search + "&btnSearch=x", cookies, out status);
