@@ -174,9 +174,8 @@ namespace LanviRen.Tests
         public void NewStudentIsShownByItsID()
         {
             string name = Unique("s");
-            Sql("insert into SkyStudent (sUserID, sUserName) values ('" + name + "','" + name + "')");
             HttpStatusCode status;
-            string html = Site.Get("/admin/student/newstudentsearchmanage.aspx?stid=" + Scalar("select iID from SkyStudent where sUserID='" + name + "'"), Site.SignedIn(), out status);
+            string html = Site.Get("/admin/student/newstudentsearchmanage.aspx?stid=" + AdminBehindTests.AddStudent(name), Site.SignedIn(), out status);
             StringAssert.Contains("学号：" + name, html);
         }
 

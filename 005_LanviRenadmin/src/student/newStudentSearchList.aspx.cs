@@ -40,7 +40,7 @@ namespace LanviRen.admin.student
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            P_Sky_Redirect = "/Admin/student/searchstudent.aspx";
+            P_Sky_Redirect = "/admin/student/studentmanage.aspx";
             P_Sky_STName = "Student";
             P_Sky_STInfo = "Stuinfo";
 

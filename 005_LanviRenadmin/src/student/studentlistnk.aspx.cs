@@ -51,7 +51,7 @@ namespace LanviRen.admin.student
 
         protected void Page_Load(Object sender, EventArgs e)
         {
-            base.P_Sky_Redirect = "studentdatank.aspx";
+            base.P_Sky_Redirect = "studentmanage.aspx";
             base.P_Sky_STName = "us_studentnk";
             base.P_Sky_STInfo = "姓名";
             if (!Page.IsPostBack)

@@ -58,6 +58,7 @@ namespace LanviRen.admin.student
                 xinfo = xbll.BasicGetStudentByID(iID);
 
                 SkySSetForm(this.Page, xinfo);
+                UsToolsDrpSetDefaultValue(DepartmentDropDown, xinfo.sSkyDID);
 
                 SkyProfessional();
 
@@ -66,6 +67,8 @@ namespace LanviRen.admin.student
                 SkyClass();
 
                 SkySSetForm(this.Page, xinfo);
+                UsToolsDrpSetDefaultValue(ClassDropDown, xinfo.sSkyCID); UsToolsDrpSetDefaultValue(SexDropDown, xinfo.sSSex);
+                IdNumberTextBox.Text = xinfo.sSInd; UsToolsDrpSetDefaultValue(PoliticalStatusDropDown, xinfo.sSZhengzhi);
 
                 ViewState["iID"] = iID;//用于记录的修改和增加
             }
@@ -129,6 +132,9 @@ namespace LanviRen.admin.student
                 Us.BLL.clsStudent.WebStudent xbll = new Us.BLL.clsStudent.WebStudent();
                 Us.Entity.S_SkyStudent model = new Us.Entity.S_SkyStudent();
                 model = (S_SkyStudent)SkySGetForm(this.Page, model);
+                // 院系、班级、性别、身份证号、政治面貌的控件不以字段名命名，SkySGetForm 取不到
+                model.sSkyDID = DepartmentDropDown.SelectedValue; model.sSkyCID = ClassDropDown.SelectedValue; model.sSSex = SexDropDown.SelectedValue;
+                model.sSInd = IdNumberTextBox.Text.Trim(); model.sSZhengzhi = PoliticalStatusDropDown.SelectedValue;
 
                 sIDTMP = Convert.ToString(this.ViewState["iID"]);
                 if (sIDTMP == "")
