@@ -198,8 +198,10 @@ namespace LanviRen.Tests
         public void DefaultCoursesExportToExcel()
         {
             string name = Unique("c");
-            Sql("insert into SkyDefaultCourse (sCourseName) values ('" + name + "')");
-            string xls = Site.Submit(Site.SignedIn(), "/admin/export/exporuserstudentgzgy.aspx", "mode=radOutput&fmt=radCVS&btnSubmit1=ok");
+            var cookies = Site.SignedIn();
+            Site.Submit(cookies, "/admin/extcourse/defaultcoursemanager.aspx", "txtCourseName=" + name + "&btnSubmit=save");
+            Assert.AreNotEqual("", Scalar("select iID from SkyDefaultCourse where sCourseName='" + name + "'"));
+            string xls = Site.Submit(cookies, "/admin/export/exporuserstudentgzgy.aspx", "mode=radOutput&fmt=radCVS&btnSubmit1=ok");
             StringAssert.DoesNotContain("<html", xls);
         }
     }

@@ -29,7 +29,7 @@ namespace LanviRen.Extend.admin.workflow
         {
             pDefault.sSize = "15";
             pDefault.sTInfo = "信息管理平台-学生工作-学生活动管理-拟推荐校级优秀学生管理信息";
-            pDefault.sAddUrl = "ExtGoodStudentAuditingForm.aspx";
+            pDefault.sAddUrl = "extgoodstudentmanager.aspx";
             pDefault.sExcelTitle = "学号" + "[&N]" 
 + "班级名称" + "[&N]" 
 + "姓名" + "[&N]" 

@@ -47,7 +47,7 @@ namespace LanviRen.Extend.admin.workflow
             {
                 UsShowDefaultInfo();
                 UsLoadDefault();
-                this.txtUserName.Attributes.Add("onclick", "loadurl('/admin/sys/orgusersel.aspx','审核人管理', 860, 600);");
+                this.txtUserName.Attributes.Add("onclick", "loadurl('/admin/workflow/treeuserselect.aspx','审核人管理', 860, 600);");
             }
         }
 
