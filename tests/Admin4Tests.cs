@@ -199,7 +199,7 @@ namespace LanviRen.Tests
         {
             string name = Unique("c");
             var cookies = Site.SignedIn();
-            Site.Submit(cookies, "/admin/extcourse/defaultcoursemanager.aspx", "txtCourseName=" + name + "&btnSubmit=save");
+            Site.Submit(cookies, "/admin/extcourse/defaultcoursemanager.aspx", "txtCourseID=" + name + "&txtCourseName=" + name + "&btnSubmit=save");
             Assert.AreNotEqual("", Scalar("select iID from SkyDefaultCourse where sCourseName='" + name + "'"));
             string xls = Site.Submit(cookies, "/admin/export/exporuserstudentgzgy.aspx", "mode=radOutput&fmt=radCVS&btnSubmit1=ok");
             StringAssert.DoesNotContain("<html", xls);
