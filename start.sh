@@ -68,6 +68,15 @@ http {
   server {
     listen 127.0.0.1:$PORT;
     root $ROOT/site;
+    # ASP.NET's own answer (403) for the files it never serves: markup of controls and master pages, config, code
+    location ~* (\.ascx|\.master|\.config|\.asax|\.cs|\.resx|\.skin|\.sitemap|\.browser)\$ {
+      fastcgi_pass 127.0.0.1:$FCGI_PORT;
+      include /etc/nginx/fastcgi_params;
+      fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+      fastcgi_param PATH_INFO "";
+    }
+    # and (404) for its hidden folders
+    location ~* ^/(bin|app_code|app_data|app_browsers|app_globalresources|app_localresources|app_webreferences)(/|\$) { return 404; }
     location ~ (\.aspx|\.ashx|\.asmx|/)\$ {
       index default.aspx;
       fastcgi_index default.aspx;

@@ -86,10 +86,8 @@ namespace LanviRen.Tests
 
         static string Upload(CookieContainer c, string fileName, string text)
         {
-            string b = "----rt" + Run();
-            byte[] body = Encoding.UTF8.GetBytes("--" + b + "\r\nContent-Disposition: form-data; name=\"skyupfile\"; filename=\"" + fileName
-                + "\"\r\nContent-Type: text/plain\r\n\r\n" + text + "\r\n--" + b + "--\r\n");
-            return Encoding.UTF8.GetString(Raw(c, "/kindeditor/skyupload.aspx", "multipart/form-data; boundary=" + b, body));
+            string type;
+            return FrameworkTests.Upload(c, fileName, text, out type);
         }
 
         [Test]

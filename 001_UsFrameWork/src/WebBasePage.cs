@@ -170,11 +170,8 @@ namespace Us.FrameWork
                 {
                     continue;
                 }
-                Control c = UsFindFormControl(controls, p.Name);
-                if (c == null)
+                foreach (Control c in UsFindFormControls(controls, p.Name))
                 {
-                    continue;
-                }
                 object oValue = p.GetValue(entity, null);
                 string sValue = oValue == null ? "" : oValue.ToString();
                 if (c is TextBox)
@@ -201,6 +198,7 @@ namespace Us.FrameWork
                 {
                     ((Label)c).Text = sValue;
                 }
+                }
             }
         }
 
@@ -209,15 +207,25 @@ namespace Us.FrameWork
         /// </summary>
         static Control UsFindFormControl(ControlCollection controls, string sName)
         {
+            System.Collections.Generic.List<Control> lControls = UsFindFormControls(controls, sName);
+            return lControls.Count > 0 ? lControls[0] : null;
+        }
+
+        /// <summary>
+        /// 按属性名找表单控件：各前缀的控件都返回（同一属性可有输入框与单选列表）
+        /// </summary>
+        static System.Collections.Generic.List<Control> UsFindFormControls(ControlCollection controls, string sName)
+        {
+            System.Collections.Generic.List<Control> lControls = new System.Collections.Generic.List<Control>();
             foreach (string sPrefix in new string[] { "txt", "drp", "chk", "rad", "hid", "lab", "lbl" })
             {
                 Control c = UsFindControl(controls, sPrefix + sName.Substring(1));
                 if (c != null)
                 {
-                    return c;
+                    lControls.Add(c);
                 }
             }
-            return null;
+            return lControls;
         }
 
         /// <summary>
@@ -275,7 +283,8 @@ namespace Us.FrameWork
             {
                 if (c is TextBox)
                 {
-                    ((TextBox)c).ReadOnly = true;
+                    // 属性 ReadOnly，页面以 Attributes.Remove("ReadOnly") 恢复可输入
+                    ((TextBox)c).Attributes["ReadOnly"] = "readonly";
                 }
                 if (c is ListControl)
                 {

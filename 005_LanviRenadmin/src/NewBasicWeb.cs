@@ -143,7 +143,7 @@ namespace LanviRen.admin
         /// </summary>
         public void skyUserisLogin()
         {
-            if (LoginUserInfo == null)
+            if (LoginUserInfo.sUserID == "")
             {
                 Response.Redirect(LOGIN_URL, true);
             }

@@ -243,7 +243,7 @@ namespace LanviRen.Extend
         /// </summary>
         public void UsToolMessageArtAlert(string sMessage, int iType, string sScript)
         {
-            ClientScript.RegisterStartupScript(GetType(), "UsToolMessageArtAlert", "alert('" + HttpUtility.JavaScriptStringEncode(sMessage ?? "") + "');" + sScript, true);
+            ClientScript.RegisterStartupScript(GetType(), "UsToolMessageArtAlert", "alert('" + HttpUtility.JavaScriptStringEncode(UsToolMessageText(sMessage)) + "');" + sScript, true);
         }
 
         /// <summary>

@@ -120,6 +120,11 @@ namespace Us.BLL
             DataTable dtAll = new DataTable();
             pPage.sSQL = sSQL;
             if (ExecuteSQL(sSQL, para, ref dtAll) != 0) return -1;
+            // 页面保存 sSQL 供导出：参数按 SQL 存入会话，导出时带参数执行（UserBasePage.UsExcelDataTable）
+            if (HttpContext.Current != null && HttpContext.Current.Session != null)
+            {
+                HttpContext.Current.Session[UserBasePage.sSQLParaKey + sSQL] = para;
+            }
             DataTable dtPage = dtAll.Clone();
             int iStart = (pPage.iPageIndex - 1) * pPage.iPageSize;
             for (int i = Math.Max(iStart, 0); i < dtAll.Rows.Count && i < iStart + pPage.iPageSize; i++)

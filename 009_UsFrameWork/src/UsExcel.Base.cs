@@ -52,8 +52,21 @@ namespace Us.FrameWork
             }
             string[] vTitleKeys = UsExcelSplitKey(uExcel.sExcelTitleKey);
             string[] vWidthKeys = UsExcelSplitKey(uExcel.sExcelWidthKey);
+            if (vTitleKeys.Length == vValueKeys.Length + 1)
+            {
+                // 标题比字段多一项时，第一项为工作表名
+                uExcel.sSheet = vTitleKeys[0];
+                vTitleKeys = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(vTitleKeys, 1));
+            }
 
-            HSSFWorkbook oWb = new HSSFWorkbook();
+            // .xls 最多 256 列，列更多时写 .xlsx
+            IWorkbook oWb = new HSSFWorkbook();
+            if (vValueKeys.Length > 256)
+            {
+                oWb = new NPOI.XSSF.UserModel.XSSFWorkbook();
+                sPath = Path.ChangeExtension(sPath, ".xlsx");
+                uExcel.sSavePath = Path.ChangeExtension(uExcel.sSavePath, ".xlsx");
+            }
             ISheet oSheet = oWb.CreateSheet(uExcel.sSheet);
 
             ICellStyle styleCell = oWb.CreateCellStyle();
@@ -112,6 +125,13 @@ namespace Us.FrameWork
             // 字段名可不带类型字母（SName 对应列 sSName）
             for (int i = 0; i < vValueKeys.Length; i++)
             {
+                int iAs = vValueKeys[i].ToLower().LastIndexOf(" as ");
+                if (iAs > 0)
+                {
+                    // 带别名的字段（[iID] as ID）：别名不是结果列时取前面的字段
+                    string sAlias = vValueKeys[i].Substring(iAs + 4).Trim();
+                    vValueKeys[i] = dt.Columns.Contains(sAlias) ? sAlias : vValueKeys[i].Substring(0, iAs).Trim();
+                }
                 if (!dt.Columns.Contains(vValueKeys[i]) && vValueKeys[i].IndexOf('.') > 0)
                 {
                     // 带表别名的字段（i.sSTNumber 对应列 sSTNumber）
@@ -419,7 +439,7 @@ namespace Us.FrameWork
         }
 
         /// <summary>
-        /// 拆分导出键（, | $ ^ ; 分隔，去掉引号、#类型后缀与空项）
+        /// 拆分导出键（, | $ ^ ; 或 [&N] 分隔；只有 # 时以 # 分隔，否则 # 后为类型后缀；去掉引号、[]与空项）
         /// </summary>
         static string[] UsExcelSplitKey(string sKey)
         {
@@ -428,9 +448,11 @@ namespace Us.FrameWork
                 return new string[0];
             }
             System.Collections.Generic.List<string> lKeys = new System.Collections.Generic.List<string>();
-            foreach (string s in sKey.Split(new char[] { ',', '|', '$', '^', ';' }))
+            sKey = sKey.Replace("[&N]", ",");
+            char[] vSplit = sKey.IndexOfAny(new char[] { ',', '|', '$', '^', ';' }) < 0 ? new char[] { '#' } : new char[] { ',', '|', '$', '^', ';' };
+            foreach (string s in sKey.Split(vSplit))
             {
-                string sItem = s.Split('#')[0].Trim().Trim('\'');
+                string sItem = s.Split('#')[0].Trim().Trim('\'').Replace("[", "").Replace("]", "");
                 if (sItem.Length > 0)
                 {
                     lKeys.Add(sItem);

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.kindeditor.skyupload" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="LanviRen.Extend.kindeditor.skyupload" ResponseEncoding="gb2312" %>

@@ -16,7 +16,7 @@ namespace LanviRen
         public void UsToolMessageEnd(string sInfo)
         {
             Response.Clear();
-            Response.Write("<script type=\"text/javascript\">alert('" + HttpUtility.JavaScriptStringEncode(sInfo ?? "") + "');history.back();</script>");
+            Response.Write("<script type=\"text/javascript\">alert('" + HttpUtility.JavaScriptStringEncode(UsToolMessageText(sInfo)) + "');history.back();</script>");
             Response.End();
         }
 	}
