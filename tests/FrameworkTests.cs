@@ -239,5 +239,41 @@ namespace LanviRen.Tests
             string deleted = Site.Post("/admin/auto/list.aspx", Site.Hidden(page) + Uri.EscapeDataString(box.Groups[1].Value) + "=" + id + "&__EVENTTARGET=SearchControl2%24lnkbButton&__EVENTARGUMENT=", c, out s);
             StringAssert.Contains("alert('删除成功 ');", deleted);
         }
+        /// <summary>A 005 export page created behind its licence check (SkyIsGoFunction in Page_Load), its export chosen and submitted: its sheet.</summary>
+        static ISheet ExportBehind<T>(string path) where T : System.Web.UI.Page, new()
+        {
+            T page = Behind.Open<T>(path);
+            Behind.Control<System.Web.UI.WebControls.RadioButton>(page, "radOutput").Checked = true;
+            Behind.Call(page, "btnSubmit_Click");
+            return WorkbookFactory.Create(new MemoryStream(Behind.Bytes(page))).GetSheetAt(0);
+        }
+
+        [Test]
+        public void WorkPlanExportBehindTheLicenceCheckListsThisMonthsPlans()
+        {
+            string plan = "p" + Run();
+            HttpStatusCode status;
+            StringAssert.Contains("模块未注册", Site.Get("/admin/export/exportworkplan.aspx", Site.SignedIn(), out status));
+            Site.Submit(Site.SignedIn(), "/admin/work/workplanmanager.aspx", "drpWPType=1&txtUserID=admin&txtPName=" + plan + "&txtPRate=0.5&txtPScore=8&btnSubmit=save");
+            ISheet sheet = ExportBehind<LanviRen.admin.export.exportworkplan>("/admin/export/exportworkplan.aspx");
+            Assert.AreEqual("工作项目", Cell(sheet, 0, 3));
+            int row = RowOf(sheet, 3, plan);
+            Assert.AreNotEqual(-1, row);
+            Assert.AreEqual("8", Cell(sheet, row, 7));
+        }
+
+        [Test]
+        public void WorkDailyExportBehindTheLicenceCheckListsTodaysEntries()
+        {
+            string name = "wd" + Run();
+            Site.Submit(Site.SignedIn(), "/admin/workdaily/workdailymanager.aspx?actiontype=edit", "txtPUserName=a&txtPUserID=admin&txtPFUserName=a&txtPFUserID=admin&drpBITypeID=01&drpSITypeID=0101&drpEvalID=010101"
+                + "&txtWorkName=" + name + "&txtEvalue=8&drpDateID=" + DateTime.Now.ToString("yyyy-MM") + "&txtPFDate=2026-01-01&drpWorkState=1&txtFUserName=f" + name
+                + "&txtFUserID=admin&txtEvalInfo=i&txtEvalAddr=a&btnSubmit=save");
+            ISheet sheet = ExportBehind<LanviRen.admin.export.exportworkdaily>("/admin/export/exportworkdaily.aspx");
+            Assert.AreEqual("姓名", Cell(sheet, 0, 1));
+            int row = RowOf(sheet, 1, "f" + name);
+            Assert.AreNotEqual(-1, row);
+            Assert.AreEqual(DateTime.Now.ToString("yyyy-MM"), Cell(sheet, row, 0));
+        }
     }
 }

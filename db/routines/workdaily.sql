@@ -62,14 +62,14 @@ LANGUAGE sql STABLE AS $$
      ORDER BY d.sDeptName, p.sUserID, p.iID
 $$;
 
--- report_daily_morning(): today's work daily entries with the author's name and department
+-- report_daily_morning(): today's work daily entries with the author's name and department, the filler's name and reason
 -- (admin/export/exportworkdaily: exec report_daily_morning).
 CREATE OR REPLACE FUNCTION report_daily_morning()
 RETURNS TABLE (iID integer, sDateID text, sUserID text, sUserName text, sDeptName text, sWorkID text, sWorkName text,
-               sWorkInfo text, sWorkState text, sEvalue text, dCreateDate timestamp)
+               sWorkInfo text, sWorkState text, sEvalue text, dCreateDate timestamp, sFUserName text, sReasonDesc text)
 LANGUAGE sql STABLE AS $$
     SELECT w.iID, w.sDateID, w.sCreateBy, u.sUserName, d.sDeptName, w.sWorkID, w.sWorkName,
-           w.sWorkInfo, w.sWorkState, w.sEvalue, w.dCreateDate
+           w.sWorkInfo, w.sWorkState, w.sEvalue, w.dCreateDate, w.sFUserName, w.sReasonDesc
       FROM TB_WorkDaily w
       LEFT JOIN TB_UserInfo u ON u.sUserID = w.sCreateBy
       LEFT JOIN TB_Department d ON d.sDeptID = u.sDeptID
