@@ -96,7 +96,7 @@ namespace LanviRen.Tests
             body.Write(head, 0, head.Length); body.Write(content, 0, content.Length); body.Write(tail, 0, tail.Length);
             using (var s = request.GetRequestStream()) body.WriteTo(s);
             using (var response = (HttpWebResponse)request.GetResponse())
-            using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) return reader.ReadToEnd();
+            using (var reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(response.CharacterSet))) return reader.ReadToEnd();
         }
 
         [Test]

@@ -14,10 +14,10 @@ namespace LanviRen.Tests
     /// <summary>The project's callers of the outside libraries: the pager of a list page, the Word helper, the barcode page.</summary>
     public class OutsideLibraryTests
     {
-        static List<string> ShelfNames(string html)
+        static List<string> ShelfNames(string html, string run)
         {
             var names = new List<string>();
-            foreach (Match m in Regex.Matches(html, "<td>(shelf-[^<]*)</td>")) names.Add(m.Groups[1].Value);
+            foreach (Match m in Regex.Matches(html, "<td>(shelf-" + run + "-[^<]*)</td>")) names.Add(m.Groups[1].Value);
             return names;
         }
 
@@ -28,19 +28,18 @@ namespace LanviRen.Tests
             string run = Guid.NewGuid().ToString("N").Substring(0, 6);
             for (int i = 0; i < 25; i++)
                 Assert.AreEqual(0, db.AddByEntity(new TB_ExtBookShelf { sSID = run + i, sSName = "shelf-" + run + "-" + i }));
-            int total = Convert.ToInt32(db.ExecuteSQLScalar("select count(*) from TB_ExtBookShelf where sSName like 'shelf-%'"));
 
             CookieContainer cookies = Site.SignedIn();
             HttpStatusCode status;
             string page1 = Site.Get("/admin/extbook/extbookshelflist.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, page1);
-            List<string> first = ShelfNames(page1);
+            List<string> first = ShelfNames(page1, run);
             Assert.AreEqual(20, first.Count);
 
             string page2 = Site.Post("/admin/extbook/extbookshelflist.aspx",
                 Site.Hidden(page1) + "__EVENTTARGET=Pager&__EVENTARGUMENT=2", cookies, out status);
-            List<string> second = ShelfNames(page2);
-            Assert.AreEqual(Math.Min(20, total - 20), second.Count, page2);
+            List<string> second = ShelfNames(page2, run);
+            Assert.AreEqual(5, second.Count, page2);
             foreach (string name in second) CollectionAssert.DoesNotContain(first, name);
         }
 
