@@ -1,26 +1,11 @@
 namespace Us.Entity.Extend
 {
     /// <summary>
-    /// 课程考勤
+    /// 课程考勤: the sitting of Us.Entity.SkyCourseAttendance (date, note, counts ...), with the
+    /// attendance keys the extension services use.
     /// </summary>
-    public class SkyCourseAttendance
+    public class SkyCourseAttendance : Us.Entity.SkyCourseAttendance
     {
-        /// <summary>
-        /// 数据物理主键
-        /// </summary>
-        public string iID { get; set; }
-        /// <summary>
-        /// 考勤标题
-        /// </summary>
-        public string sSATtile { get; set; }
-        /// <summary>
-        /// 考勤类型
-        /// </summary>
-        public string sSAType { get; set; }
-        /// <summary>
-        /// 开课编号
-        /// </summary>
-        public string sSkyDepartCourseID { get; set; }
         /// <summary>
         /// 考勤编号
         /// </summary>
@@ -37,10 +22,6 @@ namespace Us.Entity.Extend
         /// 考勤编号
         /// </summary>
         public string sAtt_ID { get; set; }
-        /// <summary>
-        /// 删除标识
-        /// </summary>
-        public string iIsDel { get; set; }
 
         public SkyCourseAttendance() { }
     }

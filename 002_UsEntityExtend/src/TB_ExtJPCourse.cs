@@ -114,6 +114,24 @@ namespace Us.Entity.Extend
         /// 课程负责人
         /// </summary>
         public string sCHeader { get; set; }
+        /// <summary>排序</summary>
+        public string iShowID { get; set; }
+        /// <summary>课程简介</summary>
+        public string sCourseNote { get; set; }
+        /// <summary>负责人院系</summary>
+        public string sUSkyDID { get; set; }
+        /// <summary>课程Logo</summary>
+        public string sCLogo { get; set; }
+        /// <summary>页脚</summary>
+        public string sCFoot { get; set; }
+        /// <summary>技术支持</summary>
+        public string sCSupport { get; set; }
+        /// <summary>版权</summary>
+        public string sCCopyright { get; set; }
+        /// <summary>模板</summary>
+        public string sCModel { get; set; }
+        /// <summary>访问人数</summary>
+        public string sCNumber { get; set; }
 
         public TB_ExtJPCourse() { }
     }

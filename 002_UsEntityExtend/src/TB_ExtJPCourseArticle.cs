@@ -45,6 +45,26 @@ namespace Us.Entity.Extend
         /// 信息修改人
         /// </summary>
         public string sUpdateBy { get; set; }
+        /// <summary>标题颜色</summary>
+        public string sAColor { get; set; }
+        /// <summary>关键字</summary>
+        public string sCKeywords { get; set; }
+        /// <summary>描述</summary>
+        public string sCDescription { get; set; }
+        /// <summary>作者</summary>
+        public string sAAuthor { get; set; }
+        /// <summary>来源</summary>
+        public string sASrc { get; set; }
+        /// <summary>打开方式</summary>
+        public string sNTarget { get; set; }
+        /// <summary>置顶</summary>
+        public string sATop { get; set; }
+        /// <summary>排序</summary>
+        public string iShowID { get; set; }
+        /// <summary>提示</summary>
+        public string sCToolTip { get; set; }
+        /// <summary>内容</summary>
+        public string sAInfo { get; set; }
 
         public TB_ExtJPCourseArticle() { }
     }

@@ -77,7 +77,7 @@ namespace Us.Entity.Extend
         /// <summary>
         /// 课件地址
         /// </summary>
-        public string sWareURL { get; set; }
+        public string sEECAddr { get; set; }
         /// <summary>
         /// 发布日期
         /// </summary>
@@ -98,6 +98,18 @@ namespace Us.Entity.Extend
         /// 点击次数
         /// </summary>
         public string sEECHit { get; set; }
+        /// <summary>排序</summary>
+        public string iShowID { get; set; }
+        /// <summary>存放位置</summary>
+        public string sEECISLocal { get; set; }
+        /// <summary>大小</summary>
+        public string sWareSize { get; set; }
+        /// <summary>级别</summary>
+        public string sEECGrade { get; set; }
+        /// <summary>来源</summary>
+        public string sEECSource { get; set; }
+        /// <summary>说明</summary>
+        public string sEECInfo { get; set; }
 
         public TB_ExtJPCourseWare() { }
     }

@@ -29,6 +29,10 @@ namespace Us.Entity.Extend
         /// 资源地址
         /// </summary>
         public string sRURL { get; set; }
+        /// <summary>说明</summary>
+        public string sRInfo { get; set; }
+        /// <summary>备注</summary>
+        public string sRBak { get; set; }
 
         public TB_ExtResources() { }
     }

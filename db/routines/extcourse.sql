@@ -88,3 +88,24 @@ CREATE TABLE IF NOT EXISTS TB_TeaClassTeacher (
     sCourseID text, sCourseName text, sCourseHours text, sCourseCredit text, sSkyPID text,
     sClass2 text, sClass3 text, sClass4 text, sClass5 text, sIP text
 );
+
+-- Auto number of a new default course (extcourse/defaultcoursemanager: SkyAutoIDGetSet("getid_kxygkcb")):
+-- without the row the new course's number is empty.
+INSERT INTO TB_BasicValueSet (BDefID, BValue, BAlias, BMeMo)
+SELECT 'SkyAutoID', 'getid_kxygkcb', 'KC', 1
+WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' AND b.BValue = 'getid_kxygkcb');
+
+-- The course picker (extcourse/extcoursedefaultcourse: TB_ExtCoursePlanService.GetMenuTree2016) lists the plan
+-- courses WHERE ISNULL(sCourseSTeaID): those whose teacher is not set yet.
+ALTER TABLE TB_ExtCoursePlan ADD COLUMN IF NOT EXISTS sCourseSTeaID text;
+CREATE OR REPLACE FUNCTION isnull(text) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT $1 IS NULL $$;
+
+-- The attendance export (extcourse/courseattendanceexport) reads the class course, its term, its students, the
+-- user and the attendance rules and rows under these names; nothing in the ten parts writes them.
+CREATE TABLE IF NOT EXISTS s_userjob (SkyDepartCourseID text, Memo text);
+CREATE TABLE IF NOT EXISTS S_skyDepartCourse (SkyDepartCourseID text, SkyTID text, Memo text);
+CREATE TABLE IF NOT EXISTS S_SkyTerm (SkyTID text, sStartDate text, sEndDate text);
+CREATE TABLE IF NOT EXISTS v_usercourse (SkyDepartCourseID text, UserID text, UserName text, SCourseName text);
+CREATE TABLE IF NOT EXISTS s_usermain (UserID text, UserName text);
+CREATE TABLE IF NOT EXISTS v_courseattendance (UserID text);
+CREATE TABLE IF NOT EXISTS v_courseattendancestud (UserID text);

@@ -8,16 +8,19 @@ ALTER TABLE TB_ExtJPCourseNavigation ADD COLUMN IF NOT EXISTS IChild integer;
 ALTER TABLE TB_ExtJPCourseNavigation ADD COLUMN IF NOT EXISTS sNRURL text;
 ALTER TABLE TB_ExtJPCourseNavigation ADD COLUMN IF NOT EXISTS sChildIS text;
 
--- vip/jwc/index, jwcarticle: articles by "id" and their creation time
-ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS id integer GENERATED ALWAYS AS (iID) STORED;
-ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS dtCreateTime timestamp;
--- vip/jwc/jwcarticletype, jwcusercontrol: articles by parent column, with their own ID, title, link, summary, date
+-- vip/jwc/index, jwcarticle: articles by "id" (jwcarticle takes the index's ?ID= as the article number sAID) and
+-- their creation time (the article manager's insert names none)
+ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS id integer
+    GENERATED ALWAYS AS (CASE WHEN sAID ~ '^[0-9]+$' THEN sAID::integer END) STORED;
+ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS dtCreateTime timestamp DEFAULT localtimestamp(3);
+-- vip/jwc/jwcarticletype, jwcusercontrol: articles by parent column, with their ID, title, link, text and date
+-- under these names (the article manager writes sAID, sAName, sCURL, sAInfo)
 ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS sNParentID text;
-ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS sArtID text;
-ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS sArtTitle text;
-ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS sArtURL text;
-ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS sArtInfo text;
-ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS sArDate timestamp;
+ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS sArtID text GENERATED ALWAYS AS (sAID) STORED;
+ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS sArtTitle text GENERATED ALWAYS AS (sAName) STORED;
+ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS sArtURL text GENERATED ALWAYS AS (sCURL) STORED;
+ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS sArtInfo text GENERATED ALWAYS AS (sAInfo) STORED;
+ALTER TABLE TB_ExtJPCourseArticle ADD COLUMN IF NOT EXISTS sArDate timestamp GENERATED ALWAYS AS (dtCreateTime) STORED;
 
 -- vip/jpc/m01/index: the course, its columns and their article titles
 CREATE OR REPLACE VIEW V_TB_ExtJPCourse AS SELECT * FROM TB_ExtJPCourse;

@@ -22,7 +22,16 @@ CREATE TABLE IF NOT EXISTS TB_ExtJPCourse (
     dt           timestamp,
     sCourseLevel text,
     sCourseNavID text,
-    sCHeader     text
+    sCHeader     text,
+    iShowID      integer,
+    sCourseNote  text,
+    sUSkyDID     text,
+    sCLogo       text,
+    sCFoot       text,
+    sCSupport    text,
+    sCCopyright  text,
+    sCModel      text,
+    sCNumber     text
 );
 
 -- TB_ExtJPCourseArticle (Us.Entity.Extend.TB_ExtJPCourseArticle)
@@ -37,12 +46,23 @@ CREATE TABLE IF NOT EXISTS TB_ExtJPCourseArticle (
     sCURL     text,
     sAImages  text,
     sUpdateBy text,
-    iHit      integer,
-    iOrder    integer,
-    sAHTML    text,
-    sATitle   text,
+    iHit      integer DEFAULT 0, -- the visits that vip/jwc/jwcarticle counts
     sCID      text,
-    sUrl      text
+    sUrl      text,
+    sAColor       text,
+    sCKeywords    text,
+    sCDescription text,
+    sAAuthor      text,
+    sASrc         text,
+    sNTarget      text,
+    sATop         text,
+    iShowID       integer,
+    sCToolTip     text,
+    sAInfo        text,
+    -- the order, content and title under the names the course sites read (vip/jwc, vip/jpc/m01)
+    iOrder    integer GENERATED ALWAYS AS (iShowID) STORED,
+    sAHTML    text GENERATED ALWAYS AS (sAInfo) STORED,
+    sATitle   text GENERATED ALWAYS AS (sAName) STORED
 );
 
 -- TB_ExtJPCourseNavigation (Us.Entity.Extend.TB_ExtJPCourseNavigation)
@@ -79,12 +99,19 @@ CREATE TABLE IF NOT EXISTS TB_ExtJPCourseWare (
     sEECState text,
     sWareType text,
     sWareFile text,
-    sWareURL  text,
+    sEECAddr  text,
+    sWareURL  text GENERATED ALWAYS AS (sEECAddr) STORED, -- the address as the course site lists it
     dDate     timestamp,
     sSkyDID   text,
     sSkyPID   text,
     dt        timestamp,
-    sEECHit   text
+    sEECHit   text,
+    iShowID     integer,
+    sEECISLocal text,
+    sWareSize   text,
+    sEECGrade   text,
+    sEECSource  text,
+    sEECInfo    text
 );
 
 -- TB_ExtMessage (Us.Entity.Extend.TB_ExtMessage)
@@ -108,5 +135,7 @@ CREATE TABLE IF NOT EXISTS TB_ExtResources (
     sREnglish   text,
     sRResources text,
     sRType      text,
-    sRURL       text
+    sRURL       text,
+    sRInfo      text,
+    sRBak       text
 );

@@ -31,9 +31,9 @@ namespace LanviRen.Extend.admin.extcourse
         {
 
             pDefault.sTInfo = "课程考勤规则设置";
-            pDefault.sAddUrl = @"courseattendanceedit.aspx?sEditType=Add&SkyDepartCourseID=" + Request.Params["SkyDepartCourseID"];
+            pDefault.sAddUrl = @"courseattendancemanager.aspx?sid=" + Request.Params["SkyDepartCourseID"];
             pDefault.sTName = "SkyCourseAttendance";
-            pDefault.sEditUrl = @"courseattendanceedit.aspx";
+            pDefault.sEditUrl = @"courseattendancemanager.aspx";
             pDefault.sSize = "700,500";
             if (!this.Page.IsPostBack)
             {

@@ -25,7 +25,7 @@ namespace LanviRen.Extend.admin.extcourse
         {
             pDefault.sSize = "Large";
             pDefault.sTInfo = "课程信息列表";
-            pDefault.sAddUrl = "defaultcourseedit.aspx";
+            pDefault.sAddUrl = "defaultcoursemanager.aspx";
             pDefault.sExcelTitle = "'课程编号','课程名称','课程类型','课程细分','教室类型'";
             pDefault.sExcelValue = "CourseID,CourseName,CourseType,CourseSType,RoomType";
             pDefault.sTName = defaultCourse.GetType().Name;

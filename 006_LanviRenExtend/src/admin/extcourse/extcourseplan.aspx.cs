@@ -57,7 +57,7 @@ namespace LanviRen.Extend.admin.extcourse
             sSkyPID = Request.Params["sSkyPID"] ?? "";
             pDefault.sSize = "内容";
             pDefault.sTInfo = sSkyPName + "培养计划管理";
-            pDefault.sAddUrl = "courseplancontent.aspx?sSkyPID=" + sSkyPID;
+            pDefault.sAddUrl = "extcourseplanmanager.aspx?SkyPID=" + sSkyPID;
             //文件导出选项配置
             pDefault.sExcelTitle = "文号,文号,排号,别名,教学计划编码,课程类型,课程类型名称,课程类别,课程类别名称,课程编码,课程名称,课程性质,课程性质名称,理论,实践,总学时,总周数,学期周数,采用自动排课,人数控制,人数上限,开课属性,开课属性名称,上学期可开,下学期可开,上学期必修,下学期必修,最低入学级别,适用的教学班,课程免修形式,开课学院,学校要求开课学期,分班依据,总结性考核要求,课程要求代码,课程要求名称,培养计划,学科,层次,课程说明";
             // Header and field lists are parallel: the nth title labels the nth field. A column

@@ -52,6 +52,7 @@ namespace LanviRen.Extend.admin.extjpcourse
                 myentity = mybll.GetEntityByEntity(myentity);
 
                 EntityToForm(Page, (object)myentity);
+                txtShowID.Text = myentity.iOrder; // 排序 is the column order (iOrder) that the drag sort writes
 
                 ViewState["ID"] = sID;
                 sPCourseID = myentity.sCourseID;
@@ -68,6 +69,7 @@ namespace LanviRen.Extend.admin.extjpcourse
                     myentity.sNID = sPName;
                     myentity = mybll.GetEntityByEntitySQL(myentity);
                     EntityToForm(Page, (object)myentity);
+                    txtShowID.Text = myentity.iOrder;
                     
                     // Storing the loaded iID makes the submit an update of this entry, not an add.
                     ViewState["ID"] = myentity.iID;
@@ -115,6 +117,7 @@ namespace LanviRen.Extend.admin.extjpcourse
                 string sLogInfo = "";
                 int iReturn = 0;
                 myentity = (TB_ExtJPCourseNavigation)base.FormToEntity(Page, (object)myentity);
+                myentity.iOrder = txtShowID.Text.Trim();
                 // An empty ViewState ID means add, and the new entry gets a fresh sNID from
                 // SkyAutoIDGetSet.
                 sID = System.Convert.ToString(ViewState["ID"]);

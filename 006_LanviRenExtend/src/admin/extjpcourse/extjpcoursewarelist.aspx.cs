@@ -35,7 +35,7 @@ namespace LanviRen.Extend.admin.extjpcourse
         {
             this.pDefault.sSize = "900|420";
             this.pDefault.sTInfo = "计划课程|0|6";
-            this.pDefault.sAddUrl = "extjpcoursewareadd.aspx";
+            this.pDefault.sAddUrl = "extjpcoursewaremanager.aspx";
             // Titles and field names are pipe-separated and paired by position for the Excel
             // export. Both lists hold seven entries and must stay in the same order.
             this.pDefault.sExcelTitle = "课程名称|课程编号|是否启用|课程类型|计划|地市|课程类别";
@@ -49,9 +49,9 @@ namespace LanviRen.Extend.admin.extjpcourse
             this.sPCourseID = base.Request.Params["PCourseID"] ?? "";
             this.sPCourseName = base.Request.Params["PCourseName"] ?? "";
             // With PCourseID=5 and PCourseName=Math this gives
-            // extjpcoursewareadd.aspx?PCourseID=5&PCourseName=Math. These settings run on every
+            // extjpcoursewaremanager.aspx?PID=5&PName=Math. These settings run on every
             // request, postbacks included, because the click handlers read them.
-            this.pDefault.sAddUrl = "extjpcoursewareadd.aspx?PCourseID=" + this.sPCourseID + "&PCourseName=" + this.sPCourseName;
+            this.pDefault.sAddUrl = "extjpcoursewaremanager.aspx?PID=" + this.sPCourseID + "&PName=" + this.sPCourseName;
             if (!base.Page.IsPostBack)
             {
                 base.UsShowDefaultInfo();

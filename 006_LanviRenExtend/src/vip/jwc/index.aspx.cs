@@ -121,11 +121,11 @@ namespace LanviRen.Extend.vip.jwc
                     {
                         string sTemp = "<tr> {0} <td align=\"left\"  {1} width=\"80%\"><div class=\"divineweicu\">";
                         #region sTemp 改变类型颜色
-                        sTemp = "<tr> {0} <td align=\"left\" class=\"divitian02a\"  {1}  width=\"80%\"><div class=\"divineweicu\">";
+                        sTemp = "<tr><td align=\"left\" class=\"divitian02a\" title=\"{1}\" width=\"80%\"><div class=\"divineweicu\"><a href=\"{0}\">{2}</a></div></td><td>{3}</td></tr>";
                         // Only the first configured section gets the divitian01 class.
                         if (i == 0)
                         {
-                            sTemp = "<tr> {0} <td align=\"left\" class=\"divitian01\"  {1}  width=\"80%\"><div class=\"divineweicu\">";
+                            sTemp = "<tr><td align=\"left\" class=\"divitian01\" title=\"{1}\" width=\"80%\"><div class=\"divineweicu\"><a href=\"{0}\">{2}</a></div></td><td>{3}</td></tr>";
                         }
 
 

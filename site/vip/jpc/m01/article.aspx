@@ -9,6 +9,7 @@
 <h2><%= entityNav.sNName %></h2><%= sLink %>
 <h3><%= entity.sAName %></h3>
 <div><%= entity.sAImages %></div>
+<div><%= entity.sAInfo %></div>
 <uc1:muserfoot ID="muserfoot1" runat="server" />
 </form>
 </body>
