@@ -15,6 +15,13 @@ namespace LanviRen.Tests
 
         static void Sql(string sql) { Assert.AreEqual(0, Service.res.ExecuteSQL(sql)); }
 
+        /// <summary>A student saved as the student manager saves one (WebStudent, behind its licence check).</summary>
+        public static void Student(string id, string name, string cls)
+        {
+            var m = new Us.Entity.S_SkyStudent { sUserID = id, sUserName = name, sSkyCID = cls };
+            Assert.AreEqual("保存成功", new Us.BLL.clsStudent.WebStudent().BasicUpdateStudentByID(m, "admin", new Us.Entity.S_SkyConfigXML()));
+        }
+
         static void ClassCourse(string dc, string term, string name)
         {
             Sql("insert into SkyClassCourse (sSkyDepartCourseID, sSkyTID, sSkyCID, sCourseName) values ('" + dc + "', '" + term + "', 'C" + Run + "', '" + name + "')");
@@ -27,7 +34,8 @@ namespace LanviRen.Tests
             int entry = new Random().Next(100000, 2000000000);
             Sql("insert into TB_ExtSkyDepartCourseEntry (iID, iSkyCID) values (" + entry + ", 'C" + Run + "')");
             Sql("insert into SkyDepartCourse (sC_DID, sC_ID, CC_ID, sDC_SourceType) values ('C" + Run + "', 'C" + Run + "', 'K" + Run + "', 'SkyCourse')");
-            Sql("insert into SkyStudent (sUserID, sUserName, sSkyCID, sC_ID) values ('a" + Run + "', 'A', 'C" + Run + "', 'C" + Run + "'), ('b" + Run + "', 'B', 'C" + Run + "', 'C" + Run + "')");
+            Student("a" + Run, "A", "C" + Run);
+            Student("b" + Run, "B", "C" + Run);
             var cookies = Site.SignedIn();
             HttpStatusCode status;
             string path = "/admin/extcourse/courseattendancemanager.aspx?sid=" + entry;
@@ -71,7 +79,8 @@ namespace LanviRen.Tests
         {
             ClassCourse("A" + Run, "U" + Run, "applied-" + Run);
             ClassCourse("F" + Run, "U" + Run, "free-" + Run);
-            Assert.AreEqual(0, Service.AddByEntity(new SkyCourseAttendance { sSATtile = "t" + Run, sSAType = "申请考勤", sSkyDepartCourseID = "A" + Run }));
+            StringAssert.Contains("成功", Site.Submit(Site.SignedIn(), "/admin/extcourse/courseattendancemanager.aspx?sid=A" + Run,
+                "btnSubmit=x&txtSATtile=t" + Run + "&txtSADate=2026-10-08&drpSAType=" + Uri.EscapeDataString("申请考勤")));
             var page = new PaginationPage { sKeyID = "iID", sOrder = "desc" };
             Assert.AreEqual(0, new SkyCourseAttendanceService().GetAttendanceDetailSearchList(new SkyClassCourse { sSkyTID = "U" + Run }, ref page));
             Assert.AreEqual(1, page.dt.Rows.Count);

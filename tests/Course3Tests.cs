@@ -25,6 +25,35 @@ namespace LanviRen.Tests
             return html;
         }
 
+        /// <summary>Writes an import sheet (Sheet1, first row the headers) under site/UsFiles/Temp; returns its site path.</summary>
+        static string Sheet(string name, params string[][] rows)
+        {
+            string file = "/UsFiles/Temp/" + name + Run + ".xlsx";
+            var book = new XSSFWorkbook();
+            var sheet = book.CreateSheet("Sheet1");
+            for (int r = 0; r < rows.Length; r++)
+            {
+                var row = sheet.CreateRow(r);
+                for (int c = 0; c < rows[r].Length; c++) row.CreateCell(c).SetCellValue(rows[r][c]);
+            }
+            string path = Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "site") + file;
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (var f = File.Create(path)) book.Write(f);
+            sheetPath = path;
+            return file;
+        }
+
+        static string sheetPath;
+
+        /// <summary>Runs the import queued in the session (exportmainserver), removes the sheet and returns the import's log.</summary>
+        static string RunImport(CookieContainer cookies)
+        {
+            HttpStatusCode status;
+            string log = Site.Get("/admin/extexport/exportmainserver.aspx", cookies, out status);
+            File.Delete(sheetPath);
+            return log;
+        }
+
         [Test]
         public void CoursePlanManagerUpdatesTheProgrammeItOpens()
         {
@@ -37,19 +66,26 @@ namespace LanviRen.Tests
         }
 
         [Test]
-        public void PlanCourseNumbersFollowTheOrderOfTheCurrentPlanOnly()
+        public void PlanImportAddsTheSheetsCoursesThatThePlanNumberingCounts()
         {
-            Db.ExecuteSQL("insert into TB_ExtCoursePlan (sSkyPID, sSkyTID, sCourseID, iShowID, iStatus) values ('N" + Run + "', '1', 'a', 7, 0), ('N" + Run + "', '1', 'b', 9, 0), ('N" + Run + "', '1', 'old', 3, 1)");
-            Db.ExecuteSQL("exec prc_js_ExtProCourseNum -1");
-            Assert.AreEqual("1", Scalar("select iShowID from TB_ExtCoursePlan where sSkyPID='N" + Run + "' and sCourseID='a'"));
-            Assert.AreEqual("2", Scalar("select iShowID from TB_ExtCoursePlan where sSkyPID='N" + Run + "' and sCourseID='b'"));
-            Assert.AreEqual("3", Scalar("select iShowID from TB_ExtCoursePlan where sSkyPID='N" + Run + "' and sCourseID='old'"));
+            var cookies = Site.SignedIn();
+            string major = "8" + new Random().Next(10000, 99999);
+            StringAssert.Contains("增加", Site.Submit(cookies, "/admin/extcourse/extcourseplanmanager.aspx", "btnSubmit=x&txtSkyPID=" + major + "&txtSkyPName=plan-" + Run));
+            string file = Sheet("plan", new[] { "专业", "教学计划", "课程编号", "课程名称", "课程代码" },
+                new[] { "plan-" + Run, "2026-2027学年第一学期", "a" + Run, "A", "" }, new[] { "plan-" + Run, "2026-2027学年第一学期", "b" + Run, "B", "" });
+            Chain(cookies, "/admin/extexport/exportcourseplan.aspx", "__EVENTTARGET=radInput&oi=radInput", "oi=radInput&opr=radUpdate&btnSubmit1=x&txtPath=" + Uri.EscapeDataString(file));
+            StringAssert.Contains("新增2行", RunImport(cookies));
+            Assert.AreEqual("20262027-1", Scalar("select sSkyTID from TB_ExtCoursePlan where sSkyPID='" + major + "' and sCourseID='b" + Run + "'"));
+            Db.ExecuteSQL("exec prc_js_ExtProCourseNum " + major);
+            Assert.AreEqual("1", Scalar("select iShowID from TB_ExtCoursePlan where sSkyPID='" + major + "' and sCourseID='a" + Run + "'"));
+            Assert.AreEqual("2", Scalar("select iShowID from TB_ExtCoursePlan where sSkyPID='" + major + "' and sCourseID='b" + Run + "'"));
         }
 
         [Test]
         public void GraduationAuditPassesTheTickedStudentOnly()
         {
-            Db.ExecuteSQL("insert into SkyStudent (sUserID, sUserName) values ('G1" + Run + "', 'g" + Run + "'), ('G2" + Run + "', 'g" + Run + "')");
+            Course2Tests.Student("G1" + Run, "g" + Run, "");
+            Course2Tests.Student("G2" + Run, "g" + Run, "");
             string search = "btnSearch=x&txtUserName=g" + Run + "&drpSState=";
             string html = Chain(Site.SignedIn(), "/admin/extxjty/studentgraduationchecklist.aspx", search,
                 "btnSave=x&drpSCheckType1=1&rptInfo%24ctl01%24chkSkyChoose=on&txtUserName=g" + Run);
@@ -72,34 +108,42 @@ namespace LanviRen.Tests
         [Test]
         public void DirectionImportAddsEveryRowUnderItsOwnNumber()
         {
-            string file = "/UsFiles/Temp/dir" + Run + ".xlsx";
-            var book = new XSSFWorkbook();
-            var sheet = book.CreateSheet("Sheet1");
-            string[][] rows = { new[] { "学号", "姓名", "系别" }, new[] { "A" + Run, "a", "D" }, new[] { "B" + Run, "b", "D" } };
-            for (int r = 0; r < rows.Length; r++)
-            {
-                var row = sheet.CreateRow(r);
-                for (int c = 0; c < 3; c++) row.CreateCell(c).SetCellValue(rows[r][c]);
-            }
-            string path = Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "site") + file;
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            using (var f = File.Create(path)) book.Write(f);
+            string file = Sheet("dir", new[] { "学号", "姓名", "系别" }, new[] { "A" + Run, "a", "D" }, new[] { "B" + Run, "b", "D" });
             var cookies = Site.SignedIn();
             Chain(cookies, "/admin/extexport/exportstudentdirection.aspx", "__EVENTTARGET=radInput&oi=radInput",
                 "oi=radInput&opr=radUpdate&btnSubmit1=x&txtPath=" + Uri.EscapeDataString(file));
-            HttpStatusCode status;
-            string log = Site.Get("/admin/extexport/exportmainserver.aspx", cookies, out status);
-            File.Delete(path);
+            string log = RunImport(cookies);
             StringAssert.Contains("新增2行", log);
             Assert.AreEqual("2", Scalar("select count(distinct sDNumber) from TB_ExtStudentDirection where sUserID in ('A" + Run + "', 'B" + Run + "')"));
         }
 
         [Test]
-        public void CalendarExportWritesASheetInsteadOfThePage()
+        public void CalendarImportAddsTheEntriesThatTheTermsExportGives()
         {
-            Db.ExecuteSQL("insert into SkyTerm (sSkyTID, sSkyTName, sStartDateT, sEndDateT) values ('C" + Run + "', 'c', '2025-01-01', '2025-06-30')");
-            string html = Chain(Site.SignedIn(), "/admin/extexport/exportextcalendar.aspx", "oi=radOutput&btnSubmit=x&drpSkyTID=C" + Run);
-            StringAssert.DoesNotContain("<form", html);
+            var cookies = Site.SignedIn();
+            string file = Sheet("cal", new[] { "标题", "开始日期", "结束日期", "日历类型" },
+                new[] { "open-" + Run, "2026-09-01", "2026-09-02", "" }, new[] { "exam-" + Run, "2027-01-10", "", "" });
+            Chain(cookies, "/admin/extexport/exportextcalendar.aspx", "__EVENTTARGET=radInput&oi=radInput&drpSkyTID=20262027-1",
+                "oi=radInput&btnSubmit=x&drpSkyTID=20262027-1&txtPath=" + Uri.EscapeDataString(file));
+            StringAssert.Contains("新增2行", RunImport(cookies));
+            Assert.AreEqual("2027-01-10", Scalar("select sEndDate from TB_ExtCalendar where sCTitle='exam-" + Run + "'"));
+            string path = "/admin/extexport/exportextcalendar.aspx";
+            HttpStatusCode status;
+            string form = Site.Get(path, cookies, out status);
+            var request = (HttpWebRequest)WebRequest.Create(Site.Url + path);
+            request.CookieContainer = cookies; request.Method = "POST"; request.ContentType = "application/x-www-form-urlencoded";
+            byte[] body = System.Text.Encoding.UTF8.GetBytes(Site.Hidden(form) + "oi=radOutput&btnSubmit=x&drpSkyTID=20262027-1");
+            using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
+            var xls = new MemoryStream();
+            using (var response = request.GetResponse()) response.GetResponseStream().CopyTo(xls);
+            xls.Position = 0;
+            var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheetAt(0);
+            var cells = new System.Text.StringBuilder();
+            for (int i = 0; i <= sheet.LastRowNum; i++)
+                if (sheet.GetRow(i) != null) foreach (var cell in sheet.GetRow(i)) cells.Append(cell).Append('|');
+            StringAssert.Contains("时间|开始时间|结束时间|活动|", cells.ToString());
+            StringAssert.Contains("2026-09-01|||open-" + Run + "|", cells.ToString());
+            StringAssert.Contains("2027-01-10|||exam-" + Run + "|", cells.ToString());
         }
 
         [Test]
@@ -112,7 +156,7 @@ namespace LanviRen.Tests
         [Test]
         public void AttendanceListDeletesTheTickedSitting()
         {
-            Db.ExecuteSQL("insert into SkyCourseAttendance (sSATtile, sSAType) values ('d" + Run + "', 'x')");
+            StringAssert.Contains("成功", Site.Submit(Site.SignedIn(), "/admin/extcourse/courseattendancemanager.aspx?sid=D" + Run, "btnSubmit=x&txtSATtile=d" + Run + "&txtSADate=2026-10-08"));
             string html = Chain(Site.SignedIn(), "/admin/extcourse/courseattendancelist.aspx", "btnSearch=x&txtSATtile=d" + Run,
                 "__EVENTTARGET=LnkBDelete&rptInfo%24ctl01%24chkSkyChoose=on&txtSATtile=d" + Run);
             StringAssert.Contains("删除1条记录", html);

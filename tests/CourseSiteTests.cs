@@ -25,7 +25,7 @@ namespace LanviRen.Tests
         public static string NewNavigation(CookieContainer cookies, string name, string fields = "", string parent = null)
         {
             string path = "/admin/extjpcourse/extjpcoursenavigationmanager.aspx" + (parent == null ? "" : "?sPCourseID=" + parent);
-            StringAssert.Contains("成功", Site.Submit(cookies, path, "txtNName=" + name + "&txtNENName=en&drpIsShow=1" + fields + "&btnSubmit=x"));
+            StringAssert.Contains("成功", Site.Submit(cookies, path, "txtNName=" + name + "&txtNENName=en" + fields + "&btnSubmit=x"));
             return Scalar("SELECT sNID FROM TB_ExtJPCourseNavigation WHERE sNName=@v", name);
         }
 

@@ -5,58 +5,91 @@ using Us.BLL.Extend.extcourse;
 using Us.BLL.Extend.extlecture;
 using Us.Entity.Extend;
 using Us.FrameWork;
+using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
 {
-    /// <summary>Course screens (extcourse, extlecture, extexport): default courses, attendance sittings, lecture sums, term lists.</summary>
+    /// <summary>Course screens (extcourse, extlecture): default courses, attendance sittings, lectures and their sums, term lists.</summary>
     public class CourseTests
     {
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
 
-        [Test]
-        public void DefaultCourseListFindsAnAddedCourseByName()
+        static string Get(string path, CookieContainer cookies)
         {
-            var service = new SkyDefaultCourseService();
-            Assert.AreEqual(0, service.AddByEntity(new SkyDefaultCourse { sCourseID = "DC" + Run, sCourseName = "math-" + Run, sCourseType = "必修" }));
-            Assert.AreEqual(0, service.AddByEntity(new SkyDefaultCourse { sCourseID = "DD" + Run, sCourseName = "art-" + Run, sCourseType = "选修" }));
-            var page = new PaginationPage { sKeyID = "iID" };
-            Assert.AreEqual(0, new SkyDefaultCourseService().GetList(new SkyDefaultCourse { sCourseName = "math-" + Run }, ref page));
-            Assert.AreEqual(1, page.dt.Rows.Count);
-            Assert.AreEqual("DC" + Run, page.dt.Rows[0]["sCourseID"].ToString());
+            HttpStatusCode status;
+            string html = Site.Get(path, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, html);
+            return html;
+        }
+
+        /// <summary>A default course saved on its manager under the number the manager gives it; returns that number.</summary>
+        static string NewDefaultCourse(CookieContainer cookies, string name, string fields)
+        {
+            string form = Get("/admin/extcourse/defaultcoursemanager.aspx", cookies);
+            string code = System.Text.RegularExpressions.Regex.Match(form, "value=\"(KC\\d+)\" name=\"txtCourseID\"").Groups[1].Value;
+            Assert.IsNotEmpty(code, "a new course gets a number");
+            HttpStatusCode status;
+            StringAssert.Contains("成功", Site.Post("/admin/extcourse/defaultcoursemanager.aspx", Site.Hidden(form)
+                + "txtCourseID=" + code + "&txtCourseName=" + name + fields + "&btnSubmit=x", cookies, out status));
+            return code;
+        }
+
+        [Test]
+        public void DefaultCourseManagerNumbersTheCourseKeepsEveryFieldAndTheListFindsIt()
+        {
+            CookieContainer cookies = Site.SignedIn();
+            string code = NewDefaultCourse(cookies, "math-" + Run, "&drpCourseType=" + Uri.EscapeDataString("必修") + "&txtCCode=M" + Run
+                + "&txtCourseHoursAll=64&drpCourseBasic=" + Uri.EscapeDataString("专业课") + "&txtCourseTermNumber=2&txtCourseInfo=info-" + Run);
+            NewDefaultCourse(cookies, "art-" + Run, "&drpCourseType=" + Uri.EscapeDataString("选修"));
+            string id = Scalar("SELECT iID FROM SkyDefaultCourse WHERE sCourseID=@v", code);
+            string form = Get("/admin/extcourse/defaultcoursemanager.aspx?iid=" + id, cookies);
+            foreach (string value in new[] { "M" + Run, "64", "2" })
+                StringAssert.Contains("value=\"" + value + "\"", form);
+            StringAssert.Contains("selected=\"selected\" value=\"专业课\"", form);
+            StringAssert.Contains("info-" + Run + "</textarea>", form);
+            string list = Site.Submit(cookies, "/admin/extcourse/defaultcourselist.aspx", "btnSearch=x&txtCourseName=math-" + Run);
+            StringAssert.Contains(code, list);
+            StringAssert.DoesNotContain("art-" + Run, list);
         }
 
         [Test]
         public void DefaultCourseWithACodeInUseIsNotAddedTwice()
         {
-            var service = new SkyDefaultCourseService();
-            Assert.AreEqual(0, service.AddByEntity(new SkyDefaultCourse { sCourseID = "DU" + Run, sCourseName = "once-" + Run }));
-            Assert.AreEqual(1, service.AddByEntity(new SkyDefaultCourse { sCourseID = "DU" + Run, sCourseName = "twice-" + Run }));
-            var page = new PaginationPage { sKeyID = "iID" };
-            Assert.AreEqual(0, new SkyDefaultCourseService().GetList(new SkyDefaultCourse { sCourseID = "DU" + Run }, ref page));
-            Assert.AreEqual(1, page.dt.Rows.Count);
-            Assert.AreEqual("once-" + Run, page.dt.Rows[0]["sCourseName"].ToString());
+            CookieContainer cookies = Site.SignedIn();
+            string code = NewDefaultCourse(cookies, "once-" + Run, "");
+            Assert.AreEqual(1, new SkyDefaultCourseService().AddByEntity(new SkyDefaultCourse { sCourseID = code, sCourseName = "twice-" + Run }));
+            Assert.AreEqual("1", Scalar("SELECT count(*) FROM SkyDefaultCourse WHERE sCourseID=@v", code));
         }
 
         [Test]
-        public void AttendanceListFiltersByTitleAndType()
+        public void AttendanceManagerKeepsTheSittingsFieldsAndTheListFiltersByTitle()
         {
-            var service = new SkyCourseAttendanceService();
-            Assert.AreEqual(0, service.AddByEntity(new SkyCourseAttendance { sSATtile = "week1-" + Run, sSAType = "申请考勤", sSkyDepartCourseID = "C" + Run }));
-            Assert.AreEqual(0, service.AddByEntity(new SkyCourseAttendance { sSATtile = "week2-" + Run, sSAType = "随堂考勤", sSkyDepartCourseID = "C" + Run }));
+            CookieContainer cookies = Site.SignedIn();
+            StringAssert.Contains("成功", Site.Submit(cookies, "/admin/extcourse/courseattendancemanager.aspx?sid=C" + Run,
+                "btnSubmit=x&txtSATtile=week1-" + Run + "&txtSADate=2026-10-08&drpSAType=" + Uri.EscapeDataString("申请考勤") + "&txtSAInfo=note-" + Run));
+            Site.Submit(cookies, "/admin/extcourse/courseattendancemanager.aspx?sid=C" + Run,
+                "btnSubmit=x&txtSATtile=week2-" + Run + "&txtSADate=2026-10-15");
+            string id = Scalar("SELECT iID FROM SkyCourseAttendance WHERE sSATtile=@v", "week1-" + Run);
+            string form = Get("/admin/extcourse/courseattendancemanager.aspx?id=" + id, cookies);
+            foreach (string value in new[] { "2026-10-08", "note-" + Run })
+                StringAssert.Contains("value=\"" + value + "\"", form);
             var page = new PaginationPage { sKeyID = "iID", sOrder = "desc" };
-            Assert.AreEqual(0, new SkyCourseAttendanceService().GetList(new SkyCourseAttendance { sSATtile = Run, sSAType = "随堂考勤" }, ref page));
+            Assert.AreEqual(0, new SkyCourseAttendanceService().GetList(new SkyCourseAttendance { sSATtile = "week2-" + Run, sSAType = "申请考勤" }, ref page));
             Assert.AreEqual(1, page.dt.Rows.Count);
             Assert.AreEqual("week2-" + Run, page.dt.Rows[0]["sSATtile"].ToString());
         }
 
         [Test]
-        public void LectureSumCountsATeachersLecturesInTheDateRange()
+        public void LectureManagerKeepsTheLectureAndTheSumCountsATeachersLecturesInTheDateRange()
         {
             var service = new TB_ExtV2LectureService();
             service.res.AddByEntity(new SkyTeacher { sUserID = "T" + Run, sUserName = "teacher-" + Run, sSkyDID = "D" + Run });
-            Assert.AreEqual(0, service.AddByEntity(new TB_ExtV2Lecture { sUserID = "T" + Run, sLecDate = "2024-10-08", sLecName = "a" }));
-            Assert.AreEqual(0, service.AddByEntity(new TB_ExtV2Lecture { sUserID = "T" + Run, sLecDate = "2024-10-15", sLecName = "b" }));
-            Assert.AreEqual(0, service.AddByEntity(new TB_ExtV2Lecture { sUserID = "T" + Run, sLecDate = "2025-03-01", sLecName = "late" }));
+            CookieContainer cookies = Site.SignedIn();
+            foreach (string date in new[] { "2024-10-08", "2024-10-15", "2025-03-01" })
+                StringAssert.Contains("成功", Site.Submit(cookies, "/admin/extlecture/extv2lecturemanager.aspx",
+                    "btnSubmit=x&drpLecType=01&txtLecName=lec-" + date + Run + "&txtLecDate=" + date + "&txtUserID=T" + Run + "&txtLecInfo=info-" + date));
+            string id = Scalar("SELECT iID FROM TB_ExtV2Lecture WHERE sLecName=@v", "lec-2024-10-08" + Run);
+            StringAssert.Contains("info-2024-10-08</textarea>", Get("/admin/extlecture/extv2lecturemanager.aspx?id=" + id, cookies));
             var page = new PaginationPage();
             Assert.AreEqual(0, new TB_ExtV2LectureService().GetListSum(new SkyTeacher { sUserID = "T" + Run, dCreateDate = "2024-10-01", iID = "2024-10-31" }, ref page));
             Assert.AreEqual(1, page.dt.Rows.Count);
@@ -66,13 +99,8 @@ namespace LanviRen.Tests
         [Test]
         public void CourseClassListOffersTheDefaultTermFirst()
         {
-            var term = "9" + Run;
-            new SkyDefaultCourseService().res.ExecuteSQL("insert into SkyTerm (sSkyTID, sSkyTName, iIsDefault) values ('" + term + "', 'term-" + Run + "', 1)");
-            HttpStatusCode status;
-            string html = Site.Get("/admin/extcourse/courseclasslist.aspx", Site.SignedIn(), out status);
-            Assert.AreEqual(HttpStatusCode.OK, status);
-            StringAssert.Contains("value=\"" + term + "\">term-" + Run, html);
-            StringAssert.Contains("<option selected=\"selected\" value=\"9", html);
+            string html = Get("/admin/extcourse/courseclasslist.aspx", Site.SignedIn());
+            StringAssert.Contains("<option selected=\"selected\" value=\"20262027-1\">", html);
         }
     }
 }

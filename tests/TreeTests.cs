@@ -49,10 +49,12 @@ namespace LanviRen.Tests
         [Test]
         public void NavigationSortTreeShowsTheNavigationNames()
         {
-            Sql("insert into TB_ExtJPCourseNavigation (sNID, sNName, sIsShow, sCourseID, sIsDel) values (@p0, @p1, '1', @p2, '0'), (@p3, @p4, '2', @p2, '0')",
-                "N" + Run, "简介" + Run, "J" + Run, "M" + Run, "大纲" + Run);
-            string html = Page("/admin/extjpcourse/extjpcoursenavigationsorttree.aspx?PCourseID=J" + Run);
-            StringAssert.Contains("<li id='N" + Run + "'", html);
+            var cookies = Site.SignedIn();
+            string course = CourseBehindTests.NewQualityCourse("J" + Run);
+            string shown = CourseSiteTests.NewNavigation(cookies, "简介" + Run, "&drpIsShow=1&drpCourseID=" + course);
+            CourseSiteTests.NewNavigation(cookies, "大纲" + Run, "&drpIsShow=2&drpCourseID=" + course);
+            string html = Page("/admin/extjpcourse/extjpcoursenavigationsorttree.aspx?PCourseID=" + course);
+            StringAssert.Contains("<li id='" + shown + "'", html);
             StringAssert.Contains("简介" + Run + "<span class='glyphicon glyphicon-eye-open'", html);
             StringAssert.Contains("大纲" + Run + "<span class='glyphicon glyphicon-eye-close'", html);
         }
@@ -60,9 +62,11 @@ namespace LanviRen.Tests
         [Test]
         public void NavigationSelectTreeMarksTheCurrentNode()
         {
-            Sql("insert into TB_ExtJPCourseNavigation (sNID, sNName, sIsShow, sCourseID, sIsDel) values (@p0, @p1, '0', @p2, '0'), (@p3, @p4, '0', @p2, '0')",
-                "S" + Run, "选中" + Run, "K" + Run, "U" + Run, "其他" + Run);
-            string html = Page("/admin/extjpcourse/extjpcoursenavigationsorttreeselect.aspx?PCourseID=K" + Run + "&curID=S" + Run);
+            var cookies = Site.SignedIn();
+            string course = CourseBehindTests.NewQualityCourse("K" + Run);
+            string current = CourseSiteTests.NewNavigation(cookies, "选中" + Run, "&drpCourseID=" + course);
+            CourseSiteTests.NewNavigation(cookies, "其他" + Run, "&drpCourseID=" + course);
+            string html = Page("/admin/extjpcourse/extjpcoursenavigationsorttreeselect.aspx?PCourseID=" + course + "&curID=" + current);
             StringAssert.Contains(" sstyle!!display!%选中" + Run, html);
             StringAssert.Contains("style='display:'' '其他" + Run, html);
         }
