@@ -147,6 +147,18 @@ namespace LanviRen.Tests
         }
 
         [Test]
+        public void CalendarManagerKeepsTheEntryAndReopensIt()
+        {
+            var cookies = Site.SignedIn();
+            StringAssert.Contains("成功", Site.Submit(cookies, "/admin/extcalendar/extcalendarmanager.aspx",
+                "btnSubmit=x&txtCTitle=day-" + Run + "&txtStartDate=2026-10-01&txtEndDate=2026-10-07&txtCInfo=holiday-" + Run));
+            string id = Scalar("select iID from TB_ExtCalendar where sCTitle='day-" + Run + "'");
+            string form = Chain(cookies, "/admin/extcalendar/extcalendarmanager.aspx?iID=" + id);
+            StringAssert.Contains("value=\"2026-10-07\"", form);
+            StringAssert.Contains("holiday-" + Run + "</textarea>", form);
+        }
+
+        [Test]
         public void LectureListExportsItsRows()
         {
             string html = Chain(Site.SignedIn(), "/admin/extlecture/extv2lecturelist.aspx", "__EVENTTARGET=LnkBExcel");
