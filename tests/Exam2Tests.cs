@@ -48,44 +48,61 @@ namespace LanviRen.Tests
             StringAssert.Contains("examtestanalyze.aspx?ExamInfoID=S" + Run + "me\">77</a>", list);
         }
 
+        /// <summary>Adds a course type on its manager; returns its code (sCTID).</summary>
+        public static string AddCourseType(CookieContainer cookies, string name, string kind, string parent)
+        {
+            StringAssert.Contains("成功", Post(cookies, "/admin/extexam/extexamcoursetypemanager.aspx", "txtCTName=" + name
+                + "&drpCTType=" + kind + "&txtCTParentID=" + parent + "&txtShowID=1&btnSubmit=ok"));
+            return Db.Scalar("select sCTID from TB_ExtExamCourseType where sCTType='" + kind + "' and sCTName=@v", name);
+        }
+
+        /// <summary>Adds a question on its manager; returns its code (sDID).</summary>
+        public static string AddQuestion(CookieContainer cookies, string sort, string title)
+        {
+            StringAssert.Contains("成功", Post(cookies, "/admin/extexam/extexamdatamanager.aspx", "txtSID=" + sort + "&txtShowID=1&txtDTitle=" + title
+                + "&txtDAnswer=A&drpEnableState=1&drpTID=&drpDGrade=1&drpDNumber=4&btnSubmit=ok"));
+            return Db.Scalar("select sDID from TB_ExtExamData where sDTitle=@v", title);
+        }
+
         [Test]
         public void CourseMenuListsACourseUnderItsHeading()
         {
-            var service = new TB_ExtExamCourseTypeService();
-            service.AddByEntity(new TB_ExtExamCourseType { sCTID = "H" + Run, sCTName = "head-" + Run, sCTType = "1" });
-            service.AddByEntity(new TB_ExtExamCourseType { sCTID = "C" + Run, sCTName = "course-" + Run, sCTType = "0" });
-            service.dbTools.ExecuteSQL("update TB_ExtExamCourseType set 编码父='H" + Run + "' where sCTID='C" + Run + "'");
+            CookieContainer cookies = Site.SignedIn();
+            string head = AddCourseType(cookies, "head-" + Run, "1", "");
+            string course = AddCourseType(cookies, "course-" + Run, "0", head);
             HttpStatusCode status;
-            string page = Site.Get("/vip/exam/index.aspx", Site.SignedIn(), out status);
+            string page = Site.Get("/vip/exam/index.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, page);
-            StringAssert.IsMatch("head-" + Run + "</h2>(?:(?!</ul>).)*ejCourseType=C" + Run + "&ctName=course-" + Run,
+            StringAssert.IsMatch("head-" + Run + "</h2>(?:(?!</ul>).)*exampapersortlist.aspx\\?QID=" + course + "&ctName=course-" + Run,
                 Regex.Replace(page, "\\s+", " "));
         }
 
         [Test]
         public void PickedQuestionsAreSavedForThePaperAndShownAgain()
         {
-            var data = new TB_ExtExamDataService();
-            foreach (string n in new[] { "1", "2", "3" })
-                data.dbTools.ExecuteSQL("insert into TB_ExtExamData(sDID,sDTitle,sTID,sDGrade,sEnableState,sIsDel) values ('D" + Run + n + "','t-" + Run + n + "','T1','5" + n + "','1','0')");
-            data.dbTools.ExecuteSQL("insert into TB_ExtPaperType(sPaperID,sPaperTypeID,sPTContnetCount,iMaxCount) values ('P" + Run + "','T" + Run + "','3',3)");
-            string path = "/admin/extexam/extexamdatalistselect.aspx?sPaperID=P" + Run + "&sPaperTypeID=T" + Run;
             CookieContainer cookies = Site.SignedIn();
+            var did = new System.Collections.Generic.Dictionary<string, string>();
+            foreach (string n in new[] { "1", "2", "3" })
+                did[n] = AddQuestion(cookies, "S" + Run, "t-" + Run + n);
+            StringAssert.Contains("成功", Post(cookies, "/admin/extexam/extexampapertypemanager.aspx", "txtEPTName=pt" + Run + "&txtEPID=P" + Run + "&txtEPTCount=3&btnSubmit=ok"));
+            string type = Db.Scalar("select sEPTID from TB_ExtExamPaperType where sEPID=@v", "P" + Run);
+            string path = "/admin/extexam/extexamdatalistselect.aspx?sPaperID=P" + Run + "&sPaperTypeID=" + type + "&DJXTKEY=S" + Run;
             HttpStatusCode status;
             string page = Site.Get(path, cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, page);
+            StringAssert.Contains("最多 <span id=\"labMust\">3</span> 题", page, "the picker reads the count the paper type manager wrote");
             string ids = "";
             foreach (string row in page.Split(new[] { "<tr>" }, StringSplitOptions.None))
-                if (row.Contains("D" + Run + "1<") || row.Contains("D" + Run + "3<"))
+                if (row.Contains(">t-" + Run + "1<") || row.Contains(">t-" + Run + "3<"))
                     ids += "&" + Uri.EscapeDataString(Regex.Match(row, "name=\"(rptInfo\\$ctl\\d+\\$cbRow)\"").Groups[1].Value) + "=on";
             page = Site.Post(path, Site.Hidden(page) + "__EVENTTARGET=LnkBSelect" + ids, cookies, out status);
             StringAssert.Contains("成功添加2个对象", page);
             Site.Post(path, Site.Hidden(page) + "btnSubmit=save", cookies, out status);
-            DataTable chosen = data.GetExamDataByIDList("P" + Run, "T" + Run);
+            DataTable chosen = new TB_ExtExamDataService().GetExamDataByIDList("P" + Run, type);
             Assert.AreEqual(2, chosen.Rows.Count);
-            CollectionAssert.AreEquivalent(new[] { "D" + Run + "1", "D" + Run + "3" },
+            CollectionAssert.AreEquivalent(new[] { did["1"], did["3"] },
                 new[] { chosen.Rows[0]["did"].ToString(), chosen.Rows[1]["did"].ToString() });
-            StringAssert.Contains(",T1,P" + Run + ",T" + Run + ",D" + Run + "1", Site.Get(path, cookies, out status));
+            StringAssert.Contains(",P" + Run + "," + type + "," + did["1"], Site.Get(path, cookies, out status));
         }
 
         [Test]

@@ -16,10 +16,10 @@ namespace LanviRen.Tests
         static string Scalar(string sql) { return Sorts.dbTools.ExecuteSQLScalar(sql); }
 
         /// <summary>Adds a sort on its manager; returns its code (sSID).</summary>
-        static string AddSort(CookieContainer cookies, string name)
+        static string AddSort(CookieContainer cookies, string name, string parent = "0")
         {
             StringAssert.Contains("成功", Site.Submit(cookies, A + "extexamsortmanager.aspx",
-                "txtSID=&txtSName=" + name + "&txtParentID=0&txtShowID=1&txtSInfo=x&btnSubmit=ok"));
+                "txtSID=&txtSName=" + name + "&txtParentID=" + parent + "&txtShowID=1&txtSInfo=x&btnSubmit=ok"));
             return Scalar("select sSID from TB_ExtExamSort where sSName='" + name + "'");
         }
 
@@ -48,7 +48,45 @@ namespace LanviRen.Tests
                 Site.Get(A + "extexamsorttreeselect.aspx", cookies, out status));
             Site.Get(A + "extexamsorttreeajax.aspx?ac=TB_ExtExamSort&sID=" + a + "&sValue=0;" + b, cookies, out status);
             Assert.AreEqual(a, Scalar("select sSParentID from TB_ExtExamSort where sSID='" + b + "'"));
+            Assert.AreEqual(a, Scalar("select sParentID from TB_ExtExamSort where sSID='" + b + "'"), "the manager reads the parent the tree moved it to");
             Assert.AreEqual("2", Scalar("select iSort from TB_ExtExamSort where sSID='" + b + "'"));
+        }
+
+        [Test]
+        public void SortsMadeUnderCode100FillTheExamSortAndPointListsAndTheSortListNamesTheirParent()
+        {
+            var cookies = Site.SignedIn();
+            string subject = AddSort(cookies, "su" + Run, "100"), level = AddSort(cookies, "lv" + Run, subject);
+            HttpStatusCode status;
+            StringAssert.Contains("$('#" + subject.ToLower() + "').click", Site.Get("/admin/exam/examsortlist.aspx", cookies, out status));
+            StringAssert.Contains("$('#" + level.ToLower() + "').click", Site.Get("/admin/exam/exampointlist.aspx", cookies, out status));
+            StringAssert.Contains(">lv" + Run + "</td><td>" + subject + "<", Site.Submit(cookies, A + "extexamsortlist.aspx", "txtSName=lv" + Run + "&btnSearch=q"));
+        }
+
+        [Test]
+        public void QuestionPlanAndPaperTypeFormsKeepEveryFieldTyped()
+        {
+            var cookies = Site.SignedIn();
+            StringAssert.Contains("成功", Site.Submit(cookies, A + "extexamdatamanager.aspx", "txtSID=&txtDTitle=q" + Run
+                + "&txtDAsk=ask" + Run + "&txtDAnalysis=why" + Run + "&drpDNumber=5&drpEnableState=1&drpTID=&drpDGrade=2&btnSubmit=ok"));
+            HttpStatusCode status;
+            string form = Site.Get(A + "extexamdatamanager.aspx?iID=" + Scalar("select iID from TB_ExtExamData where sDTitle='q" + Run + "'"), cookies, out status);
+            StringAssert.Contains("ask" + Run + "</textarea>", form);
+            StringAssert.Contains("why" + Run + "</textarea>", form);
+            StringAssert.Contains("<option selected=\"selected\" value=\"5\">", form);
+            StringAssert.Contains("选项E", form, "five options are built for the question");
+
+            StringAssert.Contains("成功", Site.Submit(cookies, A + "extexamplanmanager.aspx", "txtEppName=pv" + Run + "&drpEppType=1&drpEppMode=1&drpEppNumber=&drpEppDate="
+                + "&drpEppShowScoreType=1&txtEppShowScore=90&txtEppTeacher=t" + Run + "&drpEppIsPwd=&txtEppInfo=info" + Run + "&btnSubmit=ok"));
+            form = Site.Get(A + "extexamplanmanager.aspx?TID=" + Scalar("select iID from TB_ExtExamPlan where sEppName='pv" + Run + "'"), cookies, out status);
+            StringAssert.Contains("value=\"t" + Run + "\"", form);
+            StringAssert.Contains("value=\"90\"", form);
+            StringAssert.Contains("info" + Run + "</textarea>", form);
+            StringAssert.Contains("<option selected=\"selected\" value=\"1\">不显示", form);
+
+            StringAssert.Contains("成功", Site.Submit(cookies, A + "extexampapertypemanager.aspx", "txtEPTName=pk" + Run + "&txtEPID=K" + Run
+                + "&txtEPTCount=4&txtEPTScore=5&txtShowID=2&btnSubmit=ok"));
+            Assert.AreEqual("4|5|2", Scalar("select sEPTCount||'|'||sEPTScore||'|'||sShowID from TB_ExtExamPaperType where sEPID='K" + Run + "'"));
         }
 
         [Test]

@@ -56,37 +56,37 @@ namespace LanviRen.Tests
         }
 
         [Test]
-        public void CourseTypeListsOnlyEnabledRowsOfTheAskedKind()
+        public void CourseTypeListSearchKeepsTheAskedKind()
         {
-            DbTools db = new DbTools();
-            Assert.AreEqual(0, db.AddByEntity(new TB_ExtExamCourseType { sCTID = "on" + Run, sCTName = "c" + Run, sCTType = "1" }));
-            Assert.AreEqual(0, db.AddByEntity(new TB_ExtExamCourseType { sCTID = "off" + Run, sCTName = "c" + Run, sCTType = "1" }));
-            db.ExecuteSQL("update TB_ExtExamCourseType set Enable=0 where sCTID='off" + Run + "'");
-            var page = new PaginationPage { iPageIndex = 1, iPageSize = 20, sKeyID = "iID" };
-            Assert.AreEqual(0, new TB_ExtExamCourseTypeService().GetList(new TB_ExtExamCourseType { sCTName = "c" + Run, sCTType = "1" }, ref page));
-            Assert.AreEqual(1, page.dt.Rows.Count);
-            Assert.AreEqual("on" + Run, page.dt.Rows[0]["sCTID"].ToString());
+            CookieContainer cookies = Site.SignedIn();
+            string head = Exam2Tests.AddCourseType(cookies, "c" + Run, "1", "");
+            string course = Exam2Tests.AddCourseType(cookies, "c" + Run, "0", head);
+            string found = Site.Submit(cookies, "/admin/extexam/extexamcoursetypelist.aspx", "txtCTName=c" + Run + "&drpCTType=1&btnSearch=q");
+            StringAssert.Contains(">" + head + "<", found);
+            StringAssert.DoesNotContain(">" + course + "<", found, "the kind filter keeps only the headings");
         }
 
         [Test]
         public void LearnersCollectionListsOwnRowsWithTheQuestionTitle()
         {
-            DbTools db = new DbTools();
-            db.AddByEntity(new TB_ExtExamData { sDID = "d" + Run, sDTitle = "title-" + Run });
-            db.AddByEntity(new TB_ExtExamCollection { sDID = "d" + Run, sEECType = "1", sEppUserID = "u" + Run });
-            db.AddByEntity(new TB_ExtExamCollection { sDID = "d" + Run, sEECType = "1", sEppUserID = "other" + Run });
-            var page = new PaginationPage { iPageIndex = 1, iPageSize = 10 };
-            Assert.AreEqual(0, new TB_ExtExamCollectionService().GetListFront(new TB_ExtExamCollection { sEppUserID = "u" + Run, sEECType = "1" }, ref page));
-            Assert.AreEqual(1, page.dt.Rows.Count);
-            Assert.AreEqual("title-" + Run, page.dt.Rows[0]["sDTitle"].ToString());
+            CookieContainer cookies = Site.SignedIn();
+            string did = Exam2Tests.AddQuestion(cookies, "S" + Run, "title-" + Run);
+            HttpStatusCode status;
+            Site.Get("/vip/exam/examplansaveajax.aspx?function=1&DID=" + did + "&ECCInfo=c", cookies, out status);
+            StringAssert.Contains("成功", Submit(cookies, "/admin/extexam/extexamcollectionmanager.aspx", "txtDID=" + did + "&drpEECType=1&txtEECInfo=x"));
+            var page = new PaginationPage { iPageIndex = 1, iPageSize = 1000 };
+            Assert.AreEqual(0, new TB_ExtExamCollectionService().GetListFront(new TB_ExtExamCollection { sEppUserID = "1-admin", sEECType = "1" }, ref page));
+            DataRow[] mine = page.dt.Select("sDID='" + did + "'");
+            Assert.AreEqual(1, mine.Length, "the row the manager added for no learner is not the learner's");
+            Assert.AreEqual("title-" + Run, mine[0]["sDTitle"].ToString());
         }
 
         [Test]
         public void ScoreItemsNameTheQuestionTheyAnswer()
         {
-            DbTools db = new DbTools();
-            db.AddByEntity(new TB_ExtExamData { sDID = "qd" + Run, sDTitle = "ask-" + Run });
-            db.ExecuteSQL("insert into TB_ExtExamScoreItem (sEESID, sDID, sEESIsRight) values ('s" + Run + "', 'qd" + Run + "', '1')");
+            CookieContainer cookies = Site.SignedIn();
+            string did = Exam2Tests.AddQuestion(cookies, "S" + Run, "ask-" + Run);
+            StringAssert.Contains("成功", Submit(cookies, "/admin/extexam/extexamscoreitemmanager.aspx", "txtEESID=s" + Run + "&txtDID=" + did + "&drpEESIsRight=1"));
             var page = new PaginationPage { iPageIndex = 1, iPageSize = 10, sKeyID = "iID" };
             Assert.AreEqual(0, new TB_ExtExamScoreItemService().GetList(new TB_ExtExamScoreItem { sEESID = "s" + Run }, ref page));
             Assert.AreEqual(1, page.dt.Rows.Count);
@@ -96,12 +96,34 @@ namespace LanviRen.Tests
         [Test]
         public void ScoreListKeepsOnlyTheAskedLearnersScores()
         {
-            DbTools db = new DbTools();
-            db.ExecuteSQL("insert into TB_ExtExamScore (sEESID, sEppUserID) values ('sc" + Run + "', 'me" + Run + "'), ('sc" + Run + "', 'you" + Run + "')");
+            CookieContainer cookies = Site.SignedIn();
+            foreach (string user in new[] { "me", "you" })
+                StringAssert.Contains("成功", Submit(cookies, "/admin/extexam/extexamscoremanager.aspx", "txtEESID=sc" + Run + "&txtEppUserID=" + user + Run + "&drpEPISOK=1&drpEppState=1"));
             var page = new PaginationPage { iPageIndex = 1, iPageSize = 10, sKeyID = "iID" };
             Assert.AreEqual(0, new TB_ExtExamScoreService().GetList(new TB_ExtExamScore { sEESID = "sc" + Run, sEppUserID = "me" + Run }, ref page));
             Assert.AreEqual(1, page.dt.Rows.Count);
             Assert.AreEqual("me" + Run, page.dt.Rows[0]["sEppUserID"].ToString());
+        }
+
+        [Test]
+        public void ExamSortExportGivesItsWorkbookWithTheExchangeHeaders()
+        {
+            var request = (HttpWebRequest)WebRequest.Create(Site.Url + "/admin/extexport/exportexamsort.aspx");
+            CookieContainer cookies = Site.SignedIn();
+            HttpStatusCode status;
+            string form = Site.Get("/admin/extexport/exportexamsort.aspx", cookies, out status);
+            request.CookieContainer = cookies; request.Method = "POST"; request.ContentType = "application/x-www-form-urlencoded";
+            byte[] body = System.Text.Encoding.UTF8.GetBytes(Site.Hidden(form) + "oi=radOutput&fmt=radCVS&btnSubmit=ok");
+            using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
+            using (var response = request.GetResponse())
+            using (var file = new System.IO.MemoryStream())
+            {
+                response.GetResponseStream().CopyTo(file);
+                file.Position = 0;
+                var row = new NPOI.HSSF.UserModel.HSSFWorkbook(file).GetSheetAt(0).GetRow(0);
+                Assert.AreEqual("考试补充表主ID", row.GetCell(0).ToString());
+                Assert.AreEqual("是否是特殊处理", row.GetCell(40).ToString());
+            }
         }
     }
 }

@@ -33,6 +33,10 @@ namespace Us.Entity.Extend
         /// 收藏子类型
         /// </summary>
         public string sEECCType { get; set; }
+        /// <summary>
+        /// 试题名称
+        /// </summary>
+        public string sDName { get; set; }
 
         public TB_ExtExamCollection() { }
     }

@@ -37,6 +37,10 @@ namespace Us.Entity.Extend
         /// </summary>
         public string sCTInfo { get; set; }
         /// <summary>
+        /// 上级分类编号（学员首页按它把课程列在分类下）
+        /// </summary>
+        public string sCTParentID { get; set; }
+        /// <summary>
         /// 显示顺序
         /// </summary>
         public string iShowID { get; set; }

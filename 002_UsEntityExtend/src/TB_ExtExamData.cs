@@ -89,6 +89,18 @@ namespace Us.Entity.Extend
         /// 删除标记
         /// </summary>
         public string sIsDel { get; set; }
+        /// <summary>
+        /// 试题选项
+        /// </summary>
+        public string sDAsk { get; set; }
+        /// <summary>
+        /// 选项数目
+        /// </summary>
+        public string sDNumber { get; set; }
+        /// <summary>
+        /// 试题解析
+        /// </summary>
+        public string sDAnalysis { get; set; }
 
         public TB_ExtExamData() { }
     }

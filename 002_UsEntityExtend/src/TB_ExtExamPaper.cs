@@ -77,6 +77,38 @@ namespace Us.Entity.Extend
         /// 审核日期
         /// </summary>
         public string sEPADDate { get; set; }
+        /// <summary>
+        /// 试题数量
+        /// </summary>
+        public string sEPCount { get; set; }
+        /// <summary>
+        /// 考试时长
+        /// </summary>
+        public string sEPLong { get; set; }
+        /// <summary>
+        /// 试卷总分
+        /// </summary>
+        public string sEPSumScore { get; set; }
+        /// <summary>
+        /// 合格分数
+        /// </summary>
+        public string sEPOKScore { get; set; }
+        /// <summary>
+        /// 课程类型
+        /// </summary>
+        public string sCTType { get; set; }
+        /// <summary>
+        /// 分类编号
+        /// </summary>
+        public string sSID { get; set; }
+        /// <summary>
+        /// 试卷说明
+        /// </summary>
+        public string sDInfo { get; set; }
+        /// <summary>
+        /// 考试要求
+        /// </summary>
+        public string sPAsk { get; set; }
 
         public TB_ExtExamPaper() { }
     }

@@ -33,6 +33,26 @@ namespace Us.Entity.Extend
         /// 试卷题型编号
         /// </summary>
         public string sEPTID { get; set; }
+        /// <summary>
+        /// 试题数量
+        /// </summary>
+        public string sEPTCount { get; set; }
+        /// <summary>
+        /// 题库试题数量
+        /// </summary>
+        public string sEPTAllCount { get; set; }
+        /// <summary>
+        /// 试题单分
+        /// </summary>
+        public string sEPTScore { get; set; }
+        /// <summary>
+        /// 试题总分
+        /// </summary>
+        public string sEPTSumScore { get; set; }
+        /// <summary>
+        /// 显示编号
+        /// </summary>
+        public string sShowID { get; set; }
 
         public TB_ExtExamPaperType() { }
     }

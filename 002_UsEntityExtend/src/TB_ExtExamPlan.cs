@@ -65,6 +65,22 @@ namespace Us.Entity.Extend
         /// 删除标记
         /// </summary>
         public string sIsDel { get; set; }
+        /// <summary>
+        /// 监考老师
+        /// </summary>
+        public string sEppTeacher { get; set; }
+        /// <summary>
+        /// 显示分数
+        /// </summary>
+        public string sEppShowScore { get; set; }
+        /// <summary>
+        /// 成绩显示方式
+        /// </summary>
+        public string sEppShowScoreType { get; set; }
+        /// <summary>
+        /// 考试说明
+        /// </summary>
+        public string sEppInfo { get; set; }
 
         public TB_ExtExamPlan() { }
     }

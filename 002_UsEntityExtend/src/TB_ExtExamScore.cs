@@ -133,6 +133,10 @@ namespace Us.Entity.Extend
         /// 删除标记
         /// </summary>
         public string sIsDel { get; set; }
+        /// <summary>
+        /// 判卷日期
+        /// </summary>
+        public string tEppHandDate { get; set; }
 
         public TB_ExtExamScore() { }
     }

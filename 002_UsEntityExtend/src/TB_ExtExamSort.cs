@@ -53,6 +53,14 @@ namespace Us.Entity.Extend
         /// 上级编号
         /// </summary>
         public string sParentID { get; set; }
+        /// <summary>
+        /// 显示顺序
+        /// </summary>
+        public string iShowID { get; set; }
+        /// <summary>
+        /// 分类路径
+        /// </summary>
+        public string sSTree { get; set; }
 
         public TB_ExtExamSort() { }
     }

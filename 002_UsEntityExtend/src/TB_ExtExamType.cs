@@ -21,6 +21,18 @@ namespace Us.Entity.Extend
         /// 是否显示
         /// </summary>
         public string sIsShow { get; set; }
+        /// <summary>
+        /// 代码1
+        /// </summary>
+        public string sTCode1 { get; set; }
+        /// <summary>
+        /// 代码2
+        /// </summary>
+        public string sTCode2 { get; set; }
+        /// <summary>
+        /// 类型说明
+        /// </summary>
+        public string sTInfo { get; set; }
 
         public TB_ExtExamType() { }
     }

@@ -32,3 +32,19 @@ BEGIN
     IF coalesce(vEnd, '') <> '' AND vNow > vEnd THEN RETURN '已结束'; END IF;
     RETURN '进行中';
 END $$;
+
+-- TB_ExtExamSort holds a sort's parent under two names: the sort manager and the teaching-system import write
+-- sParentID, the tree's drag-move (TB_ExtExamSortService.AjaxSave) writes sSParentID, and the sort list and
+-- BLLStatus (exam/examsortlist, exampointlist) read sSParentID. Whichever a statement writes, both hold it.
+CREATE OR REPLACE FUNCTION TB_ExtExamSort_Parent() RETURNS trigger LANGUAGE plpgsql AS $$
+BEGIN
+    IF TG_OP = 'UPDATE' AND NEW.sSParentID IS DISTINCT FROM OLD.sSParentID THEN
+        NEW.sParentID := NEW.sSParentID;
+    ELSE
+        NEW.sSParentID := NEW.sParentID;
+    END IF;
+    RETURN NEW;
+END $$;
+DROP TRIGGER IF EXISTS TB_ExtExamSort_Parent ON TB_ExtExamSort;
+CREATE TRIGGER TB_ExtExamSort_Parent BEFORE INSERT OR UPDATE ON TB_ExtExamSort
+    FOR EACH ROW EXECUTE FUNCTION TB_ExtExamSort_Parent();

@@ -80,7 +80,7 @@ namespace Us.BLL.Extend.extexam
         public DataTable GetList()
         {
             DataTable dt = new DataTable();
-            sSQL = "select sCTID 编码,sCTName 名称,* from [TB_ExtExamCourseType] where 1=1 and Enable=1 and sCTType='0' order by sCTName ";
+            sSQL = "select sCTID 编码,sCTName 名称,sCTParentID 编码父,* from [TB_ExtExamCourseType] where 1=1 and Enable=1 and sCTType='0' order by sCTName ";
             res.ExecuteSQL(sSQL, ref dt);
             return dt;
         }

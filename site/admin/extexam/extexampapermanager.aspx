@@ -12,7 +12,7 @@
 <div>合格分 <asp:TextBox ID="txtEPOKScore" runat="server" /></div>
 <div>试卷分类 <asp:DropDownList ID="drpEPCType" runat="server"><asp:ListItem Value="">--请选择--</asp:ListItem></asp:DropDownList></div>
 <div>试卷类型 <asp:DropDownList ID="drpEPType" runat="server"><asp:ListItem Value="8614">真题卷</asp:ListItem></asp:DropDownList></div>
-<div>课程类型 <asp:DropDownList ID="drpCTType" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpCTType_SelectedIndexChanged"><asp:ListItem Value="1">课程</asp:ListItem><asp:ListItem Value="0">课程分类</asp:ListItem></asp:DropDownList></div>
+<div>课程类型 <asp:DropDownList ID="drpCTType" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpCTType_SelectedIndexChanged"><asp:ListItem Value="1">课程分类</asp:ListItem><asp:ListItem Value="0">课程</asp:ListItem></asp:DropDownList></div>
 <div>课程 <asp:DropDownList ID="drpCTID" runat="server"></asp:DropDownList></div>
 <div>分类编号 <asp:TextBox ID="txtSID" runat="server" /></div>
 <div>分类名称 <asp:TextBox ID="txtSIDName" runat="server" /></div>

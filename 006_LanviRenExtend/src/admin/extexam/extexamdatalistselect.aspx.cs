@@ -45,11 +45,11 @@ namespace LanviRen.Extend.admin.extexam
             eid = Request.Params["DJXTKEY"] ?? "";
             pDefault.sTInfo = "修改了考试题目";
 
-            pDefault.sAddUrl = "extexamdataadd.aspx?DJXTKEY=" + eid;   //添加页面是哪个    为空就是不显示
+            pDefault.sAddUrl = "extexamdatamanager.aspx?sid=" + eid;   //添加页面是哪个    为空就是不显示
             pDefault.sExcelTitle = " 要排成相应的列 日期，占总支出百分比**5\r\n题目ID*1,学科*1,科目*1,年级*1,类型GID*1,STID*1,ETState*2,题干*3,选项1*3,选项2*4,选项3*5,选项4*6,选项5*7,选项6*8,类型*2,难度*1\r\n年级,学科,科目,类型,优先级,排序,使用状态,标题,备注,作者,发布日期";
             pDefault.sExcelValue = "select '','','',  tid,did,gradeid,EnableState,dtitle,content1,content2,content3,content4,content5,content6,AnswerDesc,dgrade, case when charindex('http',ico)=1 then ico else '' end  image  from tb_extexamdata";  //Excel导出用的字段
             pDefault.sTName = model.GetType().Name;         //数据表实体
-            pDefault.sEditUrl = "extexamdataedit.aspx";       //修改页面是哪个
+            pDefault.sEditUrl = "extexamdatamanager.aspx";       //修改页面是哪个
             sPaperID = Request.Params["sPaperID"] ?? "";
             sPaperTypeID = Request.Params["sPaperTypeID"] ?? "";
             string sMaxCount = "";

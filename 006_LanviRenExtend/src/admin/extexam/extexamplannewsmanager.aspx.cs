@@ -57,10 +57,10 @@ namespace LanviRen.Extend.admin.extexam
 
                 model.dUpdateDate = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 // sIsDel carries the exam link into the template. The link is the base URL plus
-                // examppli.aspx with the plan ID and paper ID, e.g.
-                // ...examppli.aspx?ID=P1&EPID=E1. This method never saves model, so the
+                // the learner's exam page with the plan ID and paper ID, e.g.
+                // .../vip/exam/examplanselect.aspx?PlanID=P1&PaperID=E1. This method never saves model, so the
                 // overwritten fields only affect the message text.
-                model.sIsDel = UsToolsGetBaseURL() + "/Site/Ext.Web.Exam/web/examppli.aspx?ID=" + model.sEppID+"&EPID="+model.sEPID;
+                model.sIsDel = UsToolsGetBaseURL() + "/vip/exam/examplanselect.aspx?PlanID=" + model.sEppID+"&PaperID="+model.sEPID;
                 model.sIsDel = "<span class='text_md'><a href='" + model.sIsDel + "' target='_blank'>" + model.sIsDel + "</a>";
 
                 // Replaces the raw values with display text: an empty sEppNumber reads 不限制,

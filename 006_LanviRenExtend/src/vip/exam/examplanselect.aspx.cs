@@ -72,7 +72,7 @@ namespace LanviRen.Extend.vip.exam
                         //存在数据
                         if (sEPPID != "0")
                         {
-                            sError = "<div class=\"rowElem\" style=\"border:0px;padding-top:80px;font-size:16px;line-height:30px\">您参加的这个活动您已经考过一次了<br/>，对应的成绩单<a href=\"exammyanswerlist.aspx?PaperID=" + sEPPID + "\">点此进入</a>，<br/>如果您是来参加测验的您只能进行一次考试哦</div>";
+                            sError = "<div class=\"rowElem\" style=\"border:0px;padding-top:80px;font-size:16px;line-height:30px\">您参加的这个活动您已经考过一次了<br/>，对应的成绩单<a href=\"examtestlist.aspx?PaperID=" + sEPPID + "\">点此进入</a>，<br/>如果您是来参加测验的您只能进行一次考试哦</div>";
                         }
                     }
 

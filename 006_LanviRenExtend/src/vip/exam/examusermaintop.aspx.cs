@@ -20,15 +20,15 @@ namespace LanviRen.Extend.vip.exam
         {
             if (!string.IsNullOrEmpty(this.loginUserInfo.sUserID))
             {
-                sHtml = "<span class='top_right_color'><a href='#' target='_blank'>{username}</a></span>欢迎您!&nbsp;&nbsp;&nbsp;&nbsp;<span class='top_right_common'><a href='/Account/Login.aspx?type=exit&amp;url={url}'>退出</a></span>";
+                sHtml = "<span class='top_right_color'><a href='#' target='_blank'>{username}</a></span>欢迎您!&nbsp;&nbsp;&nbsp;&nbsp;<span class='top_right_common'><a href='/admin/default.aspx?type=exit&amp;url={url}'>退出</a></span>";
                 sHtml = sHtml.Replace("{username}", this.loginUserInfo.sUserName).Replace("{url}", "/vip/exam/index.aspx");
             }
             else
             {
                 sHtml = "<div class='sx_grw' style=''><a href='#'>更多<span class='fa'></span></a><ul class='sx_submenu' style='display: none;'>";
-                sHtml += " <li class='sx_first'><a href='/Account/Login.aspx?UserType=PUser&amp;backurl={url}' target='_blank'>我的普通话系统</a></li>"
-                    + "  <li><a href='/Account/Login.aspx?UserType=Teacher&amp;backurl={url}' target='_blank'>教师中心</a></li>"
-                    + "    <li><a href='/Account/Login.aspx?UserType=Student&amp;backurl={url}' target='_blank'>学生中心</a></li> </ul>  </div>";
+                sHtml += " <li class='sx_first'><a href='/admin/default.aspx?UserType=PUser&amp;backurl={url}' target='_blank'>我的普通话系统</a></li>"
+                    + "  <li><a href='/admin/default.aspx?UserType=Teacher&amp;backurl={url}' target='_blank'>教师中心</a></li>"
+                    + "    <li><a href='/admin/default.aspx?UserType=Student&amp;backurl={url}' target='_blank'>学生中心</a></li> </ul>  </div>";
                 sHtml = sHtml.Replace("{url}", getURL());
             }
         }

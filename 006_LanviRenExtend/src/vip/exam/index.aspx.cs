@@ -44,7 +44,7 @@ namespace LanviRen.Extend.vip.exam
                         </ul>
                     </div>
                 </div>";
-            string sLi = "<li><a href='examUserList.aspx?ejCourseType={0}'>{1}</a></li>";
+            string sLi = "<li><a href='exampapersortlist.aspx?QID={0}'>{1}</a></li>";
             string sItem = "";
             string m_iRecore = "";
             string sID = "";
