@@ -38,7 +38,7 @@ END $$;
 -- BLLStatus (exam/examsortlist, exampointlist) read sSParentID. Whichever a statement writes, both hold it.
 CREATE OR REPLACE FUNCTION TB_ExtExamSort_Parent() RETURNS trigger LANGUAGE plpgsql AS $$
 BEGIN
-    IF TG_OP = 'UPDATE' AND NEW.sSParentID IS DISTINCT FROM OLD.sSParentID THEN
+    IF (TG_OP = 'UPDATE' AND NEW.sSParentID IS DISTINCT FROM OLD.sSParentID) OR NEW.sParentID IS NULL THEN
         NEW.sParentID := NEW.sSParentID;
     ELSE
         NEW.sSParentID := NEW.sParentID;
