@@ -267,7 +267,7 @@ namespace Us.FrameWork
         }
 
         /// <summary>
-        /// 输入框设为只读，下拉框设为不可用
+        /// 输入框设为只读（属性 ReadOnly，页面可用 Attributes.Remove("ReadOnly") 放开），下拉框设为不可用
         /// </summary>
         public void UsToolsSetTxtDrpReadOnly(ControlCollection controls)
         {
@@ -275,7 +275,7 @@ namespace Us.FrameWork
             {
                 if (c is TextBox)
                 {
-                    ((TextBox)c).ReadOnly = true;
+                    ((TextBox)c).Attributes["ReadOnly"] = "ReadOnly";
                 }
                 if (c is ListControl)
                 {

@@ -1,19 +1,26 @@
 -- Tables and routines that the extgx pages' own SQL names (006 admin/extgx), beyond db/tables/extgx.sql.
 
+-- ExtStudentService lists only students not deleted: ... FROM SkyStudent a WHERE IsNull(IsDelete,0) =0
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS IsDelete integer DEFAULT 0;
+
 -- extstudentpicup (photo upload and bulk update, keyed by the student number sid):
 --   update TB_ExtStudent set S59=<photo url>,S30=<file name>,Urealphotoname=<file name> where sid=<n>
 --   update TB_ExtStudent set S1=..,S6=..,S7=..,S11=..,S13=.. where sid=<n>
-CREATE TABLE IF NOT EXISTS TB_ExtStudent (
-    sid            bigint primary key,
-    S1             text,
-    S6             text,
-    S7             text,
-    S11            text,
-    S13            text,
-    S30            text,
-    S59            text,
-    Urealphotoname text
-);
+-- TB_ExtStudent is the student (SkyStudent) under the names these statements use, so the photo list, which reads
+-- SkyStudent.sSPic, shows the uploaded photo: sid is the student number (sUserID) when it is a number, S59 the photo.
+-- The pay-rule list (TB_ExtStudentPayService.GetListStudentRule) joins it by sStuID where sIsDel='N'.
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS S1 text;
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS S6 text;
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS S7 text;
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS S11 text;
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS S13 text;
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS S30 text;
+ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS Urealphotoname text;
+CREATE OR REPLACE VIEW TB_ExtStudent AS
+SELECT CASE WHEN sUserID ~ '^[0-9]{1,18}$' THEN sUserID::bigint END AS sid, sSPic AS S59,
+       S1, S6, S7, S11, S13, S30, Urealphotoname,
+       sUserID AS sStuID, CASE WHEN coalesce(IsDelete, 0) = 0 THEN 'N' ELSE 'Y' END AS sIsDel
+FROM SkyStudent;
 
 -- over3: called by extstudentchangestatemanager right after it adds a status-change request:
 --   over3 '<table name>',@flowid='wf-extstudentchangestate',@operateid='submit',@opedesc='提交'
@@ -32,9 +39,6 @@ BEGIN
     END IF;
     RETURN id;
 END $$;
-
--- ExtStudentService lists only students not deleted: ... FROM SkyStudent a WHERE IsNull(IsDelete,0) =0
-ALTER TABLE SkyStudent ADD COLUMN IF NOT EXISTS IsDelete integer DEFAULT 0;
 
 -- TB_ExtChangeAreaService lists change-of-home-area requests newest first (ORDER BY uCreateOn DESC),
 -- GetListWorkFlow from TB_ExtChangeAreaWorkFlow: the requests as the workflow sees them.
@@ -72,3 +76,17 @@ CREATE TABLE IF NOT EXISTS TB_ExtState_Noteid (
 INSERT INTO TB_BasicValueSet (BDefID, BValue, BAlias, BMeMo)
 SELECT 'SkyAutoID', '毕业生去向变更申请表编号', 'BG', 1
 WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' AND b.BValue = '毕业生去向变更申请表编号');
+
+-- One department with one major and one class (SkyDepartment, SkyProfessional, SkyClass), as the school term in
+-- seed.sql: the department, major and class lists of the student-registration manager, of the student manager (005,
+-- which saves no student without a class) and of the student screens read them, the registration lists join the
+-- department, and no screen of the ten parts adds any of them (the SSO sync that would is stopped by hidden strings).
+INSERT INTO SkyDepartment (sSkyDID, sSkyDName, iShowID)
+SELECT '01', '默认院系', 1
+WHERE NOT EXISTS (SELECT 1 FROM SkyDepartment);
+INSERT INTO SkyProfessional (sSkyPID, sSkyPName, sSkyDID, iShowID)
+SELECT '0101', '默认专业', '01', 1
+WHERE NOT EXISTS (SELECT 1 FROM SkyProfessional);
+INSERT INTO SkyClass (sSkyCID, sSkyCName, sSkyDID, sSkyPID)
+SELECT '010101', '默认班级', '01', '0101'
+WHERE NOT EXISTS (SELECT 1 FROM SkyClass);

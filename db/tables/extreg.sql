@@ -12,7 +12,6 @@ CREATE TABLE IF NOT EXISTS TB_ExtStudentRegistration (
     sBankName              text,
     sStartDate             text,
     sEndDate               text,
-    sFamilyAdd             text,
     sPCAccounts            text,
     sPCBranch              text,
     sSBRZYY                text,
@@ -76,10 +75,158 @@ CREATE TABLE IF NOT EXISTS TB_ExtStudentRegistration (
     sUState2013            text,
     sUserPwd               text,
     sWFInfo                text,
-    dCreateDate            timestamp,
+    dCreateDate            timestamp DEFAULT now(),
     sCreateBy              text,
     dUpdateDate            timestamp,
     sUpdateBy              text,
     sIsDel                 text,
-    sDNumber               text
+    sSkyStudentType        text,
+    sRuleID                text,
+    sSkyHoldover           text,
+    sFlowID                text,
+    sSCYM                  text,
+    sSZhengzhi             text,
+    sSGuoBie               text,
+    sSRXSchool             text,
+    sSFAddr                text,
+    sSFTel                 text,
+    sSPTel                 text,
+    sSPEmail               text,
+    sIssuedAt              text,
+    sEffectedDate          text,
+    sSSuShe                text,
+    sSUClassPosition       text,
+    sSUClassGroup          text,
+    sSTuiMian              text,
+    sSIsOut                text,
+    sSOutReason            text,
+    sSOutAgree             text,
+    sSIsPayment            text,
+    sSPaymentNumber        text,
+    sSAccount              text,
+    sSCPost                text,
+    sSCTel                 text,
+    sSCompany              text,
+    sSPositions            text,
+    sSCAddr                text,
+    sSShengyuandi          text,
+    sSHuochezhan           text,
+    sSBDate                text,
+    sSCengren              text,
+    sSRegistration         text,
+    sSSelfIdentification   text,
+    sSClassIdentification  text,
+    sSFace                 text,
+    sSAward                text,
+    sSChanges              text,
+    sSZhiwu                text,
+    sSZuopin               text,
+    sSTechang              text,
+    sSZonghe               text,
+    sSJiafang              text,
+    sSQita                 text,
+    sSJName                text,
+    sSJMoney               text,
+    sSJNote                text,
+    sSCName                text,
+    sSZType                text,
+    sSZName                text,
+    sSZMoney               text,
+    sSZNote                text,
+    sSDType                text,
+    sSDName                text,
+    sSDMoney               text,
+    sSDNote                text,
+    sSZkZeng               text,
+    sSBenKeZhuanye         text,
+    sSSchoolType           text,
+    sSZhuce                text,
+    sStudentInType         text,
+    sSkyDSDID              text,
+    sSkyDSUserID           text,
+    sSAdd1                 text,
+    sSAdd2                 text,
+    sSAdd3                 text,
+    sSAdd4                 text,
+    sSAdd5                 text,
+    sSAdd6                 text,
+    sSBJ1                  text,
+    sSBJ2                  text,
+    sSBJ3                  text,
+    sSBJ4                  text,
+    sSBJ5                  text,
+    sSBJ6                  text,
+    sSBJ7                  text,
+    sSBJ8                  text,
+    sSBJ9                  text,
+    sSStudentAdd1          text,
+    sSStudentAdd2          text,
+    sSStudentAdd3          text,
+    sSStudentAdd4          text,
+    sSStudentAdd5          text,
+    sSStudentAdd6          text,
+    sSStudentAdd7          text,
+    sSStudentAdd8          text,
+    sSStudentAdd9          text,
+    sSStudentAdd10         text,
+    sSStudentAdd11         text,
+    sSStudentAdd12         text,
+    sSStudentAdd13         text,
+    sSStudentAdd14         text,
+    sSStudentAdd15         text,
+    sSStudentAdd16         text,
+    sSStudentAdd17         text,
+    sSStudentAdd18         text,
+    sSStudentAdd19         text,
+    sSStudentAdd20         text,
+    sSStudentAdd21         text,
+    sSStudentAdd22         text,
+    sSStudentAdd23         text,
+    sSStudentAdd24         text,
+    sSStudentAdd25         text,
+    sSStudentAdd26         text,
+    sSStudentAdd27         text,
+    sSStudentAdd28         text,
+    sSStudentAdd29         text,
+    sSStudentAdd30         text,
+    sDNumber               text,
+    SkyRegisterCode        text,
+    sCreateDate            text,
+    -- the Word export reads the home address (家庭地址) as sFamilyAdd; the form writes it as sSFAddr
+    sFamilyAdd             text GENERATED ALWAYS AS (sSFAddr) STORED
+);
+
+-- The registration lists and sums (TB_ExtStudentRegistrationService) join the registration, by its iID, to six
+-- per-registration tables and its department (SkyDepartment). The registration manager writes all it knows into
+-- TB_ExtStudentRegistration: the six are views of that row under the names and columns the lists read; what the
+-- form has no box for is empty.
+CREATE OR REPLACE VIEW TB_ExtStudentInfo AS
+SELECT iID, dCreateDate AS dRegDate, sSSex AS sSex, sSPTel AS sPhone, sSPEmail AS sMail, NULL::integer AS iWoYY
+FROM TB_ExtStudentRegistration;
+CREATE OR REPLACE VIEW SkyStudentPart AS
+SELECT iID, sSCompany AS sSWorkCuName, sSPositions AS sSWorkCuPoss, NULL::text AS sSWorkCuYears, NULL::text AS sSWLWYears,
+       NULL::text AS sSTitle, NULL::text AS sSSkillLW, NULL::text AS sSNetState, NULL::text AS sUserWSH
+FROM TB_ExtStudentRegistration;
+CREATE OR REPLACE VIEW SkySignupD AS
+SELECT r.iID, r.sSkyPID, r.sSkyCID, NULL::text AS sSkyCollage,
+       (SELECT c.sSkyCName FROM SkyClass c WHERE c.sSkyCID = r.sSkyCID LIMIT 1) AS sSkyClass,
+       r.sUserID AS sSNum, r.sSInd, r.sSPTel AS sSPhone, NULL::integer AS iEduBackG
+FROM TB_ExtStudentRegistration r;
+CREATE OR REPLACE VIEW SkySignup AS
+SELECT iID, NULL::text AS sSOutProvince, NULL::text AS sSOutCity FROM TB_ExtStudentRegistration;
+CREATE OR REPLACE VIEW SkyStudentOtherBBS AS
+SELECT iID FROM TB_ExtStudentRegistration;
+CREATE OR REPLACE VIEW TB_ExtActive AS
+SELECT iID, sSkyDID, NULL::integer AS iIsUpSW, NULL::text AS sSubDate, NULL::text AS sSRPublicAD, NULL::text AS sSRInterested,
+       NULL::text AS sIMonth, NULL::text AS sIDay, NULL::integer AS iSNum, NULL::integer AS iJNum, NULL::integer AS iExpNum,
+       NULL::integer AS iExtPeopNum, NULL::text AS sActiveName
+FROM TB_ExtStudentRegistration;
+
+-- The three sums also join the department's company (SkyDepartment.sSkyCID) and its platform type; nothing in the
+-- ten parts writes these.
+CREATE TABLE IF NOT EXISTS SkyCompany (
+    iID integer generated by default as identity primary key, sSkyCID text, sSkyCName text, sPlType text
+);
+CREATE TABLE IF NOT EXISTS TB_ExtPlatformType (
+    iID integer generated by default as identity primary key, sPlType text, sPlTypeName text
 );

@@ -15,7 +15,7 @@ CREATE TABLE IF NOT EXISTS SkyDepartment (
     dCreateDate      timestamp,
     sIP              text,
     sSkyCID          text,
-    sSkyDepartment   text
+    sSkyDepartment   text GENERATED ALWAYS AS (sSkyDName) STORED -- the department name as the registration lists read it
 );
 
 -- SkyUser (Us.Entity.Extend.SkyUser)

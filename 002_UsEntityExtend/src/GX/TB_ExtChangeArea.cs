@@ -129,6 +129,14 @@ namespace Us.Entity.Extend.GX
         /// 信息修改人
         /// </summary>
         public string sUpdateBy { get; set; }
+        /// <summary>
+        /// 地址
+        /// </summary>
+        public string sSkyAddr { get; set; }
+        /// <summary>
+        /// 备注
+        /// </summary>
+        public string sSkyNote { get; set; }
 
         public TB_ExtChangeArea() { }
     }

@@ -125,6 +125,26 @@ namespace Us.Entity.Extend.GX
         /// 信息修改人
         /// </summary>
         public string sUpdateBy { get; set; }
+        /// <summary>
+        /// 年龄
+        /// </summary>
+        public string sSage { get; set; }
+        /// <summary>
+        /// 身份证号
+        /// </summary>
+        public string sSInd { get; set; }
+        /// <summary>
+        /// 毕业去向
+        /// </summary>
+        public string sSDNote { get; set; }
+        /// <summary>
+        /// 新地址
+        /// </summary>
+        public string sSkyAddr { get; set; }
+        /// <summary>
+        /// 备注
+        /// </summary>
+        public string sSkyNote { get; set; }
 
         public TB_ExtChangeState() { }
     }

@@ -9,7 +9,7 @@
 <div>姓名 <asp:TextBox ID="txtUserName" runat="server" /></div>
 <div>院系 <asp:DropDownList ID="DepartmentDropDown" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSkyDID_SelectedIndexChanged"></asp:DropDownList></div>
 <div>专业 <asp:DropDownList ID="drpSkyPID" runat="server"><asp:ListItem Value="">--全部--</asp:ListItem></asp:DropDownList></div>
-<div>班级 <asp:DropDownList ID="ClassDropDown" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>班级 <asp:DropDownList ID="ClassDropDown" runat="server"><asp:ListItem Value="">--全部--</asp:ListItem></asp:DropDownList></div>
 <div>学籍状态 <asp:DropDownList ID="drpSState" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
 <div>性别 <asp:DropDownList ID="SexDropDown" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="男">男</asp:ListItem><asp:ListItem Value="女">女</asp:ListItem></asp:DropDownList></div>
 <div>身份证号 <asp:TextBox ID="txtSInd" runat="server" /></div>

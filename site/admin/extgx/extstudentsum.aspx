@@ -24,7 +24,7 @@
 <div>统计类型 <asp:DropDownList ID="drpSumType" runat="server"><asp:ListItem Value="1">2017度毕业学生名单表</asp:ListItem><asp:ListItem Value="2">学生基本信息</asp:ListItem><asp:ListItem Value="3">学生基本资料表</asp:ListItem><asp:ListItem Value="4">学生学习资料单</asp:ListItem><asp:ListItem Value="5">毕业生基本资料</asp:ListItem><asp:ListItem Value="6">学生学习基本信息表</asp:ListItem><asp:ListItem Value="7">新生基本信息表</asp:ListItem><asp:ListItem Value="8">研究生基本信息</asp:ListItem><asp:ListItem Value="21">成都市级教育教学质量监测登记表（学生用表1-3-3）</asp:ListItem><asp:ListItem Value="22">甘孜州八县基础教育质量监测登记表（学生用表1-3-3）</asp:ListItem><asp:ListItem Value="23">甘孜州非八县基础教育质量监测登记表（学生用表1-3-3）</asp:ListItem><asp:ListItem Value="24">阿坝州基础教育质量监测登记表（学生用表1-3-3）</asp:ListItem><asp:ListItem Value="25">凉山州基础教育质量监测登记表（学生用表1-3-3）</asp:ListItem><asp:ListItem Value="26">中职基础教育质量监测登记表（学生用表1-3-3）</asp:ListItem></asp:DropDownList></div>
 <div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBList" runat="server" OnClick="SkyLnkBAMD_Click">图表</asp:LinkButton> <asp:LinkButton ID="LnkBReport" runat="server" OnClick="SkyLnkBAMD_Click">列表</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
 <div><asp:Label ID="labInfo" runat="server" /></div>
-<asp:GridView ID="rptInfo" runat="server" AutoGenerateColumns="false" AllowSorting="true" OnSorting="gvList_Sorting"></asp:GridView>
+<us:UsGridView ID="rptInfo" runat="server" AutoGenerateColumns="false" AllowSorting="true" ShowHeaderWhenEmpty="true" OnSorting="gvList_Sorting"></us:UsGridView>
 <us:UsChart ID="UsChart1" runat="server" Visible="false" />
 <webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />
 </form>

@@ -69,7 +69,7 @@ namespace LanviRen.Extend.admin.extgx
             pDefault.sSize = "400px";
             pDefault.sTInfo = "区域变更的管理表";
             // sAddUrl is non-empty, so the add action always redirects to it.
-            pDefault.sAddUrl = "/admin/extgx/区域变更审批  作废.aspx";
+            pDefault.sAddUrl = "extstudentchangemanager.aspx";
             pDefault.sExcelTitle = "编号，变更后生源地,学生id,TB_SEnterBasic!DAddress学生的户的地址,变更后生源地id,TB_SEnterBasic!ProKind学生生源省区分,变更考生的类型,状态,备注,用ov改，专业不第一次没有,用ov改，专业不第二次没有,是否招办通知院校,是否2013年末收到无意向优生信";
             pDefault.sExcelValue = "iID,sUserID,sUserName,sSkyDID,sSkyPID,sSkyCID,sSShengyuandi,sSState,sSSex,sSInd,sShengyuandi,sCAType,sWFDate,sWFInstance,sDNote,sPic";
             pDefault.sTName = _Model.GetType().Name;

@@ -1,51 +1,43 @@
-using System;
-
 namespace Resources
 {
-    // App_GlobalResources 的资源类（RBaseCommon.resx 等）。
-    // The .resx files behind these classes were not shipped with the project, so their texts are
-    // not known: every member fails with NotSupportedException (see README), like the hidden strings.
-
-    internal static class RNotShipped
-    {
-        public static string Get(string sClass, string sKey)
-        {
-            throw new NotSupportedException("resource " + sClass + "." + sKey + ": not shipped (see README)");
-        }
-    }
+    // App_GlobalResources 的资源类（RBaseCommon.resx 等）：区域变更、去向变更页面用到的字符串。
+    // The values follow from the names and the callers: the states and texts that the other
+    // extgx pages write for the same steps (extstudentchangestatemanager, extstudentchangestatelist).
 
     public static class RBaseCommon
     {
-        public static string AddOperation { get { return RNotShipped.Get("RBaseCommon", "AddOperation"); } }
-        public static string EditOperation { get { return RNotShipped.Get("RBaseCommon", "EditOperation"); } }
-        public static string AddSuccess { get { return RNotShipped.Get("RBaseCommon", "AddSuccess"); } }
-        public static string AddFail { get { return RNotShipped.Get("RBaseCommon", "AddFail"); } }
-        public static string OperationRecord { get { return RNotShipped.Get("RBaseCommon", "OperationRecord"); } }
-        public static string NotSubmit { get { return RNotShipped.Get("RBaseCommon", "NotSubmit"); } }
-        public static string YesSubmit { get { return RNotShipped.Get("RBaseCommon", "YesSubmit"); } }
-        public static string Submit { get { return RNotShipped.Get("RBaseCommon", "Submit"); } }
-        public static string ExaminationApproval { get { return RNotShipped.Get("RBaseCommon", "ExaminationApproval"); } }
-        public static string AuditPass { get { return RNotShipped.Get("RBaseCommon", "AuditPass"); } }
+        public const string AddOperation = "添加";
+        public const string EditOperation = "修改";
+        public const string AddSuccess = "成功";
+        public const string AddFail = "失败";
+        public const string OperationRecord = "！";
+        // 流程状态：0 未提交，1 已提交（extstudentchangestatemanager、extstudentchangestatelist 写 "1"）
+        public const string NotSubmit = "0";
+        public const string YesSubmit = "1";
+        // 流程明细：提交（over3 对同一表写的 sAuditState）、审批、通过
+        public const string Submit = "提交";
+        public const string ExaminationApproval = "审批";
+        public const string AuditPass = "通过";
     }
 
     public static class RStuChangeManager
     {
-        public static string sTInfo { get { return RNotShipped.Get("RStuChangeManager", "sTInfo"); } }
+        public const string sTInfo = "区域变更信息";
     }
 
     public static class RStuChangeState
     {
-        public static string Trash { get { return RNotShipped.Get("RStuChangeState", "Trash"); } }
+        public const string Trash = "毕业生去向变更审批";
     }
 
     public static class RTableName
     {
-        public static string TB_ExtChangeState { get { return RNotShipped.Get("RTableName", "TB_ExtChangeState"); } }
+        public const string TB_ExtChangeState = "TB_ExtChangeState";
     }
 
     public static class RWorkflowManager
     {
-        public static string LogOne { get { return RNotShipped.Get("RWorkflowManager", "LogOne"); } }
-        public static string HaveYetSubmitApply { get { return RNotShipped.Get("RWorkflowManager", "HaveYetSubmitApply"); } }
+        public const string LogOne = "启动流程成功";
+        public const string HaveYetSubmitApply = "已提交申请，编号为";
     }
 }

@@ -27,7 +27,7 @@ namespace LanviRen.Extend.admin.extgx
             pDefault.sSize = "10";
             pDefault.sTInfo = "学生列表";
             // sEditUrl reuses this URL, so add and edit open the same form.
-            pDefault.sAddUrl = "extstudentmain.aspx?showModal=0";
+            pDefault.sAddUrl = "/admin/student/studentmanage.aspx";
             pDefault.sExcelTitle = "学号|姓名|院系|专业|班级|毕业去向";
             // Split on "|" and matched by position with the titles above, so both need the same
             // count, six here.

@@ -26,7 +26,7 @@ namespace LanviRen.Extend.admin.extgx
             //栏目和页面大小和表信息
             pDefault.sSize = "10";
             pDefault.sTInfo = "学生列表";
-            pDefault.sAddUrl = "extstudentmain.aspx?showModal=0";
+            pDefault.sAddUrl = "/admin/student/studentmanage.aspx";
             // Three titles and three fields, with 图片 paired to SPic; keep both lists the same
             // length and order.
             pDefault.sExcelTitle = "学号|姓名|图片";

@@ -25,7 +25,7 @@ namespace LanviRen.Extend.admin.extgx
             //显示信息
             pDefault.sSize = "17";
             pDefault.sTInfo = "学生信息";
-            pDefault.sAddUrl = "extstudentedit.aspx";
+            pDefault.sAddUrl = "/admin/student/studentmanage.aspx";
             // Both lists have seven comma-separated entries in matching order. Change them
             // together.
             pDefault.sExcelTitle = "学号,姓名,性别,院系编码,院系,班级编码,班级";

@@ -59,7 +59,7 @@ namespace LanviRen.Extend.admin.extgx
 		{
 			this.pDefault.sSize		= "1";
 			this.pDefault.sTInfo	= "学生信息";
-			this.pDefault.sAddUrl	= "extstudentedit.aspx";
+			this.pDefault.sAddUrl	= "/admin/student/studentmanage.aspx";
 			this.pDefault.sExcelTitle="班级,姓名,学制,性别,学号";
 			this.pDefault.sExcelValue="SkyCName,SName,SAdd6,SSex,SCode";
 			this.pDefault.sTName	= this.usE.GetType().Name;

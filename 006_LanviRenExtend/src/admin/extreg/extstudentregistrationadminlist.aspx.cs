@@ -30,7 +30,7 @@ namespace LanviRen.Extend.admin.extreg
             //参数初始化，不需要改变
             pDefault.sSize =  "每页显示条数";//按页面显示改变其值
             pDefault.sTInfo = "学生注册码信息";//用于错误提示信息文件名
-            pDefault.sAddUrl =  "extstudentregistrationviewlist.aspx";
+            pDefault.sAddUrl =  "extstudentregistrationmanager.aspx";
             pDefault.sExcelTitle = "学生ID#学生姓名#身份证号#学生注册码#所属系部#所属班级#缴费类型#缴费金额#定制标记#缴费金额#状态#工作流#生成时间#备注#上传码照片";//Execl生成文件的标题头
             pDefault.sExcelValue = "UserID#UserName#SInd#SkyRegisterCode#SkyRDID#SkyRCID#SJType#SSkyReMoney#SIsOutMoney#SSkyOutMoney#ExtRegState#WFState#dCreateDate#sRemark#sYXPhoto";//Excel文件列的英文
             pDefault.sTName = Entity.GetType().Name;
