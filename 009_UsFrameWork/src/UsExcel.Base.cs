@@ -428,7 +428,9 @@ namespace Us.FrameWork
                 return new string[0];
             }
             System.Collections.Generic.List<string> lKeys = new System.Collections.Generic.List<string>();
-            foreach (string s in sKey.Split(new char[] { ',', '|', '$', '^', ';' }))
+            // 只用 # 分隔的键（UserID#UserName#SInd）按 # 分开；其他分隔符之后的 #n 是列宽
+            char[] cSplit = new char[] { ',', '|', '$', '^', ';' };
+            foreach (string s in sKey.Split(sKey.IndexOfAny(cSplit) < 0 ? new char[] { '#' } : cSplit))
             {
                 string sItem = s.Split('#')[0].Trim().Trim('\'');
                 if (sItem.Length > 0)
