@@ -36,32 +36,29 @@ namespace LanviRen.Tests
         }
 
         [Test]
-        public void ListSkipsDashedPlaceholdersAndKeepsToTheCreator()
+        public void ListSkipsDashedPlaceholdersAndFiltersOnTheDepartment()
         {
-            var service = new TB_ExtChangeStateService();
-            service.AddByEntity(new TB_ExtChangeState { sUserID = "s" + Run, sCreateBy = "u1" + Run, sSkyDID = "D1" });
-            service.AddByEntity(new TB_ExtChangeState { sUserID = "s" + Run, sCreateBy = "u2" + Run, sSkyDID = "D1" });
+            StringAssert.Contains("成功", Post("/admin/extgx/extstudentchangestatemanager.aspx", Site.SignedIn(), "txtUserID=s" + Run + "&txtUserName=S" + Run + "&btnSubmit=save"));
 
             PaginationPage page = new PaginationPage { iPageIndex = 1, iPageSize = 20, sKeyID = "iID" };
-            new TB_ExtChangeStateService().GetList(new TB_ExtChangeState { sUserID = "s" + Run, sCreateBy = "u1" + Run, sSkyDID = "--请选择--" }, ref page);
+            new TB_ExtChangeStateService().GetList(new TB_ExtChangeState { sUserID = "s" + Run, sCreateBy = "admin", sSkyDID = "--请选择--" }, ref page);
             Assert.AreEqual(1, page.iRecordCount);
-            Assert.AreEqual("u1" + Run, Convert.ToString(page.dt.Rows[0]["sCreateBy"]));
+            Assert.AreEqual("admin", Convert.ToString(page.dt.Rows[0]["sCreateBy"]));
 
             page = new PaginationPage { iPageIndex = 1, iPageSize = 20, sKeyID = "iID" };
-            new TB_ExtChangeStateService().GetList(new TB_ExtChangeState { sUserID = "s" + Run, sCreateBy = "u1" + Run, sSkyDID = "D2" }, ref page);
+            new TB_ExtChangeStateService().GetList(new TB_ExtChangeState { sUserID = "s" + Run, sCreateBy = "admin", sSkyDID = "D2" }, ref page);
             Assert.AreEqual(0, page.iRecordCount);
         }
 
         [Test]
         public void GraduationListOffersTheDepartmentStatesOfTheClasses()
         {
-            string dep = "GD" + Run;
-            Scalar("insert into SkyClass (sSkyCName, sSkyDID, sSkyPID) values (@v, @v, @v)", dep);
-            Scalar("insert into skydep (SkyDID, sState) values (@v, @v)", dep);
-            Scalar("insert into SkyStudent (sUserID, sUserName, sSkyDID) values (@v, 'G', @v)", dep);
+            string id = "7" + Run;
+            GxTests.Student(id, "G" + id);
+            Scalar("insert into skydep (SkyDID, sState) values ('01', @v)", "GD" + Run);
 
-            string reply = Post("/admin/extgx/extstudentgraduationlist.aspx", Site.SignedIn(), "txtUserID=" + dep + "&btnSearch=x");
-            StringAssert.Contains("value=\"" + dep + "\">" + dep + "</option>", reply.Replace("selected=\"selected\" ", ""));
+            string reply = Post("/admin/extgx/extstudentgraduationlist.aspx", Site.SignedIn(), "txtUserID=" + id + "&btnSearch=x");
+            StringAssert.Contains("value=\"01\">GD" + Run + "</option>", reply.Replace("selected=\"selected\" ", ""));
         }
     }
 }

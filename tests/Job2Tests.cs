@@ -14,7 +14,7 @@ namespace LanviRen.Tests
 
         static void AddStudent(string id, string name, string sex)
         {
-            Scalar("INSERT INTO SkyStudent (sUserID, sUserName, sSSex, sSState) VALUES (@v, '" + name + "', '" + sex + "', '在读')", id);
+            GxTests.Student(id, name, sex);
         }
 
         [Test]

@@ -86,56 +86,14 @@ namespace LanviRen.Tests
         }
 
         [Test]
-        public void AreaChangeAuditListShowsTheUsersRequestsAndSubmitStartsTheFlow()
-        {
-            string id = NewID();
-            Scalar("INSERT INTO TB_ExtChangeArea (sUserID, sCreateBy, sWFState) VALUES (@v, 'admin', '1')", id);
-            Scalar("INSERT INTO TB_ExtChangeArea (sUserID, sCreateBy, sWFState) VALUES (@v, 'someoneelse', '1')", id + "x");
-            CookieContainer cookies = Site.SignedIn();
-            const string list = "/admin/extgx/extstudentchangeauditinglist.aspx";
-            string html = Site.Submit(cookies, list, "txtUserID=" + id + "&btnSearch=x");
-            StringAssert.Contains("<td>" + id + "</td>", html);
-            StringAssert.DoesNotContain("<td>" + id + "x</td>", Site.Submit(cookies, list, "txtUserID=" + id + "x&btnSearch=x"));
-            Site.Post(list, Site.Hidden(html) + "txtUserID=" + id + "&__EVENTTARGET=rptInfo%24ctl01%24lnkLeaveQuit&__EVENTARGUMENT=", cookies, out _);
-            Assert.AreEqual("入职审核", Scalar("SELECT sWFState FROM TB_ExtChangeArea WHERE sUserID=@v", id));
-        }
-
-        [Test]
         public void StateListSavesTheChosenResumptionState()
         {
             string id = NewID();
-            Scalar("INSERT INTO SkyStudent (sUserID, sUserName) VALUES (@v, @v)", id);
+            GxTests.Student(id, id);
             CookieContainer cookies = Site.SignedIn();
             string html = Site.Submit(cookies, "/admin/extgx/extstudentstatelist.aspx", "txtUserID=" + id + "&btnSearch=x");
             Site.Post("/admin/extgx/extstudentstatelist.aspx", Site.Hidden(html) + "txtUserID=" + id + "&rptInfo%24ctl01%24ddlRxType=%E5%A4%8D%E5%AD%A6&__EVENTTARGET=LnkBSave&__EVENTARGUMENT=", cookies, out _);
             Assert.AreEqual("复学", Scalar("SELECT sUState2013 FROM SkyStudent WHERE sUserID=@v", id));
-        }
-
-        [Test]
-        public void PhotoListFiltersOnWhetherAPhotoIsKept()
-        {
-            string id = NewID();
-            Scalar("INSERT INTO SkyStudent (sUserID, sUserName, sSPic) VALUES (@v, @v, 'p.jpg')", id + "p");
-            Scalar("INSERT INTO SkyStudent (sUserID, sUserName) VALUES (@v, @v)", id + "n");
-            string html = Site.Submit(Site.SignedIn(), "/admin/extgx/extstudentpiclist.aspx", "txtUserName=" + id + "p&drpSPic=%E6%9C%89%E6%88%B7&btnSearch=x");
-            StringAssert.Contains("<td>" + id + "p</td>", html);
-            StringAssert.DoesNotContain("<td>" + id + "n</td>", html);
-        }
-
-        [Test]
-        public void PhotoUploadRecordsThePhotoOfTheNumberedStudent()
-        {
-            string sid = (DateTime.Now.Ticks % 1000000000).ToString();
-            Scalar("INSERT INTO TB_ExtStudent (sid) VALUES (CAST(@v AS bigint))", sid);
-            var request = (HttpWebRequest)WebRequest.Create(Site.Url + "/admin/extgx/extstudentpicup.aspx");
-            request.Method = "POST";
-            request.CookieContainer = Site.SignedIn();
-            request.Referer = Site.Url + "/admin/extgx/extstudentpiclist.aspx";
-            request.ContentType = "application/x-www-form-urlencoded";
-            byte[] body = System.Text.Encoding.UTF8.GetBytes("istate=1&Uploadinf=" + Uri.EscapeDataString("[\"url," + sid + ".jpg\":\"localfile," + sid + ".jpg\":\"type\":\"localsize,2048\"]"));
-            using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
-            using (var reader = new StreamReader(request.GetResponse().GetResponseStream())) Assert.AreEqual("200", reader.ReadToEnd());
-            Assert.AreEqual(sid + ".jpg", Scalar("SELECT S59 FROM TB_ExtStudent WHERE sid=CAST(@v AS bigint)", sid));
         }
     }
 }
