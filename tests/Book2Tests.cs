@@ -1,48 +1,49 @@
 using System;
+using System.Net;
+using System.Text.RegularExpressions;
 using NUnit.Framework;
 using static LanviRen.Tests.BookTests;
 
 namespace LanviRen.Tests
 {
-    /// <summary>The auto purchase totals and the subscription outbound counts (admin/extbook) as a browser posts them.</summary>
+    /// <summary>The auto purchase (admin/extbook): its lines ticked by their books, its totals, and the list's link to it.</summary>
     public class Book2Tests
     {
-        [Test]
-        public void AutoPurchaseTotalsAreTheSumOfItsUndeletedLines()
+        /// <summary>The checkbox of the auto purchase's line that shows text.</summary>
+        static string Tick(string html, string text)
         {
-            var c = Site.SignedIn();
-            string run = Run(), bpid = "CGA" + run, detail = B + "extbookpurchasedetailmanager.aspx?sBPID=" + bpid;
-            db.ExecuteSQL("insert into TB_ExtBook (sBookISBN, sPublisher, sPrice, sIsDel) values ('" + run + "', 'pub', 10, 0)");
-            string book = db.ExecuteSQLScalar("select max(iID) from TB_ExtBook where sBookISBN='" + run + "'");
-            foreach (string[] l in new[] { new[] { "3", "30.00" }, new[] { "2", "10.00" }, new[] { "7", "70.00" } })
-                Submit(c, detail, F("txtBPID", bpid) + F("txtBCount", l[0]) + F("txtBookALLPrice", l[1]) + F("btnSubmit", "保存"));
-            db.ExecuteSQL("update TB_ExtBookPurchaseDetail set sBID='" + book + "' where sBPID='" + bpid + "'");
-            db.ExecuteSQL("update TB_ExtBookPurchaseDetail set sIsDel='1' where sBPID='" + bpid + "' and sBCount='7'");
-            db.ExecuteSQL("insert into TB_ExtBookPurchase (sBPID, sBPName) values ('" + bpid + "', 'auto" + run + "')");
-            string id = db.ExecuteSQLScalar("select iID from TB_ExtBookPurchase where sBPID='" + bpid + "'");
-
-            string manager = B + "extbookpurchaseautomanager.aspx?iId=" + id, form = Get(c, manager);
-            Submit(c, manager, F("txtBPID", bpid) + F("txtBPName", "auto" + run) + F("rptInfo$ctl01$chk", "on") + F("btnSubmit", "保存"), null, form);
-            string where = " from TB_ExtBookPurchase where iID=" + id;
-            Assert.AreEqual(40m, Convert.ToDecimal(db.ExecuteSQLScalar("select sBookALLPrice" + where)));
-            Assert.AreEqual("5", db.ExecuteSQLScalar("select sBCount" + where));
+            return F(Regex.Match(html, "name=\"(rptInfo\\$ctl\\d+\\$chk)\"(?:(?!</tr>).)*<td>" + text + "</td>", RegexOptions.Singleline).Groups[1].Value, "on");
         }
 
         [Test]
-        public void OutboundSubscriptionShowsSoldTotalAndRemainingCounts()
+        public void AutoPurchaseTicksItsLinesRefusesABookWithoutPriceAndTotalsTheLines()
         {
             var c = Site.SignedIn();
-            string run = Run();
-            db.ExecuteSQL("insert into TB_ExtBookPurchaseDetail (sBPID, sBCount, sSDDetail) values ('" + run + "', '4', '1')");
-            string line = db.ExecuteSQLScalar("select iID from TB_ExtBookPurchaseDetail where sBPID='" + run + "'");
-            db.ExecuteSQL("insert into TB_ExtBookList (iBPID, ISBN) values (" + line + ", '" + run + "')");
-            db.ExecuteSQL("insert into TB_ExtBookSubscribeDetail (sBSID, sISBN, sBCount) values ('ZD" + run + "', '" + run + "', '10')");
-            string id = db.ExecuteSQLScalar("select iID from TB_ExtBookSubscribeDetail where sISBN='" + run + "'");
+            string run = Run(), manager = B + "extbookpurchasemanager.aspx", form = Get(c, manager);
+            string bpid = Regex.Match(form, "value=\"([^\"]+)\" name=\"txtBPID\"").Groups[1].Value;
+            foreach (string[] l in new[] { new[] { "A", "10", "3", "30.00" }, new[] { "B", "5", "2", "10.00" }, new[] { "C", "", "1", "0" } })
+                Submit(c, B + "extbookpurchasedetailmanager.aspx?sBPID=" + bpid, F("txtBPID", bpid) + F("txtISBN", l[0] + run)
+                    + F("txtBookPrice", l[1]) + F("txtBCount", l[2]) + F("txtBookALLPrice", l[3]) + Save);
+            Submit(c, manager, F("txtBPID", bpid) + F("txtBPName", "auto" + run) + Save, null, form);
+            string id = db.ExecuteSQLScalar("select iID from TB_ExtBookPurchase where sBPID='" + bpid + "'");
 
-            string html = Get(c, B + "extbookoutsubscribemanager.aspx?ids=" + id);
-            StringAssert.IsMatch("value=\"4\"[^>]*name=\"txtBCountYC\"|name=\"txtBCountYC\"[^>]*value=\"4\"", html);
-            StringAssert.IsMatch("value=\"4\"[^>]*name=\"txtBCountALL\"|name=\"txtBCountALL\"[^>]*value=\"4\"", html);
-            StringAssert.IsMatch("value=\"6\"[^>]*name=\"txtBCountSave\"|name=\"txtBCountSave\"[^>]*value=\"6\"", html);
+            string auto = B + "extbookpurchaseautomanager.aspx?iId=" + id, page = Get(c, auto), fields = F("txtBPID", bpid) + F("txtBPName", "auto" + run);
+            StringAssert.Contains("有1本书籍资料不全", Submit(c, auto, fields + Tick(page, "C" + run) + Save, null, page));
+            StringAssert.Contains("编辑进货单成功", Submit(c, auto, fields + Tick(page, "A" + run) + Tick(page, "B" + run) + Save, null, page));
+            string where = " from TB_ExtBookPurchase where iID=" + id;
+            Assert.AreEqual(40m, Convert.ToDecimal(db.ExecuteSQLScalar("select sBookALLPrice" + where)));
+            Assert.AreEqual("6", db.ExecuteSQLScalar("select sBCount" + where));
+        }
+
+        [Test]
+        public void PurchaseListsAutoPurchaseLinkOpensANewAutoPurchase()
+        {
+            var c = Site.SignedIn();
+            string list = Get(c, B + "extbookpurchaselist.aspx");
+            HttpStatusCode status;
+            string auto = Site.Post(B + "extbookpurchaseautomanager.aspx", Site.Hidden(list) + "__EVENTTARGET=LnkBAdd1&__EVENTARGUMENT=", c, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, auto);
+            StringAssert.IsMatch("value=\"CGA\\d+\" name=\"txtBPID\"", auto);
         }
     }
 }

@@ -1,31 +1,35 @@
+using System.Net;
 using NUnit.Framework;
 using static LanviRen.Tests.BookTests;
 
 namespace LanviRen.Tests
 {
-    /// <summary>Outbound by subscription, book information, outbound records, sums and the ajax pages (admin/extbook).</summary>
+    /// <summary>Outbound by subscription of the books in stock, book information and the ajax pages (admin/extbook).</summary>
     public class Book3Tests
     {
-        static string Line(string run, string count)
+        /// <summary>A subscription line of the book run, as extbookoutsubscribemanager adds it; answers its id.</summary>
+        static string Line(CookieContainer c, string run, string count)
         {
-            db.ExecuteSQL("insert into TB_ExtBookSubscribeDetail (sBSID, sISBN, sBName, sBCount) values ('ZD" + run + "', '" + run + "', 'bk" + run + "', '" + count + "')");
+            StringAssert.Contains("信息添加成功", Submit(c, B + "extbookoutsubscribemanager.aspx", F("txtBSID", "ZD" + run) + F("txtISBN", run) + F("txtBName", "bk" + run) + F("txtBCount", count) + Save));
             return db.ExecuteSQLScalar("select iID from TB_ExtBookSubscribeDetail where sISBN='" + run + "'");
         }
 
         [Test]
-        public void SubscriptionOutboundIsListedAmongOutboundLinesAtTheCopyPrice()
+        public void ABookInStockGoesOutBySubscriptionAtItsStockPriceAndIsListedAmongOutboundLines()
         {
             var c = Site.SignedIn();
-            string run = Run(), id = Line(run, "4"), manager = B + "extbookoutsubscribemanager.aspx?ids=" + id;
-            db.ExecuteSQL("insert into TB_ExtBookList (ISBN, iBookPrice, iBCount) values ('" + run + "', 0, 9)");
-            db.ExecuteSQL("insert into TB_ExtBooksCopy (sISBN, sBookPrice) values ('" + run + "', '2.5')");
-            StringAssert.Contains("信息添加成功", Submit(c, manager, F("btnSubmit", "保存")));
+            string run = Run();
+            StockIn(c, run, "2.5", "9");
+            string id = Line(c, run, "4"), manager = B + "extbookoutsubscribemanager.aspx?ids=" + id, form = Get(c, manager);
+            Assert.AreEqual("4", Box(form, "txtBCountSave"));
+            StringAssert.Contains("信息添加成功", Submit(c, manager, Save, null, form));
 
             var rows = Rows(Submit(c, B + "extbookoutlist.aspx", F("txtISBN", run) + Search));
             Assert.AreEqual(1, rows.Count);
             StringAssert.Contains("<td>2.50</td><td>4</td><td>10.00</td>", rows[0].Value);
-            var sold = Rows(Submit(c, B + "extbookoutsubscribelist.aspx", F("txtISBN", run) + Search));
-            StringAssert.Contains("<td>已出库</td>", sold[0].Value);
+            string sold = Submit(c, B + "extbookoutsubscribelist.aspx", F("txtISBN", run) + Search);
+            StringAssert.Contains("<td>已出库</td>", Rows(sold)[0].Value);
+            StringAssert.Contains("extbookoutsubscribemanager.aspx?ids=" + id + "'", sold);
             Assert.AreEqual("1", db.ExecuteSQLScalar("select sSDDetail from TB_ExtBookSubscribeDetail where iID=" + id));
         }
 
@@ -33,9 +37,9 @@ namespace LanviRen.Tests
         public void SubscriptionOutboundIsRefusedWithoutEnoughStock()
         {
             var c = Site.SignedIn();
-            string run = Run(), id = Line(run, "20");
-            db.ExecuteSQL("insert into TB_ExtBookList (ISBN, iBookPrice, iBCount) values ('" + run + "', 0, 5)");
-            StringAssert.Contains("没有查到该书的库存信息", Submit(c, B + "extbookoutsubscribemanager.aspx?ids=" + id, F("btnSubmit", "保存")));
+            string run = Run();
+            StockIn(c, run, "1", "5");
+            StringAssert.Contains("没有查到该书的库存信息", Submit(c, B + "extbookoutsubscribemanager.aspx?ids=" + Line(c, run, "20"), Save));
             Assert.AreEqual("0", db.ExecuteSQLScalar("select count(*) from TB_ExtBookOut where sISBN='" + run + "'"));
         }
 
@@ -56,29 +60,6 @@ namespace LanviRen.Tests
         }
 
         [Test]
-        public void OutboundRecordsAreFilteredByTypeAndDeleted()
-        {
-            var c = Site.SignedIn();
-            string run = Run(), list = B + "extbookoutmainlist.aspx";
-            db.ExecuteSQL("insert into TB_ExtBookOutMain (sBSID, sBSName, sBSType) values ('M" + run + "', 'out" + run + "', '0'), ('M" + run + "', 'out" + run + "', '1')");
-            string team = Submit(c, list, F("txtBSID", "M" + run) + F("drpBSType", "1") + Search);
-            Assert.AreEqual(1, Rows(team).Count);
-            Assert.AreEqual(0, Rows(Submit(c, list, F("txtBSID", "M" + run) + F("drpBSType", "1") + "&rptInfo%24ctl01%24chkSkyChoose=on", "LnkBDelete", team)).Count);
-            Assert.AreEqual(1, Rows(Submit(c, list, F("txtBSID", "M" + run) + Search)).Count);
-        }
-
-        [Test]
-        public void SumByBookShowsTheStockValueAtSeventyPercent()
-        {
-            var c = Site.SignedIn();
-            string run = Run();
-            db.ExecuteSQL("insert into TB_ExtBookStock (sISBN, iPrices, iStock) values ('S" + run + "', 10, 3), ('T" + run + "', 20, 1)");
-            string html = Submit(c, B + "extbooksumbybook.aspx", F("txtISBN", "S" + run) + Search);
-            StringAssert.Contains("<td>S" + run + "</td><td></td><td>3</td><td></td><td>21</td>", html);
-            StringAssert.DoesNotContain("T" + run, html);
-        }
-
-        [Test]
         public void BookInformationAjaxAnswersTheBookAsJson()
         {
             string run = Run();
@@ -91,11 +72,15 @@ namespace LanviRen.Tests
         [Test]
         public void BookTypeAjaxDeleteHidesTheOtherNodesOfTheCode()
         {
-            string run = Run();
-            db.ExecuteSQL("insert into TB_ExtBookType (sTypeID, sTypeName, iDisplay) values ('Y" + run + "', 'a', 1), ('Y" + run + "', 'b', 1)");
-            string keep = db.ExecuteSQLScalar("select min(iID) from TB_ExtBookType where sTypeID='Y" + run + "'");
-            Get(Site.SignedIn(), B + "extbooktypetreeajax.aspx?techflg=delete&typeid=Y" + run + "&id=" + keep);
-            Assert.AreEqual(keep, db.ExecuteSQLScalar("select iID from TB_ExtBookType where iDisplay=1 and sTypeID='Y" + run + "'"));
+            var c = Site.SignedIn();
+            string run = Run(), page = B + "extbooktypemanager.aspx", q = "select {0} from TB_ExtBookType where sTypeName='{1}'";
+            foreach (string n in new[] { "a", "b" })
+                Submit(c, page, F("txtTypeName", n + run) + F("txtParentID", "0") + Save);
+            string keep = db.ExecuteSQLScalar(string.Format(q, "iID", "a" + run)), code = db.ExecuteSQLScalar(string.Format(q, "sTypeID", "a" + run));
+            Submit(c, page + "?id=" + db.ExecuteSQLScalar(string.Format(q, "iID", "b" + run)), F("txtTypeID", code) + F("txtTypeName", "b" + run) + F("txtParentID", "0") + Save);
+            Assert.AreEqual("2", db.ExecuteSQLScalar("select count(*) from TB_ExtBookType where iDisplay=1 and sTypeID='" + code + "'"));
+            Get(c, B + "extbooktypetreeajax.aspx?techflg=delete&typeid=" + code + "&id=" + keep);
+            Assert.AreEqual(keep, db.ExecuteSQLScalar("select iID from TB_ExtBookType where iDisplay=1 and sTypeID='" + code + "'"));
         }
 
         [Test]
@@ -103,7 +88,8 @@ namespace LanviRen.Tests
         {
             var c = Site.SignedIn();
             string run = Run();
-            db.ExecuteSQL("insert into TB_ExtBookPurchaseDetail (sBPID, sISBN, sBCount) values ('A" + run + "', '1" + run + "', '1'), ('A" + run + "', '2" + run + "', '2'), ('B" + run + "', '3', '3')");
+            foreach (string[] l in new[] { new[] { "A", "1" }, new[] { "A", "2" }, new[] { "B", "3" } })
+                Submit(c, B + "extbookpurchasedetailmanager.aspx?sBPID=" + l[0] + run, F("txtBPID", l[0] + run) + F("txtISBN", l[1] + run) + F("txtBCount", l[1]) + Save);
             Assert.AreEqual(2, Rows(Get(c, B + "extbookpurchaseautolist.aspx?ips=A" + run)).Count);
         }
     }

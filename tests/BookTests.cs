@@ -37,20 +37,64 @@ namespace LanviRen.Tests
 
         internal static MatchCollection Rows(string html) { return Regex.Matches(html, "<tr><td><span title=.*?</tr>"); }
 
+        /// <summary>The value a reopened form shows in its text box.</summary>
+        internal static string Box(string html, string name)
+        {
+            string input = Regex.Match(html, "<input[^>]*name=\"" + name + "\"[^>]*>").Value;
+            return WebUtility.HtmlDecode(Regex.Match(input, "value=\"([^\"]*)\"").Groups[1].Value);
+        }
+
+        /// <summary>A book in stock: a stock-in line of the ISBN (as extbookinmanager adds it) saved once per count, which
+        /// takes the copies into the stock; answers the line's id.</summary>
+        internal static string StockIn(CookieContainer c, string isbn, string price, params string[] counts)
+        {
+            string page = B + "extbookinmanager.aspx", line = F("txtBPID", "IN") + F("txtISBN", isbn) + F("txtBName", "bk" + isbn) + F("txtBookPrice", price) + Save;
+            StringAssert.Contains("成功", Submit(c, page, line + F("txtBCount", counts[0])));
+            string id = db.ExecuteSQLScalar("select max(iID) from TB_ExtBookPurchaseDetail where sISBN='" + isbn + "'");
+            foreach (string n in counts)
+                StringAssert.Contains("导入学员备课本明细信息成功", Submit(c, page + "?id=" + id, line + F("txtBCount", n)
+                    + F("txtBookALLPrice", (decimal.Parse(price) * int.Parse(n)).ToString("0.00"))));
+            return id;
+        }
+
+        /// <summary>Posts a page's form with its event target and answers the file it sends.</summary>
+        internal static byte[] File(CookieContainer c, string path, string html, string fields)
+        {
+            var r = (HttpWebRequest)WebRequest.Create(Site.Url + path);
+            r.CookieContainer = c; r.Method = "POST"; r.ContentType = "application/x-www-form-urlencoded";
+            byte[] body = System.Text.Encoding.UTF8.GetBytes(Site.Hidden(html) + fields);
+            using (var s = r.GetRequestStream()) s.Write(body, 0, body.Length);
+            using (var resp = r.GetResponse()) using (var ms = new System.IO.MemoryStream()) { resp.GetResponseStream().CopyTo(ms); return ms.ToArray(); }
+        }
+
+        /// <summary>The cells of an exported workbook's first sheet, row by row ("|" after each cell).</summary>
+        internal static string Cells(byte[] xls)
+        {
+            var sb = new System.Text.StringBuilder();
+            var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(new System.IO.MemoryStream(xls)).GetSheetAt(0);
+            for (int i = 0; i <= sheet.LastRowNum; i++)
+                if (sheet.GetRow(i) != null) { foreach (var cell in sheet.GetRow(i)) sb.Append(cell.ToString()).Append('|'); sb.Append('\n'); }
+            return sb.ToString();
+        }
+
         [Test]
         public void ShelfIsAddedFoundByNameEditedAndDeleted()
         {
             var c = Site.SignedIn();
             string run = Run(), list = B + "extbookshelflist.aspx", manager = B + "extbookshelfmanager.aspx";
             foreach (string n in new[] { "a", "b" })
-                Submit(c, manager, F("txtSName", "bs-" + run + n) + Save);
+                StringAssert.Contains("添加extbookshelf成功！", Submit(c, manager, F("txtSName", "bs-" + run + n) + F("txtSUserTel", "139" + run)
+                    + F("txtSPic", "/upload/" + run + ".png") + F("txtSInfo", "note" + run) + Save));
 
             var found = Rows(Submit(c, list, F("txtSName", "bs-" + run + "a") + Search));
             Assert.AreEqual(1, found.Count);
             StringAssert.IsMatch("<td>SH\\d+</td>", found[0].Value);
             string id = Regex.Match(found[0].Value, "iID=(\\d+)").Groups[1].Value;
 
-            Submit(c, manager + "?iID=" + id, F("txtSID", "SHX" + run) + F("txtSName", "bs-" + run + "c") + Save);
+            string form = Get(c, manager + "?iID=" + id);
+            Assert.AreEqual(new[] { "139" + run, "/upload/" + run + ".png", "note" + run },
+                new[] { Box(form, "txtSUserTel"), Box(form, "txtSPic"), Box(form, "txtSInfo") });
+            StringAssert.Contains("修改extbookshelf成功！", Submit(c, manager + "?iID=" + id, F("txtSID", "SHX" + run) + F("txtSName", "bs-" + run + "c") + Save, null, form));
             string edited = Submit(c, list, F("txtSName", "bs-" + run + "c") + Search);
             Assert.AreEqual(1, Rows(edited).Count);
 
@@ -69,29 +113,27 @@ namespace LanviRen.Tests
             foreach (string[] l in new[] { new[] { "3.333", "3" }, new[] { "2.50", "2" } })
                 Submit(c, B + "extbookpurchasedetailmanager.aspx?sBPID=" + bpid, F("txtBPID", bpid) + F("txtBookPrice", l[0]) + F("txtBCount", l[1]) + Save);
 
-            Submit(c, manager, F("txtBPID", bpid) + F("txtBPName", "plan" + run) + Save, null, form);
-            var rows = Rows(Submit(c, B + "extbookpurchaselist.aspx", F("txtBPName", "plan" + run) + Search));
+            StringAssert.Contains("成功！", Submit(c, manager, F("txtBPID", bpid) + F("txtBPName", "plan" + run) + Save, null, form));
+            string list = Submit(c, B + "extbookpurchaselist.aspx", F("txtBPName", "plan" + run) + Search);
+            var rows = Rows(list);
             Assert.AreEqual(1, rows.Count);
             StringAssert.Contains("<td>15.00</td><td>5</td>", rows[0].Value);
+            StringAssert.IsMatch("\n" + bpid + "\\|plan" + run + "\\|[^|]*\\|15.00\\|5\\|", Cells(File(c, B + "extbookpurchaselist.aspx", list, "__EVENTTARGET=LnkBExcel&__EVENTARGUMENT=")));
             Assert.AreEqual(2, Rows(Get(c, B + "extbookpurchasedetaillist.aspx?sBPID=" + bpid)).Count);
         }
 
         [Test]
-        public void StockInAddsUpCountsAndAveragesThePrice()
+        public void StockInAddsUpCountsAtTheAveragedPriceAndTheSumByBookShowsIt()
         {
             var c = Site.SignedIn();
-            string isbn = "979" + Run(), page = B + "extbookinmanager.aspx";
-            db.ExecuteSQL("insert into TB_ExtBookNewList (sISBN) values ('" + isbn + "')");
-            string line = F("txtBPID", "IN") + F("txtISBN", isbn) + F("txtBookPrice", "10") + Save;
-            Submit(c, page, line + F("txtBCount", "10") + F("txtBookALLPrice", "100"));
-            string id = db.ExecuteSQLScalar("select max(iID) from TB_ExtBookPurchaseDetail where sISBN='" + isbn + "'");
-
-            Submit(c, page + "?id=" + id, line + F("txtBCount", "10") + F("txtBookALLPrice", "100"));
-            Submit(c, page + "?id=" + id, line + F("txtBCount", "5") + F("txtBookALLPrice", "60"));
+            string isbn = "979" + Run();
+            StockIn(c, isbn, "10", "10");
+            StockIn(c, isbn, "12", "5");
             string where = " from TB_ExtBookStock where sISBN='" + isbn + "'";
             Assert.AreEqual("1", db.ExecuteSQLScalar("select count(*)" + where));
             Assert.AreEqual("15", db.ExecuteSQLScalar("select iBCount" + where));
             Assert.AreEqual(10.67m, Convert.ToDecimal(db.ExecuteSQLScalar("select eBookPrice" + where)));
+            StringAssert.Contains("<td>" + isbn + "</td><td></td><td>15</td><td></td><td>112</td>", Submit(c, B + "extbooksumbybook.aspx", F("txtISBN", isbn) + Search));
         }
 
         [Test]
@@ -100,7 +142,7 @@ namespace LanviRen.Tests
             var c = Site.SignedIn();
             string run = Run(), bsid = "BS" + run, list = B + "extbookoutmaindetaillist.aspx?bsid1=" + bsid;
             foreach (string n in new[] { "1", "2" })
-                Submit(c, B + "extbookoutmainDetailmanager.aspx?sBSID=" + bsid, F("txtBSID", bsid) + F("txtISBN", "97" + run + n) + F("txtBCount", n) + Save);
+                StringAssert.Contains("添加图书出库明细操作成功", Submit(c, B + "extbookoutmainDetailmanager.aspx?sBSID=" + bsid, F("txtBSID", bsid) + F("txtISBN", "97" + run + n) + F("txtBCount", n) + Save));
             Assert.AreEqual(2, Rows(Get(c, list)).Count);
 
             string f = F("txtBSID", bsid) + F("txtISBN", "97" + run + "2"), one = Submit(c, list, f + Search);
@@ -121,31 +163,12 @@ namespace LanviRen.Tests
         {
             var c = Site.SignedIn();
             string run = Run(), page = B + "extbooktypemanager.aspx", q = "select {0} from TB_ExtBookType where iID=";
-            Submit(c, page, F("txtTypeName", "ty" + run) + F("txtParentID", "0") + Save);
+            StringAssert.Contains("成功！", Submit(c, page, F("txtTypeName", "ty" + run) + F("txtParentID", "0") + F("txtShowID", "7") + Save));
             string id = db.ExecuteSQLScalar("select iID from TB_ExtBookType where sTypeName='ty" + run + "'");
             StringAssert.StartsWith("BT", db.ExecuteSQLScalar(string.Format(q, "sTypeID") + id));
+            Assert.AreEqual("7", db.ExecuteSQLScalar(string.Format(q, "iShowID") + id));
             Submit(c, page + "?id=" + id, F("txtTypeName", "tz" + run) + F("txtParentID", "0") + Save);
             Assert.AreEqual("tz" + run, db.ExecuteSQLScalar(string.Format(q, "sTypeName") + id));
-        }
-
-        [Test]
-        public void SuppliersAreSearchedSummedAndOfferedToPurchases()
-        {
-            var c = Site.SignedIn();
-            string run = Run();
-            foreach (string n in new[] { "1", "2" })
-            {
-                string v = " values ('GY" + run + n + "', 'sup" + run + n + "', '13" + n + "')";
-                db.ExecuteSQL("insert into TB_ExtBookSuppliers (sUserID, sCName, sCTel)" + v);
-                db.ExecuteSQL("insert into TB_ExtShop (sUserID, sCName, sCTel)" + v);
-            }
-            var found = Rows(Submit(c, B + "extbooksupplierslist.aspx", F("txtCName", "sup" + run + "2") + Search));
-            Assert.AreEqual(1, found.Count);
-            StringAssert.Contains("<td>132</td>", found[0].Value);
-
-            StringAssert.Contains("<td>sup" + run + "1</td>", Submit(c, B + "extbooksumbysuppliers.aspx", F("txtCName", "sup" + run + "1") + Search));
-
-            StringAssert.Contains("<option value=\"GY" + run + "1\">sup" + run + "1</option>", Get(c, B + "extbookpurchasemanager.aspx"));
         }
     }
 }

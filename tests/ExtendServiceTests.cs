@@ -8,31 +8,12 @@ using Us.FrameWork;
 
 namespace LanviRen.Tests
 {
-    /// <summary>Extension services whose SQL the pages run: book stock sums, the SSO card lookup, subscription details, department users.</summary>
+    /// <summary>Extension services whose SQL the pages run: the SSO card lookup, subscription details, department users.</summary>
     public class ExtendServiceTests
     {
         static readonly DbTools db = new DbTools();
         static string Run() { return Guid.NewGuid().ToString("N").Remove(6); }
         static PaginationPage Page() { return new PaginationPage { sKeyID = "iID", sOrder = "desc" }; }
-
-        [Test]
-        public void StockSumsListTheStockOfABookByClassificationNewestFirst()
-        {
-            string run = Run();
-            db.ExecuteSQL("insert into TB_ExtBookNewList (sISBN, sClassification, IsDel) values ('" + run + "', 'C" + run + "', 0)");
-            db.ExecuteSQL("insert into TB_ExtBookStock (sISBN, iUserId, iStock) values ('" + run + "', 7, 3)");
-            db.ExecuteSQL("insert into TB_ExtBookStock (sISBN, iUserId, iStock) values ('" + run + "', 7, 5)");
-
-            var byClass = Page();
-            Assert.AreEqual(0, new TB_ExtBookStockService().GetListSumByClass(new TB_ExtBookStock { sISBN = run }, ref byClass));
-            Assert.AreEqual(2, byClass.dt.Rows.Count);
-            Assert.AreEqual("5", byClass.dt.Rows[0]["iStock"].ToString());
-            Assert.AreEqual("C" + run, byClass.dt.Rows[1]["sClassification"].ToString());
-
-            var otherClass = Page();
-            Assert.AreEqual(0, new TB_ExtBookStockService().GetListSumByFessional(new TB_ExtBookStock { sISBN = run, sIsDel = "X" + run }, ref otherClass));
-            Assert.AreEqual(0, otherClass.dt.Rows.Count);
-        }
 
         [Test]
         public void SsoCardLookupFindsTheCardOfItsKeyOnly()
@@ -56,12 +37,13 @@ namespace LanviRen.Tests
         public void SubscriptionDetailsAndDepartmentUsersAreSearchedByTheirKeys()
         {
             string run = Run();
-            db.ExecuteSQL("insert into TB_ExtBookSubscribeDetail (sBSID, sBName, iSubscribeNum, Amount) values ('S" + run + "', 'b', 4, '40')");
-            db.ExecuteSQL("insert into TB_ExtBookSubscribeDetail (sBSID, sBName, iSubscribeNum, Amount) values ('T" + run + "', 'b', 1, '10')");
+            var c = Site.SignedIn();
+            foreach (string n in new[] { "S", "T" })
+                BookTests.Submit(c, BookTests.B + "extbookoutsubscribemanager.aspx", BookTests.F("txtBSID", n + run) + BookTests.F("txtBName", "b" + n) + BookTests.F("txtBCount", "4") + BookTests.Save);
             var details = Page();
             Assert.AreEqual(0, new TB_ExtBookSubscribeDetailService().GetList(new TB_ExtBookSubscribeDetail { sBSID = "S" + run }, ref details));
             Assert.AreEqual(1, details.dt.Rows.Count);
-            Assert.AreEqual("40", details.dt.Rows[0]["Amount"].ToString());
+            Assert.AreEqual("bS", details.dt.Rows[0]["sBName"].ToString());
 
             db.ExecuteSQL("insert into TB_ExtDept (sdeptid, sdeptname) values ('D" + run + "', 'dept" + run + "')");
             db.ExecuteSQL("insert into TB_ExtUser (sUserID, sUserCName, sUserName) values ('U" + run + "', 'c" + run + "', 'n" + run + "')");

@@ -246,6 +246,7 @@ namespace Us.FrameWork
         /// <returns>0:成功 1:失败</returns>
         public int AddByEntity(object entity, ref string IDENTITY)
         {
+            SetUser(entity, "sCreateBy");
             Type t = entity.GetType();
             string T_Fields = string.Empty;     //待插字段
             string T_Values = string.Empty;     //待插值
@@ -279,6 +280,7 @@ namespace Us.FrameWork
         /// <returns>0:成功 1:失败</returns>
         public int UpdateByEntity(object entity, string sPrimaryKeyName)
         {
+            SetUser(entity, "sUpdateBy");
             Type t = entity.GetType();
             string T_FieldsSet = string.Empty;             //待编辑字段
             object oKey = null;                            //主键值
@@ -299,6 +301,18 @@ namespace Us.FrameWork
             lstPara.Add(new SqlParameter("@" + sPrimaryKeyName, oKey ?? DBNull.Value));
             string sSQL = "update " + t.Name + " set " + T_FieldsSet.Trim(',') + " where " + sPrimaryKeyName + "=@" + sPrimaryKeyName;
             return ExecuteSQL(sSQL, lstPara.ToArray()) == 0 ? 0 : 1;
+        }
+
+        /// <summary>
+        /// 信息创建人/修改人（sName 属性未赋值时）记为登录用户，如 DataAccess 的实体写入记 pAdd_User、pUpdate_User
+        /// </summary>
+        private static void SetUser(object entity, string sName)
+        {
+            PropertyInfo p = entity.GetType().GetProperty(sName);
+            System.Web.HttpContext c = System.Web.HttpContext.Current;
+            if (p == null || p.PropertyType != typeof(string) || p.GetValue(entity, null) != null || c == null) return;
+            System.Web.HttpCookie cookie = c.Request.Cookies[TConstValue.SYS_USERINFO_COOKIES];
+            if (cookie != null && !string.IsNullOrEmpty(cookie["sUserID"])) p.SetValue(entity, cookie["sUserID"], null);
         }
 
         /// <summary>

@@ -89,6 +89,34 @@ namespace Us.Entity.Extend
         /// 删除标记
         /// </summary>
         public string sIsDel { get; set; }
+        /// <summary>
+        /// 版次
+        /// </summary>
+        public string sPressNumber { get; set; }
+        /// <summary>
+        /// 装帧
+        /// </summary>
+        public string sBookPacking { get; set; }
+        /// <summary>
+        /// 开本
+        /// </summary>
+        public string sBookFolio { get; set; }
+        /// <summary>
+        /// 纸张
+        /// </summary>
+        public string sBookPaper { get; set; }
+        /// <summary>
+        /// 字数
+        /// </summary>
+        public string sBookFont { get; set; }
+        /// <summary>
+        /// 语种
+        /// </summary>
+        public string sBookLanguage { get; set; }
+        /// <summary>
+        /// 存放地址
+        /// </summary>
+        public string sBookAddr { get; set; }
 
         public TB_ExtBookInfo() { }
     }

@@ -57,6 +57,14 @@ namespace Us.Entity.Extend
         /// 删除标记
         /// </summary>
         public string sIsDel { get; set; }
+        /// <summary>
+        /// 作者
+        /// </summary>
+        public string sBookAuthor { get; set; }
+        /// <summary>
+        /// 内容简介
+        /// </summary>
+        public string sBookInfo { get; set; }
 
         public TB_ExtBookOut() { }
     }

@@ -49,6 +49,18 @@ namespace Us.Entity.Extend
         /// 明细名称
         /// </summary>
         public string sSDName { get; set; }
+        /// <summary>
+        /// 作者
+        /// </summary>
+        public string sBookAuthor { get; set; }
+        /// <summary>
+        /// 内容简介
+        /// </summary>
+        public string sBookInfo { get; set; }
+        /// <summary>
+        /// 供应商编号
+        /// </summary>
+        public string sUserID { get; set; }
 
         public TB_ExtBookPurchaseDetail() { }
     }

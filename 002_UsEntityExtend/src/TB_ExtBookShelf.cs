@@ -25,6 +25,18 @@ namespace Us.Entity.Extend
         /// 书库
         /// </summary>
         public string sBookHouse { get; set; }
+        /// <summary>
+        /// 联系电话
+        /// </summary>
+        public string sSUserTel { get; set; }
+        /// <summary>
+        /// 图片
+        /// </summary>
+        public string sSPic { get; set; }
+        /// <summary>
+        /// 备注
+        /// </summary>
+        public string sSInfo { get; set; }
 
         public TB_ExtBookShelf() { }
     }

@@ -18,14 +18,6 @@ namespace Us.Entity.Extend
         /// </summary>
         public string sISBN { get; set; }
         /// <summary>
-        /// 价格
-        /// </summary>
-        public string iPrices { get; set; }
-        /// <summary>
-        /// 库存
-        /// </summary>
-        public string iStock { get; set; }
-        /// <summary>
         /// 所属部门
         /// </summary>
         public string iUserId { get; set; }

@@ -57,6 +57,18 @@ namespace Us.Entity.Extend
         /// 删除标记
         /// </summary>
         public string sIsDel { get; set; }
+        /// <summary>
+        /// 征订日期
+        /// </summary>
+        public string sBSDate { get; set; }
+        /// <summary>
+        /// 流程
+        /// </summary>
+        public string sFlowID { get; set; }
+        /// <summary>
+        /// 说明
+        /// </summary>
+        public string sBSInfo { get; set; }
 
         public TB_ExtBookSubscribe() { }
     }

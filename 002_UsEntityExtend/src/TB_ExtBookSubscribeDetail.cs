@@ -33,6 +33,22 @@ namespace Us.Entity.Extend
         /// 数量
         /// </summary>
         public string sBCount { get; set; }
+        /// <summary>
+        /// 单价
+        /// </summary>
+        public string sBookPrice { get; set; }
+        /// <summary>
+        /// 作者
+        /// </summary>
+        public string sBookAuthor { get; set; }
+        /// <summary>
+        /// 总价
+        /// </summary>
+        public string sBookALLPrice { get; set; }
+        /// <summary>
+        /// 内容简介
+        /// </summary>
+        public string sBookInfo { get; set; }
 
         public TB_ExtBookSubscribeDetail() { }
     }

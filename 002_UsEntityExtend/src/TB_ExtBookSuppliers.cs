@@ -37,6 +37,26 @@ namespace Us.Entity.Extend
         /// 供应商管理员
         /// </summary>
         public string iCompanyAdminID { get; set; }
+        /// <summary>
+        /// 地址
+        /// </summary>
+        public string sCAddr { get; set; }
+        /// <summary>
+        /// 网址
+        /// </summary>
+        public string sCURL { get; set; }
+        /// <summary>
+        /// 收货电话
+        /// </summary>
+        public string sUPhotos { get; set; }
+        /// <summary>
+        /// 收货地址
+        /// </summary>
+        public string sUAddr { get; set; }
+        /// <summary>
+        /// 备注
+        /// </summary>
+        public string sCinfo { get; set; }
 
         public TB_ExtBookSuppliers() { }
     }

@@ -25,6 +25,10 @@ namespace Us.Entity.Extend
         /// 是否展开
         /// </summary>
         public string sIsExpand { get; set; }
+        /// <summary>
+        /// 排序
+        /// </summary>
+        public string iShowID { get; set; }
 
         public TB_ExtBookType() { }
     }

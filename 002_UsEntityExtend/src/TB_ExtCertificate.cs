@@ -33,6 +33,18 @@ namespace Us.Entity.Extend
         /// 证书等级
         /// </summary>
         public string sCerGrade { get; set; }
+        /// <summary>
+        /// 颁发时间
+        /// </summary>
+        public string dCTime { get; set; }
+        /// <summary>
+        /// 取证地点
+        /// </summary>
+        public string sCAddr { get; set; }
+        /// <summary>
+        /// 说明
+        /// </summary>
+        public string sCInfo { get; set; }
 
         public TB_ExtCertificate() { }
     }

@@ -37,6 +37,14 @@ namespace Us.Entity.Extend
         /// 时限三（分钟）
         /// </summary>
         public string iMinute3 { get; set; }
+        /// <summary>
+        /// 学生类型
+        /// </summary>
+        public string sStudentType { get; set; }
+        /// <summary>
+        /// 说明
+        /// </summary>
+        public string sCRInfo { get; set; }
 
         public TB_ExtCheckRule() { }
     }

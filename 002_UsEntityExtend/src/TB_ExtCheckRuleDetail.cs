@@ -17,6 +17,38 @@ namespace Us.Entity.Extend
         /// 规则编号
         /// </summary>
         public string sCRID { get; set; }
+        /// <summary>
+        /// 签到启用
+        /// </summary>
+        public string sInTimeEnable { get; set; }
+        /// <summary>
+        /// 签到开始时间
+        /// </summary>
+        public string sInTimeS { get; set; }
+        /// <summary>
+        /// 签到结束时间
+        /// </summary>
+        public string sInTimeE { get; set; }
+        /// <summary>
+        /// 迟到时间
+        /// </summary>
+        public string sInTimeC { get; set; }
+        /// <summary>
+        /// 签退启用
+        /// </summary>
+        public string sOutTimeEnable { get; set; }
+        /// <summary>
+        /// 早退时间
+        /// </summary>
+        public string sOutTimeZ { get; set; }
+        /// <summary>
+        /// 签退开始时间
+        /// </summary>
+        public string sOutTimeS { get; set; }
+        /// <summary>
+        /// 签退结束时间
+        /// </summary>
+        public string sOutTimeE { get; set; }
 
         public TB_ExtCheckRuleDetail() { }
     }

@@ -61,6 +61,46 @@ namespace Us.Entity.Extend
         /// 删除标记
         /// </summary>
         public string sIsDel { get; set; }
+        /// <summary>
+        /// 学费总额
+        /// </summary>
+        public string i学费总额 { get; set; }
+        /// <summary>
+        /// 住宿费总额
+        /// </summary>
+        public string i住宿费总额 { get; set; }
+        /// <summary>
+        /// 书本费总额
+        /// </summary>
+        public string i书本费总额 { get; set; }
+        /// <summary>
+        /// 校服费总额
+        /// </summary>
+        public string i校服费总额 { get; set; }
+        /// <summary>
+        /// 餐费总额
+        /// </summary>
+        public string i餐费总额 { get; set; }
+        /// <summary>
+        /// 体检费总额
+        /// </summary>
+        public string i体检费总额 { get; set; }
+        /// <summary>
+        /// 军训费总额
+        /// </summary>
+        public string i军训费总额 { get; set; }
+        /// <summary>
+        /// 一老一小医保总额
+        /// </summary>
+        public string i一老一小医保总额 { get; set; }
+        /// <summary>
+        /// 应缴费总额
+        /// </summary>
+        public string i应缴费总额 { get; set; }
+        /// <summary>
+        /// 实缴费总额
+        /// </summary>
+        public string i实缴费总额 { get; set; }
 
         public TB_ExtStudentPay() { }
     }

@@ -53,6 +53,14 @@ namespace Us.Entity.Extend
         /// 日志内容
         /// </summary>
         public string sPLInfo { get; set; }
+        /// <summary>
+        /// 名称
+        /// </summary>
+        public string sPLName { get; set; }
+        /// <summary>
+        /// 说明
+        /// </summary>
+        public string sSPInfo { get; set; }
 
         public TB_ExtStudentPayLog() { }
     }

@@ -517,9 +517,9 @@ namespace LanviRen.Extend
 
             dictTmp.Add("sSchoolName", getConfig().sSchoolName);
 
-            //用户信息
+            //用户信息（采购单的 sUserID 为供应商编号）
             DataTable dt = new DataTable();
-            sSQL = @"select sUserName,sStudentCard,mTimestamp  from TB_Sys_User
+            sSQL = @"select sCName as sUserName,sUserID as sStudentCard,sCTel as mTimestamp  from TB_ExtBookSuppliers
                 where sUserID='[sUserID]'  ";
             // The ID is quote-escaped and then substituted for the placeholder inside the quoted
             // literal.

@@ -13,7 +13,7 @@
 <div><asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /> <asp:LinkButton ID="LnkBAdd" runat="server" OnClick="SkyLnkBAMD_Click">添加</asp:LinkButton> <asp:LinkButton ID="LnkBEdit" runat="server" OnClick="SkyLnkBAMD_Click">编辑</asp:LinkButton> <asp:LinkButton ID="LnkBDelete" runat="server" OnClick="SkyLnkBAMD_Click" OnClientClick="return confirm('确认删除？');">删除</asp:LinkButton> <asp:LinkButton ID="LnkBExcel" runat="server" OnClick="SkyLnkBAMD_Click">导出</asp:LinkButton></div>
 <asp:Repeater ID="rptInfo" runat="server">
 <HeaderTemplate><table border="1" cellspacing="0"><tr><th></th><th>学号</th><th>书籍ISBN</th><th>书籍名称</th><th>状态</th><th>订单详情</th><th></th></tr></HeaderTemplate>
-<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td><td><%# Eval("sBSID") %></td><td><%# Eval("sISBN") %></td><td><%# Eval("sBName") %></td><td><%# Eval("sIsDelText") %></td><td><%# Eval("sSDDetailText") %></td><td><a href='extbookoutsubscribemanager.aspx?ids=<%# Eval("iID") %>'>编辑</a></td></tr></ItemTemplate>
+<ItemTemplate><tr><td><asp:CheckBox ID="chkSkyChoose" runat="server" ToolTip='<%# Eval("iID") %>' /></td><td><%# Eval("sBSID") %></td><td><%# Eval("sISBN") %></td><td><%# Eval("sBName") %></td><td><%# Eval("sIsDelText") %></td><td><%# Eval("sSDDetailText") %></td><td><a href='extbookoutsubscribemanager.aspx?ids=<%# Eval("iBSDID") %>'>编辑</a></td></tr></ItemTemplate>
 <FooterTemplate></table></FooterTemplate>
 </asp:Repeater>
 <webdiyer:AspNetPager ID="Pager" runat="server" PageSize="20" OnPageChanged="Pager_PageChanged" />

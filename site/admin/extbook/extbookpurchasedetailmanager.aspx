@@ -9,7 +9,7 @@
 <div>书名 <asp:TextBox ID="txtBName" runat="server" /></div>
 <div>单价 <asp:TextBox ID="txtBookPrice" runat="server" /></div>
 <div>作者 <asp:TextBox ID="txtBookAuthor" runat="server" /></div>
-<div>明细说明 <asp:DropDownList ID="drpSDDetail" runat="server"><asp:ListItem Value="">--请选择--</asp:ListItem><asp:ListItem Value="4">待提交</asp:ListItem></asp:DropDownList></div>
+<div>明细说明 <asp:DropDownList ID="drpSDDetail" runat="server"><asp:ListItem Value="">--请选择--</asp:ListItem><asp:ListItem Value="0">新建</asp:ListItem><asp:ListItem Value="4">待提交</asp:ListItem></asp:DropDownList></div>
 <div>数量 <asp:TextBox ID="txtBCount" runat="server" /></div>
 <div>总价 <asp:TextBox ID="txtBookALLPrice" runat="server" /></div>
 <div>内容简介 <asp:TextBox ID="txtBookInfo" runat="server" /></div>

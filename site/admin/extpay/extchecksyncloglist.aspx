@@ -5,7 +5,7 @@
 <head><meta charset="utf-8" /><title>考勤云端同步日志</title></head>
 <body>
 <form id="Form1" runat="server">
-<div>同步类型 <asp:DropDownList ID="drpSyncType" runat="server"><asp:ListItem Value="">全部</asp:ListItem></asp:DropDownList></div>
+<div>同步类型 <asp:DropDownList ID="drpSyncType" runat="server"><asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="1000">学生信息</asp:ListItem><asp:ListItem Value="9999">报名考试费用</asp:ListItem><asp:ListItem Value="1001">报名考试费用[支付]</asp:ListItem></asp:DropDownList></div>
 <div>发送数据 <asp:TextBox ID="txtSData" runat="server" /></div>
 <div>接收数据 <asp:TextBox ID="txtRData" runat="server" /></div>
 <div>返回信息 <asp:TextBox ID="txtSReturn" runat="server" /></div>

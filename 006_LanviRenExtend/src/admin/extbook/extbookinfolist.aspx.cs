@@ -36,7 +36,7 @@ namespace LanviRen.Extend.admin.extbook
         {
             pDefault.sSize = "100%";
             pDefault.sTInfo = "书籍列表";
-            pDefault.sAddUrl = "extbookinfoadd.aspx";
+            pDefault.sAddUrl = "extbookinfomanager.aspx";
             // Export titles and field names are '|'-separated and paired by position, 13 each. A
             // new column must go into both lists at the same place.
             pDefault.sExcelTitle = "ISBN|CaseNumber|TypeID|SortID|BName|Price|Place|Press|BookCase|Used|B|Unused|C";

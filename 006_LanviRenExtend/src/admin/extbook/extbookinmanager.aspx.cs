@@ -122,9 +122,9 @@ namespace LanviRen.Extend.admin.extbook
                 }
 
                 strState = pDefault.sTInfo;
-                // UpdateByEntity or AddByEntity returning 0 means failure. Any other value is
-                // reported as success.
-                if (iState == 0)
+                // UpdateByEntity or AddByEntity returning 0 means success. Any other value is
+                // reported as failure.
+                if (iState != 0)
                 {
                     strState += "失败！";
                 }
@@ -134,7 +134,7 @@ namespace LanviRen.Extend.admin.extbook
                 }
                 Log(FuncID.EXT课程表, strState, tbModel);
                 int MessageStyle;
-                if (iState == 0)
+                if (iState != 0)
                 {
                     MessageStyle = 1; // 保存失败
                 }
@@ -184,7 +184,7 @@ namespace LanviRen.Extend.admin.extbook
                 }
 
                 strState = pDefault.sTInfo;
-                if (iState == 0)
+                if (iState != 0)
                 {
                     strState += "失败！";
                 }
@@ -194,7 +194,7 @@ namespace LanviRen.Extend.admin.extbook
                 }
                 Log(FuncID.EXT课程表, strState, tbModel);
                 int MessageStyle;
-                if (iState == 0)
+                if (iState != 0)
                 {
                     MessageStyle = 1; // 保存失败
                 }

@@ -16,7 +16,7 @@ namespace LanviRen.Extend.admin.extbook
         {
             pDefault.sSize = "32";
             pDefault.sTInfo = "EXT出库管理" ;
-            pDefault.sAddUrl = "extout.aspx";
+            pDefault.sAddUrl = "extbookoutmanager.aspx";
             // The titles and value keys are separated by "|" and matched by position. Both lists
             // hold 11 entries and must stay the same length.
             pDefault.sExcelTitle = "序号|备课本包ID|备课本预约ID|用户ID|真实姓名|学号(或学工号)|出库日期/目的地|出库数量|出库单价|出库总价|备注";

@@ -123,7 +123,7 @@ namespace LanviRen.Extend.admin.extbook
                     iResult = BLLManager.UpdateByEntity(EntityM);
                 }
                 sLogInfo = sLogInfo + pDefault.sTInfo;
-                if (iResult == 0)
+                if (iResult != 0)
                 {
                     sLogInfo = sLogInfo + GV.sFailed; //操作失败
                 }
@@ -132,7 +132,7 @@ namespace LanviRen.Extend.admin.extbook
                     sLogInfo = sLogInfo + GV.sSucceed; //操作成功
                 }
                 Log(FuncID.ExtBook, sLogInfo, EntityM);//日志操作
-                // The alert level is 1 when nothing was saved and 2 otherwise.
+                // The alert level is 1 when the row was saved (0) and 2 otherwise.
                 if (iResult == 0)
                 {
                     iResult = 1;

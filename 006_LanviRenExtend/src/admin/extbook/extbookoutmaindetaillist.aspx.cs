@@ -46,13 +46,13 @@ namespace LanviRen.Extend.admin.extbook
             pDefault.sTName         = ExtBookOut.GetType().Name;
 
             // The edit URL is copied before sAddUrl is overwritten below, so editing keeps
-            // pointing at this list page while adding goes to extbookwanglist.aspx.
+            // pointing at this list page while adding goes to the line manager of the batch.
             pDefault.sEditUrl       = pDefault.sAddUrl;
 
-            // A missing bsid1 becomes an empty string, giving "extbookwanglist.aspx?bsid1=" with
-            // no value.
+            // A missing bsid1 becomes an empty string, giving "extbookoutmainDetailmanager.aspx?sBSID="
+            // with no value.
             string sBSID1 = Request.Params["bsid1"] == null ? "" : Request.Params["bsid1"].ToString();
-            pDefault.sAddUrl = "extbookwanglist.aspx?bsid1=" + sBSID1;
+            pDefault.sAddUrl = "extbookoutmainDetailmanager.aspx?sBSID=" + sBSID1;
             if (!Page.IsPostBack)
             {
                 // Defaults are applied before the query-string values, so bsid1, bsid7 and type8

@@ -126,7 +126,7 @@ namespace LanviRen.Extend.admin.extbook
                     iResult = BLLManager.UpdateByEntity(EntityM);
                 }
                 sLogInfo = sLogInfo + pDefault.sTInfo;
-                if (iResult == 0)
+                if (iResult != 0)
                 {
                     sLogInfo = sLogInfo + GV.sFailed; //操作失败
                 }

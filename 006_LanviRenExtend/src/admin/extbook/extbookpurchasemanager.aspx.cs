@@ -121,7 +121,7 @@ namespace LanviRen.Extend.admin.extbook
                     iReturn = TB_ExtBookPurchaseSer.UpdateByEntity(_TB_ExtBookPurchase);
                 }
                 sLog = sLog + pDefault.sTInfo;
-                if (iReturn == 0)
+                if (iReturn != 0)
                 {
                     sLog = sLog + "失败！";
                 }
@@ -135,7 +135,7 @@ namespace LanviRen.Extend.admin.extbook
                 if (iReturn == 0) iReturn = 1;
                 else iReturn = 2;
 
-                // The service returns 0 on failure. That maps to alert type 1, and any other value
+                // The service returns 0 on success. That maps to alert type 1, and any other value
                 // maps to 2.
                 UsToolMessageArtAlert(sLog, iReturn);
             }

@@ -88,9 +88,9 @@ namespace LanviRen.Extend.admin.extbook
                     iReturn = TB_ExtBookShelfSer.UpdateByEntity(_TB_ExtBookShelf);
                 }
                 sLog = sLog + pDefault.sTInfo;
-                // The service returns 0 on failure. The alert below maps that to type 1 and any
+                // The service returns 0 on success. The alert below maps that to type 1 and any
                 // other value to 2.
-                if (iReturn == 0)
+                if (iReturn != 0)
                 {
                     sLog = sLog + "失败！";
                 }

@@ -115,9 +115,8 @@ namespace LanviRen.Extend.admin.extbook
                     iresult = dbHandler.UpdateByEntity(m_BookSuppliers);
                 }
                 sMsgTip += pDefault.sTInfo;
-                // On this page 0 means failure, the opposite of the list pages. For example, a
-                // successful add gives "添加供应商管理成功！".
-                if (iresult == 0)
+                // 0 means success. For example, a successful add gives "添加供应商管理成功！".
+                if (iresult != 0)
                 {
                     sMsgTip += "发生错误！";
                 }

@@ -164,7 +164,7 @@ namespace LanviRen.Extend.admin.extbook
                 #region "## 编写结果消息，自动检测函数错误信息｜输出统一错误消息 ##"
                 sResText = sResText + pDefault.sTInfo;
                 //确定错误信息
-                if (iRes == 0)
+                if (iRes != 0)
                 {
                     sResText = sResText + "失败！";
                 }

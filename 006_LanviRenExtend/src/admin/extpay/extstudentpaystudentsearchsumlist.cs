@@ -79,6 +79,8 @@ namespace LanviRen.Extend.admin.extpay
 
         protected void UsLoadDefault()
         {
+            // the pay batch the list is opened for (as BindRepeater reads it), for 审核
+            ViewState["sSPID"] = Request.Params["bf1d1f55-f51a-434b-be42-733466f282c7"] ?? "";
         }
 
         /// <summary>
