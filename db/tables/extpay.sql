@@ -140,16 +140,16 @@ CREATE TABLE IF NOT EXISTS TB_ExtStudentPay (
     sSPS01      text,
     sSPType     text,
     sUpdateDate text,
-    i学费总额 numeric(18,2),
-    i住宿费总额 numeric(18,2),
-    i书本费总额 numeric(18,2),
-    i校服费总额 numeric(18,2),
-    i餐费总额 numeric(18,2),
-    i体检费总额 numeric(18,2),
-    i军训费总额 numeric(18,2),
-    i一老一小医保总额 numeric(18,2),
-    i应缴费总额 numeric(18,2),
-    i实缴费总额 numeric(18,2)
+    i学费总额 text,
+    i住宿费总额 text,
+    i书本费总额 text,
+    i校服费总额 text,
+    i餐费总额 text,
+    i体检费总额 text,
+    i军训费总额 text,
+    i一老一小医保总额 text,
+    i应缴费总额 text,
+    i实缴费总额 text
 );
 
 -- TB_ExtStudentPayLog (Us.Entity.Extend.TB_ExtStudentPayLog)
