@@ -4,7 +4,7 @@ using static LanviRen.Tests.BookTests;
 
 namespace LanviRen.Tests
 {
-    /// <summary>Outbound by subscription of the books in stock, book information and the ajax pages (admin/extbook).</summary>
+    /// <summary>Outbound by subscription of the books in stock, book information, the ajax pages (admin/extbook) and the book export (extexport).</summary>
     public class Book3Tests
     {
         /// <summary>A subscription line of the book run, as extbookoutsubscribemanager adds it; answers its id.</summary>
@@ -81,6 +81,14 @@ namespace LanviRen.Tests
             Assert.AreEqual("2", db.ExecuteSQLScalar("select count(*) from TB_ExtBookType where iDisplay=1 and sTypeID='" + code + "'"));
             Get(c, B + "extbooktypetreeajax.aspx?techflg=delete&typeid=" + code + "&id=" + keep);
             Assert.AreEqual(keep, db.ExecuteSQLScalar("select iID from TB_ExtBookType where iDisplay=1 and sTypeID='" + code + "'"));
+        }
+
+        [Test]
+        public void BookExportGivesTheStudentColumnsItNames()
+        {
+            var c = Site.SignedIn();
+            string page = "/admin/extexport/exportbook.aspx";
+            StringAssert.StartsWith("学号|姓名|性别|身份证|院系|", Cells(File(c, page, Get(c, page), "oi=radOutput&fmt=radCVS&btnSubmit=x")));
         }
 
         [Test]

@@ -143,12 +143,12 @@ namespace LanviRen.Extend.admin.extbook
                 sSQL += "\n	where sBookISBN in (select sISBN from TB_ExtBookOut where sBOID = '{sBSID}')";
                 // Quotes in the record number are doubled before it is put into the SQL text.
                 sSQL = sSQL.Replace("{sBSID}", (EntityM.sBSID ?? "").Replace("'", "''"));
-                string SREPost = BLLManager.dbTools.ExecuteSQLScalar(sSQL);
-                // Any scalar result other than "0", including an empty one, marks the whole save
-                // as failed and replaces the log text with the error.
+                string SREPost = BLLManager.dbTools.ExecuteSQL(sSQL).ToString();
+                // Any result other than "0" (success) marks the whole save as failed and replaces
+                // the log text with the error.
                 if (SREPost != "0")
                 {
-                    iResult = 0;
+                    iResult = 1;
                     sLogInfo = " 出错。" + SREPost;
                 }
 
