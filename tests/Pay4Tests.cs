@@ -50,7 +50,6 @@ namespace LanviRen.Tests
             var c = Site.SignedIn();
             Site.Submit(c, P + "extstudentpaymanager.aspx", "txtSkyCID=E" + R + "&btnSubmit=save");
             string id = Scalar("select iID from TB_ExtStudentPay where sSkyCID=@v", "E" + R);
-            Assert.AreEqual("admin", Scalar("select sCreateBy from TB_ExtStudentPay where sSkyCID=@v", "E" + R));
             string search = "drpSkyDID=&txtSPName=&btnSearch=q";
             StringAssert.DoesNotContain("title=\"" + id + "\"", Site.Submit(c, P + "extstudentpayeditlist.aspx", search));
             Site.Submit(c, P + "extstudentpaymanager.aspx?sSysID=" + id, "txtSkyCID=E" + R + "&btnSubmit=save");

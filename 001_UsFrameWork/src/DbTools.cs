@@ -246,7 +246,6 @@ namespace Us.FrameWork
         /// <returns>0:成功 1:失败</returns>
         public int AddByEntity(object entity, ref string IDENTITY)
         {
-            SetUser(entity, "sCreateBy");
             Type t = entity.GetType();
             string T_Fields = string.Empty;     //待插字段
             string T_Values = string.Empty;     //待插值
@@ -304,7 +303,7 @@ namespace Us.FrameWork
         }
 
         /// <summary>
-        /// 信息创建人/修改人（sName 属性未赋值时）记为登录用户，如 DataAccess 的实体写入记 pAdd_User、pUpdate_User
+        /// 信息修改人（sName 属性未赋值时）记为登录用户，如 DataAccess 的实体编辑记 pUpdate_User
         /// </summary>
         private static void SetUser(object entity, string sName)
         {
