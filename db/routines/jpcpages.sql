@@ -88,3 +88,8 @@ DO $$ BEGIN
 END $$;
 CREATE OR REPLACE VIEW TB_E_JPCourse AS
 SELECT sCourseID AS JPCourseID, sCourseName AS JPCourseName, '1'::text AS SC_Flag FROM TB_ExtJPCourse;
+
+-- extjpcoursemanager reserves 33 navigation codes for a new course and writes the next free one to
+-- TB_ExtIndexConfig; the navigation counter it takes them from is the auto number above
+CREATE OR REPLACE VIEW TB_ExtIndexConfig AS
+SELECT BValue AS sType, BMeMo AS sValue FROM TB_BasicValueSet WHERE BDefID = 'SkyAutoID';
