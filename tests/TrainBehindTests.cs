@@ -272,6 +272,11 @@ namespace LanviRen.Tests
             Choose(list, "drpRID", rid);
             Behind.Call(list, "BindRepeater");
             Assert.AreEqual(name, Rows(list).Rows[0]["RDName"]);
+            // The export reads its "Field:Title{code:label}" keys: titles, the row number, the fields and the state's label.
+            Click(list, "LnkBExcel");
+            string[] book = Workbook(list);
+            Assert.AreEqual("序号|DLL_EXT9|奖次编码|奖次时间|班级使用名|流程类型|FuncID|CreateDate|DLL_EXT34|DLL_EXT35|部门名称|专业|班级||学生名称|流程序号|奖励记录名称|奖励申请人|团体/公司|详细情况|获奖处所|个人补评分|中队评分|状态", book[0]);
+            StringAssert.IsMatch("^1\\|" + rid + "\\|\\|txtRDDate" + name + "\\|.*\\|P" + Run + "\\|.*\\|" + name + "\\|[^|]*\\|txtRDCompany" + name + "\\|txtRDInfo" + name + "\\|txtRDAddr" + name + "\\|txtRDSelfNote" + name + "\\|txtRDCompanyNote" + name + "\\|未审核$", RowWith(book, name));
         }
 
         [Test]

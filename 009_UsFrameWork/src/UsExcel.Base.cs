@@ -52,6 +52,8 @@ namespace Us.FrameWork
             }
             string[] vTitleKeys = UsExcelSplitKey(uExcel.sExcelTitleKey);
             string[] vWidthKeys = UsExcelSplitKey(uExcel.sExcelWidthKey);
+            // 没有标题键时字段键可写成 "字段:标题{代码:名称,...}"
+            System.Collections.Generic.Dictionary<string, string>[] vCodeKeys = vTitleKeys.Length == 0 && (uExcel.sExcelValueKey ?? "").Contains(":") ? UsExcelFieldTitleKey(uExcel.sExcelValueKey, ref vValueKeys, ref vTitleKeys) : null;
             if (vTitleKeys.Length == vValueKeys.Length + 1)
             {
                 // 标题比字段多一项时，第一项为工作表名
@@ -162,12 +164,18 @@ namespace Us.FrameWork
                     cell.CellStyle = styleCell;
                     if (!dt.Columns.Contains(vValueKeys[i]))
                     {
+                        // 表名作字段的 "序号" 列为行号
+                        if (vCodeKeys != null && vTitleKeys[i] == "序号") cell.SetCellValue(iCount + 1);
                         continue;
                     }
                     object oValue = dr[vValueKeys[i]];
                     if (oValue is DBNull || oValue == null)
                     {
                         continue;
+                    }
+                    if (vCodeKeys != null && vCodeKeys[i] != null && vCodeKeys[i].ContainsKey(oValue.ToString()))
+                    {
+                        oValue = vCodeKeys[i][oValue.ToString()];
                     }
                     if (oValue is int || oValue is long || oValue is short || oValue is decimal || oValue is double || oValue is float)
                     {
@@ -436,6 +444,44 @@ namespace Us.FrameWork
                 return sPath;
             }
             return UsMapPath.UsPath(sPath);
+        }
+
+        /// <summary>
+        /// 拆分 "字段:标题{代码:名称,...}" 形式的字段键（{} 内的逗号不分隔）：字段、标题，
+        /// 及各字段的代码与名称对照（{link:...} 为链接，单元格取原值）
+        /// </summary>
+        static System.Collections.Generic.Dictionary<string, string>[] UsExcelFieldTitleKey(string sKey, ref string[] vValueKeys, ref string[] vTitleKeys)
+        {
+            var lValues = new System.Collections.Generic.List<string>();
+            var lTitles = new System.Collections.Generic.List<string>();
+            var lCodes = new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>();
+            int iDepth = 0, iStart = 0;
+            for (int i = 0; i <= sKey.Length; i++)
+            {
+                if (i < sKey.Length && (sKey[i] == '{' || sKey[i] == '}')) iDepth += sKey[i] == '{' ? 1 : -1;
+                if (i < sKey.Length && (sKey[i] != ',' || iDepth > 0)) continue;
+                string sItem = sKey.Substring(iStart, i - iStart).Trim();
+                iStart = i + 1;
+                if (sItem.Length == 0) continue;
+                int iBrace = sItem.IndexOf('{');
+                string[] vHead = (iBrace < 0 ? sItem : sItem.Substring(0, iBrace)).Split(new char[] { ':' }, 2);
+                lValues.Add(vHead[0].Trim());
+                lTitles.Add(vHead[vHead.Length - 1].Trim());
+                System.Collections.Generic.Dictionary<string, string> codes = null;
+                if (iBrace >= 0 && !sItem.Substring(iBrace + 1).StartsWith("link:"))
+                {
+                    codes = new System.Collections.Generic.Dictionary<string, string>();
+                    foreach (string sCode in sItem.Substring(iBrace + 1).TrimEnd('}').Split(','))
+                    {
+                        string[] vCode = sCode.Split(new char[] { ':' }, 2);
+                        if (vCode.Length == 2) codes[vCode[0].Trim()] = vCode[1].Trim();
+                    }
+                }
+                lCodes.Add(codes);
+            }
+            vValueKeys = lValues.ToArray();
+            vTitleKeys = lTitles.ToArray();
+            return lCodes.ToArray();
         }
 
         /// <summary>
