@@ -83,6 +83,13 @@ namespace LanviRen.Tests
                 "drpCertSendState=" + Enc("已发放") + "&txtCertReceive=me&btnSubmit=save"));
             string found = Post("/admin/exttrain/exttrainregcertlist.aspx", cookies, null, "txtUserID=rs" + Run + "&drpCJState=" + Enc("合格") + "&btnSearch=go");
             StringAssert.IsMatch("<td>rs" + Run + "</td>.*<td>是</td><td>是</td><td>合格</td><td>是</td><td>已发放</td>", found);
+            // The 培训 filter offers the plan manager's plans by the number their registrations keep, and filters by it.
+            string train = Scalar("select sTrainID from TB_ExtTrainPlan where iID=@v", plan);
+            const string certs = "/admin/exttrain/exttrainregcertlist.aspx";
+            StringAssert.Contains("value=\"" + train + "\">rs" + Run + "</option>", Post(certs, cookies, null, "drpTrainID=" + train + "&btnSearch=go"));
+            StringAssert.Contains("<td>rs" + Run + "</td>", Post(certs, cookies, null, "drpTrainID=" + train + "&btnSearch=go"));
+            string other = Scalar("select sTrainID from TB_ExtTrainPlan where iID=@v", Plan(cookies, "ro2" + Run, "2020-01-01", "2099-01-01"));
+            StringAssert.DoesNotContain("<td>rs" + Run + "</td>", Post(certs, cookies, null, "drpTrainID=" + other + "&btnSearch=go"));
             // One registered on the registration form (报名状态 0) waits for its score: the certificate list leaves it out.
             Register(cookies, plan, "rw" + Run);
             StringAssert.DoesNotContain("<td>rw" + Run + "</td>", Post("/admin/exttrain/exttrainregcertlist.aspx", cookies, null, "txtUserID=rw" + Run + "&btnSearch=go"));

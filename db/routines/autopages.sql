@@ -36,11 +36,11 @@ CREATE OR REPLACE VIEW TB_Reward AS
 SELECT r.sRID AS SRewardID, r.sRName AS SRewardName, r.sRewardType AS SBaseRewardType, '1'::text AS SC_Flag
   FROM TB_ExtReward r;
 
-CREATE TABLE IF NOT EXISTS TB_JOB_TrainType (
-    TrainTypeID   text,
-    TrainTypeName text,
-    State         text
-);
+-- TB_JOB_TrainType: the trainings of the training plan manager (TB_ExtTrainPlan), by the sTrainID their
+-- registrations keep; State is the plan's 启用/停用 (1/0).
+CREATE OR REPLACE VIEW TB_JOB_TrainType AS
+SELECT p.sTrainID AS TrainTypeID, p.sTrainName AS TrainTypeName, coalesce(p.sTPState, '') AS State
+  FROM TB_ExtTrainPlan p;
 
 CREATE TABLE IF NOT EXISTS TB_E_JPCourse (
     JPCourseID   text,
