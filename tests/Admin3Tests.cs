@@ -5,11 +5,10 @@ using System.Text;
 using NUnit.Framework;
 using Us.BLL.basic;
 using Us.Entity;
-using System.Data.SqlClient;
 
 namespace LanviRen.Tests
 {
-    /// <summary>admin/basic user tree selects, admin/exam sort pages and admin/document/uploadone2, on the running program.</summary>
+    /// <summary>admin/basic user tree selects and admin/document/uploadone2, on the running program.</summary>
     public class Admin3Tests
     {
         static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
@@ -22,12 +21,6 @@ namespace LanviRen.Tests
             Users.dbTools.AddByEntity(new TB_Department { sDeptID = dept, sDeptName = dept, sParentDeptID = "0", iShowID = "1", sIsDel = "0" });
             Users.AddByEntity(new TB_UserInfo { sUserID = dept + "u", sLoginID = dept + "u", sUserName = dept + "u", sDeptID = dept, sIsDel = "0" });
             return dept + "u";
-        }
-
-        static void AddSort(string id, string parent, string isDel)
-        {
-            Users.dbTools.ExecuteSQL("insert into TB_ExtExamSort (sSID, sSName, iSort, sSParentID, sIsDel) values (@id, @id, 1, @parent, @del)",
-                new System.Data.Common.DbParameter[] { new SqlParameter("@id", id), new SqlParameter("@parent", parent), new SqlParameter("@del", isDel) });
         }
 
         [Test]
@@ -54,33 +47,6 @@ namespace LanviRen.Tests
             string tree = Users.GetUserTreeJSSelect2020(new TB_UserSelectKey { sSelectList = ",,", sPJDeptID = dept, sPJUserID = u1 });
             StringAssert.Contains("sUserID:'" + u1 + ":", tree);
             StringAssert.DoesNotContain(dept + "v", tree);
-        }
-
-        [Test]
-        public void ExamSortListWiresTheLiveSubjectsOfParent100()
-        {
-            string live = Unique("s"), gone = Unique("s");
-            AddSort(live, "100", "0");
-            AddSort(gone, "100", "1");
-            HttpStatusCode status;
-            string html = Site.Get("/admin/exam/examsortlist.aspx", Site.SignedIn(), out status);
-            Assert.AreEqual(HttpStatusCode.OK, status, html);
-            StringAssert.Contains("$('#" + live + "').click", html);
-            StringAssert.DoesNotContain(gone, html);
-            StringAssert.Contains("});</script>", html);
-        }
-
-        [Test]
-        public void ExamPointListWiresTheLevelsOfTheSubjectsOfParent100()
-        {
-            string sort = Unique("s"), level = Unique("l"), other = Unique("l");
-            AddSort(sort, "100", "0");
-            AddSort(level, sort, "0");
-            AddSort(other, Unique("x"), "0");
-            HttpStatusCode status;
-            string html = Site.Get("/admin/exam/exampointlist.aspx", Site.SignedIn(), out status);
-            StringAssert.Contains("$('#" + level + "').click", html);
-            StringAssert.DoesNotContain(other, html);
         }
 
         static string Upload(CookieContainer cookies, string name, byte[] content)

@@ -56,10 +56,12 @@ namespace LanviRen.Tests
         public void SortsMadeUnderCode100FillTheExamSortAndPointListsAndTheSortListNamesTheirParent()
         {
             var cookies = Site.SignedIn();
-            string subject = AddSort(cookies, "su" + Run, "100"), level = AddSort(cookies, "lv" + Run, subject);
+            string subject = AddSort(cookies, "su" + Run, "100"), level = AddSort(cookies, "lv" + Run, subject), deeper = AddSort(cookies, "dp" + Run, level);
             HttpStatusCode status;
             StringAssert.Contains("$('#" + subject.ToLower() + "').click", Site.Get("/admin/exam/examsortlist.aspx", cookies, out status));
-            StringAssert.Contains("$('#" + level.ToLower() + "').click", Site.Get("/admin/exam/exampointlist.aspx", cookies, out status));
+            string points = Site.Get("/admin/exam/exampointlist.aspx", cookies, out status);
+            StringAssert.Contains("$('#" + level.ToLower() + "').click", points);
+            StringAssert.DoesNotContain("$('#" + deeper.ToLower() + "')", points, "a level's own sorts are no subject's levels");
             StringAssert.Contains(">lv" + Run + "</td><td>" + subject + "<", Site.Submit(cookies, A + "extexamsortlist.aspx", "txtSName=lv" + Run + "&btnSearch=q"));
         }
 
