@@ -14,7 +14,7 @@ namespace LanviRen.Tests
         static string DailyFields(string name, string value)
         {
             return "txtPUserName=a&txtPUserID=admin&txtPFUserName=a&txtPFUserID=admin&drpBITypeID=01&drpSITypeID=0101&drpEvalID=010101"
-                + "&txtWorkName=" + name + "&txtEvalue=" + value + "&drpDateID=" + DateTime.Now.ToString("yyyy-MM")
+                + "&txtWorkName=" + name + "&txtWorkInfo=c" + name + "&txtReasonDesc=r" + name + "&txtEvalue=" + value + "&drpDateID=" + DateTime.Now.ToString("yyyy-MM")
                 + "&txtPFDate=2026-01-01&drpWorkState=1&txtFUserName=a&txtFUserID=admin&txtEvalInfo=i&txtEvalAddr=a&btnSubmit=save";
         }
 
@@ -31,7 +31,12 @@ namespace LanviRen.Tests
             StringAssert.Contains("新增工作日报成功", Site.Submit(cookies, "/admin/workdaily/workdailymanager.aspx?actiontype=edit", DailyFields(name, "8")));
             string code = Scalar("select sWorkID from TB_WorkDaily where sWorkName='" + name + "'");
             StringAssert.StartsWith("SP", code);
-            Assert.AreEqual("1", Scalar("select count(1) from TB_WorkFeedback where sWorkID='" + code + "'"));
+            // A declared (申报, state 1) entry's feedback is its reason; the reopened form shows the content and the reason.
+            Assert.AreEqual("r" + name, Scalar("select sFInfo from TB_WorkFeedback where sWorkID='" + code + "'"));
+            HttpStatusCode status;
+            string form = Site.Get("/admin/workdaily/workdailymanager.aspx?iID=" + Scalar("select iID from TB_WorkDaily where sWorkID='" + code + "'"), cookies, out status);
+            StringAssert.Contains("c" + name + "</textarea>", form);
+            StringAssert.Contains("r" + name + "</textarea>", form);
         }
 
         [Test]

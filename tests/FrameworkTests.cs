@@ -267,13 +267,14 @@ namespace LanviRen.Tests
         {
             string name = "wd" + Run();
             Site.Submit(Site.SignedIn(), "/admin/workdaily/workdailymanager.aspx?actiontype=edit", "txtPUserName=a&txtPUserID=admin&txtPFUserName=a&txtPFUserID=admin&drpBITypeID=01&drpSITypeID=0101&drpEvalID=010101"
-                + "&txtWorkName=" + name + "&txtEvalue=8&drpDateID=" + DateTime.Now.ToString("yyyy-MM") + "&txtPFDate=2026-01-01&drpWorkState=1&txtFUserName=f" + name
+                + "&txtWorkName=" + name + "&txtWorkInfo=c" + name + "&txtReasonDesc=r" + name + "&txtEvalue=8&drpDateID=" + DateTime.Now.ToString("yyyy-MM") + "&txtPFDate=2026-01-01&drpWorkState=1&txtFUserName=f" + name
                 + "&txtFUserID=admin&txtEvalInfo=i&txtEvalAddr=a&btnSubmit=save");
             ISheet sheet = ExportBehind<LanviRen.admin.export.exportworkdaily>("/admin/export/exportworkdaily.aspx");
             Assert.AreEqual("姓名", Cell(sheet, 0, 1));
             int row = RowOf(sheet, 1, "f" + name);
             Assert.AreNotEqual(-1, row);
             Assert.AreEqual(DateTime.Now.ToString("yyyy-MM"), Cell(sheet, row, 0));
+            Assert.AreEqual("工作内容|原因说明|c" + name + "|r" + name, Cell(sheet, 0, 2) + "|" + Cell(sheet, 0, 3) + "|" + Cell(sheet, row, 2) + "|" + Cell(sheet, row, 3));
         }
     }
 }

@@ -12,6 +12,8 @@
 <div>小类 <asp:DropDownList ID="drpSITypeID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpSITypeID_SelectedIndexChanged"><asp:ListItem Value="">--请选择--</asp:ListItem></asp:DropDownList></div>
 <div>评价指标 <asp:DropDownList ID="drpEvalID" runat="server"></asp:DropDownList></div>
 <div>名称 <asp:TextBox ID="txtWorkName" runat="server" ToolTip="名称" required="required" /></div>
+<div>工作内容 <asp:TextBox ID="txtWorkInfo" runat="server" TextMode="MultiLine" /></div>
+<div>原因说明 <asp:TextBox ID="txtReasonDesc" runat="server" TextMode="MultiLine" /></div>
 <div>参考分值 <asp:TextBox ID="txtEvalueCK" runat="server" /></div>
 <div>分值 <asp:TextBox ID="txtEvalue" runat="server" /></div>
 <div>期间 <asp:DropDownList ID="drpDateID" runat="server"></asp:DropDownList></div>
