@@ -57,7 +57,9 @@ namespace LanviRen.Tests
         {
             CookieContainer cookies = Site.SignedIn();
             string code = NewDefaultCourse(cookies, "once-" + Run, "");
-            Assert.AreEqual(1, new SkyDefaultCourseService().AddByEntity(new SkyDefaultCourse { sCourseID = code, sCourseName = "twice-" + Run }));
+            HttpStatusCode status;
+            StringAssert.Contains("失败", Site.Post("/admin/extcourse/defaultcoursemanager.aspx", Site.Hidden(Get("/admin/extcourse/defaultcoursemanager.aspx", cookies))
+                + "txtCourseID=" + code + "&txtCourseName=twice-" + Run + "&btnSubmit=x", cookies, out status));
             Assert.AreEqual("1", Scalar("SELECT count(*) FROM SkyDefaultCourse WHERE sCourseID=@v", code));
         }
 

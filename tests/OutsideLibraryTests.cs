@@ -21,15 +21,18 @@ namespace LanviRen.Tests
             return names;
         }
 
+        /// <summary>A shelf saved on the shelf manager (its message reads the save's 0 as 失败, see README).</summary>
+        static void Shelf(CookieContainer cookies, string name, string keeper)
+        {
+            BookTests.Submit(cookies, BookTests.B + "extbookshelfmanager.aspx", BookTests.F("txtSName", name) + BookTests.F("txtSUser", keeper) + BookTests.Save);
+        }
+
         [Test]
         public void ListPagerShowsTheNextRowsOnPageTwo()
         {
-            DbTools db = new DbTools();
             string run = Guid.NewGuid().ToString("N").Substring(0, 6);
-            for (int i = 0; i < 25; i++)
-                Assert.AreEqual(0, db.AddByEntity(new TB_ExtBookShelf { sSID = run + i, sSName = "shelf-" + run + "-" + i }));
-
             CookieContainer cookies = Site.SignedIn();
+            for (int i = 0; i < 25; i++) Shelf(cookies, "shelf-" + run + "-" + i, "");
             HttpStatusCode status;
             string page1 = Site.Get("/admin/extbook/extbookshelflist.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, page1);
@@ -47,8 +50,8 @@ namespace LanviRen.Tests
         public void ListExportSendsTheListedRowsAsAWorkbook()
         {
             string run = Guid.NewGuid().ToString("N").Substring(0, 6);
-            new DbTools().AddByEntity(new TB_ExtBookShelf { sSID = run, sSName = "export-" + run, sSUser = "王老师" });
             CookieContainer cookies = Site.SignedIn();
+            Shelf(cookies, "export-" + run, "王老师");
             HttpStatusCode status;
             string list = Site.Get("/admin/extbook/extbookshelflist.aspx", cookies, out status);
             var request = (HttpWebRequest)WebRequest.Create(Site.Url + "/admin/extbook/extbookshelflist.aspx");
