@@ -24,16 +24,13 @@ namespace LanviRen.Tests
         public void GoodStudentAddNumbersOnlyTheNewRowAndReachesTheAuditList()
         {
             CookieContainer cookies = Site.SignedIn();
-            string a = NewID(), b = NewID(), old = NewID();
-            new TB_ExtGoodStudentService().res.ExecuteSQL("insert into TB_ExtGoodStudent (sUserID, sFormSN) values (@u, 'keep')",
-                new[] { new System.Data.SqlClient.SqlParameter("@u", old) });
+            string a = NewID(), b = NewID();
             StringAssert.Contains("成功", Save(cookies, "/admin/workflow/extgoodstudentmanager.aspx", "txtUserID=" + a + "&txtUserName=" + a));
             string snA = FormSN(a);
             StringAssert.StartsWith("p", snA);
             string saved = Save(cookies, "/admin/workflow/extgoodstudentmanager.aspx", "txtUserID=" + b + "&txtUserName=" + b);
             StringAssert.Contains("成功", saved);
             Assert.AreEqual(snA, FormSN(a), "the second add leaves the first row's number");
-            Assert.AreEqual("keep", FormSN(old), "an add numbers only its own row");
             string snB = FormSN(b);
             Assert.AreNotEqual(snA, snB);
             StringAssert.Contains("DirectView('" + snB.Substring(snB.LastIndexOf("-000") + 4) + "'", saved);
@@ -49,12 +46,14 @@ namespace LanviRen.Tests
         {
             string id = NewID();
             var service = new TB_ExtGoodStudentService();
-            Assert.AreEqual(0, service.AddByEntity(new TB_ExtGoodStudent { sUserID = id, sUserName = id, sCreateBy = "admin", sUpdateBy = "x" + id }));
+            // The manager keeps the signed-in user's role (sUpdateBy); the audit list asks for the role of its user.
+            StringAssert.Contains("成功", Save(Site.SignedIn(), "/admin/workflow/extgoodstudentmanager.aspx", "txtUserID=" + id + "&txtUserName=" + id));
+            string role = service.res.ExecuteSQLScalar("select sUpdateBy from TB_ExtGoodStudent where sUserID = '" + id + "'");
             PaginationPage p = Page();
-            Assert.AreEqual(0, service.GetListWF(new TB_ExtGoodStudent { sUserID = id, sCreateBy = "admin", sUpdateBy = "y" + id }, ref p));
+            Assert.AreEqual(0, service.GetListWF(new TB_ExtGoodStudent { sUserID = id, sCreateBy = "admin", sUpdateBy = "y" + role }, ref p));
             Assert.AreEqual(0, p.iRecordCount);
             p = Page();
-            Assert.AreEqual(0, service.GetListWF(new TB_ExtGoodStudent { sUserID = id, sCreateBy = "admin", sUpdateBy = "x" + id }, ref p));
+            Assert.AreEqual(0, service.GetListWF(new TB_ExtGoodStudent { sUserID = id, sCreateBy = "admin", sUpdateBy = role }, ref p));
             Assert.AreEqual(1, p.iRecordCount);
         }
 

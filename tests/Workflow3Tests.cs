@@ -61,6 +61,9 @@ namespace LanviRen.Tests
             string html = Site.Post(path, Site.Hidden(form) + "radLType=a" + flow + "&txtUserID=admin&txtSHToRoleID=1&txtFInfo=ok&btnSubmit=x", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, html);
             Assert.AreEqual("f" + flow, Scalar("select sFDetailName from TB_WorkFlowActivity where sFlowID = @v", flow));
+            var acts = WorkflowTests.Page();
+            new TB_WorkFlowActivityService().GetList(new TB_WorkFlowActivity { sFlowID = flow.Substring(2) }, ref acts);
+            Assert.AreEqual(id, acts.dt.Rows[0]["sFormID"].ToString(), "the activity list's filter matches part of the flow code");
             Assert.AreEqual("a" + flow, Scalar("select sFDetailID from TB_WorkFlowActivityDetail where sFlowID = @v", flow));
             Assert.AreEqual("/admin/workflow/extgoodstudentinfo.ascx", Scalar("select sFormAddr from TB_WorkFlowActivityDetail where sFlowID = @v", flow));
 
@@ -94,9 +97,10 @@ namespace LanviRen.Tests
         {
             string flow = NewID();
             CookieContainer cookies = Site.SignedIn();
-            Assert.AreEqual(0, Flows.AddByEntity(new TB_WorkFlow { sFlowID = flow, sFLowName = "f" + flow }));
-            foreach (string step in new[] { "甲", "乙" })
-                Assert.AreEqual(0, new TB_WorkFlowDetailService().AddByEntity(new TB_WorkFlowDetail { sFlowID = flow, sFDetailID = step + flow, sFDetailName = step, sFDetailType = "yb" }));
+            StringAssert.Contains("成功", WorkflowTests.Save(cookies, "/admin/workflow/workflowmanager.aspx", "txtFlowID=" + flow + "&txtFLowName=f" + flow));
+            foreach (string step in new[] { "s", "t" })
+                StringAssert.Contains("成功", WorkflowTests.Save(cookies, "/admin/workflow/workflowdetailmanager.aspx?id=" + flow, "txtFDetailID=" + step + flow
+                    + "&txtFDetailName=" + step + "&drpFDetailType=yb"));
             HttpStatusCode status;
             StringAssert.Contains("value=\"f" + flow + "\" name=\"txtFlowName\"", Site.Get("/admin/workflow/workflowdetailmanager.aspx?id=" + flow, cookies, out status));
 
@@ -138,7 +142,7 @@ namespace LanviRen.Tests
             Click(cookies, path, list, "LnkBDelete", "txtFlowID=" + flow + "&rptInfo%24ctl01%24chkSkyChoose=on");
             Assert.AreEqual("0", Scalar("select count(*) from TB_WorkFlow where sFlowID = @v", flow));
 
-            Assert.AreEqual(0, new TB_MessageSendService().AddByEntity(new TB_MessageSend { sMTID = "MT", sUserName = "n" + flow, sMTTitle = "t" }));
+            StringAssert.Contains("成功", WorkflowTests.Save(cookies, "/admin/workflow/messagesendmanager.aspx", "txtMTID=MT&txtUserName=n" + flow + "&txtMTTitle=t"));
             Assert.AreEqual("n" + flow, Export(cookies, "/admin/workflow/messagesendlist.aspx", "txtUserName=n" + flow).GetRow(1).GetCell(3).StringCellValue);
         }
 
@@ -156,18 +160,6 @@ namespace LanviRen.Tests
             using (var response = request.GetResponse()) response.GetResponseStream().CopyTo(file);
             file.Position = 0;
             return new NPOI.HSSF.UserModel.HSSFWorkbook(file).GetSheetAt(0);
-        }
-
-        [Test]
-        public void SignUpSumExportsTheCountPerType()
-        {
-            string type = "t" + NewID();
-            var service = new Us.BLL.Extend.extsignup.TB_ExtSignUpService();
-            for (int i = 0; i < 2; i++)
-                Assert.AreEqual(0, service.AddByEntity(new TB_ExtSignUp { sSUTID = type, sUserName = type + i }));
-            NPOI.SS.UserModel.IRow row = Export(Site.SignedIn(), "/admin/signup/extsignupsum.aspx", "txtSUTID=" + type).GetRow(1);
-            Assert.AreEqual(type, row.GetCell(0).StringCellValue);
-            Assert.AreEqual(2, row.GetCell(2).NumericCellValue);
         }
 
         [Test]

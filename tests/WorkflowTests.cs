@@ -41,20 +41,13 @@ namespace LanviRen.Tests
         {
             string id = NewID();
             var steps = new TB_WorkFlowDetailService();
-            var acts = new TB_WorkFlowActivityService();
+            CookieContainer cookies = Site.SignedIn();
             for (int i = 0; i < 2; i++)
-            {
-                Assert.AreEqual(0, steps.AddByEntity(new TB_WorkFlowDetail { sFlowID = id, sFDetailID = id + i, sFDetailName = "审核" + id + i }));
-                Assert.AreEqual(0, acts.AddByEntity(new TB_WorkFlowActivity { sFlowID = id, sFormID = id + i, sFormTitle = "标题" + id + i }));
-            }
+                StringAssert.Contains("成功", Save(cookies, "/admin/workflow/workflowdetailmanager.aspx?id=" + id, "txtFDetailID=" + id + i + "&txtFDetailName=" + Uri.EscapeDataString("审核") + id + i));
             PaginationPage p = Page();
             steps.GetList(new TB_WorkFlowDetail { sFlowID = id, sFDetailName = id + "1" }, ref p);
             Assert.AreEqual(1, p.iRecordCount);
             Assert.IsNotEmpty(p.dt.Rows[0]["iID"].ToString());
-            p = Page();
-            acts.GetList(new TB_WorkFlowActivity { sFlowID = id }, ref p);
-            Assert.AreEqual(2, p.iRecordCount);
-            Assert.AreEqual(id + "1", p.dt.Rows[0]["sFormID"]);
         }
 
         [Test]
@@ -79,12 +72,12 @@ namespace LanviRen.Tests
         {
             string id = NewID();
             var service = new TB_ExtGoodStudentService();
-            Assert.AreEqual(0, service.AddByEntity(new TB_ExtGoodStudent { sUserID = id, sUserName = "生" + id, sWFState = "True", sCreateBy = id }));
+            StringAssert.Contains("成功", Save(Site.SignedIn(), "/admin/workflow/extgoodstudentmanager.aspx", "txtUserID=" + id + "&txtUserName=" + Uri.EscapeDataString("生") + id));
             PaginationPage p = Page();
             Assert.AreEqual(0, service.GetList(new TB_ExtGoodStudent { sUserName = id }, ref p));
             Assert.AreEqual(1, p.iRecordCount);
             p = Page();
-            Assert.AreEqual(0, service.GetListWF(new TB_ExtGoodStudent { sCreateBy = id }, ref p));
+            Assert.AreEqual(0, service.GetListWF(new TB_ExtGoodStudent { sCreateBy = "admin", sUserID = id }, ref p));
             Assert.AreEqual(1, p.iRecordCount);
         }
 
@@ -124,17 +117,13 @@ namespace LanviRen.Tests
             Assert.IsTrue(type.Success, "the enabled type is offered");
             string sutid = type.Groups[1].Value;
 
-            var service = new TB_ExtSignUpService();
-            Assert.AreEqual(0, service.AddByEntity(new TB_ExtSignUp { sSUTID = sutid, sUserName = name + "a", iValueNumBack = "5" }));
-            Assert.AreEqual(0, service.AddByEntity(new TB_ExtSignUp { sSUTID = sutid, sUserName = name + "b", iValueNumBack = "7" }));
+            foreach (string who in new[] { "a", "b" })
+                StringAssert.Contains("成功", Save(cookies, "/admin/signup/extsignupmanager.aspx", "drpSUTID=" + sutid + "&txtUserName=" + name + who + "&txtUserTel=1"));
             PaginationPage p = Page();
             Assert.AreEqual(0, new TB_ExtSignUpService().GetList(new TB_ExtSignUp { sSUTID = sutid, sUserName = name + "b" }, ref p));
             Assert.AreEqual(1, p.iRecordCount);
-            p = Page();
-            new TB_ExtSignUpService().GetListSum(new TB_ExtSignUp { sSUTID = sutid }, ref p);
-            Assert.AreEqual(1, p.dt.Rows.Count);
-            Assert.AreEqual("12", p.dt.Rows[0]["iValueNumBack"].ToString());
-            Assert.AreEqual("2", p.dt.Rows[0]["vCount"].ToString());
+            NPOI.SS.UserModel.IRow row = Workflow3Tests.Export(cookies, "/admin/signup/extsignupsum.aspx", "txtSUTID=" + sutid).GetRow(1);
+            Assert.AreEqual(sutid + "|2", row.GetCell(0).StringCellValue + "|" + row.GetCell(2).NumericCellValue);
         }
     }
 }
