@@ -76,17 +76,3 @@ CREATE TABLE IF NOT EXISTS TB_ExtState_Noteid (
 INSERT INTO TB_BasicValueSet (BDefID, BValue, BAlias, BMeMo)
 SELECT 'SkyAutoID', '毕业生去向变更申请表编号', 'BG', 1
 WHERE NOT EXISTS (SELECT 1 FROM TB_BasicValueSet b WHERE b.BDefID = 'SkyAutoID' AND b.BValue = '毕业生去向变更申请表编号');
-
--- One department with one major and one class (SkyDepartment, SkyProfessional, SkyClass), as the school term in
--- seed.sql: the department, major and class lists of the student-registration manager, of the student manager (005,
--- which saves no student without a class) and of the student screens read them, the registration lists join the
--- department, and no screen of the ten parts adds any of them (the SSO sync that would is stopped by hidden strings).
-INSERT INTO SkyDepartment (sSkyDID, sSkyDName, iShowID)
-SELECT '01', '默认院系', 1
-WHERE NOT EXISTS (SELECT 1 FROM SkyDepartment);
-INSERT INTO SkyProfessional (sSkyPID, sSkyPName, sSkyDID, iShowID)
-SELECT '0101', '默认专业', '01', 1
-WHERE NOT EXISTS (SELECT 1 FROM SkyProfessional);
-INSERT INTO SkyClass (sSkyCID, sSkyCName, sSkyDID, sSkyPID)
-SELECT '010101', '默认班级', '01', '0101'
-WHERE NOT EXISTS (SELECT 1 FROM SkyClass);
