@@ -83,6 +83,8 @@ namespace LanviRen.Tests
 
             string news = Scalar("SELECT iID FROM TB_ExtNews WHERE sNTitle=@v", id + "mine");
             StringAssert.Contains("value=\"admin\"", Site.Get("/admin/extjob/extnewsmanager.aspx?skyID=" + news, cookies, out _));
+            Site.Submit(cookies, "/admin/extjob/extnewsmanager.aspx?skyID=" + news, "txtNTitle=" + id + "edited&drpNGrade=1&drpNState=0&txtNUserID=admin&btnSubmit=x");
+            StringAssert.Contains(id + "edited", Site.Submit(cookies, "/admin/extjob/extnewsviewlist.aspx", "txtNTitle=" + id + "&btnSearch=x"));
         }
 
         [Test]

@@ -67,10 +67,18 @@ CREATE TABLE IF NOT EXISTS TB_ExtNews (
     sNUserID     text,
     sNUserIDName text,
     -- extnewsviewlist (TB_ExtNewsService.GetListSelf) finds a notice's receivers in these two: the role in
-    -- sUpdateBy, the user in sCreateBy; the manager writes them as sNRoleID / sNUserID
-    sCreateBy text GENERATED ALWAYS AS (sNUserID) STORED,
-    sUpdateBy text GENERATED ALWAYS AS (sNRoleID) STORED
+    -- sUpdateBy, the user in sCreateBy; the manager writes them as sNRoleID / sNUserID (trigger below)
+    sCreateBy text,
+    sUpdateBy text
 );
+CREATE OR REPLACE FUNCTION TB_ExtNews_Receivers() RETURNS trigger LANGUAGE plpgsql AS $$
+BEGIN
+    NEW.sCreateBy := NEW.sNUserID;
+    NEW.sUpdateBy := NEW.sNRoleID;
+    RETURN NEW;
+END $$;
+CREATE TRIGGER TB_ExtNews_Receivers BEFORE INSERT OR UPDATE ON TB_ExtNews
+    FOR EACH ROW EXECUTE FUNCTION TB_ExtNews_Receivers();
 
 -- TB_ExtNewsFlux (Us.Entity.Extend.TB_ExtNewsFlux)
 CREATE TABLE IF NOT EXISTS TB_ExtNewsFlux (
