@@ -76,12 +76,14 @@ namespace LanviRen.Tests
         {
             var cookies = Site.SignedIn();
             const string manager = "/admin/extgx/extstudentchangestatemanager.aspx";
-            StringAssert.Contains("操作成功", Site.Submit(cookies, manager, "txtUserID=s" + Run + "&txtUserName=S" + Run + "&txtSkyNote=note" + Run + "&txtSkyAddr=addr" + Run + "&btnSubmit=save"));
+            StringAssert.Contains("操作成功", Site.Submit(cookies, manager, "txtUserID=s" + Run + "&txtUserName=S" + Run + "&txtSkyNote=note" + Run
+                + "&drpSState=" + Uri.EscapeDataString("企业信息或联系方式变更") + "&txtSkyAddr=addr" + Run + "&btnSubmit=save"));
             string id = Scalar("select iID from TB_ExtChangeState where sUserID=@v", "s" + Run);
             Assert.AreEqual("addr" + Run, Scalar("select sSkyAddr from TB_ExtChangeState where iID=@v", id));
             HttpStatusCode status;
             string form = Site.Get(manager + "?ID=" + id, cookies, out status);
             StringAssert.IsMatch("(?i)<textarea (?![^>]*readonly)[^>]*name=\"txtSkyNote\"[^>]*>\\s*note" + Run + "</textarea>", form);
+            StringAssert.Contains("value=\"addr" + Run + "\"", form, "the 新地址 box of a 企业信息或联系方式变更 request shows on reopening");
             StringAssert.Contains("<td>s" + Run + "</td>", Site.Submit(cookies, manager.Replace("manager", "list"), "txtUserID=s" + Run + "&btnSearch=x"));
         }
 

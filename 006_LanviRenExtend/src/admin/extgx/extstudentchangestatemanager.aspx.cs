@@ -56,6 +56,7 @@ namespace LanviRen.Extend.admin.extgx
                 EntityToForm(Page, changeState);
                 drpSkyDID_SelectedIndexChanged(null,null);
                 EntityToForm(Page, changeState);
+                drpSState_SelectedIndexChanged(null, null);
                 this.imaSpic.ImageUrl =changeState.sSPic;
           
                 // A non-empty EditId makes submit update this record instead of adding a new one.
