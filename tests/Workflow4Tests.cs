@@ -37,9 +37,12 @@ namespace LanviRen.Tests
             Reopened(cookies, "/admin/workflow/extgoodstudentmanager.aspx?iID=" + Scalar("select iID from TB_ExtGoodStudent where sUserID = @v", id),
                 Selected("女"), Selected("其他"), Selected("中共党员"), Selected("班长"), "value=\"s" + id + "\"", "j" + id + "</textarea>", "z" + id + "</textarea>", "h" + id + "</textarea>", "r" + id + "</textarea>");
 
-            Saved(cookies, "/admin/signup/extsignupmanager.aspx", "txtUserName=" + id + "&txtStartDate=2026-03-04&txtUserEmail=e" + id + "&txtUserMoney=12.5&txtUserAddr=a" + id);
+            Saved(cookies, "/admin/signup/extsignupmanager.aspx", "txtUserName=" + id + "&txtStartDate=2026-03-04&txtUserEmail=e" + id + "&txtUserMoney=12.5&txtUserAddr=a" + id + "&txtUserNote=m" + id);
             Reopened(cookies, "/admin/signup/extsignupmanager.aspx?id=" + Scalar("select iID from TB_ExtSignUp where sUserName = @v", id),
                 "value=\"2026-03-04\"", "value=\"e" + id + "\"", "value=\"12.5\"", "value=\"a" + id + "\"");
+            var sheet = Workflow3Tests.Export(cookies, "/admin/signup/extsignuplist.aspx", "txtUserName=" + id);
+            Assert.AreEqual("备注", sheet.GetRow(0).GetCell(7).StringCellValue, "a key with commas in brackets is one column");
+            Assert.AreEqual("m" + id, sheet.GetRow(1).GetCell(7).StringCellValue);
 
             Saved(cookies, "/admin/workflow/workflowmanager.aspx", "txtFlowID=" + id + "&txtFLowName=" + id + "&txtFlowAddr=d" + id + "&txtFlowImages=p" + id + "&txtFlowInfo=i" + id);
             Reopened(cookies, "/admin/workflow/workflowmanager.aspx?id=" + Scalar("select iID from TB_WorkFlow where sFlowID = @v", id),

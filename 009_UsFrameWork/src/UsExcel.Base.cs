@@ -496,7 +496,7 @@ namespace Us.FrameWork
             System.Collections.Generic.List<string> lKeys = new System.Collections.Generic.List<string>();
             sKey = sKey.Replace("[&N]", ",");
             char[] vSplit = sKey.IndexOfAny(new char[] { ',', '|', '$', '^', ';' }) < 0 ? new char[] { '#' } : new char[] { ',', '|', '$', '^', ';' };
-            foreach (string s in sKey.Split(vSplit))
+            foreach (string s in UsExcelSplitOutside(sKey, vSplit))
             {
                 string sItem = s.Split('#')[0].Trim().Trim('\'').Replace("[", "").Replace("]", "");
                 if (sItem.Length > 0)
@@ -505,6 +505,27 @@ namespace Us.FrameWork
                 }
             }
             return lKeys.ToArray();
+        }
+
+        /// <summary>
+        /// 按分隔符拆分，括号内的分隔符不拆（CONVERT(varchar,dWriteDate,120) 为一个键）
+        /// </summary>
+        static System.Collections.Generic.List<string> UsExcelSplitOutside(string sKey, char[] vSplit)
+        {
+            System.Collections.Generic.List<string> lParts = new System.Collections.Generic.List<string>();
+            int iDepth = 0, iStart = 0;
+            for (int i = 0; i < sKey.Length; i++)
+            {
+                if (sKey[i] == '(') iDepth++;
+                else if (sKey[i] == ')' && iDepth > 0) iDepth--;
+                else if (iDepth == 0 && Array.IndexOf(vSplit, sKey[i]) >= 0)
+                {
+                    lParts.Add(sKey.Substring(iStart, i - iStart));
+                    iStart = i + 1;
+                }
+            }
+            lParts.Add(sKey.Substring(iStart));
+            return lParts;
         }
         #endregion
     }
