@@ -322,7 +322,7 @@ namespace LanviRen.Extend
                 return -1;
             }
             DataTable dt = new DataTable();
-            res.ExecuteSQL(ViewState["strCurrViewName"].ToString(), ref dt);
+            UsExcelSQLTable(ViewState["strCurrViewName"].ToString(), ref dt);
             uSet.dt = dt;
             UsExcel m_SkyExcel = new UsExcel();
             return m_SkyExcel.UsExcelDataTable(ref uSet);

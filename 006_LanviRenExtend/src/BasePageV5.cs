@@ -132,7 +132,7 @@ namespace LanviRen.Extend
             {
                     string m_strSql = ViewState["strCurrViewName"].ToString();
                     DataTable dttemp = new DataTable();
-                    res.ExecuteSQL(m_strSql, ref dttemp);
+                    UsExcelSQLTable(m_strSql, ref dttemp);
                     return UsExcelDataTable(dttemp, sExcelTitleKey, sExcelValueKey, sShowName);
             }
             // 列表SQL保存在其他 ViewState 键下时，交给基类按键查找
