@@ -14,6 +14,17 @@ namespace LanviRen.Tests
             return db.ExecuteSQLScalar("select iID from TB_ExtBookSubscribeDetail where sISBN='" + run + "'");
         }
 
+        /// <summary>Book information as extexport's book import (exportbook, 导入) writes it: a row of ISBN and title ("info" + ISBN) each.</summary>
+        static void ImportBooks(CookieContainer c, params string[] isbns)
+        {
+            var rows = new System.Collections.Generic.List<string[]> { new[] { "ISBN", "书名" } };
+            foreach (string isbn in isbns) rows.Add(new[] { isbn, "info" + isbn });
+            string page = "/admin/extexport/exportbook.aspx", file = Course3Tests.Sheet("book", rows.ToArray());
+            string form = Submit(c, page, "&oi=radInput", "radInput");
+            Submit(c, page, "&oi=radInput&opr=radUpdate&btnSubmit=x&txtPath=" + System.Uri.EscapeDataString(file), null, form);
+            StringAssert.Contains("新增" + isbns.Length + "行", Course3Tests.RunImport(c));
+        }
+
         [Test]
         public void ABookInStockGoesOutBySubscriptionAtItsStockPriceAndIsListedAmongOutboundLines()
         {
@@ -48,8 +59,7 @@ namespace LanviRen.Tests
         {
             var c = Site.SignedIn();
             string run = Run(), list = B + "extbookinfolist.aspx";
-            foreach (string n in new[] { "1", "2" })
-                db.ExecuteSQL("insert into TB_ExtBookInfo (sISBN, sBName) values ('" + run + n + "', 'info" + run + n + "')");
+            ImportBooks(c, run + "1", run + "2");
             string found = Submit(c, list, F("txtBName", "info" + run + "2") + Search);
             Assert.AreEqual(1, Rows(found).Count);
             StringAssert.Contains("<td>" + run + "2</td>", found);
@@ -63,8 +73,9 @@ namespace LanviRen.Tests
         public void BookInformationAjaxAnswersTheBookAsJson()
         {
             string run = Run();
-            db.ExecuteSQL("insert into TB_ExtBookInfo (sISBN, sBName) values ('J" + run + "', 'json" + run + "')");
-            string json = Get(Site.SignedIn(), B + "extbookinfoajax.aspx?sType=sType&sValue=J" + run);
+            var c = Site.SignedIn();
+            ImportBooks(c, "J" + run);
+            string json = Get(c, B + "extbookinfoajax.aspx?sType=sType&sValue=J" + run);
             StringAssert.Contains("\"sISBN\":\"J" + run + "\"", json);
             StringAssert.Contains("\"sIsDel\":\"\\u5176\\u5B83\"", json);
         }

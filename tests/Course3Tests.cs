@@ -26,7 +26,7 @@ namespace LanviRen.Tests
         }
 
         /// <summary>Writes an import sheet (Sheet1, first row the headers) under site/UsFiles/Temp; returns its site path.</summary>
-        static string Sheet(string name, params string[][] rows)
+        internal static string Sheet(string name, params string[][] rows)
         {
             string file = "/UsFiles/Temp/" + name + Run + ".xlsx";
             var book = new XSSFWorkbook();
@@ -46,7 +46,7 @@ namespace LanviRen.Tests
         static string sheetPath;
 
         /// <summary>Runs the import queued in the session (exportmainserver), removes the sheet and returns the import's log.</summary>
-        static string RunImport(CookieContainer cookies)
+        internal static string RunImport(CookieContainer cookies)
         {
             HttpStatusCode status;
             string log = Site.Get("/admin/extexport/exportmainserver.aspx", cookies, out status);
