@@ -20,7 +20,7 @@ namespace LanviRen.Tests
         {
             string run = Run();
             var service = new TB_ExtCheckCardService();
-            Assert.AreEqual(0, service.AddByEntity(new TB_ExtCheckCard { sKeyID = "K" + run, sUserID = "U" + run, sEState = "1", sEType = "0" }));
+            PayTests.Save(Site.SignedIn(), "extcheckcardmanager", "txtKeyID=K" + run + "&drpRoleID=1&txtUserID=U" + run + "&drpEState=1&drpEType=0");
             string id = db.ExecuteSQLScalar("select iID from TB_ExtCheckCard where sKeyID='K" + run + "'");
 
             var exist = new TB_ExtCheckCard { sKeyID = "K" + run };

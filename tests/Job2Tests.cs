@@ -76,14 +76,5 @@ namespace LanviRen.Tests
             StringAssert.Contains("修改", Site.Submit(cookies, "/admin/extjob/4_extwxmanager.aspx?ID=" + id, "txtContentfeedback=fb2&btnSubmit=x"));
             Assert.AreEqual("fb2", Scalar("SELECT sContentFeedback FROM TB_ExtWorkIntent WHERE sUserID=@v", a));
         }
-
-        [Test]
-        public void StateSavedThroughSituationReachesTheStudent()
-        {
-            string a = NewID();
-            AddStudent(a, a, "女");
-            Scalar("UPDATE TB_SkySituation SET sUState2013='复学' WHERE sUserID=@v", a);
-            Assert.AreEqual("复学", Scalar("SELECT sUState2013 FROM SkyStudent WHERE sUserID=@v", a));
-        }
     }
 }

@@ -70,21 +70,19 @@ namespace LanviRen.Tests
             HttpStatusCode status;
             Site.Get("/admin/extpay/StudentPayItemEditPage.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status);
-            var pay = new TB_ExtStudentPayService();
-            pay.AddByEntity(new TB_ExtStudentPay { sSPID = "E" + Run, sSPName = "edit-" + Run, sSPState = "0", sSkyCID = "0101", sSkyTID = "2024" });
-            string id = Scalar("select iID from TB_ExtStudentPay where sSPID=@v", "E" + Run);
+            Save("/admin/extpay/extstudentpaymanager.aspx", cookies, "txtSkyCID=01E" + Run + "&txtSkyTID=2024");
+            string id = Scalar("select iID from TB_ExtStudentPay where sSkyCID=@v", "01E" + Run);
             string html = Site.Get("/admin/extpay/StudentPayItemEditPage.aspx?iID=" + id, cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status);
-            StringAssert.Contains("E" + Run, html);
+            StringAssert.Contains(Scalar("select sSPID from TB_ExtStudentPay where iID=@v", id), html);
             StringAssert.Contains("title=\"" + id + "\"", html);
         }
 
         [Test]
         public void PayLogListDeletesTheTickedLog()
         {
-            var log = new TB_ExtStudentPayLogService();
-            log.AddByEntity(new TB_ExtStudentPayLog { sSPID = "D" + Run, sPLInfo = "gone-" + Run });
             var cookies = Site.SignedIn();
+            StringAssert.Contains("成功", Save("/admin/extpay/extstudentpaylogmanager.aspx", cookies, "txtSPID=D" + Run + "&txtPLInfo=gone-" + Run));
             HttpStatusCode status;
             string page = Site.Get("/admin/extpay/extstudentpayloglist.aspx", cookies, out status);
             var box = Regex.Match(page, "name=\"(rptInfo\\$ctl\\d+\\$chkSkyChoose)\"[^>]*/>(?:(?!chkSkyChoose).)*?<td>D" + Run + "</td>", RegexOptions.Singleline);

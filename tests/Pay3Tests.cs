@@ -79,18 +79,20 @@ namespace LanviRen.Tests
         [Test]
         public void PayListsTakeTheDepartmentAsTheClassCodePrefix()
         {
-            new TB_ExtStudentPayService().AddByEntity(new TB_ExtStudentPay { sSPID = "G" + R, sSPName = "dep-" + R, sSkyCID = "Q" + R + "01" });
+            PayTests.Save(cookies, "extstudentpaymanager", "txtSkyCID=Q" + R + "01");
             var hit = new PaginationPage { sKeyID = "iID" };
-            new TB_ExtStudentPayService().GetList(new TB_ExtStudentPay { iID = "Q" + R, sSPName = "dep-" + R }, ref hit);
+            new TB_ExtStudentPayService().GetList(new TB_ExtStudentPay { iID = "Q" + R }, ref hit);
             Assert.AreEqual(1, hit.dt.Rows.Count);
             var miss = new PaginationPage { sKeyID = "iID" };
-            new TB_ExtStudentPayService().GetList(new TB_ExtStudentPay { iID = "Z" + R, sSPName = "dep-" + R }, ref miss);
+            new TB_ExtStudentPayService().GetList(new TB_ExtStudentPay { iID = "Z" + R }, ref miss);
             Assert.AreEqual(0, miss.dt.Rows.Count);
         }
 
         [Test]
         public void DetailListSavesTheNoteAndSubmitsTheBatch()
         {
+            // The detail list saves only for a fee item in state 1 (已提交): the fee manager writes no state, and the one page
+            // that sets it (extstudentpaymanagerlist's 提交) stops on its hidden strings; nothing writes the detail rows.
             new TB_ExtStudentPayService().AddByEntity(new TB_ExtStudentPay { sSPID = "H" + R, sSPName = "mx-" + R, sSPState = "1", sSkyCID = "0101" });
             string id = Scalar("select iID from TB_ExtStudentPay where sSPID=@v", "H" + R);
             Scalar("insert into TB_ExtStudentPayDetail (iID,sSPID,sPSStateName,sIsDel) values (" + int.Parse(id) + ",@v,'未缴费','0')", "H" + R);

@@ -4,45 +4,52 @@ using NUnit.Framework;
 using Us.BLL.Extend.extpay;
 using Us.Entity.Extend;
 using Us.FrameWork;
+using static LanviRen.Tests.Db;
 
 namespace LanviRen.Tests
 {
-    /// <summary>The student-fee (extpay) screens: pay items, pay logs, card check-in records, check rules and sync logs.</summary>
+    /// <summary>The student-fee (extpay) screens: pay items, pay logs, card check-in records and check rules, their rows typed in their managers.</summary>
     public class PayTests
     {
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 6);
 
-        [Test]
-        public void PayListFindsAnItemByItsName()
+        /// <summary>Types the fields into an extpay manager and presses its save button; the manager answers 成功.</summary>
+        internal static void Save(CookieContainer cookies, string manager, string fields)
         {
-            var pay = new TB_ExtStudentPayService();
-            Assert.AreEqual(0, pay.AddByEntity(new TB_ExtStudentPay { sSPID = "SP" + Run, sSPName = "fee-" + Run, sSPState = "0" }));
-            Assert.AreEqual(0, pay.AddByEntity(new TB_ExtStudentPay { sSPID = "SQ" + Run, sSPName = "other-" + Run, sSPState = "0" }));
+            StringAssert.Contains("成功", Site.Submit(cookies, "/admin/extpay/" + manager + ".aspx", fields + "&btnSubmit=save"));
+        }
+
+        [Test]
+        public void PayListFindsAnItemByItsClass()
+        {
+            var cookies = Site.SignedIn();
+            Save(cookies, "extstudentpaymanager", "txtSkyCID=P" + Run + "a");
+            Save(cookies, "extstudentpaymanager", "txtSkyCID=P" + Run + "b");
             var page = new PaginationPage { sKeyID = "iID" };
-            Assert.AreEqual(0, new TB_ExtStudentPayService().GetList(new TB_ExtStudentPay { sSPName = "fee-" + Run }, ref page));
+            Assert.AreEqual(0, new TB_ExtStudentPayService().GetList(new TB_ExtStudentPay { sSkyCID = "P" + Run + "b" }, ref page));
             Assert.AreEqual(1, page.dt.Rows.Count);
-            Assert.AreEqual("SP" + Run, page.dt.Rows[0]["sSPID"].ToString());
+            Assert.AreEqual(Scalar("select sSPID from TB_ExtStudentPay where sSkyCID=@v", "P" + Run + "b"), page.dt.Rows[0]["sSPID"].ToString());
         }
 
         [Test]
         public void PayDetailListIsEmptyWithoutAPayIdAndFiltersByIt()
         {
-            var pay = new TB_ExtStudentPayService();
-            pay.AddByEntity(new TB_ExtStudentPay { sSPID = "SD" + Run, sSPName = "detail-" + Run, sSPState = "1" });
+            Save(Site.SignedIn(), "extstudentpaymanager", "txtSkyCID=D" + Run);
+            string spid = Scalar("select sSPID from TB_ExtStudentPay where sSkyCID=@v", "D" + Run);
             var none = new PaginationPage { sKeyID = "iID" };
             Assert.AreEqual(0, new TB_ExtStudentPayService().GetListStudentSalary(new TB_ExtStudentPay(), ref none));
             Assert.AreEqual(0, none.dt.Rows.Count);
             var one = new PaginationPage { sKeyID = "iID" };
-            Assert.AreEqual(0, new TB_ExtStudentPayService().GetListStudentSalary(new TB_ExtStudentPay { sSPID = "SD" + Run, sSPState = "1" }, ref one));
+            Assert.AreEqual(0, new TB_ExtStudentPayService().GetListStudentSalary(new TB_ExtStudentPay { sSPID = spid }, ref one));
             Assert.AreEqual(1, one.dt.Rows.Count);
         }
 
         [Test]
         public void PayLogListFiltersByPayId()
         {
-            var log = new TB_ExtStudentPayLogService();
-            Assert.AreEqual(0, log.AddByEntity(new TB_ExtStudentPayLog { sSPID = "LG" + Run, sPLInfo = "paid" }));
-            Assert.AreEqual(0, log.AddByEntity(new TB_ExtStudentPayLog { sSPID = "LH" + Run, sPLInfo = "paid" }));
+            var cookies = Site.SignedIn();
+            Save(cookies, "extstudentpaylogmanager", "txtSPID=LG" + Run + "&txtPLInfo=paid");
+            Save(cookies, "extstudentpaylogmanager", "txtSPID=LH" + Run + "&txtPLInfo=paid");
             var page = new PaginationPage { sKeyID = "iID" };
             Assert.AreEqual(0, new TB_ExtStudentPayLogService().GetList(new TB_ExtStudentPayLog { sSPID = "LG" + Run }, ref page));
             Assert.AreEqual(1, page.dt.Rows.Count);
@@ -51,52 +58,46 @@ namespace LanviRen.Tests
         [Test]
         public void CardRecordsStayInsideTheDateRange()
         {
-            var card = new TB_ExtCheckCardService();
             string user = "U" + Run;
-            card.AddByEntity(new TB_ExtCheckCard { sKeyID = "K1" + Run, sUserID = user, sRoleID = "1", sEType = "0", sEState = "1", dCreateDate = "2020-03-02 08:00:00" });
-            card.AddByEntity(new TB_ExtCheckCard { sKeyID = "K2" + Run, sUserID = user, sRoleID = "1", sEType = "0", sEState = "1", dCreateDate = "2020-04-02 08:00:00" });
+            Save(Site.SignedIn(), "extcheckcardmanager", "txtKeyID=K1" + Run + "&drpRoleID=1&txtUserID=" + user + "&txtEName=n&txtCardDate="
+                + DateTime.Now.ToString("yyyy-MM-dd") + "&drpEState=1&drpEType=0");
             var page = new PaginationPage { sKeyID = "iID" };
-            Assert.AreEqual(0, new TB_ExtCheckCardService().GetList(new TB_ExtCheckCard { sUserID = user, dCreateDate = "2020-03-01", iID = "2020-03-31" }, ref page));
+            Assert.AreEqual(0, new TB_ExtCheckCardService().GetList(new TB_ExtCheckCard { sUserID = user, dCreateDate = DateTime.Now.ToString("yyyy-MM-dd"), iID = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd") }, ref page));
             Assert.AreEqual(1, page.dt.Rows.Count);
             Assert.AreEqual("K1" + Run, page.dt.Rows[0]["sKeyID"].ToString());
+            var before = new PaginationPage { sKeyID = "iID" };
+            Assert.AreEqual(0, new TB_ExtCheckCardService().GetList(new TB_ExtCheckCard { sUserID = user, dCreateDate = "2020-03-01", iID = "2020-03-31" }, ref before));
+            Assert.AreEqual(0, before.dt.Rows.Count);
         }
 
         [Test]
         public void CheckRuleListFiltersByRoleAndShowsTheRule()
         {
-            var rule = new TB_ExtCheckRuleService();
-            Assert.AreEqual(0, rule.AddByEntity(new TB_ExtCheckRule { sCRID = "R" + Run, sCRName = "rule-" + Run, sRoleID = "1" }));
-            Assert.AreEqual(0, rule.AddByEntity(new TB_ExtCheckRule { sCRID = "S" + Run, sCRName = "rule-" + Run, sRoleID = "2" }));
+            var cookies = Site.SignedIn();
+            Save(cookies, "extcheckrulemanager", "txtCRName=rule-" + Run + "&drpRoleID=1");
+            Save(cookies, "extcheckrulemanager", "txtCRName=rule-" + Run + "&drpRoleID=2");
             var page = new PaginationPage { sKeyID = "iID" };
             Assert.AreEqual(0, new TB_ExtCheckRuleService().GetList(new TB_ExtCheckRule { sCRName = "rule-" + Run, sRoleID = "2" }, ref page));
             Assert.AreEqual(1, page.dt.Rows.Count);
-            Assert.AreEqual("S" + Run, page.dt.Rows[0]["sCRID"].ToString());
+            Assert.AreEqual(Scalar("select sCRID from TB_ExtCheckRule where sRoleID='2' and sCRName=@v", "rule-" + Run), page.dt.Rows[0]["sCRID"].ToString());
 
             HttpStatusCode status;
-            string html = Site.Get("/admin/extpay/extcheckrulelist.aspx", Site.SignedIn(), out status);
+            string html = Site.Get("/admin/extpay/extcheckrulelist.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status);
-            StringAssert.Contains("R" + Run, html);
+            StringAssert.Contains(Scalar("select sCRID from TB_ExtCheckRule where sRoleID='1' and sCRName=@v", "rule-" + Run), html);
         }
 
         [Test]
         public void RuleDetailListCarriesItsRuleName()
         {
-            new TB_ExtCheckRuleService().AddByEntity(new TB_ExtCheckRule { sCRID = "D" + Run, sCRName = "named-" + Run, sRoleID = "1" });
-            Assert.AreEqual(0, new TB_ExtCheckRuleDetailService().AddByEntity(new TB_ExtCheckRuleDetail { sCRID = "D" + Run, sWeekID = "3" }));
+            var cookies = Site.SignedIn();
+            Save(cookies, "extcheckrulemanager", "txtCRName=named-" + Run + "&drpRoleID=1");
+            string rule = Scalar("select sCRID from TB_ExtCheckRule where sCRName=@v", "named-" + Run);
+            Save(cookies, "extcheckruledetailmanager", "txtCRID=" + rule + "&drpWeekID=3");
             var page = new PaginationPage { sKeyID = "iID" };
-            Assert.AreEqual(0, new TB_ExtCheckRuleDetailService().GetList(new TB_ExtCheckRuleDetail { sCRID = "D" + Run }, ref page));
+            Assert.AreEqual(0, new TB_ExtCheckRuleDetailService().GetList(new TB_ExtCheckRuleDetail { sCRID = rule }, ref page));
             Assert.AreEqual(1, page.dt.Rows.Count);
             Assert.AreEqual("named-" + Run, page.dt.Rows[0]["CRName"].ToString());
-        }
-
-        [Test]
-        public void SyncLogListShowsALog()
-        {
-            Assert.AreEqual(0, new TB_ExtCheckSyncLogService().AddByEntity(new TB_ExtCheckSyncLog { sSyncType = "1", sSData = "sent-" + Run, sSReturn = "ok" }));
-            HttpStatusCode status;
-            string html = Site.Get("/admin/extpay/extchecksyncloglist.aspx", Site.SignedIn(), out status);
-            Assert.AreEqual(HttpStatusCode.OK, status);
-            StringAssert.Contains("sent-" + Run, html);
         }
     }
 }

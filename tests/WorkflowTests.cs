@@ -53,13 +53,18 @@ namespace LanviRen.Tests
         [Test]
         public void GeneralFormListsFilterOnTheirOwnColumns()
         {
-            string id = NewID();
-            Assert.AreEqual(0, new TB_WorkFlowGeneralOneService().AddByEntity(new TB_WorkFlowGeneralOne { sUserTitle = id, sGOType = "a", sCreateBy = "admin" }));
-            Assert.AreEqual(0, new TB_WorkFlowGeneralOneService().AddByEntity(new TB_WorkFlowGeneralOne { sUserTitle = id, sGOType = "b", sCreateBy = "admin" }));
+            string id = NewID(), path = "/admin/workflow/workflowgeneralonemanager.aspx";
+            CookieContainer cookies = Site.SignedIn();
+            StringAssert.Contains("成功", Save(cookies, path, "drpGOType=2&txtUserTitle=" + id + "&txtBeginDate=2026-01-02&txtEndDate=2026-01-05"));
+            HttpStatusCode status;
+            string form = Site.Get(path, cookies, out status); // 其他申请: the type is chosen first (it posts back and retitles the form)
+            form = Site.Post(path, Site.Hidden(form) + "drpGOType=3&__EVENTTARGET=drpGOType&__EVENTARGUMENT=", cookies, out status);
+            StringAssert.Contains("成功", Site.Post(path, Site.Hidden(form) + "drpGOType=3&txtUserTitle=" + id + "&btnSubmit=x", cookies, out status));
             PaginationPage p = Page();
-            new TB_WorkFlowGeneralOneService().GetList(new TB_WorkFlowGeneralOne { sUserTitle = id.Substring(2), sGOType = "b" }, ref p);
+            new TB_WorkFlowGeneralOneService().GetList(new TB_WorkFlowGeneralOne { sUserTitle = id.Substring(2), sGOType = "3" }, ref p);
             Assert.AreEqual(1, p.iRecordCount);
 
+            // TB_WorkFlowGeneral's manager (workflowgeneralmanager) stops on its hidden strings: no page can write this row.
             Assert.AreEqual(0, new TB_WorkFlowGeneralService().AddByEntity(new TB_WorkFlowGeneral { sUserTitle = id, sUserID = "admin" }));
             p = Page();
             new TB_WorkFlowGeneralService().GetList(new TB_WorkFlowGeneral { sUserTitle = id }, ref p);
