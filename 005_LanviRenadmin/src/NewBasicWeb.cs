@@ -566,6 +566,7 @@ namespace LanviRen.admin
             string sName = (string.IsNullOrEmpty(P_Sky_STInfo) ? "export" : P_Sky_STInfo) + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls";
             StringWriter sw = new StringWriter();
             HtmlTextWriter hw = new HtmlTextWriter(sw);
+            bExcelRender = true; // 表格在 Render 之外输出：其中的复选框、链接不登记事件验证
             gv.RenderControl(hw);
             Response.Clear();
             Response.ContentType = "application/vnd.ms-excel";
@@ -574,6 +575,17 @@ namespace LanviRen.admin
             Response.Write("<meta http-equiv=\"content-type\" content=\"application/vnd.ms-excel; charset=UTF-8\"/>");
             Response.Write(sw.ToString());
             Response.End();
+        }
+
+        bool bExcelRender;
+
+        /// <summary>
+        /// 导出 Excel 输出列表时不做事件验证
+        /// </summary>
+        public override bool EnableEventValidation
+        {
+            get { return !bExcelRender && base.EnableEventValidation; }
+            set { base.EnableEventValidation = value; }
         }
 
         /// <summary>

@@ -69,6 +69,8 @@ SELECT s.iID, s.sUserID AS stuid, s.sUserName AS sstuname, s.sSInd AS sstucardnu
        s.sSZhuce AS sseatnumber, s.sSkyCID AS sstuclass, s.sSkyPID AS sstuprofessional, s.sSkyDID AS sstudepartment,
        c.sSkyCName AS sCName, s.sSkyDSUserID AS sstumaster
   FROM SkyStudent s LEFT JOIN SkyClass c ON c.sSkyCID = s.sSkyCID;
+-- newstudentsearchlist's 删除 deletes from the student table by its stuid (delete from [Student] where [stuid]=..).
+CREATE OR REPLACE VIEW Student AS SELECT iID, sUserID AS stuid FROM SkyStudent;
 CREATE OR REPLACE VIEW us_studentnk AS
 SELECT s.iID AS UID, s.iID AS SkyId, s.iID AS SkyOrder, s.sSPic AS SkyPhoto, s.sUserID AS SkyUserID, s.sUserID AS SkyLoginName,
        s.sUserName AS Sname, s.sStudentInType AS SIdentityType, s.sSInd AS SWorkType, s.sSkyDID AS SkyDID, s.sSkyPID AS SkyPID,
