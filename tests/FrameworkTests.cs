@@ -102,6 +102,18 @@ namespace LanviRen.Tests
         }
 
         [Test]
+        public void ListKeepingItsSqlUnderItsOwnNameExportsIt()
+        {
+            var c = Site.SignedIn();
+            string sort = "S" + Run();
+            Exam2Tests.AddQuestion(c, sort, "q-" + sort);
+            string path = "/admin/extexam/extexamdatalistselect.aspx?DJXTKEY=" + sort, name;
+            HttpStatusCode status;
+            byte[] file = Download(c, path, Site.Get(path, c, out status), "&__EVENTTARGET=LnkBExcelDataQx&__EVENTARGUMENT=", out name);
+            Assert.Greater(WorkbookFactory.Create(new MemoryStream(file)).GetSheetAt(0).LastRowNum, 0, "the picker's question rows (ViewState sSQLW)");
+        }
+
+        [Test]
         public void ListOfMoreThan256ColumnsExportsItsWorkbook()
         {
             var c = Site.SignedIn();
