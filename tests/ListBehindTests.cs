@@ -51,15 +51,7 @@ namespace LanviRen.Tests
 
         static void Click(Page p, string button) { Behind.Call(p, "SkyLnkBAMD_Click", new LinkButton { ID = button }, EventArgs.Empty); }
 
-        /// <summary>The workbook the page sent: each row's cells joined by '|'.</summary>
-        static string[] Workbook(Page p)
-        {
-            ISheet sheet = WorkbookFactory.Create(new MemoryStream(Behind.Bytes(p))).GetSheetAt(0);
-            var rows = new string[sheet.LastRowNum + 1];
-            for (int i = 0; i <= sheet.LastRowNum; i++)
-                if (sheet.GetRow(i) != null) foreach (ICell c in sheet.GetRow(i)) rows[i] += c + "|";
-            return rows;
-        }
+        static string[] Workbook(Page p) { return TrainBehindTests.Workbook(p); }
 
         /// <summary>A 005 student list (GridView gvInfo) with its markup's key column, tick box and 修改 link, searched.</summary>
         static T StudentList<T>(string path, string key, string box, string text) where T : Page, new()
@@ -154,7 +146,7 @@ namespace LanviRen.Tests
                 int rows = Bound(p);
                 Click(p, "LnkBExcel");
                 string[] book = Workbook(p);
-                StringAssert.IsMatch("^按(专业|院系)分类统计\\|[^|]+\\|类型\\|入库量\\|出库量\\|余量\\|$", book[0], sum);
+                StringAssert.IsMatch("^按(专业|院系)分类统计\\|[^|]+\\|类型\\|入库量\\|出库量\\|余量$", book[0], sum);
                 Assert.AreEqual(rows + 1, book.Length, sum);
             }
         }

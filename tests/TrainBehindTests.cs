@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NUnit.Framework;
 using LanviRen.Extend.admin.exttrain;
@@ -49,9 +48,9 @@ namespace LanviRen.Tests
         static void Click(Page p, string button) { Behind.Call(p, "SkyLnkBAMD_Click", Behind.Control<LinkButton>(p, button), EventArgs.Empty); }
 
         /// <summary>Each row of the workbook the page sent, its cells joined by '|'.</summary>
-        static string[] Workbook(Page p)
+        internal static string[] Workbook(Page p)
         {
-            ISheet sheet = new HSSFWorkbook(new MemoryStream(Behind.Bytes(p))).GetSheetAt(0);
+            ISheet sheet = WorkbookFactory.Create(new MemoryStream(Behind.Bytes(p))).GetSheetAt(0);
             var rows = new string[sheet.LastRowNum + 1];
             for (int i = 0; i <= sheet.LastRowNum; i++)
             {
