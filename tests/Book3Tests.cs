@@ -99,7 +99,7 @@ namespace LanviRen.Tests
         {
             var c = Site.SignedIn();
             string page = "/admin/extexport/exportbook.aspx";
-            StringAssert.StartsWith("学号|姓名|性别|身份证|院系|", Cells(File(c, page, Get(c, page), "oi=radOutput&fmt=radCVS&btnSubmit=x")));
+            StringAssert.StartsWith("学号|姓名|性别|身份证|院系|", Cells(Site.File(c, page, Get(c, page), "oi=radOutput&fmt=radCVS&btnSubmit=x", out _)));
         }
 
         [Test]

@@ -58,7 +58,7 @@ namespace LanviRen.Tests
             string list = B + "extbookoutmainlist.aspx", team = Submit(c, list, F("txtBSID", "M" + run) + F("drpBSType", "1") + Search);
             Assert.AreEqual(1, Rows(team).Count);
             // its export runs the list's filtered (parameterised) SQL: the header and the one record
-            Assert.AreEqual(2, Cells(File(c, list, team, F("txtBSID", "M" + run) + F("drpBSType", "1") + "&__EVENTTARGET=LnkBExcel&__EVENTARGUMENT=")).Split('\n').Length - 1);
+            Assert.AreEqual(2, Cells(Site.File(c, list, team, F("txtBSID", "M" + run) + F("drpBSType", "1") + "&__EVENTTARGET=LnkBExcel&__EVENTARGUMENT=", out _)).Split('\n').Length - 1);
             Assert.AreEqual(0, Rows(Submit(c, list, F("txtBSID", "M" + run) + F("drpBSType", "1") + "&rptInfo%24ctl01%24chkSkyChoose=on", "LnkBDelete", team)).Count);
             Assert.AreEqual(1, Rows(Submit(c, list, F("txtBSID", "M" + run) + Search)).Count);
         }

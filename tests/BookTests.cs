@@ -57,16 +57,6 @@ namespace LanviRen.Tests
             return id;
         }
 
-        /// <summary>Posts a page's form with its event target and answers the file it sends.</summary>
-        internal static byte[] File(CookieContainer c, string path, string html, string fields)
-        {
-            var r = (HttpWebRequest)WebRequest.Create(Site.Url + path);
-            r.CookieContainer = c; r.Method = "POST"; r.ContentType = "application/x-www-form-urlencoded";
-            byte[] body = System.Text.Encoding.UTF8.GetBytes(Site.Hidden(html) + fields);
-            using (var s = r.GetRequestStream()) s.Write(body, 0, body.Length);
-            using (var resp = r.GetResponse()) using (var ms = new System.IO.MemoryStream()) { resp.GetResponseStream().CopyTo(ms); return ms.ToArray(); }
-        }
-
         /// <summary>The cells of an exported workbook's first sheet, row by row ("|" after each cell).</summary>
         internal static string Cells(byte[] xls)
         {
@@ -118,7 +108,7 @@ namespace LanviRen.Tests
             var rows = Rows(list);
             Assert.AreEqual(1, rows.Count);
             StringAssert.Contains("<td>15.00</td><td>5</td>", rows[0].Value);
-            StringAssert.IsMatch("\n" + bpid + "\\|plan" + run + "\\|[^|]*\\|15.00\\|5\\|", Cells(File(c, B + "extbookpurchaselist.aspx", list, "__EVENTTARGET=LnkBExcel&__EVENTARGUMENT=")));
+            StringAssert.IsMatch("\n" + bpid + "\\|plan" + run + "\\|[^|]*\\|15.00\\|5\\|", Cells(Site.File(c, B + "extbookpurchaselist.aspx", list, "__EVENTTARGET=LnkBExcel&__EVENTARGUMENT=", out _)));
             Assert.AreEqual(2, Rows(Get(c, B + "extbookpurchasedetaillist.aspx?sBPID=" + bpid)).Count);
         }
 

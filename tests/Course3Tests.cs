@@ -130,13 +130,7 @@ namespace LanviRen.Tests
             string path = "/admin/extexport/exportextcalendar.aspx";
             HttpStatusCode status;
             string form = Site.Get(path, cookies, out status);
-            var request = (HttpWebRequest)WebRequest.Create(Site.Url + path);
-            request.CookieContainer = cookies; request.Method = "POST"; request.ContentType = "application/x-www-form-urlencoded";
-            byte[] body = System.Text.Encoding.UTF8.GetBytes(Site.Hidden(form) + "oi=radOutput&btnSubmit=x&drpSkyTID=20262027-1");
-            using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
-            var xls = new MemoryStream();
-            using (var response = request.GetResponse()) response.GetResponseStream().CopyTo(xls);
-            xls.Position = 0;
+            var xls = new MemoryStream(Site.File(cookies, path, form, "oi=radOutput&btnSubmit=x&drpSkyTID=20262027-1", out _));
             var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(xls).GetSheetAt(0);
             var cells = new System.Text.StringBuilder();
             for (int i = 0; i <= sheet.LastRowNum; i++)

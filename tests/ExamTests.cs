@@ -108,18 +108,11 @@ namespace LanviRen.Tests
         [Test]
         public void ExamSortExportGivesItsWorkbookWithTheExchangeHeaders()
         {
-            var request = (HttpWebRequest)WebRequest.Create(Site.Url + "/admin/extexport/exportexamsort.aspx");
             CookieContainer cookies = Site.SignedIn();
             HttpStatusCode status;
             string form = Site.Get("/admin/extexport/exportexamsort.aspx", cookies, out status);
-            request.CookieContainer = cookies; request.Method = "POST"; request.ContentType = "application/x-www-form-urlencoded";
-            byte[] body = System.Text.Encoding.UTF8.GetBytes(Site.Hidden(form) + "oi=radOutput&fmt=radCVS&btnSubmit=ok");
-            using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
-            using (var response = request.GetResponse())
-            using (var file = new System.IO.MemoryStream())
+            using (var file = new System.IO.MemoryStream(Site.File(cookies, "/admin/extexport/exportexamsort.aspx", form, "oi=radOutput&fmt=radCVS&btnSubmit=ok", out _)))
             {
-                response.GetResponseStream().CopyTo(file);
-                file.Position = 0;
                 var row = new NPOI.HSSF.UserModel.HSSFWorkbook(file).GetSheetAt(0).GetRow(0);
                 Assert.AreEqual("考试补充表主ID", row.GetCell(0).ToString());
                 Assert.AreEqual("是否是特殊处理", row.GetCell(40).ToString());

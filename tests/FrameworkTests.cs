@@ -18,18 +18,9 @@ namespace LanviRen.Tests
         /// <summary>Posts the page's form (html) back with the fields; answers the file it sends and its name.</summary>
         static byte[] Download(CookieContainer c, string path, string html, string fields, out string name)
         {
-            var r = (HttpWebRequest)WebRequest.Create(Site.Url + path);
-            r.CookieContainer = c; r.Method = "POST"; r.ContentType = "application/x-www-form-urlencoded";
-            byte[] body = Encoding.UTF8.GetBytes(Site.Hidden(html) + fields);
-            using (var s = r.GetRequestStream()) s.Write(body, 0, body.Length);
-            using (var resp = (HttpWebResponse)r.GetResponse())
-            using (var ms = new MemoryStream())
-            {
-                resp.GetResponseStream().CopyTo(ms);
-                name = WebUtility.UrlDecode(resp.Headers["Content-Disposition"] ?? "");
-                StringAssert.Contains("attachment", name, Encoding.UTF8.GetString(ms.ToArray()));
-                return ms.ToArray();
-            }
+            byte[] file = Site.File(c, path, html, fields, out name);
+            StringAssert.Contains("attachment", name, Encoding.UTF8.GetString(file));
+            return file;
         }
 
         /// <summary>A list page's export (LnkBExcel) after opening it (and searching with the fields, if any): its first sheet.</summary>
@@ -209,17 +200,9 @@ namespace LanviRen.Tests
             string id = "k" + Run();
             Site.Submit(cookies, "/admin/extjob/extregcertificatemanager.aspx", "txtUserName=" + id + "&txtUserID=" + id + "&txtCName=Corp&txtRCNumber=N" + id + "&txtStartDate=2026-03-01&txtEndDate=2026-06-30&btnSubmit=x");
             string cert = Scalar("SELECT iID FROM TB_ExtRegCertificate WHERE sUserID=@v", id);
-            var request = (HttpWebRequest)WebRequest.Create(Site.Url + "/admin/extjob/extregcertificateexport.aspx?skyID=" + cert);
-            request.CookieContainer = cookies;
-            using (var response = request.GetResponse())
-            using (var body = new MemoryStream())
-            {
-                response.GetResponseStream().CopyTo(body);
-                var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(new MemoryStream(body.ToArray()));
-                string doc = new StreamReader(zip.GetInputStream(zip.GetEntry("word/document.xml"))).ReadToEnd();
-                StringAssert.Contains("2026年3月1日", doc);
-                StringAssert.DoesNotContain("March", doc);
-            }
+            string doc = Job3Tests.WordText(cookies, "/admin/extjob/extregcertificateexport.aspx?skyID=" + cert);
+            StringAssert.Contains("2026年3月1日", doc);
+            StringAssert.DoesNotContain("March", doc);
         }
 
         [Test]

@@ -49,6 +49,25 @@ namespace LanviRen.Tests
             return html;
         }
 
+        /// <summary>Posts the form of html back with the fields, as a browser does; answers the file the page sends and its
+        /// Content-Disposition.</summary>
+        public static byte[] File(CookieContainer cookies, string path, string html, string fields, out string disposition)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(Url + path);
+            request.CookieContainer = cookies;
+            request.Method = "POST";
+            request.ContentType = "application/x-www-form-urlencoded";
+            byte[] body = Encoding.UTF8.GetBytes(Hidden(html) + fields);
+            using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
+            using (var response = request.GetResponse())
+            using (var file = new System.IO.MemoryStream())
+            {
+                response.GetResponseStream().CopyTo(file);
+                disposition = WebUtility.UrlDecode(response.Headers["Content-Disposition"] ?? "");
+                return file.ToArray();
+            }
+        }
+
         /// <summary>The form's hidden fields (view state) of a page, as a browser posts them back; the event fields are the caller's.</summary>
         public static string Hidden(string html)
         {

@@ -150,15 +150,7 @@ namespace LanviRen.Tests
         {
             HttpStatusCode status;
             string list = Site.Post(path, Site.Hidden(Site.Get(path, cookies, out status)) + search + "&btnSearch=x", cookies, out status);
-            var request = (HttpWebRequest)WebRequest.Create(Site.Url + path);
-            request.CookieContainer = cookies;
-            request.Method = "POST";
-            request.ContentType = "application/x-www-form-urlencoded";
-            byte[] body = System.Text.Encoding.UTF8.GetBytes(Site.Hidden(list) + "__EVENTTARGET=LnkBExcel&__EVENTARGUMENT=&" + search);
-            using (var s = request.GetRequestStream()) s.Write(body, 0, body.Length);
-            var file = new System.IO.MemoryStream();
-            using (var response = request.GetResponse()) response.GetResponseStream().CopyTo(file);
-            file.Position = 0;
+            var file = new System.IO.MemoryStream(Site.File(cookies, path, list, "__EVENTTARGET=LnkBExcel&__EVENTARGUMENT=&" + search, out _));
             return new NPOI.HSSF.UserModel.HSSFWorkbook(file).GetSheetAt(0);
         }
 
