@@ -53,14 +53,20 @@ namespace LanviRen.Tests
         }
 
         [Test]
-        public void DefaultCourseWithACodeInUseIsNotAddedTwice()
+        public void DefaultCourseWithACodeInUseIsNotAddedTwiceAndKeepsItsBooks()
         {
             CookieContainer cookies = Site.SignedIn();
-            string code = NewDefaultCourse(cookies, "once-" + Run, "");
+            string code = NewDefaultCourse(cookies, "once-" + Run, "&txtUserID=B1" + Run);
+            string books = "SELECT string_agg(sUserID, ';' ORDER BY sUserID) FROM TB_ExtCourseTBooks WHERE sCourseID=@v AND sUserID <> ''";
+            Assert.AreEqual("B1" + Run, Scalar(books, code));
             HttpStatusCode status;
             StringAssert.Contains("失败", Site.Post("/admin/extcourse/defaultcoursemanager.aspx", Site.Hidden(Get("/admin/extcourse/defaultcoursemanager.aspx", cookies))
-                + "txtCourseID=" + code + "&txtCourseName=twice-" + Run + "&btnSubmit=x", cookies, out status));
+                + "txtCourseID=" + code + "&txtCourseName=twice-" + Run + "&txtUserID=B2" + Run + "&btnSubmit=x", cookies, out status));
             Assert.AreEqual("1", Scalar("SELECT count(*) FROM SkyDefaultCourse WHERE sCourseID=@v", code));
+            Assert.AreEqual("B1" + Run, Scalar(books, code), "a refused add leaves the course's books");
+            string id = Scalar("SELECT iID FROM SkyDefaultCourse WHERE sCourseID=@v", code);
+            StringAssert.Contains("成功", Site.Submit(cookies, "/admin/extcourse/defaultcoursemanager.aspx?iid=" + id, "txtCourseID=" + code + "&txtCourseName=once-" + Run + "&txtUserID=B3" + Run + "&btnSubmit=x"));
+            Assert.AreEqual("B3" + Run, Scalar(books, code));
         }
 
         [Test]

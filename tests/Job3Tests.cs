@@ -48,10 +48,12 @@ namespace LanviRen.Tests
         }
 
         [Test]
-        public void CertificateExportFillsTheTemplateAndMarksTheCertificate()
+        public void CertificateWithoutDatesIsRefusedAndOneWithDatesExportsAndIsMarked()
         {
             CookieContainer cookies = Site.SignedIn();
             string id = NewID();
+            StringAssert.Contains("开始日期 不能为空", Site.Submit(cookies, "/admin/extjob/extregcertificatemanager.aspx", "txtUserName=" + id + "&txtUserID=" + id + "&txtEndDate=2026-06-30&btnSubmit=x"));
+            Assert.AreEqual("", Scalar("SELECT iID FROM TB_ExtRegCertificate WHERE sUserID=@v", id));
             Site.Submit(cookies, "/admin/extjob/extregcertificatemanager.aspx", "txtUserName=" + id + "&txtUserID=" + id + "&txtCName=Corp&txtRCNumber=N" + id + "&txtStartDate=2026-01-01&txtEndDate=2026-06-30&btnSubmit=x");
             string cert = Scalar("SELECT iID FROM TB_ExtRegCertificate WHERE sUserID=@v", id);
             StringAssert.Contains("N" + id, WordText(cookies, "/admin/extjob/extregcertificateexport.aspx?skyID=" + cert));

@@ -57,7 +57,7 @@ namespace LanviRen.Tests
         }
 
         /// <summary>A job offer of the company, saved on extjoboffersmanager; its iID.</summary>
-        internal static string AddOffer(string name, string company)
+        internal static string AddOffer(string name, string company, string sEndDate = "20991231")
         {
             var p = Open<extjoboffersmanager>("extjoboffersmanager");
             Behind.Type(p, "txtOName", name);
@@ -65,7 +65,7 @@ namespace LanviRen.Tests
             Choose(p, "drpWState", "正在招聘");
             Behind.Type(p, "txtRNumber", "12");
             Behind.Type(p, "txtReleaseDate", "20200101");
-            Behind.Type(p, "txtEndDate", "20991231");
+            Behind.Type(p, "txtEndDate", sEndDate);
             Behind.Call(p, "btnSubmit_Click");
             return Scalar("SELECT iID FROM TB_ExtJobOffers WHERE sOName=@v", name);
         }
@@ -180,6 +180,14 @@ namespace LanviRen.Tests
             Behind.Call(p, "BindRepeater");
             Assert.AreEqual(1, Rows(p).Rows.Count);
             Assert.AreEqual(company, Rows(p).Rows[0]["iCID"].ToString());
+        }
+
+        [Test]
+        public void ApplyingToAnOfferPastItsEndDateAnswersAsForAnOpenOne()
+        {
+            string name = NewID();
+            string offer = AddOffer(name, AddCompany("c" + name), "20200131");
+            StringAssert.Contains("投递简历成功", Site.Submit(Site.SignedIn(), "/admin/extjob/extjobofferssearchmanager.aspx?id=" + offer, "btnSubmit=x"));
         }
     }
 }

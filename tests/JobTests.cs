@@ -96,7 +96,7 @@ namespace LanviRen.Tests
             {
                 string form = Site.Get("/admin/extjob/extregcertificatemanager.aspx", cookies, out _);
                 string seq = System.Text.RegularExpressions.Regex.Match(form, "value=\"([^\"]*)\" name=\"txtRCSEQ\"").Groups[1].Value;
-                StringAssert.Contains("成功", Site.Post("/admin/extjob/extregcertificatemanager.aspx", Site.Hidden(form) + "txtRCSEQ=" + seq + "&txtUserName=" + id + n + "&txtRCNumber=RC1&btnSubmit=x", cookies, out _));
+                StringAssert.Contains("成功", Site.Post("/admin/extjob/extregcertificatemanager.aspx", Site.Hidden(form) + "txtRCSEQ=" + seq + "&txtUserName=" + id + n + "&txtRCNumber=RC1&txtStartDate=2026-01-01&txtEndDate=2026-06-30&btnSubmit=x", cookies, out _));
             }
             Assert.AreNotEqual(Scalar("SELECT sRCSEQ FROM TB_ExtRegCertificate WHERE sUserName=@v", id + "a"), Scalar("SELECT sRCSEQ FROM TB_ExtRegCertificate WHERE sUserName=@v", id + "b"));
             string html = Site.Submit(cookies, "/admin/extjob/extregcertificatelist.aspx", "txtUserName=" + id + "b&btnSearch=x");

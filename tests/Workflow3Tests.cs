@@ -112,12 +112,14 @@ namespace LanviRen.Tests
         }
 
         [Test]
-        public void GoodStudentsAreApprovedOnTheAuditListAndCancelledOnTheList()
+        public void EditedGoodStudentsAreApprovedOnTheAuditListAndCancelledOnTheList()
         {
             string flow = NewID();
             CookieContainer cookies = Site.SignedIn();
             StringAssert.Contains("成功", Site.Submit(cookies, "/admin/workflow/extgoodstudentmanager.aspx", "txtUserID=u" + flow + "&txtUserName=n" + flow + "&btnSubmit=x"));
             string id = Scalar("select iID from TB_ExtGoodStudent where sUserID = @v", "u" + flow);
+            StringAssert.Contains("成功", Site.Submit(cookies, "/admin/workflow/extgoodstudentmanager.aspx?iID=" + id, "txtUserID=u" + flow + "&txtUserName=n" + flow + "&txtUserTel=139&btnSubmit=x"));
+            Assert.AreEqual("139", Scalar("select sUserTel from TB_ExtGoodStudent where iID = @v", id));
             foreach (string path in new[] { "/admin/workflow/extgoodstudentauditinglist.aspx", "/admin/workflow/extgoodstudentlist.aspx" })
             {
                 HttpStatusCode status;

@@ -16,8 +16,8 @@
 <div>所属专业 <asp:DropDownList ID="drpSkyPID" runat="server"></asp:DropDownList></div>
 <div>学制 <asp:DropDownList ID="drpSsystem" runat="server"><asp:ListItem Value="">请选择</asp:ListItem></asp:DropDownList></div>
 <div>证明性质 <asp:TextBox ID="txtRCXZ" runat="server" /></div>
-<div>开始日期 <asp:TextBox ID="txtStartDate" runat="server" /></div>
-<div>结束日期 <asp:TextBox ID="txtEndDate" runat="server" /></div>
+<div>开始日期 <asp:TextBox ID="txtStartDate" runat="server" required="required" title="开始日期" /></div>
+<div>结束日期 <asp:TextBox ID="txtEndDate" runat="server" required="required" title="结束日期" /></div>
 <div>证明抬头 <asp:TextBox ID="txtRCHead" runat="server" /></div>
 <div>证明编号 <asp:TextBox ID="txtRCNumber" runat="server" /></div>
 <div>版本标记 <asp:DropDownList ID="drpRCIsVersion" runat="server"><asp:ListItem Value="">请选择</asp:ListItem><asp:ListItem Value="否">否</asp:ListItem><asp:ListItem Value="是">是</asp:ListItem></asp:DropDownList></div>

@@ -150,9 +150,10 @@ namespace LanviRen.Extend.admin.extcourse
                     rowAffect = 2;
                 }
                 base.UsToolMessageArtAlert(sLogInfo, rowAffect);
+                if (rowAffect != 1) return;
 
                 // Books are replaced as a whole: every book row for the course is deleted, then
-                // rebuilt from the boxes. This runs for both add and update.
+                // rebuilt from the boxes. This runs after a saved add or update.
                 sSQL = "delete from TB_ExtCourseTBooks where sCourseid='" + SqlText(course.sCourseID) + "' ";
                 courseService.res.ExecuteSQL(sSQL);
 

@@ -124,7 +124,7 @@ namespace LanviRen.Extend.admin.extjob
                     sSQL = @"SELECT sCreateBy FROM dbo.TB_ExtJobOffers WHERE IsDelete='0' AND iID=" + iJobID + @"AND CONVERT(VARCHAR(8),GETDATE(),112) BETWEEN CONVERT(VARCHAR(8),sReleaseDate,112) AND CONVERT(VARCHAR(8),sEndDate,112)";
                     object obj = new object();
                     objService.res.ExecuteSQL(sSQL, ref obj);
-                    _ReceiveUserID = obj.ToString();//接收者ID(创建这条信息的用户)
+                    _ReceiveUserID = Convert.ToString(obj);//接收者ID(创建这条信息的用户)
 
                     _SendUserName = "用户" + base.LoginUserInfo.sUserName + "新投递简历。简历名称：" + this.txtOName.Text.Trim() + "。";
 

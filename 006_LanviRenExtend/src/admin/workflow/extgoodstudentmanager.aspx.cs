@@ -178,6 +178,7 @@ namespace LanviRen.Extend.admin.workflow
                     opTip = "修改";
                     entity.iID = iID;
                     entity.sFLowID = sFlowID;
+                    entity.sUpdateBy = LoginUserInfo.sRoleID;
                     result = tbService.UpdateByEntity(entity);
                 }
                 opTip += pDefault.sTInfo;
