@@ -35,6 +35,7 @@ namespace LanviRen.Tests
             string found = Site.Post(list, Site.Hidden(page) + "txtTName=" + Run + "end&btnSearch=q", cookies, out status);
             StringAssert.Contains("考-" + Run + "end", found);
             StringAssert.DoesNotContain("考-" + Run + "mid", found, "the name filter keeps only the matching type");
+            StringAssert.Contains("考-" + Run + "mid", Site.Post(list, Site.Hidden(page) + "txtTName=" + E("考-" + Run) + "&btnSearch=q", cookies, out status), "a part of the name finds the type");
 
             Match box = Regex.Match(found, "name=\"(rptInfo\\$ctl\\d+\\$chkSkyChoose)\"");
             string after = Site.Post(list, Site.Hidden(found) + "txtTName=" + Run + "end&" + box.Groups[1].Value

@@ -10,6 +10,7 @@ namespace Us.BLL.Extend.extexam
         {
             int iCount = 0;
             sSQL = "select * from " + entity.GetType().Name + " where 1=1";
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(entity.sTID))//ID
             {
@@ -18,7 +19,7 @@ namespace Us.BLL.Extend.extexam
             }
             if (!string.IsNullOrEmpty(entity.sTName))
             {
-                sSearch += " and sTName like '%" + entity.sTName.Replace("'", "''") + "'";
+                sSearch += " and sTName like '%" + entity.sTName.Replace("'", "''") + "%'";
 
             }
 
