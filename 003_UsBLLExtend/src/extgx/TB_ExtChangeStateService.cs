@@ -27,6 +27,7 @@ namespace Us.BLL.Extend.extgx
             sSQL = "SELECT ROW_NUMBER() OVER(ORDER BY iID) AS SkylineRow,";
             sSQL += SkyField.TB_ExtChangeState_Array;
             sSQL += ")cc from " + SkyTable.TB_ExtChangeState + " where 1=1 ";
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(entity.sUserID))
             {
@@ -130,6 +131,7 @@ namespace Us.BLL.Extend.extgx
             sSQL = "SELECT ROW_NUMBER() OVER(ORDER BY a.iID) AS SkylineRow,";
             sSQL += SkyField.SkyStudent;
             sSQL += " FROM " + SkyTable.TB_ExtChangeState + " a where (a.sCAType='学生证' or a.sCAType='毕业证')";
+            sSearch = "";
 
 
             sSearch += " order by iID desc";
@@ -155,19 +157,20 @@ namespace Us.BLL.Extend.extgx
             sSQL = "SELECT ROW_NUMBER() OVER(ORDER BY a.iID) AS SkylineRow,";
             sSQL += SkyField.TB_ExtChangeState_Array_wf;
             sSQL += ")cc from " + SkyTable.TB_ExtChangeState + " a inner join " + SkyTable.SkyUser + " b on a.sUserID=b.sUserID inner join " + SkyTable.TB_Student + " c on c.sUserID=b.sUserID where 1=1 ";
+            sSearch = "";
 
 
             if (!string.IsNullOrEmpty(entity.sUserID))
             {
-                sSearch += " and sUserID like '%" + SqlEscape(entity.sUserID) + "%'";
+                sSearch += " and a.sUserID like '%" + SqlEscape(entity.sUserID) + "%'";
             }
             if (!string.IsNullOrEmpty(entity.sUserName))
             {
-                sSearch += " and sUserName like '%" + SqlEscape(entity.sUserName) + "%'";
+                sSearch += " and a.sUserName like '%" + SqlEscape(entity.sUserName) + "%'";
             }
             if (!string.IsNullOrEmpty(entity.sCAType))
             {
-                sSearch += " and sCAType like '%" + SqlEscape(entity.sCAType) + "%'";
+                sSearch += " and a.sCAType like '%" + SqlEscape(entity.sCAType) + "%'";
             }
 
             if (!string.IsNullOrEmpty(entity.sBnumber))
@@ -176,15 +179,15 @@ namespace Us.BLL.Extend.extgx
             }
             if (!string.IsNullOrEmpty(entity.sSkyDID) && entity.sSkyDID.IndexOf("-") < 0)
             {
-                sSearch += " and (','+sSkyDID+',' like '%," + SqlEscape(entity.sSkyDID) + ",%' or ','+sSkyDID+',' like '" + SqlEscape(entity.sSkyDID) + ",%')";
+                sSearch += " and (','+a.sSkyDID+',' like '%," + SqlEscape(entity.sSkyDID) + ",%' or ','+a.sSkyDID+',' like '" + SqlEscape(entity.sSkyDID) + ",%')";
             }
             if (!string.IsNullOrEmpty(entity.sSkyPID) && entity.sSkyPID.IndexOf("-") < 0)
             {
-                sSearch += " and (','+sSkyPID+',' like '%," + SqlEscape(entity.sSkyPID) + ",%' or ','+sSkyPID+',' like '" + SqlEscape(entity.sSkyPID) + ",%')";
+                sSearch += " and (','+a.sSkyPID+',' like '%," + SqlEscape(entity.sSkyPID) + ",%' or ','+a.sSkyPID+',' like '" + SqlEscape(entity.sSkyPID) + ",%')";
             }
             if (!string.IsNullOrEmpty(entity.sSkyCID) && entity.sSkyCID.IndexOf("-") < 0)
             {
-                sSearch += " and (','+sSkyCID+',' like '%," + SqlEscape(entity.sSkyCID) + ",%' or ','+sSkyCID+',' like '" + SqlEscape(entity.sSkyCID) + ",%')";
+                sSearch += " and (','+a.sSkyCID+',' like '%," + SqlEscape(entity.sSkyCID) + ",%' or ','+a.sSkyCID+',' like '" + SqlEscape(entity.sSkyCID) + ",%')";
             }
             if (!string.IsNullOrEmpty(entity.sSkyAID) && entity.sSkyAID.IndexOf("-") < 0)
             {
