@@ -27,6 +27,7 @@ namespace Us.BLL.Extend.extjpcourse
             int iResCount = 0;
             sSQL = "select * from " + entity.GetType().Name + " where IsDel='n' ";
             sSQL = "select * from TB_ExtMessage where 1=1 ";
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(entity.sMTitle))
             {
