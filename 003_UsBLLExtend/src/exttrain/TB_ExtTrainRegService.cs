@@ -253,6 +253,7 @@ namespace Us.BLL.Extend.exttrain
 		                                a.iWFStateR,
                                         a.sFreeInd,
                                         a.iTecOrder) t1  left  JOIN dbo.VI_ExtTrainFinish t2 ON t2.sTrainID = t1.sTrainID WHERE 1 = 1";
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(entity.sTrainID))
             {
