@@ -81,7 +81,7 @@ namespace LanviRen.admin.examplan
             sSQL += "(case a.SkyBJList_4335 when 'YES' then '已使用' else '未使用' end) as SkyBJList_4335,";
             sSQL += "(case a.SkyBJList_5210 when 'YES' then '已使用' else '未使用' end) as SkyBJList_5210,";
             sSQL += "(case a.SkyBJList_5835 when 'YES' then '已使用' else '未使用' end) as SkyBJList_5835";
-            sSQL += " from CourseInfo as a left join CourseOffering as b on a.SkyID=b.SkyCourseInfo where 1=1";
+            sSQL += " from CourseInfo as a where 1=1";
             string sTips = string.Empty, sValue = string.Empty, sTitle = string.Empty;
             sValue = drpSkyTID.SelectedValue.ToString();
             if (sValue != "" && sValue != SkyGetAdmin)
