@@ -110,7 +110,7 @@ namespace LanviRen.admin.examplan
             // tbadmindepartmentmanage, rather than to a department column on the view.
             if (strValue != "" && strValue != "0")
             {
-                sWhereSQL = sWhereSQL + " and EntitySkyProfessionalSkyID in (select skyid from tbadmindepartmentmanage where skyannotationfield='专业' and exists(select 1 from tbadmindepartmentmanage where skyid=" + strValue + " and skylevel=1 and  tbadmindepartmentmanage.skyDepartmentmanag = tbadmindepartmentmanage.skyannotationfield and  tbadmindepartmentmanage.skyannotationfieldid like cast(skyid as char) ||'%'))";
+                sWhereSQL = sWhereSQL + " and EntitySkyProfessionalSkyID in (select m.skyid from tbadmindepartmentmanage m where m.skyannotationfield='专业' and exists(select 1 from tbadmindepartmentmanage d where d.skyid=" + strValue + " and d.skylevel=1 and  m.skyDepartmentmanag = d.skyannotationfield and  m.skyannotationfieldid like cast(d.skyid as char) ||'%'))";
             }
             strValue = SkySafeID(drpSkyPID.SelectedValue.ToString());
             if (strValue != "" && strValue != "0")
