@@ -90,7 +90,7 @@ namespace LanviRen.admin.examplan
             if (strValue != "" && strValue != "0")
             {
                 // Matches majors linked to the chosen department through tbadmindepartmentmanage.
-                sWhereSQL = sWhereSQL + " and EntitySkyProfessionalSkyID in (select skyid from tbadmindepartmentmanage where skyannotationfield='专业' and exists(select 1 from tbadmindepartmentmanage where skyid=" + strValue + " and skylevel=1 and  tbadmindepartmentmanage.skyDepartmentmanag = tbadmindepartmentmanage.skyannotationfield and  tbadmindepartmentmanage.skyannotationfieldid like cast(skyid as char) ||'%'))";
+                sWhereSQL = sWhereSQL + " and EntitySkyProfessionalSkyID in (select m.skyid from tbadmindepartmentmanage m where m.skyannotationfield='专业' and exists(select 1 from tbadmindepartmentmanage where skyid=" + strValue + " and skylevel=1 and  m.skyDepartmentmanag = tbadmindepartmentmanage.skyannotationfield and  m.skyannotationfieldid like cast(tbadmindepartmentmanage.skyid as char) ||'%'))";
             }
             if (sWhereSQL != "")
             {
