@@ -7,6 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Drawing.Imaging;
+using System.Text.RegularExpressions;
 
 using Us.Entity;
 using Us.FrameWork;
@@ -144,7 +145,7 @@ namespace LanviRen.admin.score
             iSkyScoreSumState = Convert.ToInt32(sScoreShowState);
 
             string sScoreSumShowType = WebConfigGetAppSettings("ScoreSumShowType");
-            if (sScoreSumShowType == "") { sScoreSumShowType = "NoUsed"; }
+            if (sScoreSumShowType == "") { sScoreSumShowType = "1"; }
             iSkyScoreSumShowType = Convert.ToInt32(sScoreSumShowType);
         }
 
@@ -312,7 +313,7 @@ namespace LanviRen.admin.score
                             // A flag of "0" means the student's Sky_Sum is shown instead of
                             // Sky_XSum. When drpShowType is "NoUsed", the Sky_XSum value is kept
                             // after a comma with "/理/文", for example "95,88/理/文". UsStringToSingle
-                            // cannot parse that text, because it strips only a "-学号-" suffix.
+                            // reads only the part before the comma when it parses that text.
                             if (sXSumFlag == "0")
                             {
                                 string aaa = xx;
@@ -575,9 +576,9 @@ namespace LanviRen.admin.score
             {
                 string sClassDrp = drpSkyCID.SelectedItem.Value;
                 // A staff member with a list of assigned classes may view only a class whose ID is
-                // found in that list past its first character. Otherwise a message is shown and
+                // found in that list as a whole ID. Otherwise a message is shown and
                 // the search stops.
-                if (sFZadminClass.IndexOf(sClassDrp) > 0)
+                if (Regex.IsMatch(sFZadminClass, @"(?<!\d)" + Regex.Escape(sClassDrp) + @"(?!\d)"))
                 {
                 }
                 else
@@ -712,9 +713,14 @@ namespace LanviRen.admin.score
         public Single UsStringToSingle(object o)
         {
             string sTemp = o.ToString();
-            // Anything from "-学号-" onward is dropped before parsing. A value of "" or other
-            // non-numeric text makes Convert.ToSingle throw.
+            // Anything from "-学号-" or from a comma onward is dropped before parsing. A value of
+            // "" or other non-numeric text makes Convert.ToSingle throw.
             int iNum = sTemp.IndexOf("-学号-");
+            if (iNum > 0)
+            {
+                sTemp = sTemp.Substring(0, iNum);
+            }
+            iNum = sTemp.IndexOf(",");
             if (iNum > 0)
             {
                 sTemp = sTemp.Substring(0, iNum);
