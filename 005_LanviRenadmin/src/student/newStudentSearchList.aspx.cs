@@ -144,7 +144,7 @@ select (case  when substring(sstudentstatement2013stu,9,1)='0' and (ExamNum_xkma
             filter = drpUState2013.SelectedItem.Value.ToString(); filter = SkyTool_String_ReplaceBadChar(filter);
             if (filter != "")
             {
-                sFilter = sFilter + "and tblexam like '%" + filter + "%'";
+                sFilter = sFilter + "and (case  when substring(sstudentstatement2013stu,9,1)='0' and (ExamNum_xkmark4<>'044951124011' or ExamNum_xkmark4<>'044951124005') then '1'   when substring(sstudentstatement2013stu,9,1)='1' and ExamNum_xkmark4<>'044951124005'  then '3' when substring(sstudentstatement2013stu,9,1)='1' and ExamNum_xkmark4='044951124005'  then '4'  else '2' end) like '%" + filter + "%'";
             }
             filter = drpSState.SelectedItem.Value.ToString(); filter = SkyTool_String_ReplaceBadChar(filter);
             if (filter != "" && filter != "0")
