@@ -81,7 +81,10 @@ namespace LanviRen.admin.student
             if (sTMPDID != "" && sTMPDID != p_Sky_Null)
             {
                 SkyInitDropDownList(DepartmentDropDown, sTMPDID);
-                drpSkyDID_SelectedIndexChanged(null, null);
+                if (iID == null)
+                {
+                    drpSkyDID_SelectedIndexChanged(null, null);
+                }
                 DepartmentDropDown.Enabled = false;
 
                 if (iID != null)
