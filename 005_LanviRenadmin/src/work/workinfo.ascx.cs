@@ -107,9 +107,9 @@ public class workinfo :  UserControlBasePageV5
         }
 
         //加载管理人员和评估人员
-        string sSubIDTemp = entity.sPUserID;//找出所有的子节点
+        string sSubIDTemp = entity.sPUserID ?? "";//找出所有的子节点
 
-        // Turns "a,b" into "'a','b'" for an IN list; a null sPUserID throws here.
+        // Turns "a,b" into "'a','b'" for an IN list; a null sPUserID is treated as empty.
         sSubIDTemp = sSubIDTemp.Replace(",", "','");
         sSubIDTemp = "'" + sSubIDTemp + "'";
 
