@@ -146,6 +146,10 @@ namespace LanviRen.admin.work
             {
                 string id = string.Empty;
                 string sLogInfo = "";
+                if (ViewState["sID"] == null)
+                {
+                    return;
+                }
                 id = ViewState["sID"].ToString();
                 workinfo.sID = id;
                 TB_WorkScoreService bll = new TB_WorkScoreService();
