@@ -458,7 +458,7 @@ namespace LanviRen.Extend
             //2.3头像处理
             string sUserPic = "";
 
-            if (ent.sSPic.IndexOf("http://") > 0)
+            if (ent.sSPic.IndexOf("http://") >= 0)
             {
                 sUserPic = webURL + ent.sSPic;
             }
@@ -658,7 +658,7 @@ namespace LanviRen.Extend
             //2.3头像处理
             string sUserPic = "";
 
-            if (ent.sSPic.IndexOf("http://") > 0)
+            if (ent.sSPic.IndexOf("http://") >= 0)
             {
                 sUserPic = webURL + ent.sSPic;
             }
@@ -997,7 +997,7 @@ namespace LanviRen.Extend
 
             //实习记录-列表
             //2.st 实习记录表-部分工厂实训数据单独做个表
-            sSQL = @"select CONVERT(nvarchar(10),dCreateDate,20) dCreateDate1 from dbo.SkyApproval where type = '实习申请' and sUserID = '" + UsSqlValue(ent.sSDNote) + "' and (sATTSTATE IN ('2', '4', '6', '8', '11', '16')) and ifnull(iDelTage,0) = 0 order by dCreateDate ";
+            sSQL = @"select CONVERT(nvarchar(10),dCreateDate,20) dCreateDate1, sCUName from dbo.SkyApproval where type = '实习申请' and sUserID = '" + UsSqlValue(ent.sSDNote) + "' and (sATTSTATE IN ('2', '4', '6', '8', '11', '16')) and ifnull(iDelTage,0) = 0 order by dCreateDate ";
             DataTable dt_CreateDate1 = new DataTable();
             _TB_ExtStudentRegistrationService.res.ExecuteSQL(sSQL, ref dt_CreateDate1);
             for (int i = 0; i < dt_CreateDate1.Rows.Count; i++)
@@ -1185,7 +1185,7 @@ order by C.dCreateDate ";
             string sUserPic = "";
 
 
-            if (ent.sSPic.IndexOf("http://") > 0)
+            if (ent.sSPic.IndexOf("http://") >= 0)
             {
                 sUserPic = webURL + ent.sSPic;
             }
