@@ -201,6 +201,7 @@ namespace LanviRen.Extend.admin.auto
 
         protected override void OnInit(EventArgs e)
         {
+            base.OnInit(e);
         }
 
         /// <summary>
