@@ -52,8 +52,8 @@ namespace LanviRen.Extend.admin.extbook
             mTB_ExtBookInfo = iTB_ExtBookInfoService.GetEntityByEntitySQL(mTB_ExtBookInfo);
             // The category is matched by prefix: names under parent 'isbn' that the ISBN starts
             // with. Quotes are doubled so the value stays inside the SQL literal.
-            sSQL = "SELECT sIsDel  from tb_ExtBookSort where sName like '"
-                + (mTB_ExtBookInfo.sISBN ?? "").Replace("'", "''") + "%' and sParent='isbn'";
+            sSQL = "SELECT sIsDel  from tb_ExtBookSort where '"
+                + (mTB_ExtBookInfo.sISBN ?? "").Replace("'", "''") + "' like sName + '%' and sParent='isbn'";
             string sTypeName = iTB_ExtBookInfoService.res.ExecuteSQLScalar(sSQL);
             // When no category row matches, a fixed fallback name is used.
             if (string.IsNullOrEmpty(sTypeName))
