@@ -95,8 +95,8 @@ namespace LanviRen.Extend.admin.extbook
                 tb_enchartmodel.sConfigCName = "按图书关键字统计";
                 // Paired by position: ISBN with ISBN, rkcount with 入库量, ckcount with 出库量. sycount
                 // is not charted.
-                tb_enchartmodel.sConfigGroupName = "ISBN,rkcount,ckcount";
-                tb_enchartmodel.sConfigGroupEN = "ISBN,入库量,出库量";
+                tb_enchartmodel.sConfigGroupName = "ISBN,入库量,出库量";
+                tb_enchartmodel.sConfigGroupEN = "ISBN,rkcount,ckcount";
                 UsChart1.UsCharts(tb_enchartmodel);
             }
         }
