@@ -74,9 +74,17 @@ namespace LanviRen.Extend.admin.extbook
                 txtTypeID.ReadOnly = true;
 
                 //获取父节点信息显示出来.
-                entinfo.iID = entinfo.sParentID;
-                entinfo = booktype.GetEntityByEntity(entinfo);
-                txtParentName.Text = entinfo.sTypeName;
+                if (entinfo.sParentID != "0")
+                {
+                    //父节点按类别编号(sTypeID)查找.
+                    TB_ExtBookType parentinfo = new TB_ExtBookType();
+                    booktype.GetEntityByEntity(parentinfo, "select sTypeName from TB_ExtBookType where sTypeID=@sTypeID", new System.Data.Common.DbParameter[] { new System.Data.SqlClient.SqlParameter("@sTypeID", entinfo.sParentID ?? "") });
+                    txtParentName.Text = parentinfo.sTypeName;
+                }
+                else
+                {
+                    txtParentName.Text = "根节点";
+                }
             }
             else
             {
