@@ -60,6 +60,9 @@ namespace LanviRen.Tests
             page = Site.Post(path, Site.Hidden(page) + "btnSubmit=x&txtSATtile=&txtSADate=2026-01-01", cookies, out status);
             StringAssert.Contains("不能为空", page);
             Assert.AreEqual("0", Service.res.ExecuteSQLScalar("select count(*) from SkyCourseAttendance where sSkyDepartCourseID = 'E" + Run + "'"));
+            for (int i = 0; i < 2; i++)
+                StringAssert.Contains("成功", page = Site.Post(path, Site.Hidden(page) + "btnSubmit=x&txtAttID=E" + Run + "&txtSATtile=t&txtSADate=2026-01-01", cookies, out status));
+            Assert.AreEqual("1", Service.res.ExecuteSQLScalar("select count(*) from SkyCourseAttendance where sSkyDepartCourseID = 'E" + Run + "'"), "a second 确定 saves the same sitting");
         }
 
         [Test]

@@ -110,6 +110,12 @@ namespace LanviRen.Extend.admin.extcourse
                     eResult.iID = null;
                     eResult.sSkyDepartCourseID= base.Page.Request.Params["sid"] ?? "";
                     iresult = bllSAt.AddByEntity(eResult);
+                    if (iresult == 0 && !string.IsNullOrEmpty(eResult.sAttID))
+                    {
+                        //新增不回写主键：按考勤编号取回新记录的主键，再次提交即为修改
+                        bllSAt.GetEntityByEntity(eResult, "select iID from SkyCourseAttendance where sAttID=@sAttID order by iID desc", new System.Data.Common.DbParameter[] { new System.Data.SqlClient.SqlParameter("@sAttID", eResult.sAttID) });
+                        this.ViewState["iViewStateSAttID"] = eResult.iID;
+                    }
                 }
                 else
                 {
