@@ -41,7 +41,7 @@ namespace LanviRen.Extend.admin.extcourse
                     txtUserID.Enabled = false;
                 }
                 string url_userid = Request.QueryString["id"] ?? "";
-                if (!string.IsNullOrEmpty(url_userid))
+                if (!string.IsNullOrEmpty(url_userid) && LoginUserInfo.sRoleID == "0b03ff95730f439f8e8dac75bc35481d")
                 {                        
                     txtUserID.Text = url_userid;
                     txtUserID.Enabled = false;
