@@ -67,11 +67,14 @@ namespace LanviRen.Extend.admin.extexam
                     sSQL = sSQL.Replace("@sPaperID", sPaperID.Replace("'", "''")).Replace("@sPaperTypeID", sPaperTypeID.Replace("'", "''"));
                     DataTable dt = new DataTable();
                     bll.res.ExecuteSQL(sSQL, ref dt);
-                    sMaxCount = dt.Rows[0]["sPTContnetCount"].ToString();
-                    sMaxCount = sMaxCount.Replace(",", "，");
-                    sMaxCount = "{" + sMaxCount + "}";
-                    txtIsDEL.Text = sMaxCount;
-                    labMust.Text = dt.Rows[0]["iMaxCount"].ToString();
+                    if (dt.Rows.Count > 0)
+                    {
+                        sMaxCount = dt.Rows[0]["sPTContnetCount"].ToString();
+                        sMaxCount = sMaxCount.Replace(",", "，");
+                        sMaxCount = "{" + sMaxCount + "}";
+                        txtIsDEL.Text = sMaxCount;
+                        labMust.Text = dt.Rows[0]["iMaxCount"].ToString();
+                    }
                 }
                 UsShowDefaultInfo();
                 BindRepeater();
