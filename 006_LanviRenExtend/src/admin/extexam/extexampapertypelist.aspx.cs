@@ -42,13 +42,13 @@ namespace LanviRen.Extend.admin.extexam
             pDefault.sExcelValue = "|" + "sTID"
                                 + "|" + "sTTypeName"
                                 + "|" + "sEPTName"
-                                + "|" + "sEPTID"
+                                + "|" + "sEPID"
                                 + "|" + "sEPTInfo"
                                 + "|" + "sEPTypeName"
                                 + "|" + "sEPTID"
                                 + "|" + "sEPTCount"
-                                + "|" + "sEPTScore"
                                 + "|" + "sEPTSumScore"
+                                + "|" + "sEPTScore"
                                 + "|" + "sShowID";
             // Resolves to "TB_ExtExamPaperType", and deletion is given this name, so renaming the
             // entity class changes what is passed.
