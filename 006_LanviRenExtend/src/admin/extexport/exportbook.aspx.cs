@@ -91,7 +91,7 @@ namespace LanviRen.Extend.admin.extexport
 		#region 1.14 UsOutDataExcel(导出数据)
 		private void UsOutDataExcel()
 		{
-			string sSql						= " SELECT * FROM extstudent WHERE SName like'%c%' ";
+			string sSql						= " SELECT * FROM extstudent ";
 			this.ViewState[entity.sSQL]		= sSql;
 			pDefault.sExcelTitle			= "学号,姓名,性别,身份证,院系,系所,民族,籍贯,培养层次,专业课程,入校日期,学制,分班班级";
 			pDefault.sExcelValue			= "SCode,SName,SEx,SMail,SkyDName,SkyCName,SCompany,SSH,SPerAdd1,SPerPostalCode,SPerTel,SPerMail,SSaveDate";
