@@ -188,7 +188,7 @@ namespace LanviRen.Extend.admin.extexport {
             string boundary = DateTime.Now.Ticks.ToString("x");
             request.ContentType = "multipart/form-data; boundary=" + boundary;
             byte[] boundaryBytes = Encoding.UTF8.GetBytes("--" + boundary);
-            byte[] endBoundaryBytes = Encoding.UTF8.GetBytes("--" + boundary + "--");
+            byte[] endBoundaryBytes = Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n");
             // With no backslash, LastIndexOf gives -1 and Substring(0) keeps the whole path;
             // forward slashes are not split.
             int pos = path.LastIndexOf(@"\");
