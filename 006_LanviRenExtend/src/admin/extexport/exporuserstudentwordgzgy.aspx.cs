@@ -120,7 +120,7 @@ namespace LanviRen.Extend.admin.extexport
             SkyStudent entity = new SkyStudent();
             string sSql = "";
             sSql = @"select sID, sUserID from qx_Base_Student where (sDelFlag=0 or sDelFlag is null) and sID in (
-                               select top 1 sID from qx_Base_Student Stu
+                               select sID from qx_Base_Student Stu
                                left join dbo.qx_Base_Class Cla
                                on Stu.sClassID=Cla.sClassID
                                where (Stu.sDelFlag=0 or Stu.sDelFlag is null)
