@@ -70,7 +70,7 @@ namespace LanviRen.Extend.admin.extgx
             pDefault.sTInfo = "区域变更的管理表";
             // sAddUrl is non-empty, so the add action always redirects to it.
             pDefault.sAddUrl = "extstudentchangemanager.aspx";
-            pDefault.sExcelTitle = "编号，变更后生源地,学生id,TB_SEnterBasic!DAddress学生的户的地址,变更后生源地id,TB_SEnterBasic!ProKind学生生源省区分,变更考生的类型,状态,备注,用ov改，专业不第一次没有,用ov改，专业不第二次没有,是否招办通知院校,是否2013年末收到无意向优生信";
+            pDefault.sExcelTitle = "编号,用户编号,用户姓名,所属院系,所属专业,所属班级,生源地,状态,性别,民族,生源地,异动类型,工作流处理时间,工作流实例ID,备注,照片";
             pDefault.sExcelValue = "iID,sUserID,sUserName,sSkyDID,sSkyPID,sSkyCID,sSShengyuandi,sSState,sSSex,sSInd,sShengyuandi,sCAType,sWFDate,sWFInstance,sDNote,sPic";
             pDefault.sTName = _Model.GetType().Name;
             pDefault.sEditUrl = pDefault.sAddUrl;
