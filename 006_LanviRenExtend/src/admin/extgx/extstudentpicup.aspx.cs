@@ -36,9 +36,10 @@ namespace LanviRen.Extend.admin.extgx
         {
             String siteAdd = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_REFERER"];
             String hostAdd = System.Web.HttpContext.Current.Request.ServerVariables["HTTP_HOST"];
-            // This is true only when the host appears after the first character of the referer. A
-            // missing referer gives false.
-            if (siteAdd != null && siteAdd.IndexOf(hostAdd) > 0)
+            // This is true only when the referer is an absolute address whose host equals
+            // the request host. A missing referer gives false.
+            Uri refUri;
+            if (siteAdd != null && hostAdd != null && Uri.TryCreate(siteAdd, UriKind.Absolute, out refUri) && string.Equals(refUri.Host, hostAdd.Split(':')[0], StringComparison.OrdinalIgnoreCase))
             {
                 return true;
             }
@@ -86,9 +87,9 @@ namespace LanviRen.Extend.admin.extgx
                 {
                     sql = @"update TB_ExtStudent set S59='{0}',S30='{1}',Urealphotoname='{1}' where sid={2}";
                     fpname = mm.url;
-                    // With no "//" in the url, LastIndexOf gives -1 and the whole url is kept. A
+                    // With no "/" in the url, LastIndexOf gives -1 and the whole url is kept. A
                     // name without "." makes the Substring below throw.
-                    int index2 = fpname.LastIndexOf(@"//") + 1;
+                    int index2 = fpname.LastIndexOf(@"/") + 1;
                     fpname = fpname.Substring(index2, fpname.Length - index2);
                     int index = fpname.LastIndexOf(".");
                     fpname = fpname.Substring(0, index);
