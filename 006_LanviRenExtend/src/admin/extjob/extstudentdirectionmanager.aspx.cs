@@ -55,6 +55,11 @@ namespace LanviRen.Extend.admin.extjob
 				sID = UsToolsMath_IsInt(sID);
 				aEntity.iID = sID;
 				aEntity = aBLL.GetEntityByEntity(aEntity);
+				if (LoginUserInfo.sRoleID == Sys.cRole_Student && aEntity.sUserID != LoginUserInfo.sUserID)
+				{
+					btnSubmit.Enabled = false;
+					return;
+				}
 				EntityToForm(Page, aEntity);
 				ViewState[Sys.cKeyForID] = sID;
 				drpSkyDID_SelectedIndexChanged(null, null);
