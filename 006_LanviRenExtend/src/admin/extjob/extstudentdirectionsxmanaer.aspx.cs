@@ -62,6 +62,11 @@ namespace LanviRen.Extend.admin.extjob
                 sType = UsToolsMath_IsInt(sType);
                 model.iID = sType;
                 model = bll.GetEntityByEntity(model);
+                if (LoginUserInfo.sRoleID == "SBJ1" && (model == null || model.sUserID != LoginUserInfo.sUserID))
+                {
+                    Response.End();
+                    return;
+                }
                
                     EntityToForm(Page, model);
                 ViewState["iSkyType"] = sType;
