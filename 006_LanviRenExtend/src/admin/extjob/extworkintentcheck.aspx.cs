@@ -218,14 +218,11 @@ namespace LanviRen.Extend.admin.extjob
                         ByRoleID = "学生";
                         ByUserID = txtUserID.Text.Trim();
                         object obj = new object();
-                        long lID;
-                        // Only a parsed long is joined into the SQL text. An ID that is not
-                        // numeric skips the update.
-                        if (long.TryParse(iID, out lID))
-                        {
-                            sSQL = "UPDATE APP_usSkyMessage SET sType='已读' WHERE iID=" + lID + "";
-                            aidc.res.ExecuteSQL(sSQL, ref obj);
-                        }
+                        // The company name for the message is read from the intent's iCID.
+                        Us.Entity.Extend.TB_ExtJobCompany MsgCompany_Model = new Us.Entity.Extend.TB_ExtJobCompany();
+                        MsgCompany_Model.iID = tmpEntity.iCID;
+                        aidc.dbTools.GetEntityByEntity(MsgCompany_Model);
+                        obj = MsgCompany_Model.sCName ?? "";
                         sTitle = "您2014年的招聘信息 " + txtUserName.Text.Trim() + "企业，已与“" + Convert.ToString(obj) + "”达成协议。证书已生成，请带好证件资料去取证，也可用电子证书";
                         SendMessage(ByRoleID, ByUserID, sTitle, sAttach);
                     }
