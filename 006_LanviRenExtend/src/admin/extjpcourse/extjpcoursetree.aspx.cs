@@ -30,7 +30,7 @@ namespace LanviRen.Extend.admin.extjpcourse
             string str = base.Request.Params["CourseType"] ?? "0";
             // The tree depends on the logged-in user as well as on the course type.
             this.TreeHTML = this.bllTB_ExtJPCourse.GetCourseTree(base.LoginUserInfo, Convert.ToInt32(str));
-            if (this.TreeHTML.Substring(0, 6) == "[#Use#]")
+            if (this.TreeHTML.StartsWith("[#Use#]", StringComparison.Ordinal))
             {
                 base.Response.Redirect(this.TreeHTML);
             }
