@@ -56,7 +56,12 @@ namespace LanviRen.Extend.admin.extlecture
             m_SkyTeacher.iID = UsToolsBadCharSQL(txtEndDate.Text.Trim());
 
             string sTemp = "参与讲座时间：";
-            int iWeek = UsGetWeek(Convert.ToDateTime(m_SkyTeacher.dCreateDate), Convert.ToDateTime(m_SkyTeacher.iID));
+            DateTime dBegin, dEnd;
+            if (!DateTime.TryParse(m_SkyTeacher.dCreateDate, out dBegin) || !DateTime.TryParse(m_SkyTeacher.iID, out dEnd))
+            {
+                return;
+            }
+            int iWeek = UsGetWeek(dBegin, dEnd);
             sTemp = sTemp + "，" + m_SkyTeacher.dCreateDate + " 至 " + m_SkyTeacher.iID + "\r\n\r\n第 " + iWeek.ToString() + " 周";
             litTitle.Text = sTemp;
             m_SkyTeacher.sUState2013 = iWeek.ToString();
@@ -142,7 +147,7 @@ namespace LanviRen.Extend.admin.extlecture
         public int UsGetWeek(DateTime dt1, DateTime dt2)
         {
             int x = 0;
-            x = (dt2 - dt1).Days / 7;
+            x = (dt2 - dt1).Days / 7 + 1;
             return x;
         }
 	}
