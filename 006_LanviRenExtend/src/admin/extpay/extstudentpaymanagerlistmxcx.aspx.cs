@@ -216,7 +216,7 @@ namespace LanviRen.Extend.admin.extpay
         {
             UsDeleteList(FuncID.none, this.GetResourceStr("~\\resource\\af\\1723_file\\af25.aspx.cs_11"), sLogInfo, rptInfo, true);
             sSQL = this.GetResourceStr("~\\resource\\af\\1723_file\\af25.aspx.cs_12");
-            sSQL = string.Format(sSQL, UsToolsBadCharSQL(ViewState[this.GetResourceStr("~\\resource\\af\\1723_file\\af25.aspx.cs_7")].ToString()));
+            sSQL = string.Format(sSQL, UsToolsBadCharSQL(Convert.ToString(ViewState[this.GetResourceStr("~\\resource\\af\\1723_file\\af25.aspx.cs_7")])));
             tbStudentPayService.dbTools.ExecuteSQLScalar(sSQL);
             BindRepeater();
         }
