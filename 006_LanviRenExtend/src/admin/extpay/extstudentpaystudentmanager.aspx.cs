@@ -59,7 +59,7 @@ namespace LanviRen.Extend.admin.extpay
                 stu.sUserID = model.s用户编号;
                 // Single quotes in the user ID are doubled so it stays inside the SQL string
                 // literal; a null ID becomes an empty string.
-                sSQL = @"select ArmyFee from tb_Student where UserID='" + (stu.sUserID ?? "").Replace("'", "''") + "'";
+                sSQL = @"select * from tb_Student where UserID='" + (stu.sUserID ?? "").Replace("'", "''") + "'";
                 DataTable dt = new DataTable();
                 bll.dbTools.ExecuteSQL(sSQL,ref dt);
                 if(dt.Rows.Count>0)
