@@ -167,7 +167,7 @@ namespace LanviRen.Extend.admin.extpay
 
                     BindRepeater();
                     break;
-                case "lnkbdoublieUsChart1":
+                case "lnkbdoublieuschart1":
                     rptInfo.Visible = false;
                     UsChart1.Visible = true;
                     BindRepeater();
