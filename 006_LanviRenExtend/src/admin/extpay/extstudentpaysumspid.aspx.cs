@@ -110,7 +110,7 @@ namespace LanviRen.Extend.admin.extpay
 
             mEntity.sSkyCID = drpSkyCID.SelectedItem.Value;
             mEntity.sSkyTID = drpSkyTID.SelectedItem.Value;
-            mEntity.iSPTime = drpSkyDID.SelectedItem.Value;
+            mEntity.iID = drpSkyDID.SelectedItem.Value;
             mEntity.sSPName = UsToolsBadCharSQL(txtSPName.Text.Trim());
             // Only this page filters by payment state.
             mEntity.sSPState = drpSPState.SelectedItem.Value;
