@@ -120,7 +120,7 @@ namespace LanviRen.Extend.admin.extreg
 
 
                     sSQL =@"UPDATE [$$skystudent$$] SET  [$$D0$$]='{0}', [$$D1$$]='{1}', [$$D2$$]='{2}'  WHERE  (([$iID$] = '$$<0>$$')) ";
-                    sSQL = string.Format(sSQL, drpSkyDID.SelectedItem.Value, drpSkyPID.SelectedItem.Value, drpSkyCID.SelectedItem.Value, idSql);
+                    sSQL = string.Format(sSQL, drpSkyDID.SelectedItem.Value, drpSkyPID.SelectedItem.Value, drpSkyCID.SelectedItem.Value, idSql).Replace("$$<0>$$", idSql);
                     m_Object.dbTools.ExecuteSQL(sSQL);
 
                     //同步考生库
