@@ -363,8 +363,8 @@ namespace LanviRen.Extend.admin.extreg
             cUsChartSet.sTitle = "";
             cUsChartSet.sConfigCName = "项目名称^报名数量";
             // Three group labels pair by position with the three column names below.
-            cUsChartSet.sConfigGroupName = "机构ID^机构名称^培训类别";
-            cUsChartSet.sConfigGroupEN = "sSkyDID^dName^sClassMolde"; 
+            cUsChartSet.sConfigGroupName = "机构ID^机构名称^项目名称";
+            cUsChartSet.sConfigGroupEN = "sSkyDID^dName^sName"; 
             UsChart1.UsCharts(cUsChartSet);
 
             #endregion
