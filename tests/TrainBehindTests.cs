@@ -237,7 +237,7 @@ namespace LanviRen.Tests
             Assert.AreEqual(1, Rows(p).Rows.Count);
             Click(p, "LnkBExcel");
             string[] book = Workbook(p);
-            StringAssert.StartsWith("奖励|奖励类型|奖励类别", book[0]);
+            StringAssert.StartsWith("奖励编号|奖励|奖励类型|奖励类别", book[0]);
             StringAssert.StartsWith(rid + "|n" + rid + "|1|", RowWith(book, rid));
         }
 

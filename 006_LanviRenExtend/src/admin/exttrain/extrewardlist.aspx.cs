@@ -38,7 +38,7 @@ new Us.BLL.Extend.exttrain.TB_ExtRewardService();
             pDefault.sSize = "80";
             pDefault.sTInfo = "奖励列表";
             pDefault.sAddUrl = "extrewardmanager.aspx";
-            pDefault.sExcelTitle = "奖励;奖励类型;奖励类别;奖励金额;奖励次数;本人是否获得;兑奖时间;兑奖单位";
+            pDefault.sExcelTitle = "奖励编号;奖励;奖励类型;奖励类别;奖励金额;奖励次数;本人是否获得;兑奖时间;兑奖单位";
             // Export column headers and field names are each one semicolon-separated string.
             pDefault.sExcelValue = "RID;RName;RewardType;RewardCType;RewardMoney;RewardCount;IsGetOne;GetValiDate;RCompany";
             pDefault.sTName = modTB_ExtReward.GetType().Name;
