@@ -44,7 +44,7 @@ namespace LanviRen.Extend.admin.exttrain
             // Titles and value expressions pair by position, 23 of each. The date expressions
             // convert with style 120 and keep characters 1 to 10, which is the yyyy-mm-dd part of
             // yyyy-mm-dd hh:mi:ss.
-            pDefault.sExcelTitle = "学号,姓名,性别,民族,籍贯,学历,政治面貌,批次,部门,手机号,邮箱,暂住地,家庭住址,毕业学校,专业,入学时间,毕业时间,服役时间,退役时间,审批状态,考核状态,考核结果,备注";
+            pDefault.sExcelTitle = "学号,姓名,性别,民族,籍贯,学历,政治面貌,批次,部门,手机号,邮箱,暂住地,家庭住址,毕业学校,专业,出生日期,毕业时间,服役时间,退役时间,审批状态,考核状态,考核结果,备注";
             pDefault.sExcelValue = "i.sSTNumber,i.sUserName,i.sSex,i.sNation,i.sOrigo,i.sEducation,i.sPolitical,p.sBatchName,s.sProfessional,i.sUserTel,i.sUserEMail,i.sUserLDZ,i.sUserJTDZ,i.sGradeSchool,i.sGradeMajor,Substring(Convert(nvarchar(50),i.sBirthDate,120),1,10),Substring(Convert(nvarchar(50),i.sGradeDate,120),1,10),Substring(Convert(nvarchar(50),i.sServiceBeginDate,120),1,10),Substring(Convert(nvarchar(50),i.sServiceEndDate,120),1,10),i.sBMState,i.sCJState,i.sCJRes,i.sBZ";
             //表名称
             pDefault.sTName = model.GetType().Name;
@@ -206,7 +206,7 @@ namespace LanviRen.Extend.admin.exttrain
             // records the new workflow state.
             flow.sFormID = model.iID;
             flow.sFormName = model.GetType().Name;
-            flow.sAuditState = model.sWFState;
+            flow.sAuditState = canshu.sbm待审核;
             flow.sFAudit = "离职";
             flow.sYesNo = "是";
             string sFShow = "";
