@@ -124,7 +124,7 @@ namespace LanviRen.Extend.admin.exttrain
             wd.sFlowID = entity.sFlowID;
             wd.sFormID = entity.iID;
             wd.sFormName = entity.GetType().Name;
-            wd.sAuditState = entity.sWFState;
+            wd.sAuditState = SkyWFStateNumber.EndApproval;
             wd.sFAudit = "通过";
             wd.sYesNo = "1";
             string sFShow = "";
