@@ -117,15 +117,15 @@ namespace LanviRen.Extend.admin.exttrain
                    
                     sSQL = @"update tb_logonAccount set sPassword='36818abf29e5549d' where sAccountID='sUserID' and TrainID='10'; ";
                     sSQL = sSQL.Replace("userI", SqlText(id)).Replace("sUserID",iuid).Replace("36818abf29e5549d",SqlText(u));
-                    sSQL = sSQL.Replace("餐饮部（烹饪工艺）", "|" + SqlText(drpSkyDID.SelectedItem.Value) + "|").Replace("客房部（客房管理与服务）", "|" + SqlText(drpSkyPID.SelectedItem.Value) + "|").Replace("1", "|" + SqlText(drpSkyCID.SelectedItem.Value) + "|");
+                    sSQL = sSQL.Replace("餐饮部（烹饪工艺）", "|" + SqlText(drpSkyDID.SelectedItem.Value) + "|").Replace("客房部（客房管理与服务）", "|" + SqlText(drpSkyPID.SelectedItem.Value) + "|").Replace("sSkyCID", "|" + SqlText(drpSkyCID.SelectedItem.Value) + "|");
                     _Service.dbTools.ExecuteSQL(sSQL);
 
                     sSQL = @"update tb_studyClassroomSign set SignIndex='{2}'  where bMajorID='{0}' and bClassRoom='{1}' and StuNo='{3}' and SignStartTime!='0';";
                     sSQL = String.Format(sSQL,SqlText(drpSkyDID.SelectedItem.Value),SqlText(drpSkyPID.SelectedItem.Value),SqlText(drpSkyCID.SelectedItem.Value),iuid);  
                     _Service.dbTools.ExecuteSQL(sSQL);
 
-                    sSQL = @"update tb_studyClassroomSign set SignIndex='{2}'  where bMajorID='{0}' and bClassRoom='{1}';";
-                    sSQL = String.Format(sSQL,SqlText(drpSkyDID.SelectedItem.Value),SqlText(drpSkyCID.SelectedItem.Value),SqlText(id));
+                    sSQL = @"update tb_studyClassroomSign set SignIndex='{2}'  where bMajorID='{0}' and bClassRoom='{1}' and StuNo='{3}';";
+                    sSQL = String.Format(sSQL,SqlText(drpSkyDID.SelectedItem.Value),SqlText(drpSkyCID.SelectedItem.Value),SqlText(id),iuid);
                     _Service.dbTools.ExecuteSQL(sSQL);
 
                     if (id != iuid)   //两个值不一样，修改GroutID
@@ -134,7 +134,7 @@ namespace LanviRen.Extend.admin.exttrain
                         sSQL = sSQL.Replace("userI", SqlText(id)).Replace("sUserID", iuid);
                         _Service.dbTools.ExecuteSQL(sSQL);
                     }
-                    sSQL = @"update tb_job_Greet set SignIndex='s' where SignIndex='" + iuid + "' and SignStartTime>'0' '" + SqlText(id + "|") + "'";
+                    sSQL = @"update tb_job_Greet set SignIndex='" + SqlText(id + "|") + "' where SignIndex='" + iuid + "' and SignStartTime>'0'";
                     _Service.dbTools.ExecuteSQL(sSQL);
 
                 }
