@@ -126,6 +126,7 @@ namespace LanviRen.Tests
                 string list = Site.Post(path, Site.Hidden(Site.Get(path, cookies, out status)) + "txtUserID=u" + flow + "&btnSearch=x", cookies, out status);
                 Click(cookies, path, list, Regex.Match(list, @"rptInfo\$ctl01\$lnkLeaveQuit").Value, "txtUserID=u" + flow);
                 Assert.AreEqual(path.Contains("auditing") ? "sypg" : "Stop", Scalar("select sWFState from TB_ExtGoodStudent where iID = @v", id));
+                Assert.AreEqual(path.Contains("auditing") ? "sypg" : "Stop", Scalar("select top 1 sAuditState from TB_WorkFlowActivityDetail where sFormName='TB_ExtGoodStudent' and sFormID = @v order by iID desc", id), "the step records the state the click set");
             }
         }
 

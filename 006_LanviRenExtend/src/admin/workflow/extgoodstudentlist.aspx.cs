@@ -183,7 +183,7 @@ namespace LanviRen.Extend.admin.workflow
             entityUQ.sToUserID = LoginUserInfo.sUserID;
 
 
-            entityUQ.sAuditState = entity.sWFState;
+            entityUQ.sAuditState = "Stop";
 
             entityUQ.sFAudit = "Approved";
 
