@@ -68,8 +68,8 @@ namespace DocumentMerging {
         // MoveToMergeField removes the merge field by default, so the HTML is inserted where the
         // field stood; without this step the value would land at the builder's start position.
         builder.MoveToMergeField(e.FieldName);
-        // FieldValue is dereferenced directly, so a null merge value throws here.
-        builder.InsertHtml(e.FieldValue.ToString());
+        // A null merge value is inserted as an empty string.
+        builder.InsertHtml(Convert.ToString(e.FieldValue));
         }
         void IFieldMergingCallback.ImageFieldMerging(ImageFieldMergingArgs e)
         {
