@@ -81,8 +81,10 @@ namespace LanviRen.Extend.vip.company
                 SendEmailMessage(entity.sCEmail, subject, bodyMessage);
 
 
+                string sPlainPwd = entity.sUserPwd;
                 entity.sUserPwd = UsBasePage.MD5Encrypt2013(entity.sUserPwd, "");
                 companyBll.UpdateByEntity(entity);
+                entity.sUserPwd = sPlainPwd;
                 Session["svGetCode"] = entity;
                 csRetWrite = "{\"sResult\":\"succ\"}";
             }
