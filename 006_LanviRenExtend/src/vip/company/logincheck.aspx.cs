@@ -56,6 +56,7 @@ namespace LanviRen.Extend.vip.company
             string sUserPwd = Request.Params["sLoginPWD"] ?? "";
             string sTestCode = Request.Params["sLoginCode"] ?? "";
             string sSessionCode = Session["svVerCode"] == null ? null : Session["svVerCode"].ToString();
+            Session.Remove("svVerCode");
 
             if (sSessionCode != null && sTestCode.ToLower() == sSessionCode.ToLower())
             {
