@@ -184,9 +184,10 @@ namespace LanviRen.Extend.vip.exam
                     sTypeCnName == StringTable.StringLookup.GetString(9980))
                 {
                     isbroken = StringTable.StringLookup.GetString(63976);
-                    // questionanalysis must hold an integer option count. An empty or non-numeric
-                    // value makes Convert.ToInt32 throw a FormatException.
-                    int iCount = Convert.ToInt32(questionanalysis);
+                    // questionanalysis may hold an integer option count. An empty or non-numeric
+                    // value gives a count of 0.
+                    int iCount;
+                    int.TryParse(questionanalysis, out iCount);
                     isbrokenname = StringTable.StringLookup.GetString(64348) + UsToolsNewline;
                     isbrokencount = "";
                     isbroken = "";
