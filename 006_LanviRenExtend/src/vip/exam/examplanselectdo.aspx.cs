@@ -190,7 +190,7 @@ namespace LanviRen.Extend.vip.exam
                 // This is the number of question types on the paper. It always replaces the
                 // default.
                 this.sDatiNumber = datask.Rows.Count.ToString();
-                string aflagsk = "<span class='examlefttdsub' style='text-align:center'><a  href=\"##\" onclick=\"doDatiK({0},'{1}')\">{2}</a></span>" + this.UsToolsNewline;
+                string aflagsk = "<span class='examlefttdsub' style='text-align:center'><a  href=\"##\" onclick=\"doDatiK('{0}','{1}')\">{2}</a></span>" + this.UsToolsNewline;
                 string csk = "";
                 string cqytsk = "";
                 for (int i = 0; i < datask.Rows.Count; i++)
