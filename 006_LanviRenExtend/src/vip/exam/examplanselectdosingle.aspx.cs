@@ -115,12 +115,12 @@ namespace LanviRen.Extend.vip.exam
                 entityScore = scoreServ.GetEntityByEntitySQL(entityScore);
                 //计算考试时间
                 TimeSpan ti = Convert.ToDateTime(entityScore.sEppEndDate) - Convert.ToDateTime(entityScore.sEppStartDate);
-                entityScore.sIsDel = ti.Minutes.ToString();
+                entityScore.sIsDel = ((int)ti.TotalMinutes).ToString();
                 //得到该试卷的题型信息
                 DataTable dtEPType = new DataTable();
                 dtEPType = serv.GetExamPaperTypeList(sEPID);
                 sDatiNumber = dtEPType.Rows.Count.ToString();
-                string SBodyFormat = @"<li><a href=""#panel{0}"" class=""accordion"" data-toggle=""collapse"" data-parent=""#panelgroup1"">{0}<span>{1}</span></a>" + UsToolsNewline;
+                string SBodyFormat = @"<li><a href=""#panel{1}"" class=""accordion"" data-toggle=""collapse"" data-parent=""#panelgroup1""><span>{2}</span></a>" + UsToolsNewline;
                 string sNav = "";
                 string tmp = "";
                 DataTable dtData = new DataTable();
@@ -155,13 +155,13 @@ namespace LanviRen.Extend.vip.exam
                 for (int i = 0; i < dtEPType.Rows.Count; i++)
                 {
                     DataRow drEPData = dtEPType.Rows[i];
-                    if (i == 0)
+                    if (i > 0)
                     {
-                        sType = sType + tmpEnd + UsToolsNewline;
+                        sType = sType + "</div>" + UsToolsNewline;
                     }
 
-                    string typeHead = @"<h6 class=""t-6d5e5e"">" + drEPData["sCodeTableName"].ToString() + @"(每题<input type=""text"" value=""0点击修改"" id=""zongfen_{0}"" name=""zongfen_{0}"" onblur=""setScore(this)"" placeholder=""分值"" class=""input_fs"" />分,每空<input type=""text"" value=""0点击修改"" class=""input_fs"" name=""mfen_0"" id=""mfen_0"" onblur=""setKScore(this)"" placeholder=""分值"" />分)" + "</h6>";
-                    tmp = string.Format(SBodyFormat, drEPData["sEPTID"].ToString(), drEPData["sCodeTableName"].ToString() + typeHead);
+                    string typeHead = @"<h6 class=""t-6d5e5e"">" + drEPData["sCodeTableName"].ToString() + @"(每题<input type=""text"" value=""0点击修改"" id=""zongfen_" + drEPData["sEPTID"].ToString() + @""" name=""zongfen_" + drEPData["sEPTID"].ToString() + @""" onblur=""setScore(this)"" placeholder=""分值"" class=""input_fs"" />分,每空<input type=""text"" value=""0点击修改"" class=""input_fs"" name=""mfen_0"" id=""mfen_0"" onblur=""setKScore(this)"" placeholder=""分值"" />分)" + "</h6>";
+                    tmp = string.Format(SBodyFormat, drEPData["sEPTID"].ToString(), i == 0 ? " in" : "") + typeHead;
                     sType += tmp;
                     sBodyHTML += sType;
 
@@ -179,6 +179,10 @@ namespace LanviRen.Extend.vip.exam
                         tmpEnd += tmp;
                     }
                     sBodyHTML += tmpEnd;
+                }
+                if (dtEPType.Rows.Count > 0)
+                {
+                    sBodyHTML += "</div>" + UsToolsNewline;
                 }
                 sEPCount = (index - 1).ToString();
                 int iTotal = index - 1;
@@ -249,7 +253,7 @@ namespace LanviRen.Extend.vip.exam
             sAbody = @"<div class=""quection-panel-new""><p class=""font-color-1""><span class=""f-14"">第<i class=""questionTitle""></i>";
 
             string sAbodyBoy = "";
-            sAbodyBoy = @"<input type=""hidden"" value=""*SAVE*"" id=""d{0}_0"" data-sTypeName=""" + sTypeName + @""" data-eid=""" + sExamItemTitle + @""" data-items=""{7}"" data-iTotle=""{11}"" data-iScore=""{10}"" data-answer=""{1}"" data-type=""{2}"" data-IsScoreAll=""" + sIsScoreAll + @""" data-etctype=""""  name=""d{0}_0"" data-iscorenull=""0"" />";
+            sAbodyBoy = @"<input type=""hidden"" value=""*SAVE*"" id=""d{0}_0"" data-sTypeName=""{12}"" data-eid=""{3}"" data-items=""{7}"" data-iTotle=""{11}"" data-iScore=""{10}"" data-answer=""{1}"" data-type=""{2}"" data-IsScoreAll=""" + sIsScoreAll + @""" data-etctype=""""  name=""d{0}_0"" data-iscorenull=""0"" />";
             sAbodyBoy += @"</span> <span class=""font-color-1"">&nbsp;&nbsp;{3}</span></p><br/><textarea class=""textareanew"" rows=""4"" wrap=""soft"" cols=""50"" name=""d{0}_1"" id=""d{0}_1"" onBlur=""return ToOselectA_B(this)"">{4}</textarea><br/><a href=""#"" class=""tj_dt_btn_new0503"">提交</a></div>";
 
             if (sCodeTableNumber == "5")
@@ -258,7 +262,7 @@ namespace LanviRen.Extend.vip.exam
                 sFormat = sAbody + sAbodyBoy;
 
                 //构造题目
-                sAsk = string.Format(sFormat, (iNumber).ToString(), dr["sCodeTableName"].ToString() + (iNumber).ToString(), dr["sCodeTableName"].ToString(), dr["sExamItemTitle"].ToString(), sExamScore, "", "0", sCheckAnswer, dr["sExamAsk"].ToString(), sIsScoreAll, dr[TB_ExtExamPaperEntity.T.iScore].ToString(), dr[TB_ExtExamPaperEntity.T.iScore].ToString());
+                sAsk = string.Format(sFormat, (iNumber).ToString(), dr["sCodeTableName"].ToString() + (iNumber).ToString(), dr["sCodeTableName"].ToString(), dr["sExamItemTitle"].ToString(), sExamScore, "", "0", sCheckAnswer, dr["sExamAsk"].ToString(), sIsScoreAll, dr[TB_ExtExamPaperEntity.T.iScore].ToString(), dr[TB_ExtExamPaperEntity.T.iScore].ToString(), sTypeName);
 
                 //回答-写死的对错格式，正确对错只能是数字0与数字1
                 string sExamAnswer = dr["sExamAnswer"].ToString();
@@ -266,7 +270,7 @@ namespace LanviRen.Extend.vip.exam
                 string[] s = UsGetAsk(sExamAnswer);
                 sExamAnswer = "";
                 string sFormat1 = "";
-                sFormat1 = @"<input type=""hidden"" value=""***"" id=""d{0}_{1}"" name=""d{2}_0"" data-answer=""{3}"" data-iscore=""0"" data-fq=""{4}"" data-hfq=""*hfq*"" data-iTotle=""{5}"" data-eid=""" + sExamItemTitle + @""" data-iScore=""{6}"" />";
+                sFormat1 = @"<input type=""hidden"" value=""***"" id=""d{0}_{1}"" name=""d{2}_0"" data-answer=""{3}"" data-iscore=""0"" data-fq=""{4}"" data-hfq=""*hfq*"" data-iTotle=""{5}"" data-eid=""{7}"" data-iScore=""{6}"" />";
                 string[] sExamAnswers;
                 string[] sHFQExamAnswers;
                 string[] sItemsData;
@@ -313,8 +317,8 @@ namespace LanviRen.Extend.vip.exam
                     sHFQExamAnswers = UsGetAskAssort(sHFQExamAnswers);
                     ////构造答案
 
-                    sAnswer = string.Format(sFormat1, dr["sCodeTableNumber"].ToString(), (iNumber) + UsToolsGetABCDE(iC), dr["sCodeTableNumber"].ToString(), dr["sExamItemTitle"].ToString() + "答案" + UsToolsGetABCDE(iC), sStudentAnswer, iC, dr["iScore"].ToString()).Replace("*SAVE*", "");
-                    sAnswer = sAnswer.Replace("*hfq*", string.Join(",", sHFQExamAnswers));
+                    sAnswer = string.Format(sFormat1, dr["sCodeTableNumber"].ToString(), (iNumber) + UsToolsGetABCDE(iC), dr["sCodeTableNumber"].ToString(), dr["sExamItemTitle"].ToString() + "答案" + UsToolsGetABCDE(iC), HttpUtility.HtmlEncode(sStudentAnswer), iC, dr["iScore"].ToString(), sExamItemTitle).Replace("*SAVE*", "");
+                    sAnswer = sAnswer.Replace("*hfq*", HttpUtility.HtmlEncode(string.Join(",", sHFQExamAnswers)));
                     sAsk = sAsk.Replace("</textarea>", sAnswer + "<p style=\"display:inline;\">" + sBoy + "</p></textarea>");
 
                     iC += 1;
@@ -333,7 +337,7 @@ namespace LanviRen.Extend.vip.exam
                 sFormat = sAbody + sAbodyBoy;
 
                 //构造题目 此处的typename，其实是从界面判断传给保存数据的方法，如果要增加的话请增加一个判断条件
-                sAsk = string.Format(sFormat, (iNumber).ToString(), dr["sCodeTableName"].ToString() + (iNumber).ToString(), sTypeName, dr["sExamItemTitle"].ToString(), sExamScore, "", "0", sCheckAnswer, dr["sExamAsk"].ToString(), sIsScoreAll, dr[TB_ExtExamPaperEntity.T.iScore].ToString(), dr[TB_ExtExamPaperEntity.T.iScore].ToString());
+                sAsk = string.Format(sFormat, (iNumber).ToString(), dr["sCodeTableName"].ToString() + (iNumber).ToString(), sTypeName, dr["sExamItemTitle"].ToString(), sExamScore, "", "0", sCheckAnswer, dr["sExamAsk"].ToString(), sIsScoreAll, dr[TB_ExtExamPaperEntity.T.iScore].ToString(), dr[TB_ExtExamPaperEntity.T.iScore].ToString(), sTypeName);
                 sResult = sAsk;
             }
             return sResult;
@@ -377,12 +381,12 @@ namespace LanviRen.Extend.vip.exam
             //格式
 
 
-            string sAbody = @"<li><a href=""#"" data-toggle=""modal"" onclick=""NavClick({0})"">第{1}题(2分)</a></li>";
+            string sAbody = @"<li><a href=""#"" data-toggle=""modal"" onclick=""NavClick({0})"">第{4}题({7}分)</a></li>";
             string sExamItemTitle = dr["sExamItemTitle"].ToString();
             string tmpEnd = "";
             string tmp = "";
 
-            tmpEnd = string.Format(sAbody, iNumber.ToString(), sExamItemTitle, sExamItemTitle, sExamItemTitle, iNumber.ToString(), sAnswerType, sExport_type);
+            tmpEnd = string.Format(sAbody, iNumber.ToString(), sExamItemTitle, sExamItemTitle, sExamItemTitle, iNumber.ToString(), sAnswerType, sExport_type, dr[TB_ExtExamPaperEntity.T.iScore].ToString());
 
             if (iNumber == 1)
             {
