@@ -101,7 +101,7 @@ namespace LanviRen.Extend.vip.jpc
             TB_ExtJPCourseNavigationService Nav = new TB_ExtJPCourseNavigationService();
             System.Data.DataTable dt_tmp = new System.Data.DataTable();
             dt_tmp = Nav.JPGGetTopUrl(sCourseID);
-            System.Data.DataRow[] dtr = dt_tmp.Select("OrderBy");
+            System.Data.DataRow[] dtr = dt_tmp.Select("", "OrderBy");
             var jpstr = "";
             jpstr = "";
             foreach (DataRow one in dtr)
@@ -149,7 +149,7 @@ namespace LanviRen.Extend.vip.jpc
             System.Data.DataTable dt_tmp = new System.Data.DataTable();
             string jpstr = "";
             dt_tmp = Nav.JPGGetTopUrl(sCourseID);
-            System.Data.DataRow[] dtr = dt_tmp.Select("OrderBy");
+            System.Data.DataRow[] dtr = dt_tmp.Select("", "OrderBy");
             foreach (DataRow one in dtr)
             {
                 var openmode = one["sOpenMode"].ToString();
@@ -162,7 +162,7 @@ namespace LanviRen.Extend.vip.jpc
                 {
                     url = "/Main.aspx";
                 }
-                if (url.IndexOf(".aspx") > 0)
+                if (url.IndexOf("?") < 0)
                 {
                     url = url + "?sCourseID=" + sCourseID;
                 }
