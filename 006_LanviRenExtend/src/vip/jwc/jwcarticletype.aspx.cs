@@ -171,7 +171,7 @@ namespace LanviRen.Extend.vip.jwc
                     {
                         string sFomartOneHtml = "";
                         sFomartOneHtml = @"<li><span><p><a href='{2}' target='_parent'>{1}</a></p><p>{3}</p></span><b>{1}</b><p>{4}</p></li>";
-                        sFomartOneHtml = @"<li ><a href='{2}' target='_parent'>{1}</a></li>";
+                        sFomartOneHtml = @"<li ><a href='{0}' target='_parent'>{1}</a></li>";
                         string sTle = "", sTle1 = "";
                         string sArURl = "";
                         string sTitle = "";
