@@ -99,7 +99,10 @@ namespace LanviRen.Extend.vip.jwc
                     iResult = 2;
                 }
 
-                sMessage = "报名成功，请等审核。";
+                if (iResult == 1)
+                {
+                    sMessage = "报名成功，请等审核。";
+                }
                 
                 base.UsToolMessageArtAlert(sMessage, iResult, Request.Url.ToString());
             }
