@@ -147,7 +147,7 @@ namespace LanviRen.Extend.vip.sso
             if (string.IsNullOrEmpty(tEntity.sRoleID))
             {
                 tEntity.sRoleID = "1";
-                if ("1234".IndexOf(tEntity.sUserID.Substring(0, 1)) > 0)
+                if ("1234".IndexOf(tEntity.sUserID.Substring(0, 1)) >= 0)
                 {
                     tEntity.sRoleID = "3";
                 }
