@@ -49,7 +49,7 @@ namespace LanviRen.Extend.vip.sso
         public void Interface()
         {
             sJSON = UsGetJsonData();
-            Log(sJSON);
+            Log((sJSON ?? "").Length.ToString());
             if (string.IsNullOrEmpty(sJSON))
             {
                 JMessage.result = -1;
