@@ -27,6 +27,7 @@ namespace Us.BLL.analysis
         public int GetList(TB_Score_InLib objType,ref PaginationPage pPage)
         {
             int i = 0;
+            sSearch = "";
             sSQL = "select a.*";
             sSQL += "  from "+objType.GetType().Name+" a ";
             sSQL += " where 1=1";
