@@ -27,6 +27,7 @@ namespace Us.BLL.basic
 
             //组合生成ssql语句
             sSQL = @"SELECT * FROM " + objType.GetType().Name + " where 1=1 ";
+            sSearch = "";
 
 
 
