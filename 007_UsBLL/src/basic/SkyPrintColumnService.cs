@@ -38,7 +38,7 @@ namespace Us.BLL.basic
             CheckSort(objType, pPage);
             // The sort key and order are checked by CheckSort first, because they enter the SQL
             // unquoted.
-            sSearch += @" ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
+            sSearch = @" ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
 
 
             //ssql完整合并
