@@ -45,7 +45,8 @@ namespace Us.BLL.basic
         {
             int iAffect = 0;
             sSQL = "select " + objType.GetType().Name + ".*,";
-            sSQL = "create_time as sDATE from ";
+            sSQL += "dCreateDate as sDATE from " + objType.GetType().Name + " where 1=1 ";
+            sSearch = "";
             if (objType.sPName != "")
             {
                 sSearch += "and  sPName like '%" + SqlEscape(objType.sPName) + "%' ";
@@ -383,7 +384,7 @@ namespace Us.BLL.basic
                         }                     
                         string colStyle = "Excel";
                         colStyle = GetColumnHeadNote(vColumn[j]);
-                        sTemp += string.Format(TableRowTemplate + s1 + TableRowStyleTemplate + colStyle + TableRowStyleTemplateA, colData);
+                        sTemp += string.Format(TableRowTemplate + s1 + TableRowStyleTemplate + colStyle + TableRowStyleTemplateA, System.Security.SecurityElement.Escape(colData));
                         sTemp += sSheetTemplate;
                     }
                     sTemp = sTemp + TableRowTemplateB+sSheetTemplate;
