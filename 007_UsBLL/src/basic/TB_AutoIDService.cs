@@ -16,6 +16,7 @@ namespace Us.BLL.basic
             // The table name is the entity's type name, and 1=1 lets every condition start with "
             // and ".
             sSQL = "select * from " + objType.GetType().Name + " where 1=1 ";
+            sSearch = "";
             //生成条件
             if (!string.IsNullOrEmpty(objType.sAutoName)) { sSearch += " and sAutoName like '%" + EscapeSql(objType.sAutoName) + "%' "; }
             if (objType.sAutoID!= "") { sSearch += " and sAutoID like '%" + EscapeSql(objType.sAutoID) + "%' "; }
