@@ -71,11 +71,10 @@ namespace Us.BLL.basic
     public int GetList(TB_Department objType, ref PaginationPage pPage)
     {
         int iReturn = 0;
+        sSearch = "";
         sSQL = "SELECT * FROM " + objType.GetType().Name + " Where 1=1";
         sSQL = "SELECT a.* from View_DepartMent a Where 1=1";
-        // sSearch is appended to and not reset here, so it must be empty on entry. The constructor
-        // sets it to "". Each filter is added only when its field is set, and each refers to alias
-        // a.
+        // Each filter is added only when its field is set, and each refers to alias a.
         if (!string.IsNullOrEmpty(objType.sDeptID))
         {
             sSearch += "And ( a.sDeptID = '" + SqlText(objType.sDeptID) + "')";
@@ -309,10 +308,10 @@ namespace Us.BLL.basic
     public int GetListEvaluation(TB_Department objType, ref PaginationPage pPage)
     {
         int iReturn = 0;
+        sSearch = "";
         sSQL = "SELECT * FROM " + objType.GetType().Name + " Where 1=1";
         sSQL = "Select dbo.ufGetDepartMentTel(a.sDeptID) as sDTel  , dbo.ufGetDepartMentContact(a.sDeptID) as sCreateBy , * from TB_Department A Where 1=1";
-        // Same filter rules as GetList, with an extra like-match on sDInfo. sSearch must again be
-        // empty on entry.
+        // Same filter rules as GetList, with an extra like-match on sDInfo.
         if (!string.IsNullOrEmpty(objType.sDeptID))
         {
             sSearch += "And ( a.sDeptID = '" + SqlText(objType.sDeptID) + "')";
@@ -417,7 +416,6 @@ namespace Us.BLL.basic
             }
             sRead = string.Format(sReadTemp, res.UsToolsIsDBNull(dr["sDeptID"]), res.UsToolsIsDBNull(dr["sPid"]), sHMID,
                  "'", sAE, sCheck);
-            sRead += ",";
             sReturn += sRead + sRNL;
         }
         sReturn += sRNL;
@@ -512,7 +510,6 @@ namespace Us.BLL.basic
             }
             sRead = string.Format(sReadTemp, res.UsToolsIsDBNull(dr["sDeptID"]), res.UsToolsIsDBNull(dr["sPid"]), sHMID,
                  "'",sAE,sCheck,sIsCheck);
-            sRead += ",";
             sReturn+= sRead + sRNL;
         }
         sReturn+= sRNL;
