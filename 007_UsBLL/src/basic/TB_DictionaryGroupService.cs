@@ -28,9 +28,9 @@ namespace Us.BLL.basic
 
 				//排序
 				SkySortInit(ref pPage);
-				this.sSearch=this.sSearch+" ORDER BY "+pPage.sKeyID+" "+pPage.sOrder;
+				string sOrderBy=" ORDER BY "+pPage.sKeyID+" "+pPage.sOrder;
 
-				this.sSQL=this.sSQL+this.sSearch;
+				this.sSQL=this.sSQL+this.sSearch+sOrderBy;
 				iR=this.res.PaginationPage(this.sSQL,ref pPage);
 				return iR;
 		}
@@ -102,11 +102,12 @@ namespace Us.BLL.basic
 				{
 					ss=ss.Substring(0,8);
 				}
+				ss=HtmlText(ss);
 				
 				if(iType==1)//可以查询下级节点
 				{
 					sSpan="<span class='fh-ft14'>";
-					sRow1="<span  id=\"DictionaryNavigation"+res.UsToolsIsDBNull(dr["sCodeID"])+"\" disp=\"0\" onclick=\"gnsjzDictionaryGroup('"+res.UsToolsIsDBNull(dr["sCodeName"]);
+					sRow1="<span  id=\"DictionaryNavigation"+res.UsToolsIsDBNull(dr["sCodeID"])+"\" disp=\"0\" onclick=\"gnsjzDictionaryGroup('"+HtmlText(JsText(res.UsToolsIsDBNull(dr["sCodeName"])));
 				}
 				
 	
@@ -206,6 +207,16 @@ namespace Us.BLL.basic
 		private static string SqlText(string sValue)
 		{
 			return sValue==null ? sValue : sValue.Replace("'","''");
+		}
+
+		private static string HtmlText(string sValue)
+		{
+			return sValue==null ? sValue : sValue.Replace("&","&amp;").Replace("<","&lt;").Replace(">","&gt;").Replace("\"","&quot;").Replace("'","&#39;");
+		}
+
+		private static string JsText(string sValue)
+		{
+			return sValue==null ? sValue : sValue.Replace("\\","\\\\").Replace("'","\\'");
 		}
 		#endregion
 	
