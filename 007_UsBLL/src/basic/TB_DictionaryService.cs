@@ -27,6 +27,7 @@ namespace Us.BLL.basic
 				this.sSQL="select * from "+objType.GetType().Name+" where 1=1"; 
 				//查询条件 精确查询
 				this.sSQL="select * from TB_Dictionary where 1=1";
+				this.sSearch="";
 				//查询条件 就近查询
 				if(!string.IsNullOrEmpty(objType.sCodeName ))
 				{
@@ -119,7 +120,8 @@ namespace Us.BLL.basic
 				//查询
 				this.sSQL="select * from "+objType.GetType().Name+" where 1=1 "; 
 				//查询条件 精确查询
-				this.sSQL="SELECT sCodeID,(select sCodeName from TB_DictionaryGroup where sCodeID = t1.sUseOf) sCodeName,count(1) iCount FROM TB_Dictionary t1 where (1=1) and sUseOf<>'' group by sUseOf";
+				this.sSQL="SELECT sCodeID,(select sCodeName from TB_DictionaryGroup where sCodeID = t1.sUseOf) sCodeName,count(1) iCount FROM TB_Dictionary t1 where (1=1) and sUseOf<>''";
+				this.sSearch="";
 				//查询条件 就近查询
 				if(!string.IsNullOrEmpty(objType.sUseOf ))
 				{
@@ -133,7 +135,7 @@ namespace Us.BLL.basic
 				}
 				//排序
 				SkySortInit(ref pPage);
-				this.sSearch=this.sSearch+" ORDER BY "+pPage.sKeyID+" "+pPage.sOrder;
+				this.sSearch=this.sSearch+" group by sUseOf ORDER BY "+pPage.sKeyID+" "+pPage.sOrder;
 
 				this.sSQL=this.sSQL+this.sSearch;
 				pPage.sSQL=this.sSQL;
@@ -159,7 +161,7 @@ namespace Us.BLL.basic
 			string sSelect = "";
 			for (int i = 0; i < dt.Rows.Count; i++)
 			{
-				sSelect = string.Format(sall, dt.Rows[i]["sCodeID"].ToString(), dt.Rows[i]["sCodeName"].ToString());
+				sSelect = string.Format(sall, dt.Rows[i]["sCodeID"].ToString(), System.Net.WebUtility.HtmlEncode(dt.Rows[i]["sCodeName"].ToString()));
 				sResult = sResult + sSelect + (char)13;
 			}
 			return sResult;
