@@ -26,9 +26,9 @@ namespace Us.BLL.basic
 				this.sSQL="select * from "+objType.GetType().Name+" where 1=1 "; 
 				//排序
 				SkySortInit(ref pPage);
-				this.sSearch=this.sSearch+" ORDER BY "+pPage.sKeyID+" "+pPage.sOrder;
+				string sSearchOrder=this.sSearch+" ORDER BY "+pPage.sKeyID+" "+pPage.sOrder;
 
-				this.sSQL=this.sSQL+this.sSearch;
+				this.sSQL=this.sSQL+sSearchOrder;
 				iR=this.res.PaginationPage(this.sSQL,ref pPage);
 				return iR;
 		}
@@ -44,7 +44,7 @@ namespace Us.BLL.basic
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TB_InterCRM GetEntityByEntitySQL(TB_InterCRM entity)
 		{
-			this.sSQL="select TB_InterCRM=TB_InterCRM  from TB_InterCRM where sUserID='"+SqlText(entity.sUserID)+"'";
+			this.sSQL="select * from TB_InterCRM where sUserID='"+SqlText(entity.sUserID)+"'";
 
 			return (TB_InterCRM) this.res.GetEntityByEntity(entity,sSQL);
 
