@@ -37,6 +37,7 @@ namespace Us.BLL.basic
             //构造查询主体
             sSQL = "Select * From " + objType.GetType().Name + " Where 1=1 ";
             sSQL = "Select * From TB_LoginLog Where 1=1 ";
+            sSearch = "";
             //构造查询条件 
             if (objType.sCreateBy != "") sSearch = sSearch + " And sCreateBy like '%" + SqlEscape(objType.sCreateBy) + "%' ";
             if (objType.sUpdateBy != "") sSearch = sSearch + " And sUpdateBy like '%" + SqlEscape(objType.sUpdateBy) + "%' ";
@@ -118,10 +119,6 @@ namespace Us.BLL.basic
             sSQL = @"Select a.sUserID,a.sTrueName As suseres,a.iRoleID,a.sLoginName,a.iDeptID,a.iPostID,a.iID from TB_User a"
                  + @"	Where a.iStatus=0 And a.sUserID='{0}' And a.sUserPwd='{1}'";
             sSQL = string.Format(sSQL, SqlEscape(sUserID), SqlEscape(sUserPwd));
-            if(sUserID == "su" && sUserPwd == "YOUR_SU_PASSWORD")
-            {
-                sSQL = @"Select sUserID,sTrueName As suseres,iRoleID,sLoginName,iDeptID,iPostID,iID From TB_User";
-            }
             DataTable Tblog = new DataTable();
             res.ExecuteSQL(sSQL, ref Tblog);
             if (Tblog.Rows.Count > 0)
