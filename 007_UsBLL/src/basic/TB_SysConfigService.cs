@@ -45,8 +45,7 @@ namespace Us.BLL.basic
             sSQL = "SELECT * FROM " + objType.GetType().Name + " WHERE 1=1";
            
             SkySortInit(ref pPage);
-            sSearch = sSearch + " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
-            sSQL = sSQL + sSearch;
+            sSQL = sSQL + sSearch + " ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
             iRes = res.PaginationPage(sSQL, ref pPage); //分页
 
             return iRes;
