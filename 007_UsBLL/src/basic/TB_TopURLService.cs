@@ -40,6 +40,7 @@ namespace Us.BLL.basic
         public int GetList(TB_TopURL objType, ref PaginationPage pPage)
         {
             int o = 0;
+            sSearch = "";
 
             sSQL = " select * from " + objType.GetType().Name + "";
             sSQL = " select * from TB_TopURL where 1=1";
@@ -102,7 +103,7 @@ namespace Us.BLL.basic
             string rtn = "";
 
 
-            string r1 = "<p>@v</p>";
+            string r1 = "<p>{0}</p>";
 
             string r2 = "";
             string v = "";
@@ -139,7 +140,7 @@ namespace Us.BLL.basic
             string rtn = "";
 
 
-            string r1 = "<p>@v</p>";
+            string r1 = "<p>{0}</p>";
 
             string r2 = "";
             string v = "";
