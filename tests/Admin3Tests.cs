@@ -27,6 +27,7 @@ namespace LanviRen.Tests
         public void UserTreeSearchByNameKeepsTheMatchingUserAndItsDepartment()
         {
             string u1 = AddDeptWithUser(Unique("da")), u2 = AddDeptWithUser(Unique("db"));
+            Users.AddByEntity(new TB_UserInfo { sUserID = u1 + "q", sLoginID = u1 + "q", sUserName = "O'" + u1, sDeptID = u1.TrimEnd('u'), sIsDel = "0" });
             var cookies = Site.SignedIn();
             HttpStatusCode status;
             string all = Site.Get("/admin/basic/usertreeselectbd.aspx", cookies, out status);
@@ -36,6 +37,7 @@ namespace LanviRen.Tests
             StringAssert.Contains("sUserID:'" + u1 + "'", found);
             StringAssert.Contains("sKeyID:'" + u1.TrimEnd('u') + "'", found);
             StringAssert.DoesNotContain(u2, found);
+            StringAssert.Contains("O\\'" + u1, found, "a quote in a name stays inside the script's string");
         }
 
         [Test]

@@ -20,6 +20,7 @@ namespace Us.BLL.basic
         public int GetList(TB_UserInfo objType, ref PaginationPage pPage)
         {
             int functionReturnValue;
+            sSearch = "";
 
             //使用默认表名称
             sSQL = "select * from " + objType.GetType().Name + " where 1=1";
@@ -201,9 +202,9 @@ namespace Us.BLL.basic
                 s2 = string.Format(s, new object[] {
                                        "d" + res.UsToolsIsDBNull(row["sDeptID"]),
                                        sParentID,
-                                       sName,
+                                       JsSafe(sName),
                                        sUrl,
-                                       sTitle,
+                                       JsSafe(sTitle),
                                        sTarget,
                                        "",
                                        "",
@@ -256,9 +257,9 @@ namespace Us.BLL.basic
                 {
                     res.UsToolsIsDBNull(row["sUserID"]),
                     "d" + res.UsToolsIsDBNull(row["sDeptID"]),
-                    sName,
+                    JsSafe(sName),
                     sUrl,
-                    sTitle,
+                    JsSafe(sTitle),
                     sTarget,
                     "",
                     "",
@@ -302,7 +303,7 @@ namespace Us.BLL.basic
 
                 string sString = "<a target=_blank href='{1}'>{0}</a>";
 
-                sRes = string.Format(sString, sRes, sUrl);
+                sRes = string.Format(sString, System.Net.WebUtility.HtmlEncode(sRes), sUrl);
 
                 return sRes;
             }
@@ -476,7 +477,7 @@ namespace Us.BLL.basic
                 s2 = string.Format(s, new object[] {
                                        sDeptID,
                                        res.UsToolsIsDBNull(row["sDeptParentID"]),
-                                       sName,
+                                       JsSafe(sName),
                                        "True",
                                        sIcon,
                                        sUrl,
@@ -543,7 +544,7 @@ namespace Us.BLL.basic
                     {
                         (System.Convert.ToInt32(res.UsToolsIsDBNull(row["nOrder"])) + 10000).ToString(),
                         sDeptID,
-                        sName,
+                        JsSafe(sName),
                         "True",
                         sIcon,
                         sUrl,
@@ -605,7 +606,7 @@ namespace Us.BLL.basic
                 {
                     if (DbTools.DbType == "SqlServer")
                     {
-                        sSQL = sSQL + " and sDeptID not in (select sDeptID from SYSDeptInfo where sDeptDel<>'1' and  charindex(SysDeptParentSet,'" + SqlSafe(sCUserID) + ",')>0 )";
+                        sSQL = sSQL + " and sDeptID not in (select sDeptID from SYSDeptInfo where sDeptDel<>'1' and  charindex('" + SqlSafe(sCUserID) + ",',SysDeptParentSet)>0 )";
                     }
                     else
                     {
@@ -660,7 +661,7 @@ namespace Us.BLL.basic
                 s2 = string.Format(s, new object[] {
                                        sDeptID,
                                        res.UsToolsIsDBNull(row["sDeptParentID"]),
-                                       sName,
+                                       JsSafe(sName),
                                        "True",
                                        sIcon,
                                        sUrl,
@@ -730,7 +731,7 @@ namespace Us.BLL.basic
                     {
                         (System.Convert.ToInt32(res.UsToolsIsDBNull(row["nOrder"])) + 10000).ToString(),
                         sDeptID,
-                        sName,
+                        JsSafe(sName),
                         "True",
                         sIcon,
                         sUrl,
@@ -856,7 +857,7 @@ namespace Us.BLL.basic
                 s2 = string.Format(s, new object[] {
                                        sDeptID,
                                        res.UsToolsIsDBNull(row["sDeptParentID"]),
-                                       sName,
+                                       JsSafe(sName),
                                        "True",
                                        sIcon,
                                        sUrl,
@@ -927,7 +928,7 @@ namespace Us.BLL.basic
                 {
                     (System.Convert.ToInt32(res.UsToolsIsDBNull(row["nOrder"])) + 10000).ToString(),
                     sDeptID,
-                    sName,
+                    JsSafe(sName),
                     "True",
                     sIcon,
                     sUrl,
@@ -1032,7 +1033,7 @@ namespace Us.BLL.basic
                 s2 = string.Format(s, new object[] {
                                        sDeptID,
                                        res.UsToolsIsDBNull(row["sDeptParentID"]),
-                                       sName,
+                                       JsSafe(sName),
                                        "True",
                                        sIcon,
                                        sUrl,
@@ -1103,7 +1104,7 @@ namespace Us.BLL.basic
                 {
                     (System.Convert.ToInt32(res.UsToolsIsDBNull(row["nOrder"])) + 10000).ToString(),
                     sDeptID,
-                    sName,
+                    JsSafe(sName),
                     "True",
                     sIcon,
                     sUrl,
@@ -1143,6 +1144,14 @@ namespace Us.BLL.basic
         private static string SqlSafe(string sValue)
         {
             return sValue == null ? null : sValue.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// JS单引号字符串值转义
+        /// </summary>
+        private static string JsSafe(string sValue)
+        {
+            return sValue == null ? null : sValue.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n").Replace("<", "\\u003c");
         }
 
         /// <summary>
