@@ -43,8 +43,9 @@ namespace Us.BLL.basic
 
             sSQL = " select * from " + objType.GetType().Name + "";
             sSQL = " select * from TB_UserRole where 1=1";
+            sSearch = "";
 
-            if (objType.sRoleID != "")
+            if (!string.IsNullOrEmpty(objType.sRoleID))
             {
                 sSearch += "and  sRoleID =  '" + (objType.sRoleID ?? "").Replace("'", "''") + "'";
             }
