@@ -38,7 +38,7 @@ namespace Us.BLL.evaluation
             CheckSort(objType, pPage);
             // Sort key and order go into the SQL text unquoted, so they are appended only after
             // CheckSort accepts them.
-            sSearch += @" ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
+            sSearch = @" ORDER BY " + pPage.sKeyID + " " + pPage.sOrder;
 
 
             //ssql完整合并
