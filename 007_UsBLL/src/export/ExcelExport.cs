@@ -19,17 +19,20 @@ namespace Us.BLL.export
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ExportExcel(ExcelExportEntity Entity)
         {
+            Microsoft.Office.Interop.Excel.ApplicationClass excel = null;
+            Microsoft.Office.Interop.Excel.Workbook workbook = null;//一个工作簿
             try
             {
                 int i = 0;
-                var excel = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                excel = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 Workbooks wbs = excel.Workbooks;//所有工作簿
-                Microsoft.Office.Interop.Excel.Workbook workbook;//一个工作簿
                 Worksheet worksheet;//工作表
 
                 string sFilePath = Entity.sFilePath;//导出的模板文件地址
                 if (!File.Exists(sFilePath))
                 {
+                    excel.Quit();
+                    excel = null;
                     i = 1;
                     return i;
                 }
@@ -57,16 +60,35 @@ namespace Us.BLL.export
 
                     excel.ScreenUpdating = true;
 
-                    SaveAs(sPathTo, workbook);
+                    bool bSaved = SaveAs(sPathTo, workbook);
 
                     Close(workbook, wbs, excel);
+                    workbook = null;
+                    excel = null;
+                    if (!bSaved)
+                    {
+                        return ExcelExportNPOI.ExportExcel(Entity);
+                    }
                 }
 
                 return i;
             }
             catch (Exception)
             {
-
+                try
+                {
+                    if (workbook != null)
+                    {
+                        workbook.Close(false, Type.Missing, Type.Missing);
+                    }
+                    if (excel != null)
+                    {
+                        excel.Quit();
+                    }
+                }
+                catch (Exception)
+                {
+                }
                 return ExcelExportNPOI.ExportExcel(Entity);
             }
         }
