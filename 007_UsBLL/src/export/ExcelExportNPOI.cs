@@ -196,7 +196,7 @@ namespace Us.BLL.export
             // cell 3 of row 5. That row and cell must exist in the template.
             rowIndex++;
             //合计金额
-            string sFoot = "=SUM(" + (rowIndex).ToString() +")";
+            string sFoot = "SUM(D" + (Entity.iStartRow + 1).ToString() + ":D" + (rowIndex).ToString() + ")";
             sheet.GetRow(rowIndex).GetCell(3).SetCellFormula(sFoot);
             // Makes the total compute when the file is opened.
             sheet.ForceFormulaRecalculation = true;
