@@ -68,13 +68,14 @@ namespace Us.BLL.export
             sSQL = "exec USP_EvaluationValue_Dep_Search " + SqlLiteral(objType.sDateID) + "," + SqlLiteral(objType.sIsDel);
             res.ExecuteSQL(sSQL);
             sSQL = " select  d.FS_DepName as 部门,";
+            sSearch = "";
             if (objType.sDeptID != "" && objType.sDeptID != null)
             {
                 sSearch = sSearch + " where d.FS_DepID='" + SqlEscape(objType.sDeptID) + "'";
             }
             if (objType.sIsDel != null && objType.sIsDel != "")
             {
-                sSearch = sSearch + " where e.FB_IsDel='" + SqlEscape(objType.sIsDel) + "'";
+                sSearch = sSearch + (sSearch == "" ? " where" : " and") + " e.FB_IsDel='" + SqlEscape(objType.sIsDel) + "'";
             }
             sSearch = sSearch + " order by eDep.FS_DateID desc ";
             sSQL = sSQL + sSearch;
@@ -93,7 +94,10 @@ namespace Us.BLL.export
                 f = 0;
                 for (int j = 0; j < d1.Columns.Count - 3; j++)
                 {
-                    f += Convert.ToSingle(dr[2 + j].ToString());
+                    if (dr[2 + j] != DBNull.Value && dr[2 + j].ToString() != "")
+                    {
+                        f += Convert.ToSingle(dr[2 + j].ToString());
+                    }
                 }
                 dr["合计"] = f.ToString("0.0");
             }
@@ -108,6 +112,7 @@ namespace Us.BLL.export
             sSQL = "exec USP_TB_EvaluationValue_Dep_Search " + SqlLiteral(objType.sDateID) + "," + SqlLiteral(objType.sIsDel);
             res.ExecuteSQL(sSQL);
             sSQL = " select  d.FS_DepName as 姓名,p.FS_PostName as 职位,";
+            sSearch = "";
             if (objType.sDeptID != "" && objType.sDeptID != null)
             {
                 sSearch = sSearch + " where d.FS_DepID='" + SqlEscape(objType.sDeptID) + "'";
@@ -138,7 +143,10 @@ namespace Us.BLL.export
                 f = 0;
                 for (int j = 0; j < d1.Columns.Count-4; j++)
                 {
-                    f += Convert.ToSingle(dr[3 + j].ToString());
+                    if (dr[3 + j] != DBNull.Value && dr[3 + j].ToString() != "")
+                    {
+                        f += Convert.ToSingle(dr[3 + j].ToString());
+                    }
                 }
                 dr["合计"] = f.ToString("0.0");
             }
