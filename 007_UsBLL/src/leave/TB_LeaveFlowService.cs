@@ -87,9 +87,10 @@ namespace Us.BLL.leave
             int iReturn = 0;
             sSQL = @" select * from " + objType.GetType().Name + @" where 1=1 ";
             sSQL = @" select a.iID,a.sLeaveID,a.sTUserName,a.sTUserID,a.sFAudit,a.sAudit,a.sYesNo,a.sNoIDea,a.iFlow,AuditDate,a.sCreateBy,a.dCreateDate,a.sUpdateBy,a.dUpdateDate,a.sIsDel,b.sLtypeName from TB_LeaveFlow a,tb_leave b where a.sleaveid=b.sleaveid ";
+            sSearch = "";
             if (objType.sLeaveID != "")
             {
-                sSearch += @" and a.sLeaveID=" + objType.sLeaveID + @" ";
+                sSearch += @" and a.sLeaveID='" + (objType.sLeaveID ?? "").Replace("'", "''") + @"' ";
             }
 
             SkySortInit(ref pPage);
@@ -109,7 +110,7 @@ namespace Us.BLL.leave
         public DataTable GetLeaveFlowIsAudit(string sLeaveID,string sUserID)
         {
             DataTable dt = new DataTable();
-            sSQL = "select * from tb_leaveflow where sleaveid="+sLeaveID+" and sfaudit="+sUserID+" and sYesNo<>'1'";
+            sSQL = "select * from tb_leaveflow where sleaveid='" + (sLeaveID ?? "").Replace("'", "''") + "' and sfaudit='" + (sUserID ?? "").Replace("'", "''") + "' and sYesNo<>'1'";
             res.ExecuteSQL(sSQL, ref dt);
 
             return dt;
