@@ -33,6 +33,7 @@ namespace Us.BLL.leave
         public int GetList(TB_Leave objType, ref PaginationPage pPage)
         {
             int iReturn = 0;
+            sSearch = "";
             sSQL = @" select * from " + objType.GetType().Name + @" where 1=1 ";
             sSQL = @" select * from (";
             if (!string.IsNullOrEmpty(objType.sLType))
@@ -88,7 +89,7 @@ namespace Us.BLL.leave
 			
 		public TB_Leave GetEntityByEntitySQL(TB_Leave entity)
         {
-            sSQL = @"select * from TB_Leave where sLeaveID=" + entity.sLeaveID + " ";
+            sSQL = @"select * from TB_Leave where sLeaveID='" + entity.sLeaveID.Replace("'", "''") + "' ";
             return (TB_Leave)res.GetEntityByEntity(entity, sSQL);
         }
 
@@ -110,7 +111,7 @@ namespace Us.BLL.leave
         public DataTable getUserInfoAndDepartmentInfo(string sUserID)
         {
             DataTable dt = new DataTable();
-            sSQL = @"select * from tb_user where sUserID="+sUserID+" ";
+            sSQL = @"select * from tb_user where sUserID='"+sUserID.Replace("'", "''")+"' ";
             res.ExecuteSQL(sSQL, ref dt);
             return dt;
         }
@@ -128,7 +129,7 @@ namespace Us.BLL.leave
                 + @"from tb_leave a,(select c.sLeaveID,c.sAudit,b.sYesNo"
                 + @" from tb_leaveflow b,( select max(iflow) iflow, sAudit, sLeaveID from tb_leaveflow group by sLeaveID,sAudit) c "
                 + @" where b.sleaveid = c.sLeaveID and b.sAudit = c.sAudit and b.iflow = c.iflow ) d";
-            sSQL += @" where a.sleaveid = d.sLeaveID and a.sLeaveID =" + sLeaveID + @" ";
+            sSQL += @" where a.sleaveid = d.sLeaveID and a.sLeaveID ='" + sLeaveID.Replace("'", "''") + @"' ";
             res.ExecuteSQL(sSQL, ref dt);
             return dt;
         }
@@ -179,6 +180,7 @@ namespace Us.BLL.leave
         public int GetListSumByUserDay(TB_Leave objType, ref PaginationPage pPage)
         {
             int iReturn = 0;
+            sSearch = "";
             
             sSQL = @" select * from " + objType.GetType().Name + @" where 1=1 ";
             sSQL = @"select tb_riqi.days, case when b.sLAllDays is null then '' else b.sLAllDays end sLAllDays, ";
@@ -191,8 +193,8 @@ namespace Us.BLL.leave
                 string end = dStart.ToString("yyyy-MM-dd"); //local
                 if (DbTools.DbType == DbTools.Types.MSSQL)
                 { end = dStart.ToString("yyyy MM dd");  }//mssql
-                sTemp += @"select '" + objType.sLType + "' sLType," + start + " sDate,sum(isnull(sAllDays,0)) as sAllDays";
-                sTemp += @" from tb_leave where sltype=" + objType.sLType + " andd "+start+" between conv(tb_leave.datestart,date) and conv(tb_leave.dateend,date) union all ";
+                sTemp += @"select '" + objType.sLType + "' sLType,'" + start + "' sDate,sum(isnull(sAllDays,0)) as sAllDays";
+                sTemp += @" from tb_leave where sltype=" + objType.sLType + " andd '"+start+"' between conv(tb_leave.datestart,date) and conv(tb_leave.dateend,date) union all ";
                 dStart = dStart.AddDays(1);
 
             } while (dStart <= dEnd);
@@ -201,8 +203,8 @@ namespace Us.BLL.leave
 
             if (DbTools.DbType == DbTools.Types.MSSQL)
             {//mssql
-                sSQL = "(SELECT CONVERT(nvarchar(10), DATEADD(dyy, number, '" + objType.dCreateDate + "'), 20) AS days FROM  master.dbo.spt_values WHERE type = 'p' "
-                + "AND DATEDIFF(dyy, DATEADD(dyy, number, '" + objType.dCreateDate + "'), '" + objType.dUpdateDate + "') >= 0) tb_riqi left join (";
+                sSQL = "(SELECT CONVERT(nvarchar(10), DATEADD(dd, number, '" + objType.dCreateDate + "'), 20) AS days FROM  master.dbo.spt_values WHERE type = 'p' "
+                + "AND DATEDIFF(dd, DATEADD(dd, number, '" + objType.dCreateDate + "'), '" + objType.dUpdateDate + "') >= 0) tb_riqi left join (";
             }
             else { sSQL = "(" + sTemp + ") tb_riqi left join ("; }//local
 
@@ -242,13 +244,14 @@ namespace Us.BLL.leave
         public int GetListSumByUserType(TB_Leave objType, ref PaginationPage pPage)
         {
             int iReturn = 0;
+            sSearch = "";
             if (objType.sLType == Constant.LEAVE)
             {
-                sSQL = @"select ('SELECT sCoding=CONVERT(NVARCHAR(100),('''+a.sCoding+''')) FROM tb_code a where a.sPCoding=''SYS001''') as njson";
+                sSQL = @"select CONVERT(NVARCHAR(100),a.sCoding) as njson FROM tb_code a where a.sPCoding='SYS001'";
             }
             else
             {
-                sSQL = @"select ('SELECT sLId=CONVERT(NVARCHAR(100),('''+a.sCoding+''')) FROM tb_laToiLst a where a.sLState=''1''') as njson";
+                sSQL = @"select CONVERT(NVARCHAR(100),a.sCoding) as njson FROM tb_laToiLst a where a.sLState='1'";
             }
             DataTable dt = new DataTable();
             res.ExecuteSQL(sSQL, ref dt);
@@ -286,7 +289,7 @@ namespace Us.BLL.leave
                     
                 }
 
-                sSearchTemp = @" select "+i+" as isTitle," + sSearchTemp + " as '" + dt.Rows[i]["njson"].ToString() + @"' ";
+                sSearchTemp = @" "+i+" as isTitle," + sSearchTemp + " as '" + dt.Rows[i]["njson"].ToString() + @"' ";
                 sSQL += sSearchTemp2 + sSearchTemp + " union all ";
             }
             sSQL = sSQL.Trim(" union all".ToCharArray());
