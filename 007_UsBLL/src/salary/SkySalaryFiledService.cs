@@ -16,6 +16,7 @@ namespace Us.BLL.salary
         public int GetList(SkySalaryFiled objType, ref PaginationPage pPage)
         {
             int count = 0;
+            sSearch = "";
             sSQL = "select  ";
             sSQL += "* from " + objType.GetType().Name + " where 1=1 ";
             sSQL = "Select * from v_SalaryFiled where 1=1";
@@ -27,11 +28,11 @@ namespace Us.BLL.salary
             {
                 sSearch = sSearch + " and sSFiledName like " + "'%" + SafeSql(objType.sSFiledName) + "%'";
             }
-            if (objType.sIsSystem != "") 
+            if (!string.IsNullOrEmpty(objType.sIsSystem)) 
             {
                 sSearch = sSearch + " and sIsSystem = '" + SafeSql(objType.sIsSystem) + "'";
             }
-            if (objType.sSTableName != "")
+            if (!string.IsNullOrEmpty(objType.sSTableName))
             {
                 sSearch = sSearch + " and sSTableName = '" + SafeSql(objType.sSTableName) + "'";
             }
@@ -63,10 +64,10 @@ namespace Us.BLL.salary
             if (sTableHaveFiled == "0")
             {
                 addState = res.AddByEntity(entity);
-                sSQL = "ALTER TABLE " + entity.sSTableName + " add " + entity.sSFiledName + " char(100) NULL";
+                sSQL = "ALTER TABLE " + QuoteName(entity.sSTableName) + " add " + QuoteName(entity.sSFiledName) + " char(100) NULL";
                 if (DbTools.DbType == "0")
                 {
-                    sSQL = "ALTER TABLE " + entity.sSTableName + " add " + entity.sSFiledName + " char(100)";
+                    sSQL = "ALTER TABLE " + QuoteName(entity.sSTableName) + " add " + QuoteName(entity.sSFiledName) + " char(100)";
                 }
                 if (addState == 0)
                 {
@@ -96,10 +97,10 @@ namespace Us.BLL.salary
                 addState = res.UpdateByEntity(entity);
                 if (sOFiledName != entity.sSFiledName && addState == 0) 
                 {
-                    sSQL = "ALTER TABLE [" + entity.sSTableName + "] change [" +sOFiledName+"] [" + entity.sSFiledName + "] char(100) NULL";
+                    sSQL = "ALTER TABLE " + QuoteName(entity.sSTableName) + " change " + QuoteName(sOFiledName) + " " + QuoteName(entity.sSFiledName) + " char(100) NULL";
                     if (DbTools.DbType == "0")
                     {
-                        sSQL = "ALTER TABLE " + entity.sSTableName + " change COLUMN " + sOFiledName + " " + entity.sSFiledName;
+                        sSQL = "ALTER TABLE " + QuoteName(entity.sSTableName) + " change COLUMN " + QuoteName(sOFiledName) + " " + QuoteName(entity.sSFiledName) + " char(100)";
                     }
                     res.ExecuteSQL(sSQL);
                 }
@@ -118,7 +119,7 @@ namespace Us.BLL.salary
             sSQL = "delete from t_SkySalaryFiled where iID=" + entity.iID;
            
             res.ExecuteSQL(sSQL);
-            sSQL = "ALTER TABLE " + entity.sSTableName + " drop column " + entity.sSFiledName;
+            sSQL = "ALTER TABLE " + QuoteName(entity.sSTableName) + " drop column " + QuoteName(entity.sSFiledName);
             res.ExecuteSQL(sSQL);
 
             return addState;
@@ -146,6 +147,11 @@ namespace Us.BLL.salary
                 return value;
             }
             return value.Replace("\\", "\\\\").Replace("'", "''");
+        }
+
+        private static string QuoteName(string value)
+        {
+            return "[" + (value ?? "").Replace("]", "]]") + "]";
         }
     }
 }
