@@ -18,6 +18,7 @@ namespace Us.BLL.salary
         public int GetList(SkySalaryImgLog objType, ref PaginationPage pPage)
         {
             int count = 0;
+            sSearch = "";
             sSQL = "select  ";
             sSQL += "* from " + objType.GetType().Name + " where 1=1 ";
             sSQL = "SELECT * from t_SkySalaryImgLog where 1=1";
@@ -25,11 +26,11 @@ namespace Us.BLL.salary
             {
                 sSearch = sSearch + " and sImpInfo like " + "'%" + SafeSql(objType.sImpInfo) + "%'";
             }
-            if (objType.sSTableName != "") if (objType.sSTableName != "") 
+            if (!string.IsNullOrEmpty(objType.sSTableName)) if (!string.IsNullOrEmpty(objType.sSTableName)) 
             {
                 sSearch = sSearch + " and sSTableName = '" + SafeSql(objType.sSTableName) + "'";
             }
-            if (objType.sOprType != "")
+            if (!string.IsNullOrEmpty(objType.sOprType))
             {
                 sSearch = sSearch + " and sOprType = '" + SafeSql(objType.sOprType) + "'";
             }
@@ -131,12 +132,13 @@ namespace Us.BLL.salary
         public int GetListKpi(SkySalaryImgLog objType,ref PaginationPage pPage)
         {
             int count = 0;
+            sSearch = "";
             sSQL = "select  ";
             sSQL += "* from " + objType.GetType().Name + " where 1=1 ";
             sSQL = "SELECT * from dual ";
             sSQL = "Select 'dfdfd' AS CreateName from dual  where dCreateDate between   '{0}' and '{1}' and iIsDel not like '{2}%' and sCreateBy like '{3}%'  ";
-            sSQL = string.Format(sSQL, objType.dCreateDate, objType.dUpdateDate, SafeSql(objType.sCreateBy), objType.iIsDel);
-            if (objType.sUpdateBy != "")
+            sSQL = string.Format(sSQL, objType.dCreateDate, objType.dUpdateDate, objType.iIsDel, SafeSql(objType.sCreateBy));
+            if (!string.IsNullOrEmpty(objType.sUpdateBy))
             {
                 sSearch = sSearch + " and sUpdateBy = '" + SafeSql(objType.sUpdateBy) + "'";
             }
