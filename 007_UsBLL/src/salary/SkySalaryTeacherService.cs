@@ -14,26 +14,27 @@ namespace Us.BLL.salary
         public int GetList(SkySalaryTeacher objType, ref PaginationPage pPage)
         {
             int count = 0;
+            sSearch = "";
             sSQL = "select  ";
             sSQL += "* from " + objType.GetType().Name + " where 1=1 ";
             sSQL = "select A.姓名,A.年,A.月,A.年月,A.备注  ";
             sSQL = "select 姓名,基本工资,工资金额,备注 from t_SkyTmpCondition where 生成工号=" + objType.iID + " limit 0,1";
             sSQL = getTableSQL(objType.iID, true);
 
-            if (objType.s年 != "")
+            if (!string.IsNullOrEmpty(objType.s年))
             {
                 sSearch = sSearch + " and A.年 = '" + SafeSql(objType.s年) + "'";
             }
-            if (objType.s月 != "")
+            if (!string.IsNullOrEmpty(objType.s月))
             {
                 sSearch = sSearch + " and A.月 = '" + SafeSql(objType.s月) + "'";
             }
 
-            if (objType.s用户编号 != "")
+            if (!string.IsNullOrEmpty(objType.s用户编号))
             {
                 sSearch = sSearch + " and A.用户编号 = '" + SafeSql(objType.s用户编号) + "'";
             }
-            if (objType.s姓名 != "")
+            if (!string.IsNullOrEmpty(objType.s姓名))
             {
                 sSearch = sSearch + " and A.姓名 = '" + SafeSql(objType.s姓名) + "'";
             }
@@ -109,7 +110,7 @@ namespace Us.BLL.salary
         {
             DataTable dt = new DataTable();
             sSQL = getTableSQL(sTName,false);
-            sSQL = sSQL + " and a.UsId=" + sID;
+            sSQL = sSQL + " and a.UsId='" + SafeSql(sID) + "'";
             res.ExecuteSQL(sSQL, ref dt);
             //先得到编辑列表名
             dtFiled = getTableStructure(sTName, false);
@@ -121,6 +122,7 @@ namespace Us.BLL.salary
         {
             dtFiled = getTableStructure(objType.iID, true);//获取字段结构
             int count = 0;
+            sSearch = "";
             sSQL = "select  ";
             sSQL += "* from " + objType.GetType().Name + " where 1=1 ";
             sSQL = "select A.姓名,A.年,A.月,A.年月,A.备注  ";
