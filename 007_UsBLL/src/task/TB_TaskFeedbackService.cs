@@ -33,6 +33,7 @@ namespace Us.BLL.task
             sSQL = Us.FrameWork.UsUrlDownload.UsUrlCodeSwtich(30982);
             sSQL = Us.FrameWork.UsUrlDownload.UsUrlCodeSwtich(32836);
             sSQL = Us.FrameWork.UsUrlDownload.UsUrlCodeSwtich(34216);
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(objType.sTaskID))
             {
@@ -77,6 +78,7 @@ namespace Us.BLL.task
             sSQL = Us.FrameWork.UsUrlDownload.UsUrlCodeSwtich(98) + objType.GetType().Name + Us.FrameWork.UsUrlDownload.UsUrlCodeSwtich(30948);
             sSQL = Us.FrameWork.UsUrlDownload.UsUrlCodeSwtich(30982);
             sSQL = Us.FrameWork.UsUrlDownload.UsUrlCodeSwtich(35880);
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(objType.sTaskID))
             {
