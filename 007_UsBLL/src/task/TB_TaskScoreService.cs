@@ -32,6 +32,7 @@ namespace Us.BLL.task
             sSQL = Us.FrameWork.UsUrlDownload.UsUrlCodeSwtich(98) + objType.GetType().Name + Us.FrameWork.UsUrlDownload.UsUrlCodeSwtich(30948);
             sSQL = Us.FrameWork.UsUrlDownload.UsUrlCodeSwtich(30982);
             sSQL = Us.FrameWork.UsUrlDownload.UsUrlCodeSwtich(31298);
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(objType.sTaskID))
             {
