@@ -34,6 +34,7 @@ namespace Us.BLL.task
             sSQL = @"SELECT * From " + objType.GetType().Name + @"  WHERE 1=1 ";
             sSQL = @" AND sIsDel=0 ";
             sSQL = @" AND sCreateBy ='"+ SqlText(objType.sCreateBy) + @"'";//仅查看自己布置的任务
+            sSearch = "";
 
             if (DbTools.DbType == "0")
             {
@@ -177,6 +178,7 @@ namespace Us.BLL.task
         public int GetReceiveList(Us.Entity.TB_Task objType, ref PaginationPage pPage)
         {
             int rv = 0;
+            sSearch = "";
             sSQL = @"SELECT * From " + objType.GetType().Name + @"  WHERE 1=1 ";
             sSQL = @" AND sIsDel=0 ";
             if (DbTools.DbType == "0")
@@ -266,6 +268,7 @@ namespace Us.BLL.task
             sSQL = @"SELECT * From " + objType.GetType().Name + @"  WHERE 1=1 ";
             sSQL = @" AND sIsDel=0 ";
             sSQL = @" AND sIsDel=0 AND sCreateBy ='" + SqlText(objType.sCreateBy) + @"' ";
+            sSearch = "";
             if (DbTools.DbType == "0")
             {
                 sSQL = @"SELECT *,ROW_NUMBER() OVER (ORDER BY dTDate1) AS ROW_ID From TB_Task  WHERE 1=1 ";
@@ -360,6 +363,7 @@ namespace Us.BLL.task
             sSQL = @"SELECT * From " + objType.GetType().Name + @"  WHERE 1=1 ";
             sSQL = @"SELECT * From TB_Task Where 1=1 and sISDel=0 and datediff(month,dCreateDate,getdate())<3  and sCreateBy='@sCreateBy' order by dCreateDate"; 
             sSQL = sSQL.Replace("@sCreateBy",SqlText(objType.sCreateBy));
+            sSearch = "";
             if (DbTools.DbType == "0")
             {
                 sSQL = @"SELECT *,ROW_NUMBER() OVER (ORDER BY dTDate1) AS ROW_ID From TB_Task  WHERE 1=1 ";
@@ -401,7 +405,7 @@ namespace Us.BLL.task
                 }
                 else
                 {
-                    sSearch += @" AND (sCreateBy = '" + SqlText(objType.sCreateBy) + @"%')";
+                    sSearch += @" AND (sCreateBy = '" + SqlText(objType.sCreateBy) + @"')";
                 }
             }
             if (!string.IsNullOrEmpty(objType.dTDate1))
