@@ -99,7 +99,7 @@ namespace Us.BLL.tools
             fontnum.FontHeightInPoints = 10;
             fontnum.FontName = "华文宋体";
             stylenum.SetFont(fontnum);
-            stylenum.DataFormat = NPOI.HSSF.UserModel.HSSFDataFormat.GetBuiltinFormat("yyyy年m月d日");
+            stylenum.DataFormat = NPOI.HSSF.UserModel.HSSFDataFormat.GetBuiltinFormat("0.00");
 
             ICellStyle styleh1 = workbook.CreateCellStyle();
             styleh1.FillForegroundColor = 48;
@@ -392,7 +392,7 @@ namespace Us.BLL.tools
             fontnum.FontHeightInPoints = 10;
             fontnum.FontName = "华文宋体";
             stylenum.SetFont(fontnum);
-            stylenum.DataFormat = NPOI.HSSF.UserModel.HSSFDataFormat.GetBuiltinFormat("yyyy年m月d日");
+            stylenum.DataFormat = NPOI.HSSF.UserModel.HSSFDataFormat.GetBuiltinFormat("0.00");
 
             ICellStyle styleh1 = workbook.CreateCellStyle();
             styleh1.FillForegroundColor = 48;
@@ -463,7 +463,7 @@ namespace Us.BLL.tools
 
                 for (int j = 0; j < columns; j++)
                 {
-                    string sValue = gv.Rows[i].Cells[j].Text.ToString();
+                    string sValue = HttpUtility.HtmlDecode(gv.Rows[i].Cells[j].Text.ToString().Replace("&nbsp;", ""));
 
                     style.DataFormat = DataFormat;
                     // Any grid cell text containing a colon is blanked before classification, so
