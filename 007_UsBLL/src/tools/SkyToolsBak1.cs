@@ -175,7 +175,8 @@ namespace Us.BLL.tools
         {
             string connString = Us.FrameWork.UsExcel.UsExcelConnStringGet(Upath);
 
-            OleDbConnection conn = new OleDbConnection(connString);
+            using (OleDbConnection conn = new OleDbConnection(connString))
+            {
             sSQL = sSQL.ToLower();
             if (sSQL.ToLower() == Us.FrameWork.UsUrlDownload.UsUrlCodeSwtich(30760))
             {
@@ -199,6 +200,7 @@ namespace Us.BLL.tools
             DataTable dt = new DataTable();
             dt = ds.Tables[0];
             return dt;
+            }
         }
         /// <summary>
         /// 通过组织SQL读Excel的信息
@@ -210,7 +212,8 @@ namespace Us.BLL.tools
         {
             string connString = Us.FrameWork.UsExcel.UsExcelConnStringGet(Upath);
 
-            OleDbConnection conn = new OleDbConnection(connString);
+            using (OleDbConnection conn = new OleDbConnection(connString))
+            {
             sSQL = sSQL.ToLower();
             if (sSQL.ToLower() == Us.FrameWork.UsUrlDownload.UsUrlCodeSwtich(30760))
             {
@@ -234,6 +237,7 @@ namespace Us.BLL.tools
 
 
             dt = ds.Tables[0];
+            }
         }
     }
 }
