@@ -126,7 +126,7 @@ namespace Us.BLL.tools
                     str = str.Replace(sSrc[i], "");
                 }
             }
-            return str;
+            return str.Replace("'", "");
         }
         #endregion
 
