@@ -24,55 +24,55 @@ namespace Us.BLL.work
             sSQL = StringTable.Get(168);
             if (!string.IsNullOrEmpty(entity.sWorkID))
             {
-                sSearch += StringTable.Get(1340) + entity.sWorkID + StringTable.Get(1382);
+                sSearch += StringTable.Get(1340) + SqlQuote(entity.sWorkID) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sDateID))
             {
-                sSearch += StringTable.Get(1390) + entity.sDateID + StringTable.Get(1382);
+                sSearch += StringTable.Get(1390) + SqlQuote(entity.sDateID) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sWorkName))
             {
-                sSearch += StringTable.Get(1432) + entity.sWorkName + StringTable.Get(1382);
+                sSearch += StringTable.Get(1432) + SqlQuote(entity.sWorkName) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sBITypeID))
             {
-                sSearch += StringTable.Get(1478) + entity.sBITypeID + StringTable.Get(1382);
+                sSearch += StringTable.Get(1478) + SqlQuote(entity.sBITypeID) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sSITypeID))
             {
-                sSearch += StringTable.Get(1524) + entity.sSITypeID + StringTable.Get(1382);
+                sSearch += StringTable.Get(1524) + SqlQuote(entity.sSITypeID) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sEvalID))
             {
-                sSearch += StringTable.Get(1570) + entity.sEvalID + StringTable.Get(1382);
+                sSearch += StringTable.Get(1570) + SqlQuote(entity.sEvalID) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sWorkState))
             {
-                sSearch += StringTable.Get(1612) + entity.sWorkState + StringTable.Get(1382);
+                sSearch += StringTable.Get(1612) + SqlQuote(entity.sWorkState) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sPUserName))
             {
-                sSearch += StringTable.Get(1660) + entity.sPUserName + StringTable.Get(1382);
+                sSearch += StringTable.Get(1660) + SqlQuote(entity.sPUserName) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sPFUserName))
             {
-                sSearch += StringTable.Get(1708) + entity.sPFUserName + StringTable.Get(1382);
+                sSearch += StringTable.Get(1708) + SqlQuote(entity.sPFUserName) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sPFUserName))
             {
-                sSearch += StringTable.Get(1708) + entity.sPFUserName + StringTable.Get(1382);
+                sSearch += StringTable.Get(1708) + SqlQuote(entity.sPFUserName) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sPUserID) && !string.IsNullOrEmpty(entity.sPFUserID))
             {
-                sSearch += StringTable.Get(1758) + entity.sPUserID + StringTable.Get(1804) + entity.sPFUserID + StringTable.Get(1852);
+                sSearch += StringTable.Get(1758) + SqlQuote(entity.sPUserID) + StringTable.Get(1804) + SqlQuote(entity.sPFUserID) + StringTable.Get(1852);
             }
             if (!string.IsNullOrEmpty(entity.sUpdateBy))
             {
-                sSearch += StringTable.Get(1862) + entity.sUpdateBy + StringTable.Get(1900);
+                sSearch += StringTable.Get(1862) + SqlQuote(entity.sUpdateBy) + StringTable.Get(1900);
             }
             if (!string.IsNullOrEmpty(entity.sCreateBy))
             {
-                sSearch += StringTable.Get(1908) + entity.sCreateBy + StringTable.Get(1946);
+                sSearch += StringTable.Get(1908) + SqlQuote(entity.sCreateBy) + StringTable.Get(1946);
             }
             if (!string.IsNullOrEmpty(entity.dCreateDate))
             {
@@ -84,15 +84,15 @@ namespace Us.BLL.work
             }
             if (!string.IsNullOrEmpty(entity.sEvalAddr))
             {
-                sSearch += StringTable.Get(1992) + entity.sEvalAddr + StringTable.Get(1382);
+                sSearch += StringTable.Get(1992) + SqlQuote(entity.sEvalAddr) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sEvalInfo))
             {
-                sSearch += StringTable.Get(2038) + entity.sEvalInfo + StringTable.Get(1382);
+                sSearch += StringTable.Get(2038) + SqlQuote(entity.sEvalInfo) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sPFUserID))
             {
-                sSearch += StringTable.Get(2084) + entity.sPFUserID + StringTable.Get(1382);
+                sSearch += StringTable.Get(2084) + SqlQuote(entity.sPFUserID) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sIsDel))
             {
@@ -121,8 +121,14 @@ namespace Us.BLL.work
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TB_WorkDaily GetEntityByEntitySQL(TB_WorkDaily entity)
         {
-            sSQL = StringTable.Get(2158) + entity.sWorkID + StringTable.Get(1946);
+            sSQL = StringTable.Get(2158) + SqlQuote(entity.sWorkID) + StringTable.Get(1946);
             return (TB_WorkDaily)res.GetEntityByEntity(entity, sSQL);
+        }
+
+        /// <summary>SQL 字符串字面量转义</summary>
+        private static string SqlQuote(string s)
+        {
+            return s == null ? null : s.Replace("'", "''");
         }
 
         /// <summary>工作日报信息 新增</summary>          
@@ -150,7 +156,7 @@ namespace Us.BLL.work
             sSQL = " SELECT * FROM [dbo].[TF_WorkCUD] (@sDateID,@dCreateDate,@dUpdateDate,@sUpdateBy,@sWorkState,@sIsDel,@sCreateBy)\n";
             if (!string.IsNullOrEmpty(entity.sDateID))
             {
-                sSQL = sSQL.Replace(StringTable.Get(3896), entity.sDateID);
+                sSQL = sSQL.Replace(StringTable.Get(3896), "'" + SqlQuote(entity.sDateID) + "'");
             }
             string dcd = "";
             if (!string.IsNullOrEmpty(entity.dCreateDate))
@@ -165,19 +171,19 @@ namespace Us.BLL.work
 
             if (!string.IsNullOrEmpty(entity.sUpdateBy))
             {
-                sSearch += StringTable.Get(3918) + entity.sUpdateBy + StringTable.Get(1382);
+                sSearch += StringTable.Get(3918) + SqlQuote(entity.sUpdateBy) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sWorkState))
             {
-                sSearch += StringTable.Get(2038) + entity.sWorkState + StringTable.Get(1382);
+                sSearch += StringTable.Get(2038) + SqlQuote(entity.sWorkState) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sIsDel))
             {
-                sSearch += StringTable.Get(1992) + entity.sIsDel + StringTable.Get(1382);
+                sSearch += StringTable.Get(1992) + SqlQuote(entity.sIsDel) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sCreateBy))
             {
-                sSearch += StringTable.Get(3964) + entity.sCreateBy + StringTable.Get(1946);
+                sSearch += StringTable.Get(3964) + SqlQuote(entity.sCreateBy) + StringTable.Get(1946);
             }
             if (!string.IsNullOrEmpty(entity.iID))
             {
@@ -203,7 +209,7 @@ namespace Us.BLL.work
             sSQL = " SELECT * FROM [dbo].[TF_WorkCUDPF] (@sDateID,@dCreateDate,@dUpdateDate,@sUpdateBy,@sWorkState,@sIsDel,@sCreateBy)\n";
             if (!string.IsNullOrEmpty(entity.sDateID))
             {
-                sSQL = sSQL.Replace(StringTable.Get(3896), entity.sDateID);
+                sSQL = sSQL.Replace(StringTable.Get(3896), "'" + SqlQuote(entity.sDateID) + "'");
             }
             string dcd = "";
             if (!string.IsNullOrEmpty(entity.dCreateDate))
@@ -218,23 +224,23 @@ namespace Us.BLL.work
 
             if (!string.IsNullOrEmpty(entity.sUpdateBy))
             {
-                sSearch += StringTable.Get(3918) + entity.sUpdateBy + StringTable.Get(1382);
+                sSearch += StringTable.Get(3918) + SqlQuote(entity.sUpdateBy) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sWorkState))
             {
-                sSearch += StringTable.Get(2038) + entity.sWorkState + StringTable.Get(1382);
+                sSearch += StringTable.Get(2038) + SqlQuote(entity.sWorkState) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sIsDel))
             {
-                sSearch += StringTable.Get(1992) + entity.sIsDel + StringTable.Get(1382);
+                sSearch += StringTable.Get(1992) + SqlQuote(entity.sIsDel) + StringTable.Get(1382);
             }
             if (!string.IsNullOrEmpty(entity.sCreateBy))
             {
-                sSearch += StringTable.Get(3964) + entity.sCreateBy + StringTable.Get(1946);
+                sSearch += StringTable.Get(3964) + SqlQuote(entity.sCreateBy) + StringTable.Get(1946);
             }
             if (!string.IsNullOrEmpty(entity.sWorkID))
             {
-                sSearch += StringTable.Get(5844) + entity.sWorkID +StringTable.Get(1946);
+                sSearch += StringTable.Get(5844) + SqlQuote(entity.sWorkID) +StringTable.Get(1946);
             }
             if (!string.IsNullOrEmpty(entity.iID))
             {
@@ -260,15 +266,15 @@ namespace Us.BLL.work
             sSQL = " SELECT * FROM [dbo].[TF_WorkCUDPS] (@sDateID,@sWorkID,@sWorkName,@sFUserName,@sEvalAddr)\n";
             if (!string.IsNullOrEmpty(entity.sDateID))
             {
-                sSQL = sSQL.Replace(StringTable.Get(3896), entity.sDateID);
+                sSQL = sSQL.Replace(StringTable.Get(3896), "'" + SqlQuote(entity.sDateID) + "'");
             }
             if (!string.IsNullOrEmpty(entity.sWorkID))
             {
-                sSearch += StringTable.Get(5844) + entity.sWorkID + StringTable.Get(1946);
+                sSearch += StringTable.Get(5844) + SqlQuote(entity.sWorkID) + StringTable.Get(1946);
             }
             if (!string.IsNullOrEmpty(entity.sWorkName))
             {
-                sSearch += StringTable.Get(7720) + entity.sWorkName + StringTable.Get(1946);
+                sSearch += StringTable.Get(7720) + SqlQuote(entity.sWorkName) + StringTable.Get(1946);
             }
             if (!string.IsNullOrEmpty(entity.sFUserID))
             {
