@@ -19,10 +19,11 @@ namespace Us.BLL.work
             sSQL = StringTable.Get(98) + entity.GetType().Name + StringTable.Get(132);
 
             sSQL = " Select * From tab_work_feedback where 1 = 1 ";
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(entity.sWorkID))
             {
-                sSearch += StringTable.Get(8498) + entity.sWorkID + StringTable.Get(1946);
+                sSearch += StringTable.Get(8498) + entity.sWorkID.Replace("'", "''") + StringTable.Get(1946);
             }
 
             sSearch += StringTable.Get(8532);
