@@ -53,9 +53,10 @@ namespace Us.DAL
         //数据库连接带入变量
         public SkyData(String conn)
         {
-            // This constructor leaves SkyDBType null, so every dispatching method below throws on
-            // ToLower until SkyDBType is assigned.
+            // This constructor reads the engine type from the same setting as the default one;
+            // a missing or empty setting selects SQL Server.
             _SkyDBConnStr = conn;
+            SkyDBType = (System.Configuration.ConfigurationSettings.AppSettings["SkyConnStringType"] ?? "").ToLower();
         }
         //定义成公共语句让其可以访问
         public String SkyDBConnStr
@@ -175,7 +176,8 @@ namespace Us.DAL
         public void DataSkyDataCreateExcelDT(String sSQL, String Upath, ref DataTable dt)
         {
             string sConnStr = UsExcel.UsExcelConnStringGet(Upath);
-            OleDbConnection DbConn = new OleDbConnection(sConnStr);
+            using (OleDbConnection DbConn = new OleDbConnection(sConnStr))
+            {
             // The whole query is lowercased before it runs, string literals included.
             sSQL = sSQL.ToLower();
             
@@ -204,6 +206,7 @@ namespace Us.DAL
             dbAdapter.Fill(MyDataSet);
             // Only the first result table is kept, and it replaces the table the caller passed in.
             dt = MyDataSet.Tables[0];
+            }
         }
         //操作数据
         public int DataskyDataSqlOpr(String skySql)
