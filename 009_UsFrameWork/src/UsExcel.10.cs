@@ -462,7 +462,7 @@ namespace Us.FrameWork
                         // Each score is looked up by student and subject, and the first match
                         // wins. If no row matches, the score counts as 0, so it is shaded as
                         // failing and lowers the subject's average and rates.
-                        DataRow[] dss = dScore.Select("xueshengid='" + sTemp + "' and kemuid='" + xueshengId + "'");
+                        DataRow[] dss = dScore.Select("xueshengid='" + xueshengId + "' and kemuid='" + courseId + "'");
                         if (dss.Length > 0)
                         {
                             scoreValue = dss[0][sKey].ToString();
