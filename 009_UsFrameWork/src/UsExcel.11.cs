@@ -482,13 +482,13 @@ namespace Us.FrameWork
                         dSumJGL = (iSumJGCount00 * 1.0) / iStudentCount;
                     }
                     // Summary rows below the students hold the average at iStudentCount+5, the
-                    // excellent rate at +6 and the pass rate at +7, all written as text. For
+                    // pass rate at +6 and the excellent rate at +7, all written as text. For
                     // example, 2 of 40 students at 85 or more gives "5.00%".
                     sheet.GetRow(5 + iStudentCount).CreateCell(j).SetCellValue(dSumYQL.ToString("0.00"));
                     sheet.GetRow(5 + iStudentCount).GetCell(j).CellStyle = cellStyle;
-                    sheet.GetRow(5 + iStudentCount + 1).CreateCell(j).SetCellValue(dSumYXL.ToString("0.00%"));
+                    sheet.GetRow(5 + iStudentCount + 1).CreateCell(j).SetCellValue(dSumJGL.ToString("0.00%"));
                     sheet.GetRow(5 + iStudentCount + 1).GetCell(j).CellStyle = cellStyle;
-                    sheet.GetRow(5 + iStudentCount + 2).CreateCell(j).SetCellValue(dSumJGL.ToString("0.00%"));
+                    sheet.GetRow(5 + iStudentCount + 2).CreateCell(j).SetCellValue(dSumYXL.ToString("0.00%"));
                     sheet.GetRow(5 + iStudentCount + 2).GetCell(j).CellStyle = cellStyle;
                 }
                 int i3 = 0;
