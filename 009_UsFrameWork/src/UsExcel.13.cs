@@ -421,7 +421,7 @@ namespace Us.FrameWork {
                     sheet.GetRow(rowIndex).CreateCell(cellIndex + 1).SetCellValue(Convert.ToDouble(str12).ToString(ResourceContainer.StringLookup.GetString(0x51ea)));
                     sheet.GetRow(rowIndex).GetCell(cellIndex + 1).CellStyle = style3;
                     sheet.GetRow(rowIndex).CreateCell(cellIndex + 2).SetCellValue(str13);
-                    if (str14 == ResourceContainer.StringLookup.GetString(0x52f2)) {
+                    if (rowArray3.Length == 0 || str14 == ResourceContainer.StringLookup.GetString(0x52f2)) {
                         sheet.GetRow(rowIndex).CreateCell(cellIndex + 2).SetCellValue(Convert.ToDouble(str13).ToString(ResourceContainer.StringLookup.GetString(0x51ea)));
                         sheet.GetRow(rowIndex).GetCell(cellIndex + 2).CellStyle = style3;
                         // For a numeric third score, a matching str15 appends a suffix and
