@@ -115,6 +115,7 @@ namespace Us.FrameWork
             int iM;
 
             HSSFRichTextString uHTR;
+            string sTitleSubFormat = uExcel.sTitleSub;
 
             for (iSheet = 0; iSheet < uExcel.dt.Rows.Count; iSheet++)
             {
@@ -296,7 +297,7 @@ namespace Us.FrameWork
                 iKey = uExcel.sExcelTitleKey.Split('~');
                 iKeyS = uExcel.sExcelValueKey.Split('~');
                 //title
-                uExcel.sTitleSub = string.Format(uExcel.sTitleSub, sCodeText);//科別
+                uExcel.sTitleSub = string.Format(sTitleSubFormat, sCodeText);//科別
                 {
 
                     // iM is the last column index, so the title merges span columns 0 to 10, the
@@ -391,7 +392,7 @@ namespace Us.FrameWork
                 
                 // Single quotes in the code are doubled so the DataTable filter expression stays
                 // valid. Rows are sorted by iSEMESTER, then iYEAR, both ascending.
-                DataRow[] drCourse = dtCourse.Select("iTYPE='" + sCode.Replace("'", "''") + "' Order by iSEMESTER ASC,iYEAR");
+                DataRow[] drCourse = dtCourse.Select("iTYPE='" + sCode.Replace("'", "''") + "'", "iSEMESTER ASC,iYEAR");
                 string sCheck = "";
                 for (int idr = 0; idr < drCourse.Length; idr++)
                 {
