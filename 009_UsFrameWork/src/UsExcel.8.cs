@@ -43,10 +43,10 @@ namespace Us.FrameWork
             sPath = uExcel.sSavePath;
             if (string.IsNullOrEmpty(uExcel.sSavePath))
             {
-                // The generated name only goes down to the minute. Two exports started in the same
-                // minute get the same path, and the later one replaces the earlier file. For
-                // example, hour 14 and minute 05 give a name ending in 14时05分.xls.
-                sPath = "/UsFile/" + System.DateTime.Now.ToString("yyyyMMddHH时mm分") + ".xls";
+                // The generated name holds the minute followed by a random suffix, so two exports
+                // started in the same minute get different paths. For
+                // example, hour 14 and minute 05 give a name containing 14时05分.
+                sPath = "/UsFile/" + System.DateTime.Now.ToString("yyyyMMddHH时mm分") + "_" + Guid.NewGuid().ToString("N") + ".xls";
                 // Written back so the caller can find the saved file after the call.
                 uExcel.sSavePath = sPath;
             }
