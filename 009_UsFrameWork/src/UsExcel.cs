@@ -216,11 +216,12 @@ namespace Us.FrameWork
                 #endregion
                 #region 表头
                 // The two header rows land at rows 2 and 3 only when both title and subtitle are
-                // set. Step 4 still starts students at row 4, step 5 still writes into rows 2 and
-                // 3, and RepeatingRows repeats rows 0–3 on every page.
+                // set. Step 4 starts students right after them, step 5 writes into them, and
+                // RepeatingRows repeats rows 0–3 on every page.
                 int vStrExcelTitleKeyPos = 0;
                 //表头                                
                 iRow++;
+                int iHeadRow = iRow;
                 oSheet.CreateRow(iRow);
                 oSheet.GetRow(iRow).Height = 400;
                 oSheet.CreateRow(iRow + 1);
@@ -289,14 +290,14 @@ namespace Us.FrameWork
                 DataRow[] drSkyDepartCourseIDs = uExcel.dt.Select("fcDepartCourseID=" + sSkyCID + " and fSkyT3_Value<=1072864");
                 int iCellPos = 0;
                 //行数
-                iRow = 3;
+                iRow = iHeadRow + 1;
                 string sCourseIDSky = "";
 
                 int vStrExcelValueKeyPos = 0;
                 // Students are the rows of uExcel.dt whose fcDepartCourseID equals sSkyCID.
                 // sSkyCID goes into the filter unquoted, so it must be a numeric literal. Students
-                // fill sheet rows from 4 onward in Select order, and row iR shows the number iR +
-                // 1.
+                // fill sheet rows from the one after the header onward in Select order, and row iR
+                // shows the number iR + 1.
                 for (int iR = 0; iR < drSkyDepartCourseIDs.Length; iR++)
                 {
                     iRow++;
@@ -341,9 +342,9 @@ namespace Us.FrameWork
                     {
                         DataRow dr = dtAttendance.Rows[i];
                         //获取当次课的日期
-                        iRow = 1;
+                        iRow = iHeadRow - 1;
                         // Lesson i goes to column i + 4, matching the header and the cells created
-                        // in step 4. Its date goes to row 3 as "MM月dd日", and dAttendDate must
+                        // in step 4. Its date goes to the second header row as "MM月dd日", and dAttendDate must
                         // parse as a date or Convert.ToDateTime throws.
                         iCellPos = i + 4;
                         string sDateSplit = Convert.ToDateTime(dr["dAttendDate"].ToString()).ToString("MM月dd日");
@@ -357,15 +358,15 @@ namespace Us.FrameWork
                         //遍历每一个属性                        
                         for (int iD = 0; iD < drSkyDepartCourseIDs.Length; iD++)
                         {
-                            // Students are walked in the same order as in step 4, so row 4 + iD
-                            // belongs to the same student.
+                            // Students are walked in the same order as in step 4, so row iD after
+                            // the header belongs to the same student.
                             iRow++;
                             sCourseIDSky = drSkyDepartCourseIDs[iD]["fcSkyDepartCourseID"].ToString();
                             string sResult = "";
                             // Single quotes are doubled so the value stays one string literal in
                             // the DataTable filter expression.
                             DataRow[] drDepartCourseDetails = dtAttendanceDetail.Select("fcSkyDepartCourseID=" + sSkyDepartCourseID +
-                                                                                         " and dAttendDate='" + sName.Replace("'", "''") +
+                                                                                         " and dAttendDate='" + dr["dAttendDate"].ToString().Replace("'", "''") +
                                                                                          "' and fcSkyDepartCourseID=" + sCourseIDSky + " and fSkyT3_Value<=1072864");
                             // Only the first matching detail row is used; with no match the cell
                             // stays empty.
