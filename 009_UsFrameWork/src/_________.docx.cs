@@ -34,9 +34,9 @@ namespace Us.FrameWork
             sFullPath = uExcel.sSavePath;
             if (String.IsNullOrEmpty(uExcel.sSavePath))
             {
-                // The default path is relative to the site root and dated per day, so repeated
-                // exports on one day overwrite the same Excel1.xls.
-                sFullPath = "/FileUpLoad/DataExport/" + DateTime.Now.ToString("yyyy-MM-dd") + "/Excel1.xls";
+                // The default path is relative to the site root and dated per day; a random suffix
+                // keeps two exports on one day apart.
+                sFullPath = "/FileUpLoad/DataExport/" + DateTime.Now.ToString("yyyy-MM-dd") + "/Excel1_" + Guid.NewGuid().ToString("N") + ".xls";
                 uExcel.sSavePath = sFullPath;
             }
             // MapPath turns the site-relative path into a physical path, and the folder check
@@ -448,7 +448,7 @@ namespace Us.FrameWork
 
             // The file is sent to the browser only after all sheets have been written, under
             // sShowName rather than the server file name.
-            if (uExcel.bExcelToClient)
+            if (uExcel.bExcelToClient && uExcel.dt.Rows.Count > 0)
             {
                 UsExportExcelOut(sFullPath, uExcel.sShowName);
             }
