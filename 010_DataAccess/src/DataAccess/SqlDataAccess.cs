@@ -21,7 +21,7 @@ namespace DataAccess
         {
             try
             {
-                SqlConnection oSqlConnection = new SqlConnection();
+                using SqlConnection oSqlConnection = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 oSqlConnection.ConnectionString = ConnectionString.ToString();
                 oSqlConnection.Open();
@@ -55,6 +55,11 @@ namespace DataAccess
 
                 sql = sql.Substring(0, sql.LastIndexOf("rn -1"));
             }
+            int orderIndex = sql.LastIndexOf("order by", StringComparison.OrdinalIgnoreCase);
+            if (orderIndex > 0 && sql.Substring(0, orderIndex).Count(c => c == '(') == sql.Substring(0, orderIndex).Count(c => c == ')'))
+            {
+                sql = sql.Substring(0, orderIndex);
+            }
             sql = "SELECT COUNT(*) FROM (" + sql + ") a";
             object obj = new object();
 
@@ -66,7 +71,7 @@ namespace DataAccess
         {
             try
             {
-                SqlConnection oSqlConnection = new SqlConnection();
+                using SqlConnection oSqlConnection = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 oSqlConnection.ConnectionString = ConnectionString.ToString();
                 oSqlConnection.Open();
@@ -91,7 +96,7 @@ namespace DataAccess
         {
             try
             {
-                SqlConnection oSqlConnection = new SqlConnection();
+                using SqlConnection oSqlConnection = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 oSqlConnection.ConnectionString = ConnectionString.ToString();
                 oSqlConnection.Open();
@@ -131,7 +136,7 @@ namespace DataAccess
         {
             try
             {
-                SqlConnection oSqlConnection = new SqlConnection();
+                using SqlConnection oSqlConnection = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 oSqlConnection.ConnectionString = ConnectionString.ToString();
                 oSqlConnection.Open();
@@ -161,18 +166,22 @@ namespace DataAccess
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int ExecuteSQL(List<string> sqlList)
         {
+            int result = 0;
             foreach (string sql in sqlList)
             {
-                ExecuteSQL(sql);
+                if (ExecuteSQL(sql) != 0)
+                {
+                    result = -1;
+                }
             }
-            return 0;
+            return result;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int ExecuteSQL(string sql, DbParameter[] parameters)
         {
             try
             {
-                SqlConnection oSqlConnection = new SqlConnection();
+                using SqlConnection oSqlConnection = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 oSqlConnection.ConnectionString = ConnectionString.ToString();
                 oSqlConnection.Open();
@@ -220,7 +229,7 @@ namespace DataAccess
             obj = "";
             try
             {
-                SqlConnection oSqlConnection = new SqlConnection();
+                using SqlConnection oSqlConnection = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 oSqlConnection.ConnectionString = ConnectionString.ToString();
                 oSqlConnection.Open();
