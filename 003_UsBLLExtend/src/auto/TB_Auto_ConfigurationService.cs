@@ -15,6 +15,7 @@ namespace Us.BLL.Extend.auto
         {
             int num = 0;
             sSQL = "select * from TB_Auto_Configuration where 1=1 ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(Entity.iID))
             {
                 sSearch = sSearch + " and iID like '%" + Entity.iID.Replace("'", "''") + "%'";

@@ -14,6 +14,7 @@ namespace Us.BLL.Extend.extbook
             this.sSQL = "SELECT ";
             this.sSQL += " 0 AS iSel, " + entity.GetType().Name + ".* ";//iSel选择标识字段，用于SpreadJS操作
             this.sSQL += " FROM TB_ExtBookPurchaseDetail WHERE 1=1 ";
+            sSearch = "";
 
             //搜索内容
             if (!string.IsNullOrEmpty(entity.sBPID))
@@ -76,6 +77,7 @@ namespace Us.BLL.Extend.extbook
                                 SupplyNum + EndNum AS iBeforeNum
                               FROM TB_ExtBookPurchaseDetail
                               WHERE sBPID = '" + (entity.sBPID ?? string.Empty).Replace("'", "''") + @"' ";
+            sSearch = "";
 
             //排序
             SkySortInit(ref pPage);

@@ -13,6 +13,7 @@ namespace Us.BLL.Extend.extbook
             this.sSQL = "SELECT ";
             this.sSQL += " 0 AS iSel, " + entity.GetType().Name + ".* ";//iSel选择标识字段，用于SpreadJS操作
             this.sSQL += " FROM TB_ExtBookPurchase WHERE 1=1 ";
+            sSearch = "";
 
             //搜索内容
             if (!string.IsNullOrEmpty(entity.sBPID))

@@ -19,6 +19,7 @@ namespace Us.BLL.Extend.extbook
                     from TB_ExtBookStock a
                     left join VIEW_CN_SYS_EnumItems b on a.sPub=b.sValue and b.sEnumTypeCode='ExtBookIsAbroad'
                     where 1=1 and a.IsDel=0 ";
+            this.sSearch = "";
             if (!string.IsNullOrEmpty(entity.sISBN))
             {
                 this.sSearch += @" And sISBN like '%" + entity.sISBN.Replace("'", "''") + @"%'";
@@ -72,6 +73,7 @@ namespace Us.BLL.Extend.extbook
             sSQL = @" select sISBN,sapplocation,iStock,
                     FLOOR(iStock * iPrices *0.7)  as itotalamount 
                     from TB_ExtBookStock where 1=1";
+            this.sSearch = "";
             if (!string.IsNullOrEmpty(entity.sISBN))
             {
                 this.sSearch += @" And sISBN like '%" + entity.sISBN.Replace("'", "''") + @"%'";
@@ -98,6 +100,7 @@ namespace Us.BLL.Extend.extbook
                     FLOOR(iStock * a.iPrices *0.7)  as itotalamount 
                     from TB_ExtBookStock a
 					left join VIEW_SKY_HR_Depts b on a.iUserId=b.sDeptID where 1=1";
+            this.sSearch = "";
             if (!string.IsNullOrEmpty(entity.sISBN))
             {
                 this.sSearch += @" And sISBN like '%" + entity.sISBN.Replace("'", "''") + @"%'";
@@ -120,6 +123,7 @@ namespace Us.BLL.Extend.extbook
             sSQL = @" select a.iCompanyID,a.iCompanyAdminID,a.sCName,a.sCUser,a.sCTel,b.sUserRealName
                     from TB_ExtBookSuppliers a
 					left join VIEW_SKY_SYS_Users b on a.iCompanyAdminID=b.sUserID where 1=1";
+            this.sSearch = "";
             if (!string.IsNullOrEmpty(entity.sUserID))
             {
                 this.sSearch += @" And iCompanyAdminID= '" + entity.sUserID.Replace("'", "''") + @"'";
@@ -149,6 +153,7 @@ namespace Us.BLL.Extend.extbook
             sSQL = @" select b.sCName,a.iID,a.sNum,a.sIsDel
                     from VIEW_SKY_HR_Depts  a
                     left join VIEW_SKY_HR_Depts b on a.iPID = b.sDeptID where a.urnk=2";
+            this.sSearch = "";
             if (!string.IsNullOrEmpty(entity.iID))
             {
                 this.sSearch += @" And a.iID like '%" + entity.iID.Replace("'", "''") + @"%'";
@@ -170,6 +175,7 @@ namespace Us.BLL.Extend.extbook
             sSQL = @" select a.iID,a.iUserId,a.sISBN,a.iStock,b.sClassification
                     from TB_ExtBookStock  a
                     left join TB_ExtBookNewList b on a.sISBN = b.sISBN WHERE b.IsDel = 0";
+            this.sSearch = "";
             if (!string.IsNullOrEmpty(entity.sISBN))
             {
                 this.sSearch += @" And a.sISBN like '%" + entity.sISBN.Replace("'", "''") + @"%'";
@@ -195,6 +201,7 @@ namespace Us.BLL.Extend.extbook
             sSQL = @" select a.iID,a.sISBN,b.sClassification,a.iUserId,a.iStock
                     from TB_ExtBookStock  a
                     left join TB_ExtBookNewList b on a.sISBN = b.sISBN WHERE b.IsDel = 0";
+            this.sSearch = "";
             if (!string.IsNullOrEmpty(entity.sISBN))
             {
                 this.sSearch += @" And a.sISBN like '%" + entity.sISBN.Replace("'", "''") + @"%'";

@@ -14,6 +14,7 @@ namespace Us.BLL.Extend.extbook
 
             sSQL = @"   select  a.iid,a.sBSID,a.sISBN,a.sBName,a.iSubscribeNum,a.Amount,a.sSDDetail 
                         from TB_ExtBookSubscribeDetail a where 1=1 ";
+            this.sSearch = "";
             if (!string.IsNullOrEmpty(entity.sBSID))
             {
                 this.sSearch += @" And a.sBSID = '" + entity.sBSID.Replace("'", "''") + @"'";

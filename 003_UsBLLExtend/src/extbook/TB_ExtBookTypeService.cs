@@ -15,6 +15,7 @@ namespace Us.BLL.Extend.extbook
 			int result = 0;
 			this.sSQL = Strings.Get(380) + entity.GetType().Name + Strings.Get(414);
 			this.sSQL = Strings.Get(27628);
+			this.sSearch = "";
 			if (!string.IsNullOrEmpty(entity.sTypeID))
 			{
 				this.sSearch = this.sSearch + Strings.Get(1738) + SqlValue(entity.sTypeID) + Strings.Get(1602);

@@ -14,6 +14,7 @@ namespace Us.BLL.Extend.extcourse
 			int result = 0;
 			this.sSQL = Strings.Get(380) + entity.GetType().Name + Strings.Get(414);
 			this.sSQL = Strings.Get(30352);
+			this.sSearch = "";
 			this.SkySortInit(ref pPage);
 			SkyCourseAttendanceDetailService skyCourseAttendanceDetailService = this;
 			skyCourseAttendanceDetailService.sSearch = string.Concat(new string[]

@@ -30,6 +30,7 @@ namespace Us.BLL.Extend.extcourse
             sSQL += "";
             // 搜索创建
             sSQL = "select * from view_SkyCourseAttendance where 1=1";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sSATtile))
             {
                 sSearch = sSearch + " and SA_Tile like '%" + SqlSafe(entity.sSATtile) + "%' ";
@@ -118,6 +119,7 @@ namespace Us.BLL.Extend.extcourse
             sSQL += "";
             // 搜索创建
             sSQL = "select * from view_SkyClassCourse where sC_DID in (select sC_DID from SkyAttendance where getdate() between SA_StartDate and SA_EndDate)";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sSkyTID))
             {
                 sSearch = sSearch + " and sT_ID = '" + SqlSafe(entity.sSkyTID) + "' ";
@@ -196,6 +198,7 @@ namespace Us.BLL.Extend.extcourse
             sSQL += "";
             // 搜索创建
             sSQL = "select SkyStudent.* from view_SkyStudent SkyStudent where 1=1";
+            sSearch = "";
             if (objType.sSkyDID != "")
             {
                 sSearch = sSearch + " and SkyStudent.sD_ID = '" + SqlSafe(objType.sSkyDID) + "' ";
@@ -259,6 +262,7 @@ namespace Us.BLL.Extend.extcourse
             sSQL += "";
             // 搜索创建
             sSQL = @"select * from (select d.*, s.sUserName, s.sSkyCID as SC_ID, d.sSAD_SkyDepartCourseID as SA_SkyDepartCourseID from SkyCourseAttendanceDetail d left join SkyStudent s on s.iID::text = d.sS_ID) t where SC_ID in (select SkyDepartCourse.SC_ID from  SkyDepartCourse where SkyDepartCourse.sDC_SourceType='SkyCourse' )";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sSkyDepartCourseID))
             {
                 sSearch = sSearch + " and SA_SkyDepartCourseID = '" + SqlSafe(entity.sSkyDepartCourseID) + "' ";
@@ -454,6 +458,7 @@ namespace Us.BLL.Extend.extcourse
             sSQL += "";
             // 搜索创建
             sSQL = @"select view_SkyClassCourse.* from view_SkyClassCourse join SkyDepartCourse on SkyDepartCourse.sC_DID = view_SkyClassCourse.sC_DID where SkyDepartCourse.sC_DID not in (select sC_DID from view_SkyCourseAttendance where sSA_Type = '申请考勤'  ) and SkyDepartCourse.sDC_SourceType='SkyCourse' ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sSkyTID))
             {
                 sSearch = sSearch + " and sT_ID = '" + SqlSafe(entity.sSkyTID) + "' ";

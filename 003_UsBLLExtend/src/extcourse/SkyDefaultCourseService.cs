@@ -21,6 +21,7 @@ namespace Us.BLL.Extend.extcourse
             sSQL = smMessage.sSelectTable + entity.GetType().Name + smMessage.sFrom1;
             //形成查询SQL
             sSQL = smMessage.sBasicSQL;
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sCourseID))
             {
                 sSearch = sSearch + " and sCourseID like '%" + entity.sCourseID.Replace("'", "''") + "%'";

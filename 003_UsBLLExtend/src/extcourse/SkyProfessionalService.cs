@@ -20,6 +20,7 @@ namespace Us.BLL.Extend.extcourse
             sSQL = smMessage.sSelectTable + entity.GetType().Name + smMessage.sFrom1;
             //形成查询SQL
             sSQL = @"select distinct  SkyTName,SkyTID,SkySystem,NoteType from SkyProfessional where NoteType='S' ";
+            this.sSearch = "";
             //分页排序
             SkySortInit(ref pPage);
             this.sSearch += " order by " + pPage.sKeyID + " " + pPage.sOrder;

@@ -15,6 +15,7 @@ namespace Us.BLL.Extend.extexam
         {
             int iResult = 0;
             sSQL = "select * from [" + entity.GetType().Name + "] where 1=1 and Enable=1 ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sDID))
             {
                 sSearch += "and sDID ='" + SqlSafe(entity.sDID) + "'";
@@ -78,6 +79,7 @@ namespace Us.BLL.Extend.extexam
         {
             int iResult = 0;
             sSQL = "select * from [" + entity.GetType().Name + "_view] where 1=1 and Enable=1 ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sEppUserID))
             {
                 sSearch += "and sEppUserID ='" + SqlSafe(entity.sEppUserID) + "'";

@@ -16,6 +16,7 @@ namespace Us.BLL.Extend.extexam
         {
             int iResult = 0;
             sSQL = "select * from [" + entity.GetType().Name + "] where 1=1 and Enable=1 ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sCTID))
             {
                 sSearch += "and sCTID ='" + SqlSafe(entity.sCTID) + "'";

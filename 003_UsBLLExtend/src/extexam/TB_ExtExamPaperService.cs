@@ -21,6 +21,7 @@ namespace Us.BLL.Extend.extexam
             sSQL = DIKKIusJ2GMj5xaAIM.Gs1G7UEQdhBh99SRNl.IKI8uJ2GM(380) + entity.GetType().Name + DIKKIusJ2GMj5xaAIM.Gs1G7UEQdhBh99SRNl.IKI8uJ2GM(414); //始终保留该句
 
             sSQL = DIKKIusJ2GMj5xaAIM.Gs1G7UEQdhBh99SRNl.IKI8uJ2GM(68416);
+            sSearch = "";
 
             #region 控件值查询
             if (!string.IsNullOrEmpty(entity.sEPID))
@@ -123,6 +124,7 @@ namespace Us.BLL.Extend.extexam
             int iCount = 0;
             sSQL = DIKKIusJ2GMj5xaAIM.Gs1G7UEQdhBh99SRNl.IKI8uJ2GM(380) + entity.GetType().Name + DIKKIusJ2GMj5xaAIM.Gs1G7UEQdhBh99SRNl.IKI8uJ2GM(414); //始终保留该句
             sSQL = DIKKIusJ2GMj5xaAIM.Gs1G7UEQdhBh99SRNl.IKI8uJ2GM(69318);
+            sSearch = "";
 
             #region 控件值查询
             if (!string.IsNullOrEmpty(entity.sEPID))

@@ -19,6 +19,7 @@ namespace Us.BLL.Extend.extexam
             int iCount = 0;
             sSQL = DIKKIusJ2GMj5xaAIM.Gs1G7UEQdhBh99SRNl.IKI8uJ2GM(380) + entity.GetType().Name + DIKKIusJ2GMj5xaAIM.Gs1G7UEQdhBh99SRNl.IKI8uJ2GM(414); //始终保留该句
             sSQL = DIKKIusJ2GMj5xaAIM.Gs1G7UEQdhBh99SRNl.IKI8uJ2GM(74776);
+            sSearch = "";
 
             #region 控件值查询
             //类型编号

@@ -20,6 +20,7 @@ namespace Us.BLL.Extend.extexam
             sSQL = DIKKIusJ2GMj5xaAIM.Gs1G7UEQdhBh99SRNl.IKI8uJ2GM(380) + entity.GetType().Name + DIKKIusJ2GMj5xaAIM.Gs1G7UEQdhBh99SRNl.IKI8uJ2GM(414); //始终保留该句
 
             sSQL = DIKKIusJ2GMj5xaAIM.Gs1G7UEQdhBh99SRNl.IKI8uJ2GM(75588);
+            sSearch = "";
 
             #region 控件值查询
             //计划名称

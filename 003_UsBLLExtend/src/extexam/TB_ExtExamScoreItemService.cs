@@ -16,6 +16,7 @@ namespace Us.BLL.Extend.extexam
             int i = 0;
             sSQL = @"Select ese.sEppID sEppID,(Select epp.sExamName from TB_ExtExamPager epp where epp.sEPID=ese.sEppID)sEppIDName,"
                 + "(Select sDisplayValue from TB_ExtData where sDID=ese.sDID)sEEPSDIDName,* from TB_ExtExamScoreItem ese where 1=1";
+            sSearch = "";
             //默认查询条件
             if (string.IsNullOrEmpty(entity.sEESID) == false)
             {

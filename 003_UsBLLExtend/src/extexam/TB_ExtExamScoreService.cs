@@ -15,6 +15,7 @@ namespace Us.BLL.Extend.extexam
             sSQL = @"Select epp1.sExamName sEEPIDName,dbo.UsToolsGetExamType(epp1.iExamType)iEEPType1Name,dbo.F_GetListForExamScore(ees.sEEPID)iEEPStateName,ees.sEppState sState,ees.sEETCount sTeatCount,ees.sEPScore sScoreAll,ees.sEESID sExamInfoID,ees.sEPLong sETLimit,ees.iEppTime sNextTime,ees.* FROM TB_ExtExamScore ees
 LEFT JOIN dbo.TB_ExtExamPager epp ON ees.sEEPIID=epp.sEPID
 LEFT JOIN dbo.TB_ExtExamPager epp1 ON substring(epp.sEPReturnEppID,2,CHARINDEX('$',epp.sEPReturnEppID,2)-2)=epp1.sEPID where 1=1";
+            sSearch = "";
             //默认查询条件
             if (string.IsNullOrEmpty(entity.sEESID) == false)
             {

@@ -16,6 +16,7 @@ namespace Us.BLL.Extend.extexam
         {
             int i = 0;
             sSQL = @"Select uts.*,dbo.UsToolsGetExamName(uts.sSID)sSIDName,dbo.UsToolsGetExamName(0)SSFName,dbo.UsToolsGetExamType(uts.sSExamType)sSExamTypeName FROM TB_ExtExamSort uts where 1=1";
+            sSearch = "";
             //默认查询条件
             if (string.IsNullOrEmpty(entity.sSID) == false)
             {

@@ -27,6 +27,7 @@ namespace Us.BLL.Extend.extgx
             int iResult = 0;
             sSQL = @"SELECT * FROM " + entity.GetType().Name + @"  WHERE  1=1 ";
             sSQL += @"  And IsNull(IsDelete,0) =0 ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sUserID))
             {
                 sSearch += " and sUserID='" + SqlSafe(entity.sUserID) + "' ";
@@ -148,6 +149,7 @@ namespace Us.BLL.Extend.extgx
         {
             int iResult = 0;
             sSQL = @"SELECT *,'导出' as dcexcel,'打印' as Print FROM SkyStudent a WHERE IsNull(IsDelete,0) =0 ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sUserID))
             {
                 sSearch += " and sUserID='" + SqlSafe(entity.sUserID) + "' ";
@@ -350,6 +352,7 @@ namespace Us.BLL.Extend.extgx
             int iResult = 0;
             sSQL = @"SELECT * FROM " + entity.GetType().Name + @"  WHERE  1=1 ";
             sSQL = @"SELECT *,sSPic as s3,'3' as s7 FROM SkyStudent a WHERE IsNull(IsDelete,0) =0 ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sUserID))
             {
                 sSearch += " and sUserID='" + SqlSafe(entity.sUserID) + "' ";

@@ -29,6 +29,7 @@ namespace Us.BLL.Extend.extgx
             int iCount = 0;
             sSQL = "--Get" + entity.GetType().Name + " By " + Environment.NewLine;
             sSQL = "SELECT * FROM TB_ExtChangeArea WHERE 1=1 " + Environment.NewLine;
+            sSearch = "";
             // Each filter is added only when its field is non-empty, so an entity with no fields
             // set adds no conditions.
             if (!String.IsNullOrEmpty(entity.sUserID))
@@ -146,6 +147,7 @@ namespace Us.BLL.Extend.extgx
             int iCount = 0;
             sSQL = "--Get" + entity.GetType().Name + " By " + Environment.NewLine;
             sSQL = "SELECT * FROM TB_ExtChangeArea " + Environment.NewLine;
+            sSearch = "";
 
             sSearch += " ORDER BY uCreateOn DESC" + Environment.NewLine;
             sSQL += sSearch;
@@ -165,6 +167,7 @@ namespace Us.BLL.Extend.extgx
             int iCount = 0;
             sSQL = "--Get" + entity.GetType().Name + " By " + Environment.NewLine;
             sSQL = "SELECT * FROM TB_ExtChangeAreaWorkFlow WHERE 1=1" + Environment.NewLine;
+            sSearch = "";
             if (!String.IsNullOrEmpty(entity.sUserID))
             {
                 sSearch += " AND sUserID='" + SqlEscape(entity.sUserID) + "'" + Environment.NewLine;

@@ -25,6 +25,7 @@ namespace Us.BLL.Extend.extjob
             sSQL = "SELECT ROW_NUMBER() OVER(ORDER BY iID) AS SkylineRow,";
             sSQL += SkyField.TB_ExtJobCompany_Array;
             sSQL += ")cc from " + SkyTable.TB_ExtJobCompany + " where 1=1 ";
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(entity.sCName))
             {

@@ -45,6 +45,7 @@ namespace Us.BLL.Extend.extjob
                     --------
                     客户编号： SELECT[KC80312A]    查询条件：  <input type=""text"" sSTxt name=""iCID""/>
                  * ****************************/";
+            sSearch = "";
 
             // Each value passes through SqlText before it goes inside the quoted LIKE literal, so
             // a single quote in the input cannot end the string early.

@@ -31,6 +31,7 @@ namespace Us.BLL.Extend.extjob
 推荐等级 : SELECT[K5146F164]  查询条件：  <input type=""text"" sSTxt name="" sNGrade ""/>
 状态 : SELECT[KBF0877A9]  查询条件：  <input type=""text"" sSTxt name="" sNState ""/>
                      * ****************************/";
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(entity.sNTitle))
             {
@@ -127,6 +128,7 @@ namespace Us.BLL.Extend.extjob
             // sCreateBy. Grade 3 rows (sNGrade = 3) are listed for everyone. Grades 2 and 1
             // require a matching user column.
             sSQL = String.Format(sSQL, SqlText(objType.sUpdateBy), SqlText(objType.sUpdateBy), SqlText(objType.sCreateBy), SqlText(objType.sUpdateBy), SqlText(objType.sCreateBy));
+            sSearch = "";
 
 
             if (!String.IsNullOrEmpty(objType.sNTitle))

@@ -34,6 +34,7 @@ namespace Us.BLL.Extend.extjob
 用户客户编号 : SELECT[K06C75FC8]    查询条件：  <input type=""text"" sSTxt name=""iCID""/>
     --------
                      * ****************************/";
+            sSearch = "";
 
             // Values are quote-escaped by SqlText before going inside the LIKE literal.
             if (!string.IsNullOrEmpty(entity.sCName))

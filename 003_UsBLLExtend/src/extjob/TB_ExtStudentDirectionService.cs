@@ -32,6 +32,7 @@ namespace Us.BLL.Extend.extjob
 			sSQL = "select * from " + typeof(Us.Entity.Extend.TB_ExtStudentDirection).Name + " ";
 			// 1=1 lets every optional filter start with "and", whichever ones are present.
 			sSQL += "where 1=1 ";
+			sSearch = "";
 
 			if (!string.IsNullOrEmpty(entity.sDNumber))
 			{
@@ -150,6 +151,7 @@ namespace Us.BLL.Extend.extjob
 			// In SQL, <> is never true for NULL, so rows with a null sDirectionStatus are left out
 			// here too. The single-row lookups above accept them.
 			sSQL += "where 1=1 and sDirectionStatus<>'未提交' ";
+			sSearch = "";
 
 			if (!string.IsNullOrEmpty(entity.sDNumber))
 			{

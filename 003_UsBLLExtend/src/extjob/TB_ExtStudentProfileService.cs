@@ -33,6 +33,7 @@ namespace Us.BLL.Extend.extjob
 			int iReturn = 0;
 			sSQL = "select * from " + typeof(Us.Entity.Extend.TB_ExtStudentProfile).Name + " ";
 			sSQL += "where 1=1 ";
+			sSearch = "";
 
 			if (!string.IsNullOrEmpty(entity.sProID))
 			{

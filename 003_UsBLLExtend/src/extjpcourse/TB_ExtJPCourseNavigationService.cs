@@ -28,6 +28,7 @@ namespace Us.BLL.Extend.extjpcourse
             int iRet = 0;
             sSQL = @" SELECT * FROM " + entity.GetType().Name + " A Where 1 = 1  ";
             sSQL = sSQL + @" and A.sIsDel = '0' ";
+            sSearch = "";
 
  
              

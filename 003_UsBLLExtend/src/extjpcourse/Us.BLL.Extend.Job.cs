@@ -18,6 +18,7 @@ namespace Us.BLL.Extend.extjpcourse
 			"; 
 			sSQL += @"
 			";
+            sSearch = "";
 // Runs before SortClause, which reads pPage.sKeyID and pPage.sOrder.
 SkySortInit(ref pPage);
 sSearch=sSearch+@"ORDER BY "+SortClause(pPage)+" ";
@@ -92,6 +93,7 @@ namespace Us.BLL.Extend.extjpcourse
 			SELECT "+entity.GetType().Name+@".* FROM "+entity.GetType().Name+@"(NOLOCK)
 			  WHERE 1=1 
 			"; 
+            sSearch = "";
 	      		  // A null or empty field adds no condition. Filled fields are joined with AND.
 	      		  if (!string.IsNullOrEmpty(entity.sAID))
             {

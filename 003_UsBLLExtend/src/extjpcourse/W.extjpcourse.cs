@@ -17,6 +17,7 @@ namespace Us.BLL.Extend.extjpcourse
 
         sSQL = @"
 SELECT iID,sCourseID,sCourseName,sCourseType,sCourseIntr,sCourseTopic,sIndex,sRemark,sIsShow,sKeyWord,dDate,sSkyDID,sSkyPID,sSkyCID,dt,sCourseLevel,sUserID FROM TB_ExtJPCourse WHERE (1=1)";
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(entity.sCourseID))
             {

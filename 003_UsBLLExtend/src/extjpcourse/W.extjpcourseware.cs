@@ -16,6 +16,7 @@ namespace Us.BLL.Extend.extjpcourse
 
             sSQL = @"
 SELECT iID,sEECID,sEECName,sEECType,sEECState,sWareType,sWareFile,sWareURL,dDate,sSkyDID,sSkyPID,sSkyCID,dt,sCourseID FROM TB_ExtJPCourseWare WHERE (1=1)";
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(entity.sEECID))
             {

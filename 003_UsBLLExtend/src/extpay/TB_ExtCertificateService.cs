@@ -19,6 +19,7 @@ namespace Us.BLL.Extend.extpay
             int resultCount = 0;
             sSQL = vm.Str[380] + entity.GetType().Name + vm.Str[414];
             sSQL = vm.Str[151158];
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sCID))
             {
                 sSearch += vm.Str[152350] + entity.sCID.Replace("'", "''") + vm.Str[1602];

@@ -17,6 +17,7 @@ namespace Us.BLL.Extend.extpay
             int iResult = 0;
             //初始化
             this.sSQL = @"SELECT t.* FROM [TB_ExtCheckCard] t where 1=1 ";
+            this.sSearch = "";
             //搜索实体初始化
             if (entity.sKeyID != null && entity.sKeyID != "")
                 this.sSearch += @" AND t.sKeyID = '" + SqlSafe(entity.sKeyID) + "' ";
@@ -176,6 +177,7 @@ namespace Us.BLL.Extend.extpay
             // sUserName to each row.
             this.sSQL = @"select t.*,t4.sUserName from " + entity.GetType().Name + @" t
                          INNER JOIN TB_ExtUser t4 ON t.sUserID = t4.sKeyID  where 1=1 and t.sRoleID='2' ";
+            this.sSearch = "";
             if (entity.sKeyID != null && entity.sKeyID != "")
                 this.sSearch += @" AND t.sKeyID = '" + SqlSafe(entity.sKeyID) + "' ";
             // The base query fixes sRoleID to '2'; passing another value here empties the result.

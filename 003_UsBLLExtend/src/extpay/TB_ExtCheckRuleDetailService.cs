@@ -22,6 +22,7 @@ namespace Us.BLL.Extend.extpay
         {
             int iResult = 0;//返回类型 <0 错误 
             sSQL = "SELECT B.sCRName as CRName, A.* FROM [dbo].[TB_ExtCheckRuleDetail] A left join TB_ExtCheckRule B on A.sCRID = B.sCRID WHERE 0=0";
+            sSearch = "";
 
             //WEEK Search: 1135
             if (!string.IsNullOrEmpty(entity.sWeekID))

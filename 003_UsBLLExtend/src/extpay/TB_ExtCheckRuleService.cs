@@ -23,6 +23,7 @@ namespace Us.BLL.Extend.extpay
             int iResult = 0;//返回类型 <0 错误 
 
             sSQL = "SELECT E.StageNAME as StageName, D.GradeName as GradeName, C.RO_Name as RoleName, B.ST_Name as STAreaName, A.* FROM TB_ExtCheckRule A left join TB_BA_Stage E on A.StageID = E.StageID left join TB_BA_Grade D on A.GradeID = D.GradeID Left Join TB_UC_Role C on A.sRoleID = C.RO_ID left join TB_OM_SchoolInfo B on A.SchoolLocID = B.ST_ID WHERE 0=0";
+            sSearch = "";
 
             //Rule ID Search: 1132
             if (!string.IsNullOrEmpty(entity.sCRID))

@@ -22,6 +22,7 @@ namespace Us.BLL.Extend.extpay
         {
             int iResult = 0;//返回类型 <0 错误 
             sSQL = "select * from TB_ExtCheckSyncLog where 0=0";
+            sSearch = "";
 
             //样本类型: 1153
             if (!string.IsNullOrEmpty(entity.sSyncType))

@@ -23,6 +23,7 @@ namespace Us.BLL.Extend.extpay
             int iResult = 0;//返回类型 <0 错误 
 
             sSQL = "SELECT Distinct E.SA_Code as PayNo, E.SA_ID as PayNoID, A.* FROM [dbo].[TB_ExtStudentPayLog] A left join [TB_ExtStudentPayItem] B on A.sSPID = B.SPID left join [TB_FM_StudentCost] C on B.SCID = C.SC_ID left join [TB_FM_StudentCostInfo] D on C.SCID = D.SC_ID left join [TB_FM_ExtPaymentSubject] E on D.SA_ID = E.SA_ID where 0=0 ";
+            sSearch = "";
 
             //SPID: 1245
             if (!string.IsNullOrEmpty(entity.sSPID))

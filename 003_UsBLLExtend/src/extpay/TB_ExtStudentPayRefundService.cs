@@ -23,6 +23,7 @@ namespace Us.BLL.Extend.extpay
             int iResult = 0;//返回类型 <0 错误 
 
             sSQL = "select * from TB_ExtStudentPayRefund where 0=0";
+            sSearch = "";
 
             //按TB_ExtStudentPayRefund.SkyTID查询
             if (!string.IsNullOrEmpty(entity.sSkyTID))

@@ -256,6 +256,7 @@ namespace Us.BLL.Extend.extpay
 						TB_ExtStudentPay.*,
 				        sF = sSalaryM +sSalaryBC+sSalaryJFF+sSalaryHK+sSalaryLP+sSalaryWGBC+sSalaryKH+sSalaryWD
                     From TB_ExtStudentPay where 1=1 ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sSPID))
             {
                 sSearch += "and sSPID = '" + SafeSql(entity.sSPID) + "'    ";
@@ -347,6 +348,7 @@ namespace Us.BLL.Extend.extpay
             sSQL = "select *,ObjType = '" + entity.GetType().Name + "' from ";
 
             sSQL = " select sStuIDs = dbo.GetSkyTeacherStu(sSPID,sSkyTID),sStuNames = dbo.GetSkyTeacherStuName(sSPID,sSkyTID),* from TB_ExtStudentPayDeparment where 1=1 ";
+            sSearch = "";
           
             if (!string.IsNullOrEmpty(entity.sSkyTID))
             {
@@ -389,6 +391,7 @@ namespace Us.BLL.Extend.extpay
             sSQL = "select *,ObjType = '" + entity.GetType().Name + "' from ";
 
             sSQL = " select sStuIDs = dbo.GetSkyTeacherStu(sSPID,sSkyTID),sStuNames = dbo.GetSkyTeacherStuName(sSPID,sSkyTID),* from TB_ExtStudentPayDeparmentClass where 1=1 ";
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(entity.sSkyCID))
             {
@@ -459,6 +462,7 @@ namespace Us.BLL.Extend.extpay
             from TB_ExtStudent   
             left join TB_ExtStudentSKTeacher on TB_ExtStudentSKTeacher.sStuID = TB_ExtStudent.sStuID
             left join TB_ExtStudentClass on TB_ExtStudentClass.sClassID = TB_ExtStudentSKTeacher.sClassID ";
+            sSearch = "";
 
             if (!string.IsNullOrEmpty(entity.sSkyCID))
             {

@@ -16,6 +16,7 @@ namespace Us.BLL.Extend.extpay
 
             sSQL = @"
 SELECT iID,s用户编号,s姓名,s所属班级,s学费,s住宿费,s书本费,s校服费,s餐费,s体检费,s军训费,s一老一小医保,s余额,s说明,s缴费学期,s应缴费用,s收费人,dt,sSPState,sISExempt FROM SkySalaryStudent WHERE  (1=1)";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.iID))
             {
                 sSearch += " and " + SkySalaryStudent.F_iID + "='" + SqlText(entity.iID) + "' ";

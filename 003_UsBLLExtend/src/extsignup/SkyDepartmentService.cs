@@ -47,9 +47,10 @@ namespace Us.BLL.Extend.extsignup
             // the list.
             sSQL = "select * from v" + entity.GetType().Name + " where 1=1 ";
 
-            // The view is read with no entity filters; only the existing sSearch text and the
-            // order clause are appended.
+            // The view is read with no entity filters; only the
+            // order clause is appended.
             sSQL = @"select * from View_SkyDepartmentSign where 1=1";
+            sSearch = "";
 
             #region 拼接查询条件
             SkySortInit(ref pPage);

@@ -16,6 +16,7 @@ namespace Us.BLL.Extend.extsignup
             int iRet = 0;
             sSQL = "select * from " + entity.GetType().Name + " where 1=1 ";
             sSQL += "";
+            sSearch = "";
             SkySortInit(ref pPage);
             sSearch = sSearch + " order by "+ pPage.sKeyID + " " + pPage.sOrder;
                 sSQL += sSearch;

@@ -17,6 +17,7 @@ namespace Us.BLL.Extend.extsignup
             int iRet = 0;
             sSQL = "select * from " + entity.GetType().Name + " where 1=1 ";
 			sSQL = "select * from OBLARIA.dbo.TB_ExtDept where 1=1 ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sdeptid))
             {
                 sSearch = sSearch + " and sdeptid='" + entity.sdeptid.Replace("'", "''") + "'";

@@ -17,6 +17,7 @@ namespace Us.BLL.Extend.extsignup
             int iRet = 0;
             sSQL = "select * from " + entity.GetType().Name + " where 1=1 ";
 			sSQL = "select t.iID,h.sUserID,h.sUserCName as suid,h.sUserName as scn,t.sdeptid as sdeptid,y.sdeptname as sdeptname from OBLARIA.dbo.TB_ExtDeptUser t left join OBLARIA.dbo.TB_ExtUser h on t.sUserID = h.sUserID left join OBLARIA.dbo.TB_ExtDept y on y.sdeptid = t.sdeptid where 1=1 ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.suid))
             {
                 sSearch = sSearch + " and h.sUserCName='" + entity.suid.Replace("'", "''") + "'";

@@ -18,6 +18,7 @@ namespace Us.BLL.Extend.extsignup
             int iRet = 0;
             sSQL = "select * from " + entity.GetType().Name + " where 1=1 ";
             sSQL = "select * from TB_ExtSignUp where 1=1 ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sSUID))
             {
                 sSearch = sSearch + " and sSUID='" + entity.sSUID.Replace("'", "''") + "'";
@@ -70,6 +71,7 @@ namespace Us.BLL.Extend.extsignup
         {
             int iRet = 0;
             sSQL = "select SSUTID,sum(ISNULL(iValueNumBack,0)) as iValueNumBack,count(SSUTID) as vCount from TB_ExtSignUp where 1=1 ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sSUTID))
             {
                 sSearch = sSearch + " and sSUTID='" + entity.sSUTID.Replace("'", "''") + "'";

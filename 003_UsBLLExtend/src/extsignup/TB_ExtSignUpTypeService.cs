@@ -17,6 +17,7 @@ namespace Us.BLL.Extend.extsignup
             int iRet = 0;
             sSQL = "select * from " + entity.GetType().Name + " where 1=1 ";
             sSQL = "select * from TB_ExtSignUpType where 1=1 ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sSUTID))
             {
                 sSearch = sSearch + " and sSUTID='" + entity.sSUTID.Replace("'", "''") + "'";

@@ -228,6 +228,7 @@ where sWFState>=3 and wfid='TB_ExtReward'";
         {
             int iReturn = 0;
             sSQL = @"SELECT a.iID, a.sRID as RID FROM TB_ExtReward a where 1=1 ";
+            sSearch = "";
             if (!String.IsNullOrEmpty(entity.sSkyDID))
             {
                 sSearch += "and a.sSkyDID ='" + SqlSafe(entity.sSkyDID) + "'" + " ";

@@ -37,6 +37,7 @@ namespace Us.BLL.Extend.exttrain
 ,a.RewardAmount
 FROM TB_ExtReward a where 1=1
 ";
+            sSearch = "";
             if (!String.IsNullOrEmpty(entity.sRID))
             {
                 sSearch += "and a.sRID ='" + SqlSafe(entity.sRID) + "'" + " ";

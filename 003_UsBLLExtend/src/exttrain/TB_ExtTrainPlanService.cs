@@ -45,6 +45,7 @@ a.UpdateDate,
 a.sExtTPState as ExtTPState
 from TB_ExtTrainPlan  a where 1=1
 ";
+            sSearch = "";
             if (!String.IsNullOrEmpty(entity.sTrainID))
             {
                 sSearch += "and a.sTrainID ='" + SqlSafe(entity.sTrainID) + "'" + " ";
@@ -155,6 +156,7 @@ from TB_ExtTrainPlan  a
 where (a.sCreateBy='{0}' or a.sUpdateBy='{1}')
 ";
             sSQL = string.Format(sSQL, SqlSafe(entity.sCreateBy), SqlSafe(entity.sUpdateBy));
+            sSearch = "";
             if (!String.IsNullOrEmpty(entity.sTrainID))
             {
                 sSearch += "and a.sTrainID ='" + SqlSafe(entity.sTrainID) + "'" + " ";

@@ -18,6 +18,7 @@ namespace Us.BLL.Extend.workflow
             sSQL = string.Format(@" /******  {0}.GetList() 获取列表信息   ******/ ", entity.GetType().Name);
             //--WHERE 1=1 无意义，主要是为了方便程序接下来，无限制拼接需要的条件
             sSQL = @"SELECT * FROM TB_MessageTemplate WHERE 1=1 ";
+            sSearch = "";
 
             if(!string.IsNullOrEmpty(entity.sMTID))
             {

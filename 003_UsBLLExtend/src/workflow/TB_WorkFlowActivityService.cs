@@ -23,6 +23,7 @@ namespace Us.BLL.Extend.workflow
             int iCount = 0;
             sSQL = "select top 0 * from " + entity.GetType().Name + " (nolock) where 1 =1";
             sSQL = "select iID, sFlowID, sFormID, sFormName, sFormTitle, sFDetailName, sAuditState from TB_WorkFlowActivity (nolock) where 1=1";
+            sSearch = "";
             // Each filter is added only when its field is non-null and non-empty, so an empty
             // entity adds no filter.
             if (!string.IsNullOrEmpty(entity.sFlowID))

@@ -23,6 +23,7 @@ namespace Us.BLL.Extend.workflow
             int iCount = 0;
             sSQL = "select top 0 * from " + entity.GetType().Name + " (nolock) where 1 =1";
             sSQL = "select iID, sFlowID, sFDetailID, sFDetailName, sFDetailState,sFDetailType from TB_WorkFlowDetail (nolock) where 1=1";
+            sSearch = "";
             // Filters apply only to non-empty fields. Fields left null or empty do not narrow the
             // list.
             if (!string.IsNullOrEmpty(entity.sFlowID))

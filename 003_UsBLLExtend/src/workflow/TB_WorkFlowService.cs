@@ -44,6 +44,7 @@ namespace Us.BLL.Extend.workflow
 
 
             sSQL += "  ";
+            sSearch = "";
             if (!string.IsNullOrEmpty(entity.sFlowID))
             {
                 sSearch += " and sFlowID LIKE '%" + SqlEscape(entity.sFlowID) + "%'";
