@@ -10,7 +10,7 @@ namespace Us.BLL.analysis
     public class SearchScoreService : BaseService,IService<TB_EvaluationValue_Dep>
     {
         /// <summary>
-        /// Every method overwrites sSQL, but each one only appends to sSearch and never resets it.
+        /// Every method overwrites sSQL and starts sSearch afresh.
         /// </summary>
         public DbTools res = new DbTools();
 
@@ -66,6 +66,7 @@ namespace Us.BLL.analysis
         public int GetList(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
             // The stored monthly average is recalculated before the list is read, so the page
             // below shows the refreshed values. Each department row gets the average of the user
             // rows with the same department and month. A department with no matching user rows
@@ -128,6 +129,7 @@ namespace Us.BLL.analysis
         public int GetList(TB_EvaluationValue_User objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
             // This is the mirror of the department update: each user row gets the average of the
             // department rows with the same user and month. The two updates read each other's
             // table, so the result depends on which list was refreshed last.
@@ -173,6 +175,7 @@ namespace Us.BLL.analysis
         public int GetListTime(TB_EvaluationValue_User objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
             // TB_Approval is joined on the month, so each row carries that month's approval flag.
             sSQL = @"select u.sDateID,a.iIsApprove,u.sIsDel from TB_EvaluationValue_User u left join TB_Approval a on a.sDateID = u.sDateID where 1 = 1 {0}";
 
@@ -213,6 +216,7 @@ namespace Us.BLL.analysis
         public int GetListByUser(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
             
           
 
@@ -264,6 +268,7 @@ namespace Us.BLL.analysis
         public int GetListByUser(TB_EvaluationValue_User objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
 
 
 
@@ -341,6 +346,7 @@ namespace Us.BLL.analysis
         public int GetDepartList_Big(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
 
             sSQL = @"select ev.iID,ev.sDepID,ev.sDepName,ev.sPackID,ev.sPackName,ev.iValue as sValue,u1.sRealName,ev.dUpdateDate,ev.sUpdateBy  from TB_EvaluationValue_Dep ev left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sDepID = '{1}'";
             // The placeholders are filled with Replace rather than string.Format, so braces
@@ -363,6 +369,7 @@ namespace Us.BLL.analysis
         public int GetDepartList_Big_fj(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
 
             sSQL = @"select ev.iID,ev.sDepID,ev.sDepName,ev.sPackID,ev.sPackName,u2.dUpdateDate as iValue,u1.sRealName,ev.dUpdateDate,ev.sUpdateBy,e1.sEName from TB_EvaluationValue_Dep ev left join TB_UserPacks u2 on u2.sUserID = ev.iID left join TB_PackageUpdate p2 on p2.sPtID = ev.sPackID and p2.sPackID = u2.sPackID left join TB_Evaluation e1 on e1.iID = p2.sEID left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sDepID = '{1}' and ev.iID = '{2}'";
             // The _fj variants narrow the list to the single value row given by iID and add
@@ -387,6 +394,7 @@ namespace Us.BLL.analysis
         public int GetDepartList_Small(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
 
             sSQL = @"select ev.iID,ev.sDepID,ev.sDepName,ev.sPackID,ev.sPackName,ev.iValue as sValue,u1.sRealName,u1.sJobNumber,ev.dUpdateDate,ev.sUpdateBy from TB_EvaluationValue_Dep ev  left join TB_UserPacks u2 on u2.sUserID = ev.iID left join TB_PackageUpdate p2 on p2.sPtID = ev.sPackID and p2.sPackID = u2.sPackID left join TB_Evaluation e1 on e1.iID = p2.sEID left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sDepID = '{1}'";
             sSQL = sSQL.Replace("{0}", SqlValue(objType.sDateID)).Replace("{1}", SqlValue(objType.sDeptID));
@@ -405,6 +413,7 @@ namespace Us.BLL.analysis
         public int GetDepartList_Small_fj(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
 
             sSQL = @"select ev.iID,ev.sDepID,ev.sDepName,ev.sPackID,ev.sPackName,u2.dUpdateDate as iValue,u1.sRealName,e1.sEName,ev.dUpdateDate,ev.sUpdateBy from TB_EvaluationValue_Dep ev left join TB_UserPacks u2 on u2.sUserID = ev.iID left join TB_PackageUpdate p2 on p2.sPtID = ev.sPackID and p2.sPackID = u2.sPackID left join TB_Evaluation e1 on e1.iID = p2.sEID left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sDepID = '{1}' and ev.iID = '{2}'";
             sSQL = sSQL.Replace("{0}", SqlValue(objType.sDateID)).Replace("{1}", SqlValue(objType.sDeptID)).Replace("{2}", SqlValue(objType.iID));
@@ -425,6 +434,7 @@ namespace Us.BLL.analysis
         public int GetDepartList_Detail(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
 
             sSQL = @"select ev.iID,ev.sDepID,ev.sDepName,ev.sPackID,ev.sPackName,ev.iValue as sValue,u1.sRealName,u1.sJobNumber,ev.dUpdateDate,ev.sUpdateBy,e1.sEName from TB_EvaluationValue_Dep ev  left join TB_UserPacks u2 on u2.sUserID = ev.iID left join TB_PackageUpdate p2 on p2.sPtID = ev.sPackID and p2.sPackID = u2.sPackID left join TB_Evaluation e1 on e1.iID = p2.sEID left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sDepID = '{1}'";
             sSQL = sSQL.Replace("{0}", SqlValue(objType.sDateID)).Replace("{1}", SqlValue(objType.sDeptID));
@@ -443,6 +453,7 @@ namespace Us.BLL.analysis
         public int GetDepartList_Detail_fj(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
 
             sSQL = @"select ev.iID,ev.sDepID,ev.sDepName,ev.sPackID,ev.sPackName,u2.dUpdateDate as iValue,u1.sRealName,u1.sPostName,ev.dUpdateDate,ev.sUpdateBy,e1.sEName from TB_EvaluationValue_Dep ev left join TB_UserPacks u2 on u2.sUserID = ev.iID left join TB_PackageUpdate p2 on p2.sPtID = ev.sPackID and p2.sPackID = u2.sPackID left join TB_Evaluation e1 on e1.iID = p2.sEID left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sDepID = '{1}' and ev.iID = '{2}'";
             sSQL = sSQL.Replace("{0}", SqlValue(objType.sDateID)).Replace("{1}", SqlValue(objType.sDeptID)).Replace("{2}", SqlValue(objType.iID));
@@ -478,6 +489,7 @@ namespace Us.BLL.analysis
         public int GetUserList_Big(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
 
             sSQL = @"select ev.iID,ev.sPostID,ev.sPostName as sDepName,ev.sPackID,ev.sPackName,ev.iValue as sValue,u1.sRealName,ev.dUpdateDate,ev.sUpdateBy  from TB_EvaluationValue_User ev left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sUserID = '{1}'";
             sSQL = sSQL.Replace("{0}", SqlValue(objType.sDateID)).Replace("{1}", SqlValue(objType.sUserID));
@@ -496,6 +508,7 @@ namespace Us.BLL.analysis
         public int GetUserList_Big_fj(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
 
             sSQL = @"select ev.iID,ev.sPostID,ev.sPostName as sDepName,ev.sPackID,ev.sPackName,p2.sPackValue as iValue,u1.sRealName,ev.dUpdateDate,ev.sUpdateBy,e1.sEName from TB_EvaluationValue_User ev left join (select * from TB_PackageUpdate where sIsDel = 0 and sPtID = '{2}' )  p2 on p2.sPackID = ev.iID left join TB_Evaluation e1 on e1.iID = p2.sEID left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sUserID = '{1}'";
             // The TB_PackageUpdate rows are filtered in the derived table rather than in WHERE. A
@@ -519,6 +532,7 @@ namespace Us.BLL.analysis
         public int GetUserList_Small(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
 
             sSQL = @"select ev.iID,ev.sPostID,ev.sPostName as sDepName,ev.sPackID,ev.sPackName,ev.iValue as sValue,u1.sRealName,ev.dCreateDate,ev.sUpdateBy from TB_EvaluationValue_User ev  left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sUserID = '{1}'";
             sSQL = sSQL.Replace("{0}", SqlValue(objType.sDateID)).Replace("{1}", SqlValue(objType.sUserID));
@@ -537,6 +551,7 @@ namespace Us.BLL.analysis
         public int GetUserList_Small_fj(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
 
             sSQL = @"select ev.iID,ev.sPostID,ev.sPostName as sDepName,ev.sPackID,ev.sPackName,p1.sPackValue as iValue,u1.sRealName,ev.dCreateDate,ev.sUpdateBy,e1.sEName from TB_EvaluationValue_User ev left join TB_PackageUpdate p1 on p1.sPackID = ev.iID left join TB_Evaluation e1 on e1.iID = p1.sEID  left join TB_User u1 on u1.sUserID = ev.sUpdateBy  where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sUserID = '{1}' and ev.iID = '{2}'";
             sSQL = sSQL.Replace("{0}", SqlValue(objType.sDateID)).Replace("{1}", SqlValue(objType.sUserID)).Replace("{2}", SqlValue(objType.iID));
@@ -559,6 +574,7 @@ namespace Us.BLL.analysis
         public int GetUserList_Detail(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
 
             sSQL = @"select de1.sInfo as sDepName,ev.iID,ev.sPostID,ev.sPackID,ev.sPackName,ev.iValue as sValue,u1.sRealName,u1.sJobNumber,ev.dUpdateDate,ev.sUpdateBy,e1.sEName from TB_EvaluationValue_User ev  left join TB_DictionaryEach de1 on de1.sDEID = ev.sPostID and de1.sDEType = 'N3' left join TB_UserPacks u2 on u2.sUserID = ev.iID left join TB_PackageUpdate p2 on p2.sPtID = ev.sPackID and p2.sPackID = u2.sPackID left join TB_Evaluation e1 on e1.iID = p2.sEID left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sUserID = '{1}'";
             sSQL = sSQL.Replace("{0}", SqlValue(objType.sDateID)).Replace("{1}", SqlValue(objType.sUserID));
@@ -577,6 +593,7 @@ namespace Us.BLL.analysis
         public int GetUserList_Detail_fj(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
 
             sSQL = @"  select de1.sInfo as sDepName,ev.iID,ev.sPostID,ev.sPackID,ev.sPackName,p2.sPackValue as iValue,u1.sRealName,u1.sJobNumber,ev.dUpdateDate,ev.sUpdateBy,e1.sEName from TB_EvaluationValue_User ev left join TB_DictionaryEach de1 on de1.sDEID = ev.sPostID and de1.sDEType = 'N3' left join (select * from TB_PackageUpdate where sIsDel = 0 and sPtID = '{2}')  p2 on p2.sPackID = ev.iID left join TB_Evaluation e1 on e1.iID = p2.sEID left join TB_User u1 on u1.sUserID = ev.sUpdateBy where 1=1 and ev.sIsDel = 0 and ev.sDateID = '{0}' and ev.sUserID = '{1}'";
             sSQL = sSQL.Replace("{0}", SqlValue(objType.sDateID)).Replace("{1}", SqlValue(objType.sUserID)).Replace("{2}", SqlValue(objType.iID));
@@ -599,6 +616,7 @@ namespace Us.BLL.analysis
         public int GetListTaskByUser(TB_Task objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
             // TB_TaskConfig is joined on the text before the first ';' in sTETitle, so "12;x"
             // joins config iID 12. A title without ';' gives CHARINDEX 0 and a length of -1, which
             // SQL Server rejects for SUBSTRING, so every joined title must contain ';'. Both the
@@ -661,6 +679,7 @@ namespace Us.BLL.analysis
         public int GetListTaskByDeptment(TB_Task objType, ref PaginationPage pPage)
         {
             int iResult = 0;
+            sSearch = "";
             // The CASE expressions turn a group with no evaluation rows into SingleDictionary -1
             // and SingleNum 0 instead of NULL. score sums the constant 1, so it equals the number
             // of joined rows in the group.

@@ -27,6 +27,7 @@ namespace Us.BLL.analysis
         public int GetList(TB_Score_Bak objType,ref PaginationPage pPage)
         {
             int i = 0;
+            sSearch = "";
             sSQL = "select a.*";
             sSQL += "  from "+objType.GetType().Name+" a ";
             sSQL += " where 1=1";
@@ -89,6 +90,7 @@ namespace Us.BLL.analysis
         public int GetListZS(TB_Score_Bak objType, ref PaginationPage pPage)
         {
             int i = 0;
+            sSearch = "";
             sSQL = "select a.*";
             sSQL += "  from " + objType.GetType().Name + " a ";
             sSQL += " where 1=1";
@@ -124,6 +126,7 @@ namespace Us.BLL.analysis
         public int GetListSum(TB_Score_Bak objType, ref PaginationPage pPage)
         {
             int i = 0;
+            sSearch = "";
             sSQL = "select sum(iScoreSum) as iScoreSum";
             sSQL += "  from " + objType.GetType().Name + " a ";
             sSQL += " where 1=1";
@@ -159,6 +162,7 @@ namespace Us.BLL.analysis
         public int GetListSumDate(TB_Score_Bak objType, ref PaginationPage pPage)
         {
             int i = 0;
+            sSearch = "";
             sSQL = "select iyear,sum(iScoreSum) as iScoreSum";
             sSQL += "  from " + objType.GetType().Name + " a ";
             sSQL += " where 1=1";

@@ -29,12 +29,13 @@ namespace Us.BLL.basic
         public int GetList(TB_Menu objType, ref PaginationPage pPage)
         {
             int iReturn = 0;
+            sSearch = "";
             sSQL = " select * from V_TB_Menu where 1=1 ";
             if (objType.sMName != "")
             {
                 sSearch += " and sMName like '%" + SqlEscape(objType.sMName) + "%' ";
             }
-            if (objType.sMURL != "")
+            if (!string.IsNullOrEmpty(objType.sMURL))
             {
                 sSearch += " and sMURL='" + SqlEscape(objType.sMURL) + "' ";
             }

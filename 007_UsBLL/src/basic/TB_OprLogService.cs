@@ -51,6 +51,7 @@ namespace Us.BLL.basic
         public int GetList(FrameWork.TB_OprLog objType, ref FrameWork.PaginationPage pPage)
         {
             int iRes = 0;
+            sSearch = "";
 
             sSQL = "SELECT * FROM " + objType.GetType().Name + " WHERE 1=1";
             #region 条件

@@ -39,6 +39,7 @@ namespace Us.BLL.basic
         public int GetList(TB_UserPost objType, ref PaginationPage pPage)
         {
             int o = 0;
+            sSearch = "";
 
             sSQL = " select * from " + objType.GetType().Name + "";
             sSQL = " select ";

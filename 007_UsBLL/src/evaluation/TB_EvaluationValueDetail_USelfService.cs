@@ -25,6 +25,7 @@ namespace Us.BLL.evaluation
         public int GetList(TB_EvaluationValueDetail_USelf objType, ref PaginationPage pPage)
         {
             int i = 0;
+            sSearch = "";
             sSQL = " select t1.*,t1.sNo as ID,t1.sName as title from " + objType.GetType().Name + " as t1 where 1=1 ";
             //用户自定义的函数【开始】
             SkySortInit(ref pPage);

@@ -30,6 +30,7 @@ namespace Us.BLL.evaluation
         public Int32 GetList(TB_EvaluationValue_Dep objType, ref PaginationPage pPage)
         {
             Int32 iRet = 0;
+            sSearch = "";
             sSQL = "SELECT A.*";
 
             sSQL += " FROM TB_EvaluationValue_Dep A";
@@ -109,6 +110,7 @@ namespace Us.BLL.evaluation
         public Int32 GetList(TB_EvaluationDetail objType, ref PaginationPage pPage)
         {
             Int32 iRet = 0;
+            sSearch = "";
             sSQL = "SELECT A.*";
 
             sSQL += " FROM TB_ProcessTemplet A";
@@ -186,6 +188,7 @@ namespace Us.BLL.evaluation
         public Int32 GetListHistory(TB_EvaluationDetail objType, ref PaginationPage pPage)
         {
             Int32 iRet = 0;
+            sSearch = "";
             sSQL = "SELECT top 1 A.*";
 
             sSQL += " FROM TB_ProcessTemplet A";

@@ -23,6 +23,7 @@ namespace Us.BLL.evaluation
         public int GetList(TB_EvaluationValue_USelf objType, ref PaginationPage pPage)
         {
             int iReturn = 0;
+            sSearch = "";
             sSQL = @"SELECT B.sNameCHS sDeptIDStr,C.sNameCHS sCreateByStr,A.sDeptID as [TB_EvaluationValue_USelfsDeptID] FROM TB_EvaluationValue_USelf A INNER JOIN TS_User B ON A.sDeptID=B.sDeptID  LEFT JOIN TS_User C ON A.sCreateBy=C.sUserID WHERE 1=1";
 
                 #region 搜索条件
@@ -114,6 +115,7 @@ namespace Us.BLL.evaluation
         public int GetList(TB_EvaluationDetail objType, ref PaginationPage pPage)
         {
             int iReturn = 0;
+            sSearch = "";
             sSQL = @"SELECT 
                                       B.sTitle
                                       ,((SELECT COUNT(*) as iReturn  FROM TB_EvaluationValue_USelf WHERE sDateID =A.sDateID
@@ -166,6 +168,7 @@ namespace Us.BLL.evaluation
         public int GetListHistory(TB_EvaluationDetail objType, ref PaginationPage pPage)
         {
             int iReturn = 0;
+            sSearch = "";
             sSQL = @"SELECT 
                                       B.sTitle
                                   , A.*

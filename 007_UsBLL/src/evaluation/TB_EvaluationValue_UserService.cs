@@ -44,6 +44,7 @@ namespace Us.BLL.evaluation
         public int GetList(TB_EvaluationValue_User objType, ref PaginationPage pPage)
         {
             int iRes = 0;
+            sSearch = "";
             //初始化常规的SQL脚本
             sSQL = TB_EvaluationValue_UserSql.SEL + objType.GetType().Name + TB_EvaluationValue_UserSql.SELWHERE;
             sSQL = TB_EvaluationValue_UserSql.SELALL;
@@ -127,6 +128,7 @@ namespace Us.BLL.evaluation
         public int GetListEvaluation(TB_UserInfo objType, ref PaginationPage pPage)
         {
             int iRes = 0;
+            sSearch = "";
             //2.2.初始化常规的SQL脚本
             sSQL = TB_EvaluationValue_UserSql.SEL + objType.GetType().Name + TB_EvaluationValue_UserSql.SELWHERE;
             sSQL = TB_EvaluationValue_UserSql.SELALLBYEUSER;
@@ -239,6 +241,7 @@ namespace Us.BLL.evaluation
         public int GetList(TB_EvaluationDetail objType, ref PaginationPage pPage)
         {
             int iRes = 0;
+            sSearch = "";
             //2.2.初始化常规的SQL脚本
             sSQL = TB_EvaluationValue_UserSql.SEL_COUNT;
             string v = UsConfig.UsAppSettingsGet("IntegerType");
@@ -305,6 +308,7 @@ namespace Us.BLL.evaluation
         public int GetListHistory(TB_EvaluationDetail objType, ref PaginationPage pPage)
         {
             int iRes = 0;
+            sSearch = "";
             //2.2.初始化常规的SQL脚本
             sSQL = TB_EvaluationValue_UserSql.SEL + objType.GetType().Name + TB_EvaluationValue_UserSql.SELWHERE;
             sSQL = TB_EvaluationValue_UserSql.SEL_COUNT_HISTORY;
@@ -426,6 +430,7 @@ namespace Us.BLL.evaluation
         public int GetListHistoryBig(TB_EvaluationDetail objType, ref PaginationPage pPage)
         {
             int iRes = 0;
+            sSearch = "";
             //2.2.初始化常规的SQL脚本
             sSQL = TB_EvaluationValue_UserSql.SEL + objType.GetType().Name + TB_EvaluationValue_UserSql.SELWHERE;
             sSQL = TB_EvaluationValue_UserSql.SEL_COUNT_HISTORY_BIG_SP;
@@ -453,6 +458,7 @@ namespace Us.BLL.evaluation
         public int GetListSumDetail(TB_EvaluationValue_User objType, ref PaginationPage pPage)
         {
             int iRes = 0;
+            sSearch = "";
             //2.2.初始化常规的SQL脚本
             sSQL = TB_EvaluationValue_UserSql.SEL + objType.GetType().Name + TB_EvaluationValue_UserSql.SELWHERE;
             sSQL = TB_EvaluationValue_UserSql.SEL_SUM_BY_USERID_AND_DATE;

@@ -11,6 +11,7 @@ namespace Us.BLL.news
         public int GetList(TB_NewsFlux objType, ref PaginationPage pPage)
         {
             var iCount = 0;
+            sSearch = "";
             sSQL = "SELECT t.* FROM " + objType.GetType().Name + " t where 1=1 ";
             sSQL += "";
             if (!string.IsNullOrEmpty(objType.iID)) sSearch += " and t.iId='" + SqlQuote(objType.iID) + "' ";

@@ -28,6 +28,7 @@ namespace Us.BLL.news
         public int GetList(TB_News objType, ref PaginationPage pPage)
         {
             int iCount = 0; //返回查询记录条数
+            sSearch = "";
 
             sSQL = "SELECT * FROM " + objType.GetType().Name + " where "; //--替换表名
             sSQL += " ( iState='100' or iCreateBy='') and iType in (SELECT     sRoleName " +
@@ -230,6 +231,7 @@ namespace Us.BLL.news
         public int GetListSelf(TB_News objType, ref PaginationPage pPage)
         {
             int iCount = 0; //返回查询记录条数
+            sSearch = "";
 
             sSQL = "SELECT * FROM " + objType.GetType().Name + " where "; //--替换表名
             sSQL += " (iState in (100,400) or iCreateBy='{0}') and sUpdateIDList not like '%,{1}!%' and (iType in (select num  from tb_construction where00 in (100,400) and userid='{2}')  or iType in ('S','SC'))";

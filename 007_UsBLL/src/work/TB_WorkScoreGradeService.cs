@@ -19,6 +19,7 @@ namespace Us.BLL.work
         public int GetList(TB_WorkScoreGrade entity, ref PaginationPage pPage)
         {
             int res = 0;
+            sSearch = "";
             sSQL = "SELECT * FROM " + entity.GetType().Name + Res.Str.WHERE;
 
             sSQL = @"SELECT * FROM TB_WorkScoreGrade WHERE sIsDel = '0'";
