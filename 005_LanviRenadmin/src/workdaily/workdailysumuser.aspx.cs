@@ -92,7 +92,7 @@ namespace LanviRen.admin.workdaily
                     en.sTitle = "";
                     en.sConfigCName = "pie";
                     en.sConfigGroupName = "饼图$部门$次数";
-                    en.sConfigGroupEN = "byPie$sDepartmentName$iCounter";
+                    en.sConfigGroupEN = "byPie$sDeptmentN$sUserCount";
                     UsChart1.UsCharts(en);
                 }
             }
