@@ -190,7 +190,7 @@ namespace LanviRen.Extend.admin.workflow
             ent.sFlowID = entity.sFLowID;
             ent.sFormID = entity.iID;
             ent.sFormName = this.entity.GetType().Name;//必须是：历史的FormName，因为这样好查找本条记录前面的审核流向
-            ent.sAuditState = entity.sWFState;
+            ent.sAuditState = "sypg";
             ent.sFAudit = "pass";
             ent.sYesNo = "是";
             string sshow = "";

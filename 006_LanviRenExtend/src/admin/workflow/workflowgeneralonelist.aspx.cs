@@ -123,7 +123,7 @@ namespace LanviRen.Extend.admin.workflow
             tWorkFlowActivityDetail.sFlowID = myEntity.sFlowID;
             tWorkFlowActivityDetail.sFormID = myEntity.iID;
             tWorkFlowActivityDetail.sFormName = myEntity.GetType().Name;
-            tWorkFlowActivityDetail.sAuditState = myEntity.sWFState;  //0 暂存
+            tWorkFlowActivityDetail.sAuditState = "0";  //0 暂存
             tWorkFlowActivityDetail.sFAudit = "提交审核";
             tWorkFlowActivityDetail.sYesNo = "0";
             string strFshow = "";
