@@ -157,7 +157,7 @@ namespace LanviRen.Extend.vip.jpc.m01
             // current menu.
             if (!string.IsNullOrEmpty(sCID) && sNID != sCID)
             {
-                sLink = "<a class='atitle' href='articlelist.aspx?id=" + _entityNext.sNName;
+                sLink = "<a class='atitle' href='articlelist.aspx?id=" + sCID + "'>" + _entityNext.sNName + "</a>";
             }
             entity.sAID = sAID;
             bllInfo.GetEntityByEntitySQL(entity);

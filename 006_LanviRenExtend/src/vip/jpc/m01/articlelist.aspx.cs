@@ -163,7 +163,7 @@ namespace LanviRen.Extend.vip.jpc.m01
             // current menu.
             if (!string.IsNullOrEmpty(sCID) && sNID != sCID)
             {
-                sLink = "<a class='atitle' href='articlelist.aspx?id=" + _entityNext.sNName;
+                sLink = "<a class='atitle' href='articlelist.aspx?id=" + sCID + "'>" + _entityNext.sNName + "</a>";
             }
             // When the resolved node is named "菜单文章", the course's architecture page is shown
             // instead of the list, and the response ends.
