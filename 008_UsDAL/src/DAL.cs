@@ -47,7 +47,7 @@ namespace Us.DAL
 
         public DataSet DataskyDataCreateDs(String skySql, String skyTName)
         {
-            OleDbConnection skyConn = new OleDbConnection();
+            using OleDbConnection skyConn = new OleDbConnection();
             OleDbCommand skyComm = new OleDbCommand();
             skyConn.ConnectionString = SkyDBConnStr.ToString();
             skyConn.Open();
@@ -65,7 +65,7 @@ namespace Us.DAL
 
         public DataSet DataskyDataCreateDs(String skySql, String skyTName, int Cpage, int CPagesize)
         {
-            OleDbConnection skyConn = new OleDbConnection();
+            using OleDbConnection skyConn = new OleDbConnection();
             OleDbCommand skyComm = new OleDbCommand();
             skyConn.ConnectionString = SkyDBConnStr.ToString();
             skyConn.Open();
@@ -83,7 +83,7 @@ namespace Us.DAL
 
         public DataTable DataskyDataCreateDT(String skySql, String skyTName)
         {
-            OleDbConnection skyConn = new OleDbConnection();
+            using OleDbConnection skyConn = new OleDbConnection();
             OleDbCommand skyComm = new OleDbCommand();
             skyConn.ConnectionString = SkyDBConnStr.ToString();
             skyConn.Open();
@@ -101,7 +101,7 @@ namespace Us.DAL
 
         public DataTable DataskyDataCreateDT(String skySql)
         {
-            OleDbConnection skyConn = new OleDbConnection();
+            using OleDbConnection skyConn = new OleDbConnection();
             OleDbCommand skyComm = new OleDbCommand();
             skyConn.ConnectionString = SkyDBConnStr.ToString();
             skyConn.Open();
@@ -278,7 +278,7 @@ namespace Us.DAL
 
         public DataSet DataskyDataCreateDs(String skySql, String skyTName)
         {
-            SqlConnection skyConn = new SqlConnection();
+            using SqlConnection skyConn = new SqlConnection();
             SqlCommand skyComm = new SqlCommand();
             DataSet skyDs = new DataSet();
             try
@@ -302,7 +302,7 @@ namespace Us.DAL
 
         public DataSet DataskyDataCreateDs(String skySql, String skyTName, int Cpage, int CPagesize)
         {
-            SqlConnection skyConn = new SqlConnection();
+            using SqlConnection skyConn = new SqlConnection();
             SqlCommand skyComm = new SqlCommand();
             DataSet skyDs = new DataSet();
             try
@@ -326,7 +326,7 @@ namespace Us.DAL
 
         public DataTable DataskyDataCreateDT(String skySql, String skyTName)
         {
-            SqlConnection skyConn = new SqlConnection();
+            using SqlConnection skyConn = new SqlConnection();
             SqlCommand skyComm = new SqlCommand();
             DataSet skyDs = new DataSet();
             try
@@ -350,7 +350,7 @@ namespace Us.DAL
 
         public DataTable DataskyDataCreateDT(String skySql)
         {
-            SqlConnection skyConn = new SqlConnection();
+            using SqlConnection skyConn = new SqlConnection();
             SqlCommand skyComm = new SqlCommand();
             DataSet skyDs = new DataSet();
             string skyTName = "info";

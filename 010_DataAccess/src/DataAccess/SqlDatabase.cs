@@ -252,9 +252,10 @@ namespace DataAccess
                 iPos = vContent.IndexOf("select");
                 vR = vContent.Substring(0, iPos);
                 vContent = vContent.Substring(iPos, vContent.Length - iPos);
-                if (vContent.IndexOf("order by") > 0)
+                iPos = vContent.LastIndexOf("order by", StringComparison.OrdinalIgnoreCase);
+                if (iPos > 0 && vContent.Substring(0, iPos).Split('(').Length == vContent.Substring(0, iPos).Split(')').Length)
                 {
-                    vContent = vContent.Substring(0, vContent.LastIndexOf("order by"));
+                    vContent = vContent.Substring(0, iPos);
                 }
                 vContent = "Select Count(*) From (" + vContent + ") As TempTable";
                 vContent = vR + " " + vContent;
@@ -262,9 +263,10 @@ namespace DataAccess
             else
             {
                 //去除排序
-                if (vContent.IndexOf("order by") > 0)
+                iPos = vContent.LastIndexOf("order by", StringComparison.OrdinalIgnoreCase);
+                if (iPos > 0 && vContent.Substring(0, iPos).Split('(').Length == vContent.Substring(0, iPos).Split(')').Length)
                 {
-                    vContent = vContent.Substring(0, vContent.LastIndexOf("order by"));
+                    vContent = vContent.Substring(0, iPos);
                 }
                 vContent = "Select Count(*) From (" + vContent + ") As TempTable";
             }
@@ -407,11 +409,15 @@ namespace DataAccess
         /// </summary>
         public int ExecuteSQL(List<string> sqlContent)
         {
+            int iResult = 0;
             foreach (string sql in sqlContent)
             {
-                ExecuteSQL(sql);
+                if (ExecuteSQL(sql) != 0)
+                {
+                    iResult = -1;
+                }
             }
-            return 0;
+            return iResult;
         }
         #endregion
 

@@ -49,7 +49,7 @@ namespace Us.FrameWork
         {
             try
             {
-                System.Data.Odbc.OdbcConnection objConn = new System.Data.Odbc.OdbcConnection();
+                using System.Data.Odbc.OdbcConnection objConn = new System.Data.Odbc.OdbcConnection();
                 System.Data.Odbc.OdbcCommand objCommand = new System.Data.Odbc.OdbcCommand();
 
                 objConn.ConnectionString = ConnectString.ToString();
@@ -97,7 +97,7 @@ namespace Us.FrameWork
         {
             try
             {
-                System.Data.Odbc.OdbcConnection obj = new System.Data.Odbc.OdbcConnection();
+                using System.Data.Odbc.OdbcConnection obj = new System.Data.Odbc.OdbcConnection();
                 System.Data.Odbc.OdbcCommand cmd = new System.Data.Odbc.OdbcCommand();
 
                 obj.ConnectionString = ConnectString.ToString();
@@ -124,7 +124,7 @@ namespace Us.FrameWork
         {
             try
             {
-                System.Data.Odbc.OdbcConnection obj = new System.Data.Odbc.OdbcConnection();
+                using System.Data.Odbc.OdbcConnection obj = new System.Data.Odbc.OdbcConnection();
                 System.Data.Odbc.OdbcCommand cmd = new System.Data.Odbc.OdbcCommand();
 
                 obj.ConnectionString = ConnectString.ToString();
@@ -163,7 +163,7 @@ namespace Us.FrameWork
         {
             try
             {
-                System.Data.Odbc.OdbcConnection obj = new System.Data.Odbc.OdbcConnection();
+                using System.Data.Odbc.OdbcConnection obj = new System.Data.Odbc.OdbcConnection();
                 System.Data.Odbc.OdbcCommand cmd = new System.Data.Odbc.OdbcCommand();
 
                 obj.ConnectionString = ConnectString.ToString();
@@ -191,17 +191,18 @@ namespace Us.FrameWork
         }
         public int ExecuteSQL(List<string> sSQL)
         {
+            int iResult = 0;
             foreach(string sql in sSQL){
-                ExecuteSQL(sql);
+                if (ExecuteSQL(sql) != 0) iResult = -1;
             }
-            return 0;
+            return iResult;
         }
         
         public int ExecuteSQL(string sSQL, System.Data.Common.DbParameter[] para)
         {
             try
             {
-                System.Data.Odbc.OdbcConnection obj = new System.Data.Odbc.OdbcConnection();
+                using System.Data.Odbc.OdbcConnection obj = new System.Data.Odbc.OdbcConnection();
                 System.Data.Odbc.OdbcCommand cmd = new System.Data.Odbc.OdbcCommand();
 
                 obj.ConnectionString = ConnectString.ToString();
@@ -241,7 +242,7 @@ namespace Us.FrameWork
             obj = "";
             try
             {
-                System.Data.Odbc.OdbcConnection conn = new System.Data.Odbc.OdbcConnection();
+                using System.Data.Odbc.OdbcConnection conn = new System.Data.Odbc.OdbcConnection();
                 System.Data.Odbc.OdbcCommand cmd = new System.Data.Odbc.OdbcCommand();
 
                 conn.ConnectionString = ConnectString.ToString();
