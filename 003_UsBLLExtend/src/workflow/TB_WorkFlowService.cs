@@ -113,7 +113,7 @@ namespace Us.BLL.Extend.workflow
             str = "<ul>" + abcd;
             str = str + "<ul><li data=\"{isFolder: true}\">角色节点</li>";
 
-            string abc00 = "<li  data=\"{{url:'/{0}', icon: '/images/user_one.gif'}}\" {1}><span onclick='sOnclickFuc(\"{7}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span><input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
+            string sRoleItem = "<li  data=\"{{url:'/{0}', icon: '/images/user_one.gif'}}\" {1}><span onclick='sOnclickFuc(\"{7}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span><input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
 
             string strDetail = "";
             for (int i = 0; i < pSec.Rows.Count; i++)
@@ -136,7 +136,7 @@ namespace Us.BLL.Extend.workflow
                 {
                     bgcolor = "background:#FF0080";
                 }
-                strDetail = string.Format(abc00, res.UsToolsIsDBNull(dr["sRoleID"]), "", sstart, "background:#FF0080", sRoletag, viewString, bgcolor, res.UsToolsIsDBNull(dr["sRoleID"]));
+                strDetail = string.Format(sRoleItem, res.UsToolsIsDBNull(dr["sRoleID"]), "", sstart, "background:#FF0080", sRoletag, viewString, bgcolor, res.UsToolsIsDBNull(dr["sRoleID"]));
                 strDetail = "<li>" + strDetail + "</li>";
                 if (pSec.Rows.Count != i)
                 {
@@ -171,7 +171,7 @@ namespace Us.BLL.Extend.workflow
             str = "<ul>" + abcd;
             str = str + "<ul><li data=\"{isFolder: true}\">角色节点</li>";
 
-            string abc00 = "<li  data=\"{{url:'/{0}', icon: '/images/user_one.gif'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
+            string sUserItem = "<li  data=\"{{url:'/{0}', icon: '/images/user_one.gif'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
 
             string strDetail = "";
 
@@ -196,7 +196,7 @@ namespace Us.BLL.Extend.workflow
                 {
                     bgcolor = "background:#FF0080";
                 }
-                strDetail = string.Format(abc00, res.UsToolsIsDBNull(dr["iUserID"]), "", sstart, "background:#FF0080", sRoletag, viewString, bgcolor, res.UsToolsIsDBNull(dr["iUserID"]), res.UsToolsIsDBNull(dr["iUserID"]));
+                strDetail = string.Format(sUserItem, res.UsToolsIsDBNull(dr["iUserID"]), "", sstart, "background:#FF0080", sRoletag, viewString, bgcolor, res.UsToolsIsDBNull(dr["iUserID"]), res.UsToolsIsDBNull(dr["iUserID"]));
                 strDetail = "<li>" + strDetail + "</li>";
                 if (pSec.Rows.Count != i)
                 {
@@ -223,7 +223,7 @@ namespace Us.BLL.Extend.workflow
             }
 
             res.ExecuteSQL(sSQL, ref pSec2);
-            string abc11 = "<li  data=\"{{url:'/{0}', icon: '/images/department.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
+            string sRoleFolderItem = "<li  data=\"{{url:'/{0}', icon: '/images/department.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
 
             i = 0;
             for (; i < pSec1.Rows.Count; i++)
@@ -246,7 +246,7 @@ namespace Us.BLL.Extend.workflow
                 {
                     bgcolor = "background:#FF0080";
                 }
-                string ablist = abc11;
+                string ablist = sRoleFolderItem;
 
                 strDetail = string.Format(ablist, ((Convert.ToInt32(res.UsToolsIsDBNull(dr["iRank"]))) + 100000).ToString(), res.UsToolsIsDBNull(dr["sRoleID"]), sstart, "background:#FF0080", sRoletag,
                                           viewString,
@@ -260,7 +260,7 @@ namespace Us.BLL.Extend.workflow
                 str = str + strDetail + abcd;
             }
 
-            string abc22 = "<li  data=\"{{url:'/{0}', icon: '/images/clipboard.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
+            string sChildUserItem = "<li  data=\"{{url:'/{0}', icon: '/images/clipboard.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
             i = 0;
             for (; i < pSec2.Rows.Count; i++)
             {
@@ -300,7 +300,7 @@ namespace Us.BLL.Extend.workflow
                     bgcolor = "background:#FF0080";
                 }
 
-                string ablist = abc22;
+                string ablist = sChildUserItem;
                 strDetail = string.Format(ablist, ((Convert.ToInt32(res.UsToolsIsDBNull(dr["iRank"]))) + 20000).ToString(), ss, sstart, "background:#FF0080", sRoletag,
                                           viewString,
                                           bgcolor, res.UsToolsIsDBNull(dr["iUserID"]), res.UsToolsIsDBNull(dr["iOUID"]));
@@ -342,7 +342,7 @@ namespace Us.BLL.Extend.workflow
             str = "<ul>" + abcd;
             str = str + "<li data=\"{isFolder: true}\">课件分类节点</li>";
 
-            string abc00 = "<li  data=\"{{url:'/{0}', icon: '/images/fileicon.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
+            string sCourseItem = "<li  data=\"{{url:'/{0}', icon: '/images/fileicon.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
 
             string strDetail = "";
 
@@ -367,7 +367,7 @@ namespace Us.BLL.Extend.workflow
                 {
                     bgcolor = "background:#FF0080";
                 }
-                strDetail = string.Format(abc00, res.UsToolsIsDBNull(dr["iCourseID"]), "", sstart, "background:#FF0080", sRoletag, viewString, bgcolor, res.UsToolsIsDBNull(dr["iCourseID"]), res.UsToolsIsDBNull(dr["iCourseID"]));
+                strDetail = string.Format(sCourseItem, res.UsToolsIsDBNull(dr["iCourseID"]), "", sstart, "background:#FF0080", sRoletag, viewString, bgcolor, res.UsToolsIsDBNull(dr["iCourseID"]), res.UsToolsIsDBNull(dr["iCourseID"]));
                 strDetail = "<li>" + strDetail + "</li>";
                 if (pSec.Rows.Count != i)
                 {
@@ -387,7 +387,7 @@ namespace Us.BLL.Extend.workflow
 
             res.ExecuteSQL(sSQL, ref pSec2);
 
-            string abc11 = "<li  data=\"{{url:'/{0}', icon: '/images/clipboard.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
+            string sChildCourseItem = "<li  data=\"{{url:'/{0}', icon: '/images/clipboard.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
 
             i = 0;
             for (; i < pSec2.Rows.Count; i++)
@@ -422,7 +422,7 @@ namespace Us.BLL.Extend.workflow
                 {
                     bgcolor = "background:#FF0080";
                 }
-                string ablist = abc11;
+                string ablist = sChildCourseItem;
 
                 strDetail = string.Format(ablist, pID, res.UsToolsIsDBNull(dr["iCourseID"]), sstart, "background:#FF0080", sRoletag,
                                           viewString,
