@@ -109,8 +109,7 @@ namespace Us.BLL.Extend.workflow
 
             DataTable pSec = new DataTable();
             res.ExecuteSQL(sSQL, ref pSec);
-            string abcd = "";
-            str = "<ul>" + abcd;
+            str = "<ul>";
             str = str + "<ul><li data=\"{isFolder: true}\">角色节点</li>";
 
             string sRoleItem = "<li  data=\"{{url:'/{0}', icon: '/images/user_one.gif'}}\" {1}><span onclick='sOnclickFuc(\"{7}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span><input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
@@ -143,7 +142,7 @@ namespace Us.BLL.Extend.workflow
                     strDetail = strDetail + ";";
                 }
 
-                str = str + strDetail + abcd;
+                str = str + strDetail;
             }
             str = str + "</ul>";
             return str;
@@ -167,8 +166,7 @@ namespace Us.BLL.Extend.workflow
             }
             DataTable pSec = new DataTable();
             res.ExecuteSQL(sSQL, ref pSec);
-            string abcd = "";
-            str = "<ul>" + abcd;
+            str = "<ul>";
             str = str + "<ul><li data=\"{isFolder: true}\">角色节点</li>";
 
             string sUserItem = "<li  data=\"{{url:'/{0}', icon: '/images/user_one.gif'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
@@ -203,7 +201,7 @@ namespace Us.BLL.Extend.workflow
                     strDetail = strDetail + ";";
                 }
 
-                str = str + strDetail + abcd;
+                str = str + strDetail;
             }
             DataTable pSec1 = new DataTable();
             sSQL = "select * from TB_WorkFlowRole  order by irank";
@@ -246,9 +244,8 @@ namespace Us.BLL.Extend.workflow
                 {
                     bgcolor = "background:#FF0080";
                 }
-                string ablist = sRoleFolderItem;
 
-                strDetail = string.Format(ablist, ((Convert.ToInt32(res.UsToolsIsDBNull(dr["iRank"]))) + 100000).ToString(), res.UsToolsIsDBNull(dr["sRoleID"]), sstart, "background:#FF0080", sRoletag,
+                strDetail = string.Format(sRoleFolderItem, ((Convert.ToInt32(res.UsToolsIsDBNull(dr["iRank"]))) + 100000).ToString(), res.UsToolsIsDBNull(dr["sRoleID"]), sstart, "background:#FF0080", sRoletag,
                                           viewString,
                                           bgcolor, viewString2, res.UsToolsIsDBNull(dr["sRoleID"]));
                 strDetail = "<li>" + strDetail + "</li>";
@@ -257,7 +254,7 @@ namespace Us.BLL.Extend.workflow
                     strDetail = strDetail + ";";
                 }
 
-                str = str + strDetail + abcd;
+                str = str + strDetail;
             }
 
             string sChildUserItem = "<li  data=\"{{url:'/{0}', icon: '/images/clipboard.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
@@ -300,8 +297,7 @@ namespace Us.BLL.Extend.workflow
                     bgcolor = "background:#FF0080";
                 }
 
-                string ablist = sChildUserItem;
-                strDetail = string.Format(ablist, ((Convert.ToInt32(res.UsToolsIsDBNull(dr["iRank"]))) + 20000).ToString(), ss, sstart, "background:#FF0080", sRoletag,
+                strDetail = string.Format(sChildUserItem, ((Convert.ToInt32(res.UsToolsIsDBNull(dr["iRank"]))) + 20000).ToString(), ss, sstart, "background:#FF0080", sRoletag,
                                           viewString,
                                           bgcolor, res.UsToolsIsDBNull(dr["iUserID"]), res.UsToolsIsDBNull(dr["iOUID"]));
                 strDetail = "<li>" + strDetail + "</li>";
@@ -310,7 +306,7 @@ namespace Us.BLL.Extend.workflow
                     strDetail = strDetail + ";";
                 }
 
-                str = str + strDetail + abcd;
+                str = str + strDetail;
             }
             str = str + "</ul>";
             return str;
@@ -338,8 +334,7 @@ namespace Us.BLL.Extend.workflow
 
             DataTable pSec = new DataTable();
             res.ExecuteSQL(sSQL, ref pSec);
-            string abcd = "";
-            str = "<ul>" + abcd;
+            str = "<ul>";
             str = str + "<li data=\"{isFolder: true}\">课件分类节点</li>";
 
             string sCourseItem = "<li  data=\"{{url:'/{0}', icon: '/images/fileicon.png'}}\" {1}><span onclick='sOnclickFuc(\"{8}\");'  style=\"background:{5}\">&nbsp;&nbsp;{2}</span> <input {3} type=\"checkbox\" name=\"xuanze\" value=\"{4}\"   {6}/>";
@@ -374,7 +369,7 @@ namespace Us.BLL.Extend.workflow
                     strDetail = strDetail + ";";
                 }
 
-                str = str + strDetail + abcd;
+                str = str + strDetail;
             }
 
             DataTable pSec2 = new DataTable();
@@ -406,11 +401,7 @@ namespace Us.BLL.Extend.workflow
                 sRoletag = "";
                 viewString = "";
 
-                string as00 = sstart;
-                string as11 = " ";
-                string as22 = res.UsToolsIsDBNull(dr["sCoursePath"]);
-                string as33 = res.UsToolsIsDBNull(dr["iValue88"]);
-                sstart = as00 + as11 + as22 + as11 + as33;
+                sstart = sstart + " " + res.UsToolsIsDBNull(dr["sCoursePath"]) + " " + res.UsToolsIsDBNull(dr["iValue88"]);
                 sstart = sstart + " " + res.UsToolsIsDBNull(dr["sCourseType"]);
                 if (res.UsToolsIsDBNull(dr["sCourseState"]) == "1")
                 {
@@ -422,9 +413,8 @@ namespace Us.BLL.Extend.workflow
                 {
                     bgcolor = "background:#FF0080";
                 }
-                string ablist = sChildCourseItem;
 
-                strDetail = string.Format(ablist, pID, res.UsToolsIsDBNull(dr["iCourseID"]), sstart, "background:#FF0080", sRoletag,
+                strDetail = string.Format(sChildCourseItem, pID, res.UsToolsIsDBNull(dr["iCourseID"]), sstart, "background:#FF0080", sRoletag,
                                           viewString,
                                           bgcolor, res.UsToolsIsDBNull(dr["parID"]), res.UsToolsIsDBNull(dr["parID"]));
                 strDetail = "<li>" + strDetail + "</li>";
@@ -433,7 +423,7 @@ namespace Us.BLL.Extend.workflow
                     strDetail = strDetail + ";";
                 }
 
-                str = str + strDetail + abcd;
+                str = str + strDetail;
             }
             str = str + "</ul>";
             return str;
