@@ -75,8 +75,8 @@ where c.sRoleID ='10002'  and a.sUserID='{0}'
                 for (int ii = 0; ii < dtSQL.Rows.Count; ii++)
                 {
                     dr = dtSQL.Rows[ii];
-                    string xx1 = "";
-                    string xx2 = "";
+                    string sSrc = "";
+                    string sData = "";
                     string scourseName = "";
                     scourseName = res.UsToolsIsDBNull(dr["sCourseName"]);
                     if (scourseName.Length > 10)
@@ -85,12 +85,12 @@ where c.sRoleID ='10002'  and a.sUserID='{0}'
                     }
 
                     sQuery = @"?sCourseID=" + res.UsToolsIsDBNull(dr["sCourseID"]) + @"&sCourseName=" + res.UsToolsIsDBNull(dr["sCourseName"]);
-                    xx2 = @"</data>";
-                    xx1 = "";
-                    xx1 = sURL + sQuery;
+                    sData = @"</data>";
+                    sSrc = "";
+                    sSrc = sURL + sQuery;
 
                     string sEnd = @"/>";
-                    itemchind = string.Format(sItemFormat, res.UsToolsIsDBNull(dr["sCourseID"]), "title", scourseName, "data", xx2, xx1, sEnd);
+                    itemchind = string.Format(sItemFormat, res.UsToolsIsDBNull(dr["sCourseID"]), "title", scourseName, "data", sData, sSrc, sEnd);
                     itemchind = @"        " + itemchind + @"";
                     if (dtSQL.Rows.Count - 1 != ii)
                     {
