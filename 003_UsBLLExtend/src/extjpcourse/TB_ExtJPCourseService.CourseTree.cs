@@ -86,7 +86,6 @@ where c.sRoleID ='10002'  and a.sUserID='{0}'
 
                     sQuery = @"?sCourseID=" + res.UsToolsIsDBNull(dr["sCourseID"]) + @"&sCourseName=" + res.UsToolsIsDBNull(dr["sCourseName"]);
                     sData = @"</data>";
-                    sSrc = "";
                     sSrc = sURL + sQuery;
 
                     string sEnd = @"/>";
