@@ -104,7 +104,7 @@ namespace Us.BLL.Extend.extexam
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 DataRow dr = dt.Rows[i];
-                string str2 = "";
+                string sOnclick = "";
                 string strClass = "";
                 string strpz = "";
                 strClass = @"";
@@ -114,16 +114,16 @@ namespace Us.BLL.Extend.extexam
                     strpz = strpz.Substring(0, 20);
                 }
                 strClass = "";
-                str2 = "";
+                sOnclick = "";
                 if (iType == 1)
                 {
                     strClass = @"";
-                    str2 = @" onclick=""onSelect(this,'" + res.UsToolsIsDBNull(dr["sSID"]) + "','" + res.UsToolsIsDBNull(dr["sSName"]);
+                    sOnclick = @" onclick=""onSelect(this,'" + res.UsToolsIsDBNull(dr["sSID"]) + "','" + res.UsToolsIsDBNull(dr["sSName"]);
                 }
                 if (iType == 3)
                 {
                     strClass = "";
-                    str2 = "";
+                    sOnclick = "";
                 }
                 string strtypeOpen = @"class=""add"" onclick=""typeOpen(this)"" ";
                 sIDList = sIDList.Trim(@";".ToCharArray());
@@ -133,7 +133,7 @@ namespace Us.BLL.Extend.extexam
                     strtypeOpen = @"""";
                 }
 
-                str = string.Format(pzArrUl, res.UsToolsIsDBNull(dr["sSID"]), res.UsToolsIsDBNull(dr["sSName"]), strpz, @"""", strClass, str2, strtypeOpen);
+                str = string.Format(pzArrUl, res.UsToolsIsDBNull(dr["sSID"]), res.UsToolsIsDBNull(dr["sSName"]), strpz, @"""", strClass, sOnclick, strtypeOpen);
                 str = @"<li id=""" + str + "</li>";
                 if (dt.Rows.Count != i)
                 {
@@ -205,7 +205,7 @@ namespace Us.BLL.Extend.extexam
             strinp = strinp.Replace("$3$", str);
             sReturn = sReturn + strinp;
             string pzArrUl = @"<span class=""{6}""><input type=""checkbox"" value=""{0}"" name=""MenuGroup{3}"" id=""{7}"" /><label for=""{7}"">{1}</label></span>";
-            string str2 = "";
+            string sItem = "";
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 DataRow dr = dt.Rows[i];
@@ -223,13 +223,13 @@ namespace Us.BLL.Extend.extexam
                 {
                     strtypeOpen = @"";
                 }
-                str2 = string.Format(pzArrUl, res.UsToolsIsDBNull(dr["sSID"]), res.UsToolsIsDBNull(dr["sSName"]), strpz, "0", strClass, str3, strtypeOpen, res.UsToolsIsDBNull(dr["sSID"]));
-                str2 = @"<li>" + str2 + "</li>";
+                sItem = string.Format(pzArrUl, res.UsToolsIsDBNull(dr["sSID"]), res.UsToolsIsDBNull(dr["sSName"]), strpz, "0", strClass, str3, strtypeOpen, res.UsToolsIsDBNull(dr["sSID"]));
+                sItem = @"<li>" + sItem + "</li>";
                 if (dt.Rows.Count != i)
                 {
-                    str2 += ";";
+                    sItem += ";";
                 }
-                sReturn = sReturn + str2 + pzArrLi;
+                sReturn = sReturn + sItem + pzArrLi;
             }
             sReturn += @"</ul>";
             return sReturn;
