@@ -209,7 +209,6 @@ namespace Us.BLL.Extend.extexam
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 DataRow dr = dt.Rows[i];
-                string str3 = "";
                 string strClass = "";
                 string strpz = "";
                 strClass = @"";
@@ -223,7 +222,7 @@ namespace Us.BLL.Extend.extexam
                 {
                     strtypeOpen = @"";
                 }
-                sItem = string.Format(pzArrUl, res.UsToolsIsDBNull(dr["sSID"]), res.UsToolsIsDBNull(dr["sSName"]), strpz, "0", strClass, str3, strtypeOpen, res.UsToolsIsDBNull(dr["sSID"]));
+                sItem = string.Format(pzArrUl, res.UsToolsIsDBNull(dr["sSID"]), res.UsToolsIsDBNull(dr["sSName"]), strpz, "0", strClass, "", strtypeOpen, res.UsToolsIsDBNull(dr["sSID"]));
                 sItem = @"<li>" + sItem + "</li>";
                 if (dt.Rows.Count != i)
                 {
