@@ -58,8 +58,7 @@ namespace Us.BLL.Extend.extcourse
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkyDefaultCourse GetEntityByEntity(SkyDefaultCourse entity)
         {
-            SkyDefaultCourse retvalue = (SkyDefaultCourse)res.GetEntityByEntity(entity);
-            return retvalue;
+            return (SkyDefaultCourse)res.GetEntityByEntity(entity);
         }
         /// <summary>
         /// 功能：根据Entity查询对应的实体
@@ -69,8 +68,7 @@ namespace Us.BLL.Extend.extcourse
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkyDefaultCourse GetEntityByEntitySQL(SkyDefaultCourse entity)
         {
-            SkyDefaultCourse retvalue = (SkyDefaultCourse)res.GetEntityByEntity(entity);
-            return retvalue;
+            return (SkyDefaultCourse)res.GetEntityByEntity(entity);
         }
         /// <summary>
         /// 功能：添加entity
@@ -82,8 +80,7 @@ namespace Us.BLL.Extend.extcourse
         {
             //过滤后台
             if (this.KeyIDIsHave(entity.sCourseID)) { return 1; }
-            int iRet = res.AddByEntity(entity);
-            return iRet;
+            return res.AddByEntity(entity);
         }
         /// <summary>
         /// 功能：根据Entity 修改Entity，where 主键条件
@@ -93,8 +90,7 @@ namespace Us.BLL.Extend.extcourse
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int UpdateByEntity(SkyDefaultCourse entity)
         {
-            int iRet = res.UpdateByEntity(entity);
-            return iRet;
+            return res.UpdateByEntity(entity);
         }
         /// <summary>
         /// 根据课程编号获取教材（sTBType 教材/图书，sUserID 书号，sUserName 书名）

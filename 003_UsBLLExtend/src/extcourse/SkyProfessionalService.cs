@@ -37,8 +37,7 @@ namespace Us.BLL.Extend.extcourse
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkyProfessional GetEntityByEntity(SkyProfessional entity)
         {
-            SkyProfessional retvalue = (SkyProfessional)res.GetEntityByEntity(entity);
-            return retvalue;
+            return (SkyProfessional)res.GetEntityByEntity(entity);
         }
         /// <summary>
         /// 功能：根据Entity查询对应的实体
@@ -49,8 +48,7 @@ namespace Us.BLL.Extend.extcourse
         public SkyProfessional GetEntityByEntitySQL(SkyProfessional entity)
         {
             sSQL = "select * from SkyProfessional where sSkyPID='" + (entity.sSkyPID ?? string.Empty).Replace("'", "''") + "'";
-            SkyProfessional retvalue = (SkyProfessional)res.GetEntityByEntity(entity,sSQL);
-            return retvalue;
+            return (SkyProfessional)res.GetEntityByEntity(entity,sSQL);
         }
         /// <summary>
         /// 功能：添加entity
@@ -60,8 +58,7 @@ namespace Us.BLL.Extend.extcourse
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int AddByEntity(SkyProfessional entity)
         {
-            int iRet = res.AddByEntity(entity);
-            return iRet;
+            return res.AddByEntity(entity);
         }
         /// <summary>
         /// 功能：根据Entity 修改Entity，where 主键条件
@@ -75,8 +72,7 @@ namespace Us.BLL.Extend.extcourse
                 + (entity.sSSystem ?? string.Empty).Replace("'", "''") + "' where SkyTID='"
                 + (entity.sSkyTID ?? string.Empty).Replace("'", "''") + "' and [NoteType]='C' and iID <>'"
                 + (entity.iID ?? string.Empty).Replace("'", "''");
-            int iRet = res.UpdateByEntity(entity);
-            return iRet;
+            return res.UpdateByEntity(entity);
         }
     }
 }

@@ -67,8 +67,7 @@ where c.sRoleID ='10002'  and a.sUserID='{0}'
             {
                 dr = dtSQL.Rows[0];
                 sQuery = @"?sCourseID=" + res.UsToolsIsDBNull(dr["sCourseID"]) + @"&sCourseName=" + res.UsToolsIsDBNull(dr["sCourseName"]);
-                string stmp = sURL + sQuery;
-                return stmp;
+                return sURL + sQuery;
             }
             else
             {
