@@ -176,9 +176,9 @@ namespace LanviRen.Extend.admin.extreg
             {
                 sSQL = @"select count(1) from TB_ExtStudentRegistration where SkyRegisterCode='" + sCode + @"' and sSkyCID<>'" + sCID + "'";
             }
-            object obj2 = new object();
-            this.BLL.dbTools.ExecuteSQL(sSQL, ref obj2);
-            this.WriteInfo(obj2.ToString());
+            object objCount = new object();
+            this.BLL.dbTools.ExecuteSQL(sSQL, ref objCount);
+            this.WriteInfo(objCount.ToString());
         }
         #endregion
     }
