@@ -1106,8 +1106,7 @@ namespace LanviRen.Extend
         /// <returns></returns>
         public string UsToolsGetExportURL()
         {
-            string m_Out = Us.FrameWork.UsConfig.UsAppSettingsGet("ExportURL");
-            return m_Out;
+            return Us.FrameWork.UsConfig.UsAppSettingsGet("ExportURL");
         }
         #endregion
 
