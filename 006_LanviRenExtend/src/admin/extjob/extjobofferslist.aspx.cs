@@ -59,7 +59,7 @@ namespace LanviRen.Extend.admin.extjob
             searchEntity.sWPlace = UsToolsBadCharSQL(this.txtWPlace.Text.Trim()); //工作地点
             searchEntity.sWState = UsToolsBadCharSQL(this.drpWState.SelectedItem.Value); //招聘状态
 
-            if (LoginUserInfo.sRoleID == "613") //教师，显示自已的名下
+            if (LoginUserInfo.sRoleID == Sys.cRole_Teacher) //教师，显示自已的名下
             {
                 searchEntity.sCreateBy = LoginUserInfo.sUserID;
             }

@@ -50,7 +50,7 @@ namespace LanviRen.Extend.admin.extjob
 
                 this.UsToolsDrpSetDefaultValue(drpCID, LoginUserInfo.sPUserDepartmentID); //默负值
 
-                if (LoginUserInfo.sRoleID == "613") //教师
+                if (LoginUserInfo.sRoleID == Sys.cRole_Teacher) //教师
                 {
                     this.drpCID.Enabled = false;
                 }

@@ -31,7 +31,7 @@ namespace LanviRen.Extend.admin.extjob
 
                 txtStartDate.Enabled = true;
                 txtEndDate.Enabled = true;
-                if (LoginUserInfo.sRoleID == "SBJ1")
+                if (LoginUserInfo.sRoleID == Sys.cRole_Student)
                 { 
                     txtInternshipSummary.Enabled = true;
                 } else if (LoginUserInfo.sRoleID == "SByn")
@@ -62,7 +62,7 @@ namespace LanviRen.Extend.admin.extjob
                 sType = UsToolsMath_IsInt(sType);
                 model.iID = sType;
                 model = bll.GetEntityByEntity(model);
-                if (LoginUserInfo.sRoleID == "SBJ1" && (model == null || model.sUserID != LoginUserInfo.sUserID))
+                if (LoginUserInfo.sRoleID == Sys.cRole_Student && (model == null || model.sUserID != LoginUserInfo.sUserID))
                 {
                     Response.End();
                     return;
@@ -148,7 +148,7 @@ namespace LanviRen.Extend.admin.extjob
                 {
                     sLogInfo = "修改";
                     model.iID = iTypeID;
-                        if (LoginUserInfo.sRoleID == "SBJ1")
+                        if (LoginUserInfo.sRoleID == Sys.cRole_Student)
                         {
                         model.sStateSelf = "1";
                         }
