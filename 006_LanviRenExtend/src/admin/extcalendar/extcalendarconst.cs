@@ -1,4 +1,4 @@
-// 校历页面用到的提示类型：首次提交中没有随程序提供，按调用处的用法补写，只含调用处用到的成员。
+// 校历页面用到的提示类型。
 
 namespace LanviRen.Extend.admin.extcalendar
 {

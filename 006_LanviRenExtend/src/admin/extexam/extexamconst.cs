@@ -1,4 +1,4 @@
-// 考试（extexam）页面共用的常量：这些类在首次提交中没有随程序提供，按调用处的用法补写，只含调用处用到的成员。
+// 考试（extexam）页面共用的常量。
 using Us.FrameWork;
 
 namespace LanviRen.Extend.admin

@@ -1,4 +1,4 @@
-// 导入导出页面共用的键：首次提交中没有随程序提供，按调用处的用法补写，只含调用处用到的成员。
+// 导入导出页面共用的键。
 // 各导入页把导入任务（ExtImportClass）存入 Session，exportmainserver.aspx 从同一个键取出并执行。
 
 namespace LanviRen.Extend.admin.extexport

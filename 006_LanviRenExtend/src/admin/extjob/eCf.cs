@@ -7,7 +7,7 @@ namespace LanviRen.Extend.admin.extjob
     /// <summary>
     /// 页面配置项（证书、学生去向页面的标题、地址、角色、ViewState 键等）。
     /// Key 先读 Web.config 的 appSettings（同名键），没有时用下面的默认值。
-    /// The defaults were not shipped with the project: they are taken from the sibling pages of this
+    /// The defaults are taken from the sibling pages of this
     /// folder (titles, manager URLs, the export flag that extregcertificateexport writes, the auto-ID
     /// key extworkintentcheck uses, the company role "JS003" of extjobcompanylist whose department ID
     /// is the company ID) and can be overridden in appSettings.

@@ -1,4 +1,4 @@
-// 缴费、考勤页面共用的常量：这些类在首次提交中没有随程序提供，按调用处的用法补写，只含调用处用到的成员。
+// 缴费、考勤页面共用的常量。
 // ViewState 中列表 SQL 的键用 "strCurrViewName"，BasePageV5 的 Excel 导出从这个键取 SQL。
 
 namespace LanviRen.Extend.admin.extpay

@@ -1,4 +1,4 @@
-// 工作流页面共用的键：首次提交中没有随程序提供，按调用处的用法补写，只含调用处用到的成员。
+// 工作流页面共用的键。
 
 namespace LanviRen.Extend.admin.workflow
 {

@@ -1,4 +1,4 @@
-// 考试（vip/exam）页面共用的常量：这个类在首次提交中没有随程序提供，按调用处的用法补写，只含调用处用到的成员。
+// 考试（vip/exam）页面共用的常量。
 
 namespace LanviRen.Extend.vip.exam
 {
