@@ -19,7 +19,7 @@ namespace Us.FrameWork {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int UsExcelDataTableStudentScoreWLClass(ref UsExcelSet uExcel, DataTable dStudent, DataTable DCourse, DataTable dScore, string sCourseInfo) {
-            int num = 0;
+            int iResult = 0;
             int rowIndex = -1;
             if (string.IsNullOrEmpty(uExcel.sSheet)) {
                 uExcel.sSheet = ResourceContainer.StringLookup.GetString(0x3a4e);
@@ -43,30 +43,30 @@ namespace Us.FrameWork {
             if (!Directory.Exists(directoryName)) {
                 Directory.CreateDirectory(directoryName);
             }
-            bool flag = false;
+            bool bTemplate = false;
             IWorkbook workbook;
             // When the template exists, its sheet 0 is dropped and new sheets are added to that
-            // workbook. flag then records the template case, which turns off the page setup for
+            // workbook. bTemplate then records the template case, which turns off the page setup for
             // every sheet.
             string sTemplatePath = HttpContext.Current.Server.MapPath(ResourceContainer.StringLookup.GetString(0x3adc));
             if (File.Exists(sTemplatePath)) {
                 FileStream stream = new FileStream(sTemplatePath, FileMode.Open, FileAccess.ReadWrite);
                 workbook = new HSSFWorkbook(stream);
                 workbook.RemoveSheetAt(0);
-                flag = true;
+                bTemplate = true;
             } else {
                 workbook = new HSSFWorkbook();
             }
             string str6 = "";
             for (int i = 0; i < DCourse.Rows.Count; i++) {
-                DataRow row2 = DCourse.Rows[i];
+                DataRow drCourse = DCourse.Rows[i];
                 // str6 keys the score lookups in dScore. str3 keys the student lookup in dStudent
                 // and the course lookup in DCourse.
-                str6 = row2[ResourceContainer.StringLookup.GetString(0x4910)].ToString();
-                string str3 = row2[ResourceContainer.StringLookup.GetString(0x484a)].ToString();
-                string str = row2[ResourceContainer.StringLookup.GetString(0x3dd2)].ToString();
-                string itemCodeT = row2[ResourceContainer.StringLookup.GetString(0x5230)].ToString();
-                string name = row2[ResourceContainer.StringLookup.GetString(0x3d1a)].ToString();
+                str6 = drCourse[ResourceContainer.StringLookup.GetString(0x4910)].ToString();
+                string str3 = drCourse[ResourceContainer.StringLookup.GetString(0x484a)].ToString();
+                string str = drCourse[ResourceContainer.StringLookup.GetString(0x3dd2)].ToString();
+                string itemCodeT = drCourse[ResourceContainer.StringLookup.GetString(0x5230)].ToString();
+                string name = drCourse[ResourceContainer.StringLookup.GetString(0x3d1a)].ToString();
                 // The 1-based index prefix keeps sheet names distinct when two courses share a
                 // name, since HSSF's CreateSheet throws on a duplicate sheet name. uExcel.sSheet
                 // ends up holding the last course's sheet name.
@@ -156,7 +156,7 @@ namespace Us.FrameWork {
                 font6.FontName = ResourceContainer.StringLookup.GetString(0x3b3a);
                 style9.SetFont(font6);
                 // Margins are in inches.
-                if (!flag) {
+                if (!bTemplate) {
                     sheet.SetMargin(MarginType.LeftMargin, 0.4);
                     sheet.SetMargin(MarginType.RightMargin, 0.4);
                     sheet.SetMargin(MarginType.TopMargin, 0.6);
@@ -198,7 +198,7 @@ namespace Us.FrameWork {
                     sheet.CreateRow(rowIndex);
                     sheet.GetRow(rowIndex).Height = 400;
                     cellIndex = 0;
-                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(row2[ResourceContainer.StringLookup.GetString(0x3fee)].ToString());
+                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(drCourse[ResourceContainer.StringLookup.GetString(0x3fee)].ToString());
                     sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style9;
                     cellIndex = 2;
                     // Cells inside a merged block are created with the same style, so the whole
@@ -218,7 +218,7 @@ namespace Us.FrameWork {
                     }
                     this.UsExcelSetCellMerge(sheet, rowIndex, rowIndex, 3, cellIndex);
                     cellIndex = 7;
-                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(row2[ResourceContainer.StringLookup.GetString(0x4e28)].ToString());
+                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(drCourse[ResourceContainer.StringLookup.GetString(0x4e28)].ToString());
                     sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style9;
                     cellIndex = 9;
                     for (int k = 8; k <= cellIndex; k++) {
@@ -259,25 +259,25 @@ namespace Us.FrameWork {
                     sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(ResourceContainer.StringLookup.GetString(0x5244));
                     sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style3;
                     cellIndex = 4;
-                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(this.UsExcelDBNull(row2[ResourceContainer.StringLookup.GetString(0x3f12)]));
+                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(this.UsExcelDBNull(drCourse[ResourceContainer.StringLookup.GetString(0x3f12)]));
                     sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style3;
                     cellIndex = 5;
                     sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(ResourceContainer.StringLookup.GetString(0x3e70));
                     sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style3;
                     cellIndex = 6;
-                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(this.UsExcelDBNull(row2[ResourceContainer.StringLookup.GetString(0x5250)]));
+                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(this.UsExcelDBNull(drCourse[ResourceContainer.StringLookup.GetString(0x5250)]));
                     sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style3;
                     cellIndex = 7;
                     sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(ResourceContainer.StringLookup.GetString(0x5274));
                     sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style3;
                     cellIndex = 8;
-                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(this.UsExcelDBNull(row2[ResourceContainer.StringLookup.GetString(0x3d68)]));
+                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(this.UsExcelDBNull(drCourse[ResourceContainer.StringLookup.GetString(0x3d68)]));
                     sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style3;
                     cellIndex = 9;
                     sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(ResourceContainer.StringLookup.GetString(0x5280));
                     sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style3;
                     cellIndex = 10;
-                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(row2[ResourceContainer.StringLookup.GetString(0x3bb4)].ToString());
+                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(drCourse[ResourceContainer.StringLookup.GetString(0x3bb4)].ToString());
                     sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style3;
                     // Two-row column header. Columns 0, 1, 5 to 6 and 7 are merged down both rows.
                     // Columns 2 to 4 and 8 to 10 each share one group label on top, with one sub
@@ -353,8 +353,8 @@ namespace Us.FrameWork {
                 // Students for this course go in two halves side by side, both starting at row 5.
                 // The first (n+1)/2 go in columns 0 to 4 and the rest in columns 5 to 10 on the
                 // same rows.
-                DataRow[] rowArray2 = dStudent.Select(ResourceContainer.StringLookup.GetString(0x3b90) + str3 + ResourceContainer.StringLookup.GetString(0x36b6));
-                int length = rowArray2.Length;
+                DataRow[] drStudents = dStudent.Select(ResourceContainer.StringLookup.GetString(0x3b90) + str3 + ResourceContainer.StringLookup.GetString(0x36b6));
+                int length = drStudents.Length;
                 cellIndex = 0;
                 rowIndex = 5;
                 string cellValue = "";
@@ -362,66 +362,66 @@ namespace Us.FrameWork {
                 string str12 = "";
                 string str13 = "";
                 string str14 = "";
-                DataRow[] rowArray3;
-                // num12 is the column offset of the current half: 0 for the left, 6 for the right.
-                int num12 = 0;
-                // num13 is the number of rows the grid needs. With 7 students it is 4: the left
+                DataRow[] drScores;
+                // iColOffset is the column offset of the current half: 0 for the left, 6 for the right.
+                int iColOffset = 0;
+                // iGridRows is the number of rows the grid needs. With 7 students it is 4: the left
                 // half holds students 0 to 3 on rows 5 to 8, and the right half holds 4 to 6 on
                 // rows 5 to 7.
-                int num13 = (rowArray2.Length + 1) / 2;
-                for (int j = 0; j < rowArray2.Length; j++) {
-                    DataRow row3 = rowArray2[j];
+                int iGridRows = (drStudents.Length + 1) / 2;
+                for (int j = 0; j < drStudents.Length; j++) {
+                    DataRow drStudent = drStudents[j];
                     // Right-half rows already exist from the left pass. Creating them again would
                     // replace the row and lose the left-half cells.
-                    if (num12 < 6) {
+                    if (iColOffset < 6) {
                         sheet.CreateRow(rowIndex);
                     }
                     sheet.GetRow(rowIndex).Height = 400;
-                    cellValue = row3[ResourceContainer.StringLookup.GetString(0x3ba4)].ToString();
-                    cellIndex = num12;
+                    cellValue = drStudent[ResourceContainer.StringLookup.GetString(0x3ba4)].ToString();
+                    cellIndex = iColOffset;
                     sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(cellValue);
                     sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style3;
                     // In the right half, the key goes into both 5 and 6 and the pair is merged,
                     // matching the width of column 0. The name then lands at 7 and the scores at 8
                     // to 10, mirroring columns 1 to 4.
-                    if (num12 >= 6) {
-                        cellIndex = num12 - 1;
+                    if (iColOffset >= 6) {
+                        cellIndex = iColOffset - 1;
                         sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(cellValue);
                         sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style3;
                         this.UsExcelSetCellMerge(sheet, rowIndex, rowIndex, cellIndex, cellIndex + 1);
                     }
-                    cellIndex = num12 + 1;
-                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(row3[ResourceContainer.StringLookup.GetString(0x3bb4)].ToString());
+                    cellIndex = iColOffset + 1;
+                    sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(drStudent[ResourceContainer.StringLookup.GetString(0x3bb4)].ToString());
                     sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style3;
                     // Only the first score row for this student and course is used; any further
                     // matches are ignored.
-                    rowArray3 = dScore.Select(ResourceContainer.StringLookup.GetString(0x3c0a) + str6 + ResourceContainer.StringLookup.GetString(0x3c52) + cellValue + ResourceContainer.StringLookup.GetString(0x36b6));
+                    drScores = dScore.Select(ResourceContainer.StringLookup.GetString(0x3c0a) + str6 + ResourceContainer.StringLookup.GetString(0x3c52) + cellValue + ResourceContainer.StringLookup.GetString(0x36b6));
                     string str15 = ResourceContainer.StringLookup.GetString(0x4188);
                     // With no score row, the fallback string stands in for all three scores and
                     // goes through the same number formatting.
-                    if (rowArray3.Length > 0) {
-                        s = rowArray3[0][ResourceContainer.StringLookup.GetString(0x52a4)].ToString();
-                        str12 = rowArray3[0][ResourceContainer.StringLookup.GetString(0x52ba)].ToString();
-                        str13 = rowArray3[0][ResourceContainer.StringLookup.GetString(0x412c)].ToString();
-                        str14 = rowArray3[0][ResourceContainer.StringLookup.GetString(0x52d0)].ToString();
+                    if (drScores.Length > 0) {
+                        s = drScores[0][ResourceContainer.StringLookup.GetString(0x52a4)].ToString();
+                        str12 = drScores[0][ResourceContainer.StringLookup.GetString(0x52ba)].ToString();
+                        str13 = drScores[0][ResourceContainer.StringLookup.GetString(0x412c)].ToString();
+                        str14 = drScores[0][ResourceContainer.StringLookup.GetString(0x52d0)].ToString();
                         // When str14 differs from the marker value, it replaces the third score
                         // and is shown as text in style6 rather than as a formatted number.
                         if (str14 != ResourceContainer.StringLookup.GetString(0x52f2)) {
                             str13 = str14;
                         }
-                        str15 = rowArray3[0][ResourceContainer.StringLookup.GetString(0x51c8)].ToString();
+                        str15 = drScores[0][ResourceContainer.StringLookup.GetString(0x51c8)].ToString();
                     } else {
                         s = ResourceContainer.StringLookup.GetString(0x4188);
                         str12 = ResourceContainer.StringLookup.GetString(0x4188);
                         str13 = ResourceContainer.StringLookup.GetString(0x4188);
                     }
-                    cellIndex = num12 + 2;
+                    cellIndex = iColOffset + 2;
                     sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue(Convert.ToDouble(s).ToString(ResourceContainer.StringLookup.GetString(0x51ea)));
                     sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style3;
                     sheet.GetRow(rowIndex).CreateCell(cellIndex + 1).SetCellValue(Convert.ToDouble(str12).ToString(ResourceContainer.StringLookup.GetString(0x51ea)));
                     sheet.GetRow(rowIndex).GetCell(cellIndex + 1).CellStyle = style3;
                     sheet.GetRow(rowIndex).CreateCell(cellIndex + 2).SetCellValue(str13);
-                    if (rowArray3.Length == 0 || str14 == ResourceContainer.StringLookup.GetString(0x52f2)) {
+                    if (drScores.Length == 0 || str14 == ResourceContainer.StringLookup.GetString(0x52f2)) {
                         sheet.GetRow(rowIndex).CreateCell(cellIndex + 2).SetCellValue(Convert.ToDouble(str13).ToString(ResourceContainer.StringLookup.GetString(0x51ea)));
                         sheet.GetRow(rowIndex).GetCell(cellIndex + 2).CellStyle = style3;
                         // For a numeric third score, a matching str15 appends a suffix and
@@ -435,9 +435,9 @@ namespace Us.FrameWork {
                     }
                     // After the last left-half student, go back to row 5 and switch to the right
                     // half.
-                    if (j == (num13 - 1)) {
+                    if (j == (iGridRows - 1)) {
                         rowIndex = 5;
-                        num12 = 6;
+                        iColOffset = 6;
                     } else {
                         rowIndex++;
                     }
@@ -445,7 +445,7 @@ namespace Us.FrameWork {
                 // With an odd count, the last left-half row has no right partner. Its cells 5 to
                 // 10 are created blank with borders, and 5 to 6 are merged, so the row matches the
                 // others. With 7 students rowIndex is 8 here; with 1 student it is 5.
-                if ((rowArray2.Length % 2) == 1) {
+                if ((drStudents.Length % 2) == 1) {
                     for (int k = 5; k <= 10; k++) {
                         cellIndex = k;
                         sheet.GetRow(rowIndex).CreateCell(cellIndex).SetCellValue("");
@@ -454,12 +454,12 @@ namespace Us.FrameWork {
                     this.UsExcelSetCellMerge(sheet, rowIndex, rowIndex, 5, 6);
                 }
                 // The grid is padded to 25 rows, rows 5 to 29, so short courses print at a fixed
-                // length. With no students all 25 rows are blank. At 49 or more students num13 is
+                // length. With no students all 25 rows are blank. At 49 or more students iGridRows is
                 // at least 25 and no padding is added.
-                int num20 = 0x19;
-                if (num13 < num20) {
-                    for (int num21 = num13; num21 < num20; num21++) {
-                        rowIndex = num21 + 5;
+                int iMinRows = 0x19;
+                if (iGridRows < iMinRows) {
+                    for (int iRow = iGridRows; iRow < iMinRows; iRow++) {
+                        rowIndex = iRow + 5;
                         sheet.CreateRow(rowIndex);
                         sheet.GetRow(rowIndex).Height = 400;
                         for (int k = 0; k <= 10; k++) {
@@ -469,9 +469,9 @@ namespace Us.FrameWork {
                         }
                         this.UsExcelSetCellMerge(sheet, rowIndex, rowIndex, 5, 6);
                     }
-                    // From here num13 is the grid height, so the summary rows follow directly
+                    // From here iGridRows is the grid height, so the summary rows follow directly
                     // below the last grid row.
-                    num13 = num20;
+                    iGridRows = iMinRows;
                 }
                 int num22 = 0;
                 int num23 = 0;
@@ -480,23 +480,23 @@ namespace Us.FrameWork {
                 int num26 = 0;
                 // Band counts for this course come from dScore. The first band is then recomputed
                 // as a remainder.
-                rowArray3 = dScore.Select(ResourceContainer.StringLookup.GetString(0x3c0a) + str6 + ResourceContainer.StringLookup.GetString(0x52fa));
-                num22 = rowArray3.Length;
-                rowArray3 = dScore.Select(ResourceContainer.StringLookup.GetString(0x3c0a) + str6 + ResourceContainer.StringLookup.GetString(0x5322));
-                num23 = rowArray3.Length;
-                rowArray3 = dScore.Select(ResourceContainer.StringLookup.GetString(0x3c0a) + str6 + ResourceContainer.StringLookup.GetString(0x5372));
-                num24 = rowArray3.Length;
-                rowArray3 = dScore.Select(ResourceContainer.StringLookup.GetString(0x3c0a) + str6 + ResourceContainer.StringLookup.GetString(0x53c2));
-                num25 = rowArray3.Length;
-                rowArray3 = dScore.Select(ResourceContainer.StringLookup.GetString(0x3c0a) + str6 + ResourceContainer.StringLookup.GetString(0x5412));
-                num26 = rowArray3.Length;
+                drScores = dScore.Select(ResourceContainer.StringLookup.GetString(0x3c0a) + str6 + ResourceContainer.StringLookup.GetString(0x52fa));
+                num22 = drScores.Length;
+                drScores = dScore.Select(ResourceContainer.StringLookup.GetString(0x3c0a) + str6 + ResourceContainer.StringLookup.GetString(0x5322));
+                num23 = drScores.Length;
+                drScores = dScore.Select(ResourceContainer.StringLookup.GetString(0x3c0a) + str6 + ResourceContainer.StringLookup.GetString(0x5372));
+                num24 = drScores.Length;
+                drScores = dScore.Select(ResourceContainer.StringLookup.GetString(0x3c0a) + str6 + ResourceContainer.StringLookup.GetString(0x53c2));
+                num25 = drScores.Length;
+                drScores = dScore.Select(ResourceContainer.StringLookup.GetString(0x3c0a) + str6 + ResourceContainer.StringLookup.GetString(0x5412));
+                num26 = drScores.Length;
                 // First band = students minus the other four bands. For example, 30 students with
                 // 5, 8, 6 and 2 in the other bands gives 9. Students with no score row therefore
                 // fall into the first band.
-                num22 = (rowArray2.Length - num23) - num24 - num25 - num26;
+                num22 = (drStudents.Length - num23) - num24 - num25 - num26;
                 // Summary row 1 has a label at 0 and a count in 1 to 2, a label in 3 to 4 and a
                 // count in 5 to 6, and a label in 7 to 8 and a count in 9 to 10.
-                rowIndex = num13 + 5;
+                rowIndex = iGridRows + 5;
                 sheet.CreateRow(rowIndex);
                 sheet.GetRow(rowIndex).Height = 400;
                 cellIndex = 0;
@@ -538,7 +538,7 @@ namespace Us.FrameWork {
                 sheet.GetRow(rowIndex).GetCell(cellIndex).CellStyle = style3;
                 this.UsExcelSetCellMerge(sheet, rowIndex, rowIndex, 9, 10);
                 // Summary row 2 uses the same pairs, with the last count pair left blank.
-                rowIndex = num13 + 6;
+                rowIndex = iGridRows + 6;
                 sheet.CreateRow(rowIndex);
                 sheet.GetRow(rowIndex).Height = 400;
                 cellIndex = 0;
@@ -581,7 +581,7 @@ namespace Us.FrameWork {
                 this.UsExcelSetCellMerge(sheet, rowIndex, rowIndex, 9, 10);
                 // The course note row is 0x640 = 1600 twips (80 pt) tall and spans all 11 columns.
                 // The same sCourseInfo text goes on every sheet.
-                rowIndex = num13 + 7;
+                rowIndex = iGridRows + 7;
                 sheet.CreateRow(rowIndex);
                 sheet.GetRow(rowIndex).Height = 0x640;
                 cellIndex = 0;
@@ -600,7 +600,7 @@ namespace Us.FrameWork {
             if (uExcel.bExcelToClient) {
                 this.UsExportExcelOut(sSavePath, uExcel.sShowName);
             }
-            return num;
+            return iResult;
         }
     }
 }
