@@ -177,7 +177,6 @@ namespace Us.FrameWork {
                 string[] strArray = uExcel.sExcelTitleKey.Split(ResourceContainer.StringLookup.GetString(0x1522).ToCharArray());
                 string[] strArray2 = uExcel.sExcelValueKey.Split(ResourceContainer.StringLookup.GetString(0x1522).ToCharArray());
                 DataRow[] rowArray = DCourse.Select(ResourceContainer.StringLookup.GetString(0x3b90) + str3 + ResourceContainer.StringLookup.GetString(0x36b6));
-                int num8 = rowArray.Length;
                 int cellIndex;
                 if (!string.IsNullOrEmpty(uExcel.sTitle)) {
                     // Student rows are always written from row 5, whichever header rows were
@@ -354,7 +353,6 @@ namespace Us.FrameWork {
                 // The first (n+1)/2 go in columns 0 to 4 and the rest in columns 5 to 10 on the
                 // same rows.
                 DataRow[] drStudents = dStudent.Select(ResourceContainer.StringLookup.GetString(0x3b90) + str3 + ResourceContainer.StringLookup.GetString(0x36b6));
-                int length = drStudents.Length;
                 cellIndex = 0;
                 rowIndex = 5;
                 string cellValue = "";
