@@ -158,7 +158,7 @@ namespace Us.FrameWork
                 //给表格创建的字体对象
                 IFont fontRed = workbook.CreateFont();
                 fontRed.FontHeightInPoints = 10;//文字大小
-                fontRed.Color = (short) HSSFColor.Red.Index;//文字颜色
+                fontRed.Color = HSSFColor.Red.Index;//文字颜色
                 fontRed.FontName = @"宋体";//文字字体                 
                 cStyleRed.SetFont(fontRed);
 
@@ -175,7 +175,7 @@ namespace Us.FrameWork
                 //给表格创建的字体对象
                 IFont fontTH = workbook.CreateFont();
                 fontTH.FontHeightInPoints = 10;//文字大小
-                fontTH.Color = (short) HSSFColor.Black.Index;//文字颜色
+                fontTH.Color = HSSFColor.Black.Index;//文字颜色
                 fontTH.FontName = @"宋体";//文字字体 
                 fontTH.Boldweight = (short) FontBoldWeight.Bold;//按指定的磅大小设置字体加粗
                 cStyleTH.SetFont(fontTH);

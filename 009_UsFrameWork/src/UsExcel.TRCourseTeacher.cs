@@ -214,7 +214,7 @@ namespace Us.FrameWork
                     sheet.SetMargin(MarginType.HeaderMargin, 1.14);
                     sheet.PrintSetup.Copies = 1;//设置打印份数
                     sheet.PrintSetup.Landscape = uExcel.Landscape;//true为横向，false为纵向
-                    sheet.PrintSetup.PaperSize = (short)9;//9代表A4纸
+                    sheet.PrintSetup.PaperSize = 9;//9代表A4纸
                     // With FitToPage off, the FitHeight and FitWidth values are stored but do not
                     // scale the printout; Scale 100 prints at full size.
                     sheet.FitToPage = false;

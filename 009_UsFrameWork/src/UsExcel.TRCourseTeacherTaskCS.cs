@@ -387,7 +387,7 @@ namespace Us.FrameWork
                         sheet.SetColumnWidth(iColH, 3256);
                     }
                     // The number column is narrower: 86 * 20 = 1720, or about 6.7 characters.
-                    sheet.SetColumnWidth(0, (int)86 * 20);
+                    sheet.SetColumnWidth(0, 86 * 20);
                 }
                 
                 // Single quotes in the code are doubled so the DataTable filter expression stays

@@ -142,9 +142,9 @@ namespace Us.FrameWork
                 styleHeadTitle.WrapText = true; //自動換行
                 NPOI.SS.UserModel.IFont fonHeadTitle = wk.CreateFont();
                 fonHeadTitle.FontHeightInPoints = 11;
-                fonHeadTitle.Color = (short)8;
+                fonHeadTitle.Color = 8;
                 fonHeadTitle.FontName = "字體";
-                fonHeadTitle.Boldweight = (short)700;
+                fonHeadTitle.Boldweight = 700;
                 styleHeadTitle.SetFont(fonHeadTitle);
 
                 //標題風格

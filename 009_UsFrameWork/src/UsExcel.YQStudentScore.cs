@@ -230,8 +230,8 @@ namespace Us.FrameWork
                     sheet.PrintSetup.LeftToRight = true; // 打印顺序  默认是按先ROW再COL的顺序, 选择此项后变为先COL再ROW
 
                     sheet.FitToPage = false; // 让Sheet根据页面打印   
-                    sheet.PrintSetup.FitHeight = (short)1; // 页高   (Height)   
-                    sheet.PrintSetup.FitWidth = (short)1; // 页宽度 (Width) 
+                    sheet.PrintSetup.FitHeight = 1; // 页高   (Height)   
+                    sheet.PrintSetup.FitWidth = 1; // 页宽度 (Width) 
 
                     // The repeated range covers rows 0 to iReapterRow and every column.
                     if (uExcel.iReapterRow != 0)

@@ -104,7 +104,7 @@ namespace Us.FrameWork
                 cellStyle10Bold.BorderTop = BorderStyle.Thin;
                 cellStyle10Bold.WrapText = true;
                 IFont font1 = workbook.CreateFont();
-                font1.FontHeightInPoints = (short)11;
+                font1.FontHeightInPoints = 11;
                 font1.FontName = "宋体";
                 cellStyle10Bold.SetFont(font1);
 
@@ -117,7 +117,7 @@ namespace Us.FrameWork
                 cellStyle.BorderTop = BorderStyle.Thin;
                 cellStyle.WrapText = true;
                 IFont font2 = workbook.CreateFont();
-                font2.FontHeightInPoints = (short)11;
+                font2.FontHeightInPoints = 11;
                 font2.FontName = "宋体";
                 cellStyle.SetFont(font2);
                 ICellStyle cellStyle9Bold = workbook.CreateCellStyle();
@@ -132,7 +132,7 @@ namespace Us.FrameWork
                 cellStyle9Bold.FillPattern = FillPattern.SolidForeground;
 
                 IFont font3 = workbook.CreateFont();
-                font3.FontHeightInPoints = (short)11;
+                font3.FontHeightInPoints = 11;
                 font3.FontName = "宋体";
                 cellStyle9Bold.SetFont(font3);
 
@@ -150,7 +150,7 @@ namespace Us.FrameWork
                 cellStyle12Bold.BorderTop = BorderStyle.Thin;
                 cellStyle12Bold.WrapText = true;
                 IFont font4 = workbook.CreateFont();
-                font4.FontHeightInPoints = (short)11;
+                font4.FontHeightInPoints = 11;
                 font4.FontName = "宋体";
                 cellStyle12Bold.SetFont(font4);
                 ICellStyle cellStyleTitle = workbook.CreateCellStyle();
@@ -162,8 +162,8 @@ namespace Us.FrameWork
                 cellStyleTitle.BorderTop = BorderStyle.Thin;
                 cellStyleTitle.WrapText = true;
                 IFont fontTitle = workbook.CreateFont();
-                fontTitle.FontHeightInPoints = (short)11;
-                fontTitle.Color = (short)8;
+                fontTitle.FontHeightInPoints = 11;
+                fontTitle.Color = 8;
                 fontTitle.FontName = "宋体";
                 fontTitle.Boldweight = (Int16)FontBoldWeight.Bold;
                 cellStyleTitle.SetFont(fontTitle);
@@ -177,7 +177,7 @@ namespace Us.FrameWork
                 cellStyleTitleOne.BorderTop = BorderStyle.None;
                 cellStyleTitleOne.WrapText = true;
                 IFont fontTitleOne = workbook.CreateFont();
-                fontTitleOne.FontHeightInPoints = (short)20;
+                fontTitleOne.FontHeightInPoints = 20;
                 fontTitleOne.FontName = "隶书";
                 cellStyleTitleOne.SetFont(fontTitleOne);
 
@@ -190,7 +190,7 @@ namespace Us.FrameWork
                 cellStyleTitleTwo.BorderTop = BorderStyle.None;
                 cellStyleTitleTwo.WrapText = true;
                 IFont fontTitleTwo = workbook.CreateFont();
-                fontTitleTwo.FontHeightInPoints = (short)11;
+                fontTitleTwo.FontHeightInPoints = 11;
                 fontTitleTwo.FontName = "隶书";
                 cellStyleTitleTwo.SetFont(fontTitleTwo);
 
@@ -203,7 +203,7 @@ namespace Us.FrameWork
                 cellStyleTitleSub.BorderTop = BorderStyle.None;
                 cellStyleTitleSub.WrapText = true;
                 IFont fontTitleSub = workbook.CreateFont();
-                fontTitleSub.FontHeightInPoints = (short)11;
+                fontTitleSub.FontHeightInPoints = 11;
                 fontTitleSub.FontName = "宋体";
                 cellStyleTitleSub.SetFont(fontTitleSub);
 
@@ -305,12 +305,12 @@ namespace Us.FrameWork
                 // separate the two labels it holds. Anchor offsets are in 1/1024 of the cell width
                 // and 1/256 of its height; a width of 12700 EMU is 1 point.
                 HSSFPatriarch patriarch = (HSSFPatriarch)sheet.CreateDrawingPatriarch();
-                HSSFClientAnchor anchor1 = new HSSFClientAnchor(300, 0, 1023, 255, (short)1, 3, (short)1, 3);
+                HSSFClientAnchor anchor1 = new HSSFClientAnchor(300, 0, 1023, 255, 1, 3, 1, 3);
                 var simpleShape = patriarch.CreateSimpleShape(anchor1);
                 simpleShape.ShapeType = 20;
                 simpleShape.LineStyle = NPOI.SS.UserModel.LineStyle.Solid;
                 simpleShape.LineWidth = 12700;
-                HSSFClientAnchor anchor = new HSSFClientAnchor(0, 225, 1023, 255, (short)1, 3, (short)1, 4);
+                HSSFClientAnchor anchor = new HSSFClientAnchor(0, 225, 1023, 255, 1, 3, 1, 4);
                 var simpleShape2 = patriarch.CreateSimpleShape(anchor);
                 simpleShape2.ShapeType = 20;
                 simpleShape2.LineStyle = NPOI.SS.UserModel.LineStyle.Solid;

@@ -104,7 +104,7 @@ namespace Us.BLL.tools
             ICellStyle styleh1 = workbook.CreateCellStyle();
             styleh1.FillForegroundColor = 48;
             styleh1.FillPattern = NPOI.SS.UserModel.FillPattern.SparseDots;
-            styleh1.FillBackgroundColor = (short)48; //背景颜色
+            styleh1.FillBackgroundColor = 48; //背景颜色
             styleh1.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center; //水平居中 Right 右 Center 居中
             styleh1.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             styleh1.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
@@ -397,7 +397,7 @@ namespace Us.BLL.tools
             ICellStyle styleh1 = workbook.CreateCellStyle();
             styleh1.FillForegroundColor = 48;
             styleh1.FillPattern = NPOI.SS.UserModel.FillPattern.SparseDots;
-            styleh1.FillBackgroundColor = (short)48; //背景颜色
+            styleh1.FillBackgroundColor = 48; //背景颜色
             styleh1.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center; //水平居中 Right 右 Center 居中
             styleh1.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             styleh1.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
