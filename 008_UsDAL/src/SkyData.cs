@@ -151,7 +151,7 @@ namespace Us.DAL
         }
 
         /// <summary>
-        /// 读取Execel数据表
+        /// 读取Excel数据表
         /// </summary>
         /// <param name="sSQL"></param>
         /// <param name="Upath"></param>
