@@ -160,8 +160,7 @@ namespace Us.DAL
         public DataTable DataSkyDataCreateExcelDT(String sSQL, String Upath)
         {
             string sTableExcel = "Select * From [Sheet1$]";
-            DataTable dt = UsToolsExcel2DataTable(sTableExcel, Upath);
-            return dt;
+            return UsToolsExcel2DataTable(sTableExcel, Upath);
 
         }
         public DataTable UsToolsExcel2DataTable(String sSQL, String sPath)
