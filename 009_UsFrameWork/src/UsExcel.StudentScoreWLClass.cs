@@ -1,5 +1,6 @@
 namespace Us.FrameWork {
     using NPOI.HSSF.UserModel;
+    using NPOI.HSSF.Util;
     using NPOI.SS.UserModel;
     using NPOI.SS.Util;
     using NPOI.Util;
@@ -114,7 +115,7 @@ namespace Us.FrameWork {
                 style6.WrapText = true;
                 IFont font3 = workbook.CreateFont();
                 font3.FontHeightInPoints = 10;
-                font3.Color = 10;
+                font3.Color = HSSFColor.Red.Index;
                 font3.FontName = ResourceContainer.StringLookup.GetString(0x3b3a);
                 style6.SetFont(font3);
                 ICellStyle style7 = workbook.CreateCellStyle();
@@ -127,7 +128,7 @@ namespace Us.FrameWork {
                 style7.WrapText = true;
                 IFont font4 = workbook.CreateFont();
                 font4.FontHeightInPoints = 10;
-                font4.Color = 8;
+                font4.Color = HSSFColor.Black.Index;
                 font4.FontName = ResourceContainer.StringLookup.GetString(0x3b3a);
                 font4.Boldweight = 700;
                 style7.SetFont(font4);

@@ -155,7 +155,7 @@ namespace Us.FrameWork
            style3.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
            style3.WrapText = true;
            IFont fontxx = excl.CreateFont();
-           fontxx.FontHeightInPoints = 11; fontxx.Color = 8; fontxx.FontName = "黑体"; fontxx.Boldweight = 700;
+           fontxx.FontHeightInPoints = 11; fontxx.Color = HSSFColor.Black.Index; fontxx.FontName = "黑体"; fontxx.Boldweight = 700;
            style3.SetFont(fontxx);
 
            ICellStyle style4 = excl.CreateCellStyle();//设置表头的样式

@@ -161,7 +161,7 @@ namespace Us.FrameWork
                 titleStyle_Center_Title1.WrapText = true;
                 IFont TitleFont_Red_Base = wb.CreateFont();
                 TitleFont_Red_Base.FontHeightInPoints = 11;
-                TitleFont_Red_Base.Color = 10;
+                TitleFont_Red_Base.Color = HSSFColor.Red.Index;
                 TitleFont_Red_Base.FontName = "微软雅黑";
                 titleStyle_Center_Title1.SetFont(TitleFont_Red_Base);
                 //
@@ -175,7 +175,7 @@ namespace Us.FrameWork
                 titleStyle_Center_White.WrapText = true;
                 IFont TitleFont_White = wb.CreateFont();
                 TitleFont_White.FontHeightInPoints = 11;
-                TitleFont_White.Color = 8;
+                TitleFont_White.Color = HSSFColor.Black.Index;
                 TitleFont_White.FontName = "微软雅黑";
                 TitleFont_White.Boldweight = 700;
                 titleStyle_Center_White.SetFont(TitleFont_White);

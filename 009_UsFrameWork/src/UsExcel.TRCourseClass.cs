@@ -145,7 +145,7 @@ namespace Us.FrameWork
                 cs8.WrapText = true;
                 ff8 = workbook.CreateFont();
                 ff8.FontHeightInPoints = 10;
-                ff8.Color = 10;
+                ff8.Color = HSSFColor.Red.Index;
                 ff8.FontName = "汉仪楷体简";
                 cs8.SetFont(ff8);
 
@@ -160,7 +160,7 @@ namespace Us.FrameWork
                 cs7.WrapText = true;
                 ff7 = workbook.CreateFont();
                 ff7.FontHeightInPoints = 10;
-                ff7.Color = 8;
+                ff7.Color = HSSFColor.Black.Index;
                 ff7.FontName = "汉仪楷体简";
                 ff7.Boldweight = (short)FontBoldWeight.Bold;
                 cs7.SetFont(ff7);

@@ -152,7 +152,7 @@ namespace Us.FrameWork
                 IFont fRightAll = book.CreateFont();
                 fRightAll.FontHeightInPoints = 10;
                 // The font colour is an HSSF palette index, not an RGB value.
-                fRightAll.Color = 10;
+                fRightAll.Color = HSSFColor.Red.Index;
                 fRightAll.FontName = StringLookup.GetString(15162);
                 csRightAll.SetFont(fRightAll);
                 Color cr = Color.FromArgb(242, 242, 242);
@@ -169,7 +169,7 @@ namespace Us.FrameWork
                 IFont fLTitSmall = book.CreateFont();
                 fLTitSmall.FontHeightInPoints = 10;
                 // Palette index for the bold header font, set the same way as above.
-                fLTitSmall.Color = 8;
+                fLTitSmall.Color = HSSFColor.Black.Index;
                 fLTitSmall.FontName = StringLookup.GetString(15162);
                 fLTitSmall.Boldweight = 700; // 粗体
                 csLTitSmall.SetFont(fLTitSmall);

@@ -5,6 +5,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Web;
 using NPOI.HSSF.UserModel;
+using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
 
 namespace Us.FrameWork
@@ -126,7 +127,7 @@ namespace Us.FrameWork
 				stcbb.WrapText = true;
 				IFont fonebb = oWrk.CreateFont();
 				fonebb.FontHeightInPoints = 10;
-				fonebb.Color = 10;
+				fonebb.Color = HSSFColor.Red.Index;
 				fonebb.FontName = "宋体";
 				stcbb.SetFont(fonebb);
 				Color cCo = System.Drawing.Color.FromArgb(242, 242, 242);
@@ -140,7 +141,7 @@ namespace Us.FrameWork
 				stchh.WrapText = true;
 				IFont fonehh = oWrk.CreateFont();
 				fonehh.FontHeightInPoints = 10;
-				fonehh.Color = 8;
+				fonehh.Color = HSSFColor.Black.Index;
 				fonehh.FontName = "宋体";
 				fonehh.Boldweight = 700;
 				stchh.SetFont(fonehh);

@@ -3,6 +3,7 @@ using System.IO;
 using System.Data;
 using System.Web;
 using System.Drawing;
+using NPOI.HSSF.Util;
 using System.Runtime.CompilerServices;
 namespace Us.FrameWork
 {
@@ -142,7 +143,7 @@ namespace Us.FrameWork
                 styleHeadTitle.WrapText = true; //自動換行
                 NPOI.SS.UserModel.IFont fonHeadTitle = wk.CreateFont();
                 fonHeadTitle.FontHeightInPoints = 11;
-                fonHeadTitle.Color = 8;
+                fonHeadTitle.Color = HSSFColor.Black.Index;
                 fonHeadTitle.FontName = "字體";
                 fonHeadTitle.Boldweight = 700;
                 styleHeadTitle.SetFont(fonHeadTitle);

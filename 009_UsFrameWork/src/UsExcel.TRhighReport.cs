@@ -141,7 +141,7 @@ namespace Us.FrameWork
                 columnCellStyle3.WrapText = true;
                 IFont fontColumn = workbook.CreateFont();
                 fontColumn.FontHeightInPoints = 10;
-                fontColumn.Color = 10;
+                fontColumn.Color = HSSFColor.Red.Index;
                 fontColumn.FontName = "宋体";
                 columnCellStyle3.SetFont(fontColumn);                
                 System.Drawing.Color backcolor = Color.FromArgb(242, 242, 242);
@@ -155,7 +155,7 @@ namespace Us.FrameWork
                 columnCellStyle4.WrapText = true;
                 IFont fontColumn2 = workbook.CreateFont();
                 fontColumn2.FontHeightInPoints = 10;
-                fontColumn2.Color = 8;
+                fontColumn2.Color = HSSFColor.Black.Index;
                 fontColumn2.FontName = "宋体";
                 fontColumn2.Boldweight = (Int16)FontBoldWeight.Bold;
                 columnCellStyle4.SetFont(fontColumn2);     

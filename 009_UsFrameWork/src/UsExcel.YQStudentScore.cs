@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Web;
 using NPOI.HPSF;
 using NPOI.HSSF.UserModel;
+using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using System.Data;
@@ -135,7 +136,7 @@ namespace Us.FrameWork
                 writeCellStyleDanger.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
                 writeCellStyleDanger.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                 writeCellStyleDanger.WrapText = true;
-                writeCellStyleDanger.FillForegroundColor = 23;
+                writeCellStyleDanger.FillForegroundColor = HSSFColor.Grey50Percent.Index;
                 writeCellStyleDanger.FillPattern = NPOI.SS.UserModel.FillPattern.SolidForeground;
                 IFont fontWriteDanger = workbook.CreateFont();
                 fontWriteDanger.FontHeightInPoints = 11;

@@ -128,7 +128,7 @@ namespace Us.FrameWork
                 cellStyle9Bold.BorderRight = BorderStyle.Thin;
                 cellStyle9Bold.BorderTop = BorderStyle.Thin;
                 cellStyle9Bold.WrapText = true;
-                cellStyle9Bold.FillForegroundColor = 23;
+                cellStyle9Bold.FillForegroundColor = HSSFColor.Grey50Percent.Index;
                 cellStyle9Bold.FillPattern = FillPattern.SolidForeground;
 
                 IFont font3 = workbook.CreateFont();
@@ -163,7 +163,7 @@ namespace Us.FrameWork
                 cellStyleTitle.WrapText = true;
                 IFont fontTitle = workbook.CreateFont();
                 fontTitle.FontHeightInPoints = 11;
-                fontTitle.Color = 8;
+                fontTitle.Color = HSSFColor.Black.Index;
                 fontTitle.FontName = "宋体";
                 fontTitle.Boldweight = (Int16)FontBoldWeight.Bold;
                 cellStyleTitle.SetFont(fontTitle);

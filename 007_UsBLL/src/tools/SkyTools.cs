@@ -102,9 +102,9 @@ namespace Us.BLL.tools
             stylenum.DataFormat = NPOI.HSSF.UserModel.HSSFDataFormat.GetBuiltinFormat("0.00");
 
             ICellStyle styleh1 = workbook.CreateCellStyle();
-            styleh1.FillForegroundColor = 48;
+            styleh1.FillForegroundColor = HSSFColor.LightBlue.Index;
             styleh1.FillPattern = NPOI.SS.UserModel.FillPattern.SparseDots;
-            styleh1.FillBackgroundColor = 48; //背景颜色
+            styleh1.FillBackgroundColor = HSSFColor.LightBlue.Index; //背景颜色
             styleh1.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center; //水平居中 Right 右 Center 居中
             styleh1.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             styleh1.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
@@ -115,7 +115,7 @@ namespace Us.BLL.tools
 
             IFont fonth1 = workbook.CreateFont();
             fonth1.FontHeightInPoints = 10;
-            fonth1.Color = 9;
+            fonth1.Color = HSSFColor.White.Index;
             fonth1.FontName = "华文宋体";
             styleh1.SetFont(fonth1);
 
@@ -395,9 +395,9 @@ namespace Us.BLL.tools
             stylenum.DataFormat = NPOI.HSSF.UserModel.HSSFDataFormat.GetBuiltinFormat("0.00");
 
             ICellStyle styleh1 = workbook.CreateCellStyle();
-            styleh1.FillForegroundColor = 48;
+            styleh1.FillForegroundColor = HSSFColor.LightBlue.Index;
             styleh1.FillPattern = NPOI.SS.UserModel.FillPattern.SparseDots;
-            styleh1.FillBackgroundColor = 48; //背景颜色
+            styleh1.FillBackgroundColor = HSSFColor.LightBlue.Index; //背景颜色
             styleh1.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center; //水平居中 Right 右 Center 居中
             styleh1.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             styleh1.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
@@ -408,7 +408,7 @@ namespace Us.BLL.tools
 
             IFont fonth1 = workbook.CreateFont();
             fonth1.FontHeightInPoints = 10;
-            fonth1.Color = 9;
+            fonth1.Color = HSSFColor.White.Index;
             fonth1.FontName = "华文宋体";
             styleh1.SetFont(fonth1);
 
