@@ -55,12 +55,7 @@ namespace DataAccess
 
                 sql = sql.Substring(0, sql.LastIndexOf("rn -1"));
             }
-            int orderIndex = sql.LastIndexOf("order by", StringComparison.OrdinalIgnoreCase);
-            if (orderIndex > 0 && sql.Substring(0, orderIndex).Count(c => c == '(') == sql.Substring(0, orderIndex).Count(c => c == ')'))
-            {
-                sql = sql.Substring(0, orderIndex);
-            }
-            sql = "SELECT COUNT(*) FROM (" + sql + ") a";
+            sql = "SELECT COUNT(*) FROM (" + SqlDatabase.CutOrderBy(sql) + ") a";
             object obj = new object();
 
             ExecuteSQL(sql, ref obj);

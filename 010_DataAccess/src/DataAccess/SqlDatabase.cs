@@ -252,22 +252,14 @@ namespace DataAccess
                 iPos = vContent.IndexOf("select");
                 vR = vContent.Substring(0, iPos);
                 vContent = vContent.Substring(iPos, vContent.Length - iPos);
-                iPos = vContent.LastIndexOf("order by", StringComparison.OrdinalIgnoreCase);
-                if (iPos > 0 && vContent.Substring(0, iPos).Split('(').Length == vContent.Substring(0, iPos).Split(')').Length)
-                {
-                    vContent = vContent.Substring(0, iPos);
-                }
+                vContent = CutOrderBy(vContent);
                 vContent = "Select Count(*) From (" + vContent + ") As TempTable";
                 vContent = vR + " " + vContent;
             }
             else
             {
                 //去除排序
-                iPos = vContent.LastIndexOf("order by", StringComparison.OrdinalIgnoreCase);
-                if (iPos > 0 && vContent.Substring(0, iPos).Split('(').Length == vContent.Substring(0, iPos).Split(')').Length)
-                {
-                    vContent = vContent.Substring(0, iPos);
-                }
+                vContent = CutOrderBy(vContent);
                 vContent = "Select Count(*) From (" + vContent + ") As TempTable";
             }
             #endregion 语句的封装防止单表和多表join
@@ -284,6 +276,19 @@ namespace DataAccess
             return Convert.ToInt32(strO);
         }
         #endregion
+
+        /// <summary>
+        /// 去除语句末尾的排序(不在括号内的最后一个 order by，不分大小写)
+        /// </summary>
+        internal static string CutOrderBy(string vContent)
+        {
+            int iPos = vContent.LastIndexOf("order by", StringComparison.OrdinalIgnoreCase);
+            if (iPos > 0 && vContent.Substring(0, iPos).Split('(').Length == vContent.Substring(0, iPos).Split(')').Length)
+            {
+                vContent = vContent.Substring(0, iPos);
+            }
+            return vContent;
+        }
 
         #region SQL语句一系列
 
