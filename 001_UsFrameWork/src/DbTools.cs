@@ -310,8 +310,8 @@ namespace Us.FrameWork
             PropertyInfo p = entity.GetType().GetProperty(sName);
             System.Web.HttpContext c = System.Web.HttpContext.Current;
             if (p == null || p.PropertyType != typeof(string) || p.GetValue(entity, null) != null || c == null) return;
-            System.Web.HttpCookie cookie = c.Request.Cookies[TConstValue.SYS_USERINFO_COOKIES];
-            if (cookie != null && !string.IsNullOrEmpty(cookie["sUserID"])) p.SetValue(entity, cookie["sUserID"], null);
+            TB_LoginUserInfo user = UserBasePage.UsReadLoginCookies(c.Request);
+            if (user != null) p.SetValue(entity, user.sUserID, null);
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace LanviRen.Extend.vip.exam
         public void UsLoadDefault()
         {
             //Cookies
-            if (Request.Cookies[this.UserLogin] != null)
+            if (UserBasePage.UsReadLoginCookies(Request) != null)
             {
                 try
                 {

@@ -34,7 +34,7 @@ namespace LanviRen.Extend.vip.jpc
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void UsLoadDefault()
         {
-            if (Request.Cookies[TConstValue.SYS_USERINFO_COOKIES] != null)
+            if (UserBasePage.UsReadLoginCookies(Request) != null)
             {
                 try
                 {
