@@ -191,6 +191,8 @@ namespace LanviRen.Tests
             string form = Site.Submit(cookies, "/admin/export/exportteacherjie.aspx", "txtSFace=a.xls&btnSubmit1=go");
             StringAssert.DoesNotContain("业务管理员", form);
             StringAssert.Contains("txtSFace", form);
+            // The same form posted back by a user without the role is refused as well.
+            StringAssert.Contains("业务管理员", Site.Post("/admin/export/exportteacherjie.aspx", Site.Hidden(form) + "txtSFace=a.xls&btnSubmit1=go", Site.SignedIn(), out status));
         }
 
         /// <summary>Needs UserBasePage.UsExcelDataTable to export the table the page names in ViewState["TableName"].</summary>

@@ -21,14 +21,14 @@ namespace LanviRen.admin.export
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         protected void Page_Load(object sender, EventArgs e)
         {
+            //只有业务管理员才能操作
+            if (LoginUserInfo.sRoleID != "402")
+            {
+                UsToolMessageEnd("你不具有业务管理员的权限，操作非法！");
+            }
             if (!Page.IsPostBack)
             {
                 btnSubmit1.Attributes.Add("onclick", "return confirm('确认导入教师角色信息？');");
-                //只有业务管理员才能操作
-                if (LoginUserInfo.sRoleID != "402")
-                {
-                    UsToolMessageEnd("你不具有业务管理员的权限，操作非法！");
-                }
             }
         }
         //导出模式
