@@ -51,10 +51,10 @@ namespace LanviRen.Tests
             StringAssert.DoesNotContain(dept + "v", tree);
         }
 
-        static string Upload(CookieContainer cookies, string name, byte[] content)
+        static string Upload(CookieContainer cookies, string name, byte[] content, string query = "")
         {
             string boundary = "----b" + Guid.NewGuid().ToString("N");
-            var request = (HttpWebRequest)WebRequest.Create(Site.Url + "/kindeditor/skyupload.aspx");
+            var request = (HttpWebRequest)WebRequest.Create(Site.Url + "/kindeditor/skyupload.aspx" + query);
             request.CookieContainer = cookies;
             request.Method = "POST";
             request.ContentType = "multipart/form-data; boundary=" + boundary;
@@ -81,11 +81,31 @@ namespace LanviRen.Tests
         }
 
         [Test]
+        public void UploadPathWithParentFolderStaysInTheUploadFolder()
+        {
+            var cookies = Site.SignedIn();
+            string text = Unique("content");
+            string result = Upload(cookies, Unique("f") + ".txt", Encoding.UTF8.GetBytes(text), "?skyuploadpath=/Extend/../admin");
+            StringAssert.Contains("上传成功", result);
+            string url = System.Text.RegularExpressions.Regex.Match(result, "0\\*([^*]+)\\*").Groups[1].Value;
+            StringAssert.StartsWith("/Extend/", url);
+            StringAssert.DoesNotContain("..", url);
+            HttpStatusCode status;
+            Assert.AreEqual(text, Site.Get(url, cookies, out status));
+        }
+
+        [Test]
         public void UploadRefusesAFileTypeNotAllowed()
         {
             string result = Upload(Site.SignedIn(), Unique("f") + ".exe", new byte[] { 77, 90 });
             StringAssert.DoesNotContain("上传成功", result);
             StringAssert.Contains("只能是此类型", result);
+        }
+
+        [Test]
+        public void UploadTakesTheFirstTypeOfTheAllowedList()
+        {
+            StringAssert.Contains("上传成功", Upload(Site.SignedIn(), Unique("f") + ".gif", new byte[] { 71, 73, 70 }));
         }
     }
 }

@@ -71,9 +71,9 @@ namespace LanviRen.Extend.kindeditor
                 return;
             }
             //唯一要修改的地方
-            if (url != "") //如果是外部路径
+            url = Server.UrlDecode(url);
+            if (url.StartsWith("/Extend/") && url.IndexOf("..") < 0) //如果是外部路径（只能在附件目录 /Extend 下）
             {
-                url = Server.UrlDecode(url);
                 sPath = url;
             }
             else
@@ -122,7 +122,7 @@ namespace LanviRen.Extend.kindeditor
                 {
                     string fileext = GisMethodGetFileExt(fileName); //文件扩展名（不带点）
                     //检查扩展名是否在允许的范围内
-                    if ((AllowExtStr ?? "").IndexOf("." + fileext) < 0)
+                    if (("." + AllowExtStr + ".").IndexOf("." + fileext + ".") < 0)
                     {
                         imgUrl = "0*切记！上传的图片文件只能是此类型：" + AllowExtStr;
                     }
