@@ -157,5 +157,21 @@ namespace LanviRen.Tests
             Assert.AreEqual("收藏试题题干删除成功", Site.Get("/vip/exam/examplansaveajax.aspx?function=1&DID=C" + Run + "1", cookies, out status));
             StringAssert.DoesNotContain(">i" + Run + "1<", Site.Get("/vip/exam/examcollectionlist.aspx", cookies, out status));
         }
+
+        [Test]
+        public void LearnerWhoseNameHasMarkupSeesItAsTextInTheHeader()
+        {
+            string user = "n" + Run;
+            Sorts.dbTools.ExecuteSQL("insert into TB_UserInfo (sUserID, sLoginID, sUserName, sUserPwd, sIsDel) select '" + user + "','" + user + "','<b>" + user + "</b>', sUserPwd, '0' from TB_UserInfo where sUserID='admin'");
+            var cookies = new CookieContainer();
+            HttpStatusCode status;
+            Site.Post("/admin/default.aspx", Site.Hidden(Site.Get("/admin/default.aspx", cookies, out status)) + "sLoginID=" + user + "&sUserPwd=admin", cookies, out status);
+            foreach (string page in new[] { "examcollectionlist", "index" })
+            {
+                string html = Site.Get("/vip/exam/" + page + ".aspx", cookies, out status);
+                StringAssert.Contains("&lt;b&gt;" + user + "&lt;/b&gt;</a></span>欢迎您", html, page);
+                StringAssert.DoesNotContain("<b>" + user, html, page);
+            }
+        }
     }
 }

@@ -21,7 +21,7 @@ namespace LanviRen.Extend.vip.exam
             if (!string.IsNullOrEmpty(this.loginUserInfo.sUserID))
             {
                 sHtml = "<span class='top_right_color'><a href='#' target='_blank'>{username}</a></span>欢迎您!&nbsp;&nbsp;&nbsp;&nbsp;<span class='top_right_common'><a href='/admin/default.aspx?type=exit&amp;url={url}'>退出</a></span>";
-                sHtml = sHtml.Replace("{username}", this.loginUserInfo.sUserName).Replace("{url}", "/vip/exam/index.aspx");
+                sHtml = sHtml.Replace("{username}", HttpUtility.HtmlEncode(this.loginUserInfo.sUserName)).Replace("{url}", "/vip/exam/index.aspx");
             }
             else
             {
