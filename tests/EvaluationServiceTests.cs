@@ -69,6 +69,42 @@ namespace LanviRen.Tests
             Assert.AreEqual(id, page.dt.Rows[0]["sUserID"].ToString());
             Assert.AreEqual("评委" + id, page.dt.Rows[0]["UserName"].ToString());
             Assert.AreEqual(new DateTime(2025, 3, 4), Convert.ToDateTime(page.dt.Rows[0]["dEvalDate"]));
+
+            // Asked for by an evaluating user whose id holds an apostrophe: the same evaluator.
+            page = Page("sUserID");
+            Assert.AreEqual(0, new TB_EvaluationValue_UserService().GetListEvaluation(new TB_UserInfo { sUserName = id, sCreateBy = "O'Brien" }, ref page));
+            Assert.AreEqual(1, page.iRecordCount);
+        }
+
+        [Test]
+        public void ItemAndHistoryListsFindIdsAndNamesWithApostrophesAndBraces()
+        {
+            string id = NewID(), small = "O'Brien {" + id + "}", user = "O'Brien" + id;
+            Sql("insert into TB_EvaluationDetail (sEvalName, sSmallID, sIsDel, sCreateBy, sUpdateBy) values (@p0, @p1, '0', @p2, @p2)", "评分项" + id, small, user);
+            Sql("insert into TB_EvaluationValue_User (sPackID, sEUserID, sIsDel) values (@p0, @p1, '0')", small, id);
+            TB_EvaluationValue_UserService service = new TB_EvaluationValue_UserService();
+
+            PaginationPage page = Page("iID");
+            Assert.AreEqual(0, service.GetList(new TB_EvaluationDetail { sSmallID = small }, ref page));
+            Assert.AreEqual("评分项" + id, page.dt.Rows[0]["sEvalName"].ToString());
+            Assert.AreEqual(1, page.iRecordCount);
+
+            // Found by part of its name as well.
+            page = Page("iID");
+            Assert.AreEqual(0, service.GetList(new TB_EvaluationDetail { sSmallID = small, iID = "分项" + id }, ref page));
+            Assert.AreEqual(1, page.iRecordCount);
+
+            page = Page("iID");
+            Assert.AreEqual(0, service.GetListHistory(new TB_EvaluationDetail { sIsDel = "0", sUpdateBy = user, sCreateBy = user }, ref page));
+            Assert.AreEqual(1, page.iRecordCount);
+
+            page = Page("iID");
+            Assert.AreEqual(0, service.GetListHistorySmall(new TB_EvaluationDetail { iID = small }, ref page));
+            Assert.AreEqual(1, page.iRecordCount);
+
+            page = Page("iID");
+            Assert.AreEqual(0, service.GetListHistoryBig(new TB_EvaluationDetail { iID = small }, ref page));
+            Assert.AreEqual(id, page.dt.Rows[0]["sEUserID"].ToString());
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 using Us.FrameWork;
 using Us.Entity;
 
@@ -199,7 +200,7 @@ namespace Us.BLL.evaluation
             sSearch += @" Order by " + pPage.sKeyID + " " + pPage.sOrder;
 
             //2.3.拼接sql
-            sSQL = sSQL.Replace("usr.sUserSex", objType.sUserSex).Replace("{#sCreateBy#}", objType.sCreateBy);
+            sSQL = sSQL.Replace("usr.sUserSex", objType.sUserSex).Replace("{#sCreateBy#}", SqlSafe(objType.sCreateBy));
             sSQL += sSearch;
             //2.5.执行分页方法
             iRes = res.PaginationPage(sSQL, ref pPage);
@@ -265,8 +266,8 @@ namespace Us.BLL.evaluation
                 sSearch +=    " AND sDeptID        = '" + SqlSafe(objType.sPostID) + "'";
             }
             //2.3.拼接sql
-            sSQL = sSQL.Replace("{#sSmallID#}", objType.sSmallID).Replace("{#sCreateBy#}", objType.sCreateBy);
-            sSQL = string.Format(sSQL, sSearch, objType.sPostName, objType.sPostID, objType.sUpdateBy,objType.sBigID);
+            sSQL = sSQL.Replace("{#sSmallID#}", "{5}").Replace("{#sCreateBy#}", "{6}");
+            sSQL = string.Format(sSQL, sSearch, SqlSafe(objType.sPostName), SqlSafe(objType.sPostID), SqlSafe(objType.sUpdateBy), SqlSafe(objType.sBigID), SqlSafe(objType.sSmallID), SqlSafe(objType.sCreateBy));
 
             //2.5.执行分页方法
             iRes = res.PaginationPage(sSQL, ref pPage);
@@ -333,8 +334,8 @@ namespace Us.BLL.evaluation
                 sSearch +=    " AND sDeptID        = '" + SqlSafe(objType.sPostID) + "'";
             }
             //2.3.拼接sql
-            sSQL = sSQL.Replace("{#sUpdateBy#}", objType.sUpdateBy).Replace("{#sIsDel#}", objType.sIsDel).Replace("{#sCreateBy#}", objType.sCreateBy);
-            sSQL = string.Format(sSQL, sSearch, objType.sPostName, objType.sPostID);
+            sSQL = sSQL.Replace("{#sUpdateBy#}", "{3}").Replace("{#sIsDel#}", "{4}").Replace("{#sCreateBy#}", "{5}");
+            sSQL = string.Format(sSQL, sSearch, SqlSafe(objType.sPostName), SqlSafe(objType.sPostID), SqlSafe(objType.sUpdateBy), SqlSafe(objType.sIsDel), SqlSafe(objType.sCreateBy));
 
             //2.5.执行分页方法
             iRes = res.PaginationPage(sSQL, ref pPage);
@@ -414,7 +415,7 @@ namespace Us.BLL.evaluation
             sSQL = TB_EvaluationValue_UserSql.SEL_COUNT_HISTORY_SMALL_SP;
 
             //2.3.拼接sql
-            sSQL = sSQL.Replace("{#iDefClassID#}", objType.iID);
+            sSQL = sSQL.Replace("{#iDefClassID#}", SqlSafe(objType.iID));
 
             //2.5.执行分页方法
             iRes = res.PaginationPage(sSQL, ref pPage);
@@ -436,7 +437,7 @@ namespace Us.BLL.evaluation
             sSQL = TB_EvaluationValue_UserSql.SEL_COUNT_HISTORY_BIG_SP;
 
             //2.3.拼接sql
-            sSQL = sSQL.Replace("{#sPackID#}", objType.iID);
+            sSQL = sSQL.Replace("{#sPackID#}", SqlSafe(objType.iID));
 
             //2.3.加入搜索条件
             if (!string.IsNullOrEmpty(objType.sPostID))

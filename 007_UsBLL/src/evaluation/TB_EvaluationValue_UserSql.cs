@@ -26,12 +26,12 @@ namespace Us.BLL.evaluation
             LEFT JOIN (SELECT iID AS sDefItemID, sOrgs FROM TB_DefItem) di ON CAST(di.sDefItemID AS VARCHAR(50))=usr.sDeptID WHERE 1=1 ";
 
         /// <summary>评分项统计（{0} 条件，{1} 岗位名，{2} 岗位ID，{3} 修改人，{4} 大类）</summary>
-        public const string SEL_COUNT = @"SELECT * FROM (SELECT evab.*, evab.sEvalName AS sTBName, evab.sPostID AS sDeptID, '0' AS sIDType, evab.sEValue AS iVal1
-            FROM TB_EvaluationDetail evab WHERE evab.sSmallID='{#sSmallID#}' AND ISNULL(evab.sIsDel,'0')='0' {0}) AS ";
+        public const string SEL_COUNT = @"SELECT * FROM (SELECT evab.*, evab.sPostID AS sDeptID, '0' AS sIDType, evab.sEValue AS iVal1
+            FROM (SELECT *, sEvalName AS sTBName FROM TB_EvaluationDetail) evab WHERE evab.sSmallID='{#sSmallID#}' AND ISNULL(evab.sIsDel,'0')='0' {0}) AS ";
 
         /// <summary>历史评分项统计（{0} 条件，{1} 岗位名，{2} 岗位ID）</summary>
-        public const string SEL_COUNT_HISTORY = @"SELECT * FROM (SELECT evab.*, evab.sEvalName AS sTBName, evab.sPostID AS sDeptID, '0' AS sIDType, evab.sEValue AS iVal1
-            FROM TB_EvaluationDetail evab WHERE ISNULL(evab.sIsDel,'0')='{#sIsDel#}' AND (evab.sUpdateBy='{#sUpdateBy#}' OR evab.sCreateBy='{#sCreateBy#}') {0}) AS ";
+        public const string SEL_COUNT_HISTORY = @"SELECT * FROM (SELECT evab.*, evab.sPostID AS sDeptID, '0' AS sIDType, evab.sEValue AS iVal1
+            FROM (SELECT *, sEvalName AS sTBName FROM TB_EvaluationDetail) evab WHERE ISNULL(evab.sIsDel,'0')='{#sIsDel#}' AND (evab.sUpdateBy='{#sUpdateBy#}' OR evab.sCreateBy='{#sCreateBy#}') {0}) AS ";
 
         /// <summary>2017 年历史评分项（调用方接条件，再接 ") AS " 与别名）</summary>
         public const string SEL_COUNT_HISTORY_NEW = @"SELECT * FROM (SELECT evab.*, '0' AS sIDType, evab.sEValue AS iVal1 FROM TB_EvaluationDetail evab WHERE 1=1 ";
