@@ -91,6 +91,24 @@ namespace LanviRen.Tests
         }
 
         [Test]
+        public void AttendanceSearchByDateTakesEachStudentsLatestCourse()
+        {
+            ClassCourse("X" + Run, "V" + Run, "older-" + Run);
+            ClassCourse("Y" + Run, "V" + Run, "latest-" + Run);
+            ClassCourse("Z" + Run, "V" + Run, "only-" + Run);
+            Action<string, string, int> info = (student, dc, si) => Sql("insert into SkyStudentInfo (sS_ID, sCC_ID, sSI_ID, sSAdd1, sSAdd2) select '" + student
+                + "', cast(iID as varchar(20)), " + si + ", '2026-03-01', '2026-07-31' from SkyClassCourse where sSkyDepartCourseID = '" + dc + "'");
+            info("i" + Run, "X" + Run, 1);
+            info("i" + Run, "Y" + Run, 2);
+            info("j" + Run, "Z" + Run, 1);
+            var page = new PaginationPage { sKeyID = "iID", sOrder = "desc" };
+            Assert.AreEqual(0, new SkyCourseAttendanceService().GetAttendanceDetailSearchList(new SkyClassCourse { sSkyTID = "V" + Run, sStartDate = "2026-06-01" }, ref page));
+            Assert.AreEqual(2, page.dt.Rows.Count, "one course a student, from the student's latest record");
+            Assert.AreEqual("only-" + Run, page.dt.Rows[0]["sCourseName"].ToString());
+            Assert.AreEqual("latest-" + Run, page.dt.Rows[1]["sCourseName"].ToString());
+        }
+
+        [Test]
         public void CoursePlanManagerAddsAMajor()
         {
             var cookies = Site.SignedIn();

@@ -487,7 +487,7 @@ namespace Us.BLL.Extend.extcourse
             {
                 sSearch += @" and view_SkyClassCourse.sCC_ID in 
                             ( select skyStudentInfo.sCC_ID from skyStudentInfo 
-                            where skyStudentInfo.sSI_ID = (select max(skyStudentInfo.sSI_ID) from skyStudentInfo  where skyStudentInfo.sS_ID = skyStudentInfo.sS_ID  ) 
+                            where skyStudentInfo.sSI_ID = (select max(s.sSI_ID) from skyStudentInfo s where s.sS_ID = skyStudentInfo.sS_ID  ) 
                             and  '" + SqlSafe(entity.sStartDate) + "' between ( cast(skyStudentInfo.sSAdd1 as date)) and (cast(skyStudentInfo.sSAdd2 as date) ) )";
             }
 
