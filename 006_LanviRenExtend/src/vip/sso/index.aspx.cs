@@ -248,7 +248,10 @@ namespace LanviRen.Extend.vip.sso
             }
             else
             {
+                string sPlainPwd = deptuserEntity.spwd;
+                deptuserEntity.spwd = sPlainPwd == null ? null : changePwd(sPlainPwd);
                 iReturn = deptuserService.AddByEntity(deptuserEntity);
+                deptuserEntity.spwd = sPlainPwd;
                 if (iReturn == 0)
                 {
                     iReturn = 1;
@@ -284,7 +287,10 @@ namespace LanviRen.Extend.vip.sso
                     deptService.dbTools.ExecuteSQL(sSQL);
                 }
 
+                string sPlainPwd = deptuserEntity.spwd;
+                deptuserEntity.spwd = sPlainPwd == null ? null : changePwd(sPlainPwd);
                 iReturn = deptuserService.UpdateByEntity(deptuserEntity);
+                deptuserEntity.spwd = sPlainPwd;
                 if (iReturn == 0)
                 {
                     iReturn = 1;
@@ -312,7 +318,10 @@ namespace LanviRen.Extend.vip.sso
             if (!string.IsNullOrEmpty(deptuserEntity.iID))
             {
                 deptuserEntity.sIsDel = StringTable.StringLookup.LXDs8KWgdV(7134);
+                string sPlainPwd = deptuserEntity.spwd;
+                deptuserEntity.spwd = sPlainPwd == null ? null : changePwd(sPlainPwd);
                 iReturn = deptuserService.UpdateByEntity(deptuserEntity);
+                deptuserEntity.spwd = sPlainPwd;
                 if (iReturn == 0)
                 {
                     iReturn = 1;
