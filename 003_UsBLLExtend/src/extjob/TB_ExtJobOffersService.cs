@@ -187,7 +187,7 @@ namespace Us.BLL.Extend.extjob
                 if (sSubstr.Length > 10) { sSubstr = sSubstr.Substring(0, 10
 
                 ); }
-                sSubstr = JsText(sSubstr);
+                sSubstr = Us.BLL.basic.TB_UserInfoService.JsSafe(sSubstr);
                 string sChecked = "";
                 // The value is offset by 20000, so 5 becomes "20005". Convert.ToInt32 throws if
                 // the column text is not an integer. String.Format ignores any arguments past
@@ -228,7 +228,7 @@ namespace Us.BLL.Extend.extjob
                 string sN2 = "";
                 string sN3 = "";
 
-                sN3 = JsText(res.UsToolsIsDBNull(dr_PRA["sCPrincipal"]));
+                sN3 = Us.BLL.basic.TB_UserInfoService.JsSafe(res.UsToolsIsDBNull(dr_PRA["sCPrincipal"]));
                 sN2 = "";
                 sN1 = "";
 
@@ -260,14 +260,6 @@ namespace Us.BLL.Extend.extjob
             // A null value stays null. Quotes are doubled, so "O'Neil" becomes "O''Neil". Only
             // quotes change, so % and _ in the input still act as LIKE wildcards.
             return sValue == null ? null : sValue.Replace("'", "''");
-        }
-
-        /// <summary>
-        /// JS单引号字符串值转义
-        /// </summary>
-        private static string JsText(string sValue)
-        {
-            return sValue == null ? null : sValue.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n").Replace("<", "\\u003c");
         }
 
         /// <summary>

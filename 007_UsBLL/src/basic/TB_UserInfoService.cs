@@ -1149,7 +1149,7 @@ namespace Us.BLL.basic
         /// <summary>
         /// JS单引号字符串值转义
         /// </summary>
-        private static string JsSafe(string sValue)
+        public static string JsSafe(string sValue)
         {
             return sValue == null ? null : sValue.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n").Replace("<", "\\u003c");
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Text.RegularExpressions;
 using Us.FrameWork;
 using Us.Entity;
 

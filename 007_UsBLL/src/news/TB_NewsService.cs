@@ -24,13 +24,6 @@ namespace Us.BLL.news
             return sValue.Replace("'", "''");
         }
 
-        private static string JsSafe(string sValue)
-        {
-            if (sValue == null)
-                return null;
-            return sValue.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n").Replace("<", "\\u003c");
-        }
-
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetList(TB_News objType, ref PaginationPage pPage)
         {
@@ -433,7 +426,7 @@ namespace Us.BLL.news
                 }
 
 
-                sTemp2 = string.Format(sTemp, (Convert.ToInt32(res.UsToolsIsDBNull(dr["icreateby"])) + 10000).ToString(), JsSafe(res.UsToolsIsDBNull(dr["sNTitle"])), usercode, "true", sChecked, sCode, sType, res.UsToolsIsDBNull(dr["icreateby"]));
+                sTemp2 = string.Format(sTemp, (Convert.ToInt32(res.UsToolsIsDBNull(dr["icreateby"])) + 10000).ToString(), basic.TB_UserInfoService.JsSafe(res.UsToolsIsDBNull(dr["sNTitle"])), usercode, "true", sChecked, sCode, sType, res.UsToolsIsDBNull(dr["icreateby"]));
 
                 sTemp2 = "old_msg_js[old_msg_js.length]=new Array('" + sTemp2 + "');";
                 if (dt2.Rows.Count != i - 1)

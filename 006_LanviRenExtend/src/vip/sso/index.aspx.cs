@@ -248,10 +248,7 @@ namespace LanviRen.Extend.vip.sso
             }
             else
             {
-                string sPlainPwd = deptuserEntity.spwd;
-                deptuserEntity.spwd = sPlainPwd == null ? null : changePwd(sPlainPwd);
-                iReturn = deptuserService.AddByEntity(deptuserEntity);
-                deptuserEntity.spwd = sPlainPwd;
+                iReturn = SaveDeptUser(e => deptuserService.AddByEntity(e));
                 if (iReturn == 0)
                 {
                     iReturn = 1;
@@ -287,10 +284,7 @@ namespace LanviRen.Extend.vip.sso
                     deptService.dbTools.ExecuteSQL(sSQL);
                 }
 
-                string sPlainPwd = deptuserEntity.spwd;
-                deptuserEntity.spwd = sPlainPwd == null ? null : changePwd(sPlainPwd);
-                iReturn = deptuserService.UpdateByEntity(deptuserEntity);
-                deptuserEntity.spwd = sPlainPwd;
+                iReturn = SaveDeptUser(e => deptuserService.UpdateByEntity(e));
                 if (iReturn == 0)
                 {
                     iReturn = 1;
@@ -318,10 +312,7 @@ namespace LanviRen.Extend.vip.sso
             if (!string.IsNullOrEmpty(deptuserEntity.iID))
             {
                 deptuserEntity.sIsDel = StringTable.StringLookup.LXDs8KWgdV(7134);
-                string sPlainPwd = deptuserEntity.spwd;
-                deptuserEntity.spwd = sPlainPwd == null ? null : changePwd(sPlainPwd);
-                iReturn = deptuserService.UpdateByEntity(deptuserEntity);
-                deptuserEntity.spwd = sPlainPwd;
+                iReturn = SaveDeptUser(e => deptuserService.UpdateByEntity(e));
                 if (iReturn == 0)
                 {
                     iReturn = 1;
@@ -350,6 +341,18 @@ namespace LanviRen.Extend.vip.sso
         {
             sUserPwd = UsBasePage.MD5Encrypt2013(sUserPwd, "");
             return sUserPwd;
+        }
+
+        /// <summary>
+        /// 保存用户同步记录，密码加密后存；之后的教师/学生/管理员更新自行加密，故保存后还原为原值
+        /// </summary>
+        private int SaveDeptUser(Func<TB_ExtDeptUser, int> save)
+        {
+            string sPlainPwd = deptuserEntity.spwd;
+            deptuserEntity.spwd = sPlainPwd == null ? null : changePwd(sPlainPwd);
+            int iSave = save(deptuserEntity);
+            deptuserEntity.spwd = sPlainPwd;
+            return iSave;
         }
 
         private string SqlValue(string sValue)
