@@ -8,7 +8,7 @@ using Us.FrameWork;
 
 namespace LanviRen.Tests
 {
-    /// <summary>Extension services whose SQL the pages run: the SSO card lookup, subscription details, department users.</summary>
+    /// <summary>Extension services whose SQL the pages run: the SSO card lookup, subscription details, department users, a programme's update.</summary>
     public class ExtendServiceTests
     {
         static readonly DbTools db = new DbTools();
@@ -53,6 +53,18 @@ namespace LanviRen.Tests
             Assert.AreEqual(1, users.dt.Rows.Count);
             Assert.AreEqual("c" + run, users.dt.Rows[0]["suid"].ToString());
             Assert.AreEqual("dept" + run, users.dt.Rows[0]["sdeptname"].ToString());
+        }
+
+        [Test]
+        public void ProgrammeUpdateGivesItsSystemToTheOtherNotesOfItsGrade()
+        {
+            string run = Run(), path = "/admin/extcourse/extcourseplanmanager.aspx";
+            var c = Site.SignedIn();
+            foreach (string n in new[] { "M", "C" })
+                StringAssert.Contains("增加", Site.Submit(c, path, "btnSubmit=x&txtSkyPID=" + n + run + "&txtSkyPName=p" + run));
+            db.ExecuteSQL("update SkyProfessional set NoteType='C', SkyTID='5' where sSkyPID='C" + run + "'");
+            StringAssert.Contains("更新", Site.Submit(c, path + "?SkyPID=M" + run, "btnSubmit=x&txtSkyPID=M" + run + "&txtSkyPName=p" + run + "&drpSSystem=4&drpSkyTID=5"));
+            Assert.AreEqual("4", db.ExecuteSQLScalar("select SkySystem from SkyProfessional where sSkyPID='C" + run + "'"));
         }
     }
 }

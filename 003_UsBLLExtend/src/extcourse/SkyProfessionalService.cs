@@ -71,7 +71,8 @@ namespace Us.BLL.Extend.extcourse
             sSQL = @"update SkyProfessional set SkySystem='"
                 + (entity.sSSystem ?? string.Empty).Replace("'", "''") + "' where SkyTID='"
                 + (entity.sSkyTID ?? string.Empty).Replace("'", "''") + "' and [NoteType]='C' and iID <>'"
-                + (entity.iID ?? string.Empty).Replace("'", "''");
+                + (entity.iID ?? string.Empty).Replace("'", "''") + "'";
+            res.ExecuteSQL(sSQL);
             return res.UpdateByEntity(entity);
         }
     }
