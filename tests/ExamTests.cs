@@ -54,6 +54,8 @@ namespace LanviRen.Tests
             HttpStatusCode status;
             StringAssert.Contains("sort-" + Run, Site.Get("/admin/extexam/extexamsortlist.aspx", cookies, out status));
             StringAssert.Contains("q-" + Run, Site.Get("/admin/extexam/extexamdatalist.aspx", cookies, out status));
+            StringAssert.Contains("q-" + Run, Site.Get("/admin/extexam/extexamdatalist.aspx?sSid=S" + Run, cookies, out status));
+            StringAssert.DoesNotContain("q-" + Run, Site.Get("/admin/extexam/extexamdatalist.aspx?sSid=T" + Run, cookies, out status), "the sort filter keeps its own questions");
         }
 
         [Test]
