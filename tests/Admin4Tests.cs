@@ -159,15 +159,26 @@ namespace LanviRen.Tests
             StringAssert.Contains("UsChart1", Event(cookies, "/admin/analysis/scorebakdatelist.aspx", "", "LnkBViewTJ"));
         }
 
+        /// <summary>The money sums by teacher and by class list the plan rows of the chosen term (the first one) only.</summary>
         [Test]
-        public void TrainingMoneySumByTeacherListsThePlanRows()
+        public void TrainingMoneySumsListThePlanRowsOfTheChosenTerm()
         {
             int id = new Random().Next(100000, 999999);
-            Sql("insert into skyv_planmoney_part (SkyID, EntitySkyProfessionalSkyID, EntitySkyClassSkyID) values (" + id + ", 1, 1)");
+            string term = Scalar("select top 1 sSkyTID from SkyTerm order by sSkyTID desc");
+            Sql("insert into skyv_planmoney_part (SkyID, EntitySkyProfessionalSkyID, EntitySkyClassSkyID, EntitySkyTermSkyID) values ("
+                + id + ", 1, 1, '" + term + "'), (" + (id + 1) + ", 1, 1, 'other')");
+            var cookies = Site.SignedIn();
             HttpStatusCode status;
-            string html = Site.Get("/admin/examplan/planmoneysumbyteacher.aspx", Site.SignedIn(), out status);
+            string html = Site.Get("/admin/examplan/planmoneysumbyteacher.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, html);
             StringAssert.Contains("<td>" + id + "</td>", html);
+            StringAssert.DoesNotContain("<td>" + (id + 1) + "</td>", html);
+            // The class sum lists once its major and class lists are filled: a department chosen, then let go.
+            string path = "/admin/examplan/planmoneysumbyclass.aspx";
+            html = Site.Post(path, Site.Hidden(Site.Get(path, cookies, out status)) + "drpSkyTID=" + term + "&drpSkyDID=01&__EVENTTARGET=drpSkyDID&__EVENTARGUMENT=", cookies, out status);
+            html = Site.Post(path, Site.Hidden(html) + "drpSkyTID=" + term + "&drpSkyDID=0&drpSkyPID=0&drpSkyCID=0&btnSearch=q", cookies, out status);
+            StringAssert.Contains("<td>" + id + "</td>", html);
+            StringAssert.DoesNotContain("<td>" + (id + 1) + "</td>", html);
         }
 
         [Test]

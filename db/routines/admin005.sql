@@ -7,10 +7,11 @@ SELECT w.iID, w.sWorkID, w.sBITypeID AS WorkType, w.sSITypeID AS ProductID, w.sE
   FROM TB_Work w;
 
 -- Training money sums by class and by teacher (admin/examplan/planmoneysumbyclass, planmoneysumbyteacher): the rows
--- (SkyID, the major and class they belong to) and the department/major tree that the department filter reads.
+-- (SkyID, the term, major and class they belong to) and the department/major tree that the department filter reads.
 -- Nothing in the program writes them.
 CREATE TABLE IF NOT EXISTS skyv_planmoney_part (
     SkyID                      integer,
+    EntitySkyTermSkyID         text,
     EntitySkyProfessionalSkyID integer,
     EntitySkyClassSkyID        integer
 );

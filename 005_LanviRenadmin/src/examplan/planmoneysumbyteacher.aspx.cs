@@ -80,10 +80,10 @@ namespace LanviRen.admin.examplan
             sSQL = " SELECT * from skyv_planmoney_part ";
             sSQL += " where 1=1";
             string sWhereSQL = string.Empty;
-            string strValue = SkySafeID(drpSkyTID.SelectedValue.ToString());
+            string strValue = SkyTool_String_ReplaceBadChar(drpSkyTID.SelectedValue.ToString());
             if (strValue != "" && strValue != "0")
             {
-                sSQL = sSQL.Replace("useteacherSkyID is not null", strValue);
+                sWhereSQL = sWhereSQL + " and EntitySkyTermSkyID ='" + strValue + "'";
             }
 
             strValue = SkySafeID(drpSkyDID.SelectedValue.ToString());
