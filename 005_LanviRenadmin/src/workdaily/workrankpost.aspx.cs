@@ -102,7 +102,7 @@ namespace LanviRen.admin.workdaily
                 rptInfo.DataBind();
                 // The generated SQL is kept in ViewState so later postbacks, such as the Excel
                 // export, can reuse the same query and filters.
-                this.ViewState["sSql"] = myPaginationPage.sSQL;
+                this.ViewState["sSQL"] = myPaginationPage.sSQL;
 
                 // The chart is rebuilt only when it is visible, so list view skips the chart work.
                 if (UsChart1.Visible == false) { }
