@@ -30,6 +30,7 @@ namespace LanviRen.Extend.admin.extcourse
             sUserID = base.Request.Params["UserID"] ?? "";
             string sUserIDSql = sUserID.Replace("'", "''");
             string sClassIDSql = sClassID.Replace("'", "''");
+            string sCourseIDSql = sCourseID.Replace("'", "''");
             string strSQL = "";
             DataTable dt = new DataTable();
             DataTable dt3 = new DataTable();
@@ -40,21 +41,21 @@ namespace LanviRen.Extend.admin.extcourse
   from s_userjob t1,S_skyDepartCourse t2,S_SkyTerm t3 where 
   t1.SkyDepartCourseID= '${SkyDepartCourseID}' and t1.SkyDepartCourseID=t2.SkyDepartCourseID and t2.SkyTID=t3.SkyTID 
    ";
-            strSQL = strSQL.Replace("${SkyDepartCourseID}", sUserIDSql);
+            strSQL = strSQL.Replace("${SkyDepartCourseID}", sCourseIDSql);
             service.res.ExecuteSQL(strSQL, ref dt3);
             strSQL = @"SELECT UserID,UserName,SCourseName from v_usercourse 
   where SkyDepartCourseID='${SkyDepartCourseID}'
   ";
-            strSQL = strSQL.Replace("${SkyDepartCourseID}", sUserIDSql);
+            strSQL = strSQL.Replace("${SkyDepartCourseID}", sCourseIDSql);
             service.res.ExecuteSQL(strSQL, ref dt);
             strSQL = @"select * from s_usermain where UserID='${UserID}'";
-            strSQL = strSQL.Replace("${UserID}", sClassIDSql);
+            strSQL = strSQL.Replace("${UserID}", sUserIDSql);
             service.res.ExecuteSQL(strSQL, ref dtUser);
             strSQL = @"select * from v_courseattendance where UserID='${UserID}'";
-            strSQL = strSQL.Replace("${UserID}", sClassIDSql);
+            strSQL = strSQL.Replace("${UserID}", sUserIDSql);
             service.res.ExecuteSQL(strSQL, ref dtRule);
             strSQL = @"select * from v_courseattendancestud where UserID='${UserID}'";
-            strSQL = strSQL.Replace("${UserID}", sClassIDSql);
+            strSQL = strSQL.Replace("${UserID}", sUserIDSql);
             service.res.ExecuteSQL(strSQL, ref dtAttendance);
             DataRow drT = dtUser.Rows[0];
             DataRow dr = dt3.Rows[0];
