@@ -53,7 +53,7 @@ namespace LanviRen.Extend.admin.extgx
         {
             _BLL = new TB_ExtChangeAreaService();
             _Model = new TB_ExtChangeArea();
-            sFlowID = "";
+            sFlowID = "TB_ExtChangeArea_Activity1";//地区变更流程
         }
         #endregion
 

@@ -20,7 +20,7 @@ namespace LanviRen.Extend.admin.extgx
         /// <summary>
         /// Copied into the request and its workflow row on submit.
         /// </summary>
-        public string sFlowID;
+        public string sFlowID = "TB_ExtChangeArea_Activity1";//地区变更流程
 
         protected void Page_Load(object sender, EventArgs e)
         {
