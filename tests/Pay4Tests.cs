@@ -35,6 +35,16 @@ namespace LanviRen.Tests
         }
 
         [Test]
+        public void CertificateListsAddLinkOpensTheFormForItsTrainee()
+        {
+            // The add link posts the list back (the list's own first view stops on a hidden string, see README).
+            HttpStatusCode status;
+            string form = Site.Post(P + "extcertificatelist.aspx?sUserID=U" + R + "&sUserName=&sUserK0=", "__EVENTTARGET=LnkBAdd&__EVENTARGUMENT=", Site.SignedIn(), out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, form);
+            Assert.AreEqual("U" + R, Box(form, "txtUserID"));
+        }
+
+        [Test]
         public void StudentFeeFormShowsTheStudentsPayLog()
         {
             var c = Site.SignedIn();

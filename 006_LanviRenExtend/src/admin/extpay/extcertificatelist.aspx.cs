@@ -51,8 +51,8 @@ namespace LanviRen.Extend.admin.extpay
             #region 参数
             pDefault.sSize = "120";
             pDefault.sTInfo = "证书";
-            // The base URL ends in '?', so the user parameters appended on first load form its
-            // query string.
+            // The base URL ends in '?', so the user parameters appended below form its query
+            // string.
             pDefault.sAddUrl = "extcertificatemanager.aspx?";
             pDefault.sExcelTitle = "机构编码^学员编码^学员姓名^报名方式^证书类型^证书编码^证书名称^证书颁发时间^取证地点^证书说明^相关附件";
             pDefault.sExcelValue = "sSkyDID^sUserID^sRealName^sSignWay^sCerType^sCID^sCName^dCTime^sCAddr^sCInfo^sCPath";
@@ -61,22 +61,21 @@ namespace LanviRen.Extend.admin.extpay
             pDefault.sEditUrl = pDefault.sAddUrl;
             #endregion
 
+            // Missing parameters become empty strings, never null.
+            string sUserID = Request.Params["sUserID"] ?? "";
+            string sUserName = Request.Params["sUserName"] ?? "";
+            string sUserK0 = Request.Params["sUserK0"] ?? "";
+            // On every load, as the add link posts back: for example, sUserID=12, no name and
+            // sUserK0=3 give "extcertificatemanager.aspx?sUserID=12&sUserName=&sUserK0=3".
+            pDefault.sAddUrl = pDefault.sAddUrl + "sUserID=" + sUserID + "&sUserName=" + sUserName + "&sUserK0=" + sUserK0;
             if (!Page.IsPostBack)
             {
-                // Missing parameters become empty strings, never null.
-                string sUserID = Request.Params["sUserID"] ?? "";
-                string sUserName = Request.Params["sUserName"] ?? "";
-                string sUserK0 = Request.Params["sUserK0"] ?? "";
-
                 // The user type and user ID are set before BindRepeater, so the first list is
                 // already filtered to the trainee passed in.
                 UsToolsDrpSetDefaultValue(drpCerUser, sUserK0);
 
                 txtUserID.Text = sUserID;
                
-                // For example, sUserID=12, no name and sUserK0=3 give
-                // "extcertificatemanager.aspx?sUserID=12&sUserName=&sUserK0=3".
-                pDefault.sAddUrl = pDefault.sAddUrl + "sUserID=" + sUserID + "&sUserName=" + sUserName + "&sUserK0=" + sUserK0;
                 UsShowDefaultInfo();
                 BindRepeater();
             }
