@@ -58,12 +58,28 @@ namespace LanviRen.Tests
         }
 
         [Test]
+        public void TeacherSumsChartAndListLinksSwitchTheView()
+        {
+            string path = "/admin/extpay/extcheckcardteachersum.aspx", dates = "txtBeginDate=" + Today + "&txtEndDate=" + Tomorrow + "&__EVENTARGUMENT=&__EVENTTARGET=";
+            HttpStatusCode status;
+            string chart = Site.Post(path, Site.Hidden(Sum("extcheckcardteachersum")) + dates + "LnkBReport", cookies, out status); // 图表
+            StringAssert.Contains("class=\"UsChart\"", chart);
+            StringAssert.DoesNotContain("<tr><td>T" + R + "</td>", chart);
+            string list = Site.Post(path, Site.Hidden(chart) + dates + "LnkBList", cookies, out status); // 列表
+            StringAssert.DoesNotContain("class=\"UsChart\"", list);
+            StringAssert.Contains("<tr><td>T" + R + "</td>", list);
+        }
+
+        [Test]
         public void StudentDetailShowsTheDayOfTheCard()
         {
             HttpStatusCode status;
-            string html = Site.Get("/admin/extpay/extcheckcardstudentsumstudentdetail.aspx?userid=A" + R + "&sdate=" + Today + "&edate=" + Tomorrow, cookies, out status);
+            string path = "/admin/extpay/extcheckcardstudentsumstudentdetail.aspx?userid=A" + R + "&sdate=" + Today + "&edate=" + Tomorrow;
+            string html = Site.Get(path, cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, html);
             StringAssert.IsMatch("<tr><td>1</td><td>" + Today + "</td><td>[^<]+</td><td>1 [0-9:]+</td><td>1 [0-9:]+</td></tr>", html);
+            string chart = Site.Post(path, Site.Hidden(html) + "__EVENTTARGET=LnkBReport&__EVENTARGUMENT=", cookies, out status); // 图表
+            StringAssert.DoesNotContain("<tr><td>1</td><td>" + Today, chart, "the chart view hides the list");
         }
 
         [Test]

@@ -148,14 +148,14 @@ namespace LanviRen.Extend.admin.extpay
                         UsExcelDataTable(pDefault.sExcelTitle, pDefault.sExcelValue, pDefault.sTInfo);
                         break;
                     }
-                case "lnkbreport":
+                case "lnkblist":
                     {   //显示列表并查询
                         rptInfo.Visible = true;
                         UsChart1.Visible = false;
                         BindRepeater();
                         break;
                     }
-                case "lnkbchart":
+                case "lnkbreport":
                     {   //显示图并查询
                         rptInfo.Visible = false;
                         UsChart1.Visible = true;

@@ -214,7 +214,7 @@ namespace LanviRen.Extend.admin.extpay
                     sSend.sTitle = pDefault.sTInfo;
                     UsExcelDataTable2017(sSend);
                     break;
-                case "lnkbreport":
+                case "lnkblist":
 
                     // Toggling visibility alone would leave the newly shown control empty, so each
                     // mode switch rebinds.
@@ -222,7 +222,7 @@ namespace LanviRen.Extend.admin.extpay
                     UsChart1.Visible = false;
                     BindRepeater();
                     break;
-                case "lnkbchart":
+                case "lnkbreport":
 
                     rptInfo.Visible = false;
                     UsChart1.Visible = true;

@@ -228,14 +228,14 @@ namespace LanviRen.Extend.admin.extpay
                     sSend.sTitle = pDefault.sTInfo;
                     UsExcelDataTable2017(sSend);
                     break;
-                case "lnkbreport":
+                case "lnkblist":
 
                     // Each mode switch rebinds so the newly visible control has data.
                     rptInfo.Visible = true;
                     UsChart1.Visible = false;
                     BindRepeater();
                     break;
-                case "lnkbchart":
+                case "lnkbreport":
 
                     rptInfo.Visible = false;
                     UsChart1.Visible = true;
