@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net;
 using System.Text.RegularExpressions;
 using NUnit.Framework;
@@ -61,6 +62,21 @@ namespace LanviRen.Tests
             string reply = Save("/admin/extpay/extstudentpayrefundmanager.aspx?idsrc=" + stu, cookies, "txtRefundMoney=50");
             StringAssert.Contains("退费成功", reply);
             Assert.AreEqual("R" + Run, Scalar("select sUserID from TB_ExtStudentPayRefund where sRID=@v", stu));
+        }
+
+        [Test]
+        public void RefundFormShowsWhatWasRefundedAndWhatIsLeft()
+        {
+            var cookies = Site.SignedIn();
+            Save("/admin/extpay/extstudentpaystudentmanager.aspx", cookies, "txt" + Enc("用户编号") + "=Y" + Run + "&txt" + Enc("实缴费用") + "=300");
+            string stu = Scalar("select iID from SkySalaryStudent where s用户编号=@v", "Y" + Run);
+            // A fee item refunded against the payment: no page writes its amount, payment, state or delete flag.
+            Save("/admin/extpay/extstudentpaymanager.aspx", cookies, "txtSkyCID=Y" + Run);
+            Sql("update TB_ExtStudentPay set sIsDel='0', sISExempt='0', sSPState='1', dSkySum=120, sRID=@p0 where sSkyCID=@p1", stu, "Y" + Run);
+            HttpStatusCode status;
+            string html = Site.Get("/admin/extpay/extstudentpayrefundmanager.aspx?idsrc=" + stu, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, html);
+            Assert.AreEqual(new[] { 120m, 180m }, new[] { decimal.Parse(BookTests.Box(html, "txtYTMoney"), CultureInfo.InvariantCulture), decimal.Parse(BookTests.Box(html, "txtKTMoney"), CultureInfo.InvariantCulture) });
         }
 
         [Test]

@@ -88,7 +88,7 @@ namespace LanviRen.Extend.admin.extpay {
                     UsToolsDrpSetDefaultValue(drpSSex, stu.sSSex);
                     txtsInd.Text = stu.sSInd;
                 }
-                sSQL = "select sum(dSkySum) from TB_ExtStudentPay where sIsDel=0 and dSkySum>0 and sISExempt<>'1' and sSPState<>'0' and sRID=" + model.iID + " order by sCreateDate desc";
+                sSQL = "select sum(dSkySum) from TB_ExtStudentPay where sIsDel=0 and dSkySum>0 and sISExempt<>'1' and sSPState<>'0' and sRID=" + model.iID;
                 string stotal = skySS.res.ExecuteSQLScalar(sSQL);
                 string sresultMoney = "";
                 if (string.IsNullOrEmpty(stotal)) {
