@@ -83,6 +83,12 @@ namespace LanviRen.Tests
             HttpStatusCode status;
             string sum = Site.Get("/admin/exttrain/exttrainregsum.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, sum);
+            // A training (no page writes them) created two days ago is found from its begin date to its end date only.
+            string tag = "ts" + Guid.NewGuid().ToString("N").Substring(0, 8), day = "yyyy-MM-dd";
+            Db.Sql("insert into TB_ExtTrain (sTrainID, sTrainName, dCreateDate) values (@p0, @p0, @p1)", tag, DateTime.Today.AddDays(-2));
+            string range = "txtTrainID=" + tag + "&txtBeginDate=" + DateTime.Today.AddDays(-3).ToString(day) + "&btnSearch=x&txtEndDate=";
+            StringAssert.Contains("<td>" + tag + "</td>", Site.Post("/admin/exttrain/exttrainregsum.aspx", Form(sum, range + DateTime.Today.AddDays(-1).ToString(day)), cookies, out status));
+            StringAssert.DoesNotContain("<td>" + tag + "</td>", Site.Post("/admin/exttrain/exttrainregsum.aspx", Form(sum, range + DateTime.Today.AddDays(-3).ToString(day)), cookies, out status));
             string cert = Site.Get("/admin/exttrain/exttrainregcertlist.aspx", cookies, out status);
             Assert.AreEqual(HttpStatusCode.OK, status, cert);
         }

@@ -263,27 +263,27 @@ namespace Us.BLL.Extend.exttrain
             {
                 sSearch = sSearch + " and t1.sTrainName like '%" + SqlText(entity.sTrainName) + "%'";
             }
-            //create time
+            //create time, from the begin date (dCreateDate) to the end date (iID)
             if (DbTools.DbType == DbTools.Db_SqlServer)
             {
                 if (!string.IsNullOrEmpty(entity.dCreateDate))
                 {
-                    sSearch = sSearch + " and DateDiff(day,t1.dCreateDate,'" + SqlText(entity.dCreateDate) + "')=0 ";
+                    sSearch = sSearch + " and DateDiff(day,t1.dCreateDate,'" + SqlText(entity.dCreateDate) + "')<=0 ";
                 }
                 if (!string.IsNullOrEmpty(entity.iID))
                 {
-                    sSearch = sSearch + " and DateDiff(day,t1.iID,'" + SqlText(entity.iID) + "')=0 ";
+                    sSearch = sSearch + " and DateDiff(day,t1.dCreateDate,'" + SqlText(entity.iID) + "')>=0 ";
                 }
             }
             else
             {
                 if (!string.IsNullOrEmpty(entity.dCreateDate))
                 {
-                    sSearch = sSearch + " and date_format(t1.dCreateDate,'%Y-%m-%d')= '" + SqlText(entity.dCreateDate) + "' ";
+                    sSearch = sSearch + " and date_format(t1.dCreateDate,'%Y-%m-%d')>= '" + SqlText(entity.dCreateDate) + "' ";
                 }
                 if (!string.IsNullOrEmpty(entity.iID))
                 {
-                    sSearch = sSearch + " and date_format(t1.iID,'%Y-%m-%d')= '" + SqlText(entity.iID) + "' ";
+                    sSearch = sSearch + " and date_format(t1.dCreateDate,'%Y-%m-%d')<= '" + SqlText(entity.iID) + "' ";
                 }
             }
 
