@@ -107,6 +107,9 @@ namespace LanviRen.Tests
             string path = "/admin/workflow/workflowdetailjsmanager.aspx?id=" + flow;
             string built = Site.Submit(cookies, path, "btnCreate=x");
             StringAssert.Contains("共2个节点", built);
+            Assert.AreEqual(1, Regex.Matches(built, "var flowChart").Count, "one start node");
+            StringAssert.Contains("s" + flow, built, "each step is a node of the chart");
+            StringAssert.Contains("t" + flow, built);
             StringAssert.Contains("成功", Site.Post(path, Site.Hidden(built) + "txtResult=" + Uri.EscapeDataString("chart" + flow) + "&btnSubmit=x", cookies, out status));
             StringAssert.Contains("chart" + flow, Site.Get("/admin/workflow/workflowdetailjsview.aspx?id=" + flow, cookies, out status));
         }
@@ -135,11 +138,13 @@ namespace LanviRen.Tests
         {
             string flow = NewID();
             CookieContainer cookies = Site.SignedIn();
-            StringAssert.Contains("成功", WorkflowTests.Save(cookies, "/admin/workflow/workflowmanager.aspx", "txtFlowID=" + flow + "&txtFLowName=f" + flow + "&drpFlowState=0"));
+            StringAssert.Contains("成功", WorkflowTests.Save(cookies, "/admin/workflow/workflowmanager.aspx", "txtFlowID=" + flow + "&txtFLowName=f" + flow + "&drpFlowState=0&txtFlowInfo=i" + flow));
             string path = "/admin/workflow/workflowlist.aspx";
             NPOI.SS.UserModel.IRow row = Export(cookies, path, "txtFlowID=" + flow).GetRow(1);
             Assert.AreEqual("f" + flow + "|0", row.GetCell(0) + "|" + row.GetCell(1));
             StringAssert.StartsWith(DateTime.Now.Year.ToString(), row.GetCell(2).ToString());
+            row = Export(cookies, "/admin/workflow/workflowshowlist.aspx", "txtFlowID=" + flow).GetRow(1);
+            Assert.AreEqual("f" + flow + "|i" + flow, row.GetCell(0) + "|" + row.GetCell(1), "名称 and 简介");
             HttpStatusCode status;
             string list = Site.Post(path, Site.Hidden(Site.Get(path, cookies, out status)) + "txtFlowID=" + flow + "&btnSearch=x", cookies, out status);
             Click(cookies, path, list, "LnkBDelete", "txtFlowID=" + flow + "&rptInfo%24ctl01%24chkSkyChoose=on");

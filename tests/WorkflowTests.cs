@@ -95,6 +95,7 @@ namespace LanviRen.Tests
             StringAssert.Contains("成功", Save(cookies, "/admin/workflow/messagesendmanager.aspx", "txtMTID=MT1&txtUserName=" + id + "&txtMTTitle=t"));
             HttpStatusCode status;
             StringAssert.IsMatch("<td>MT[0-9]+</td><td>" + id + "</td>", Site.Get("/admin/workflow/messagetemplatelist.aspx", cookies, out status));
+            Assert.AreEqual(id, Workflow3Tests.Export(cookies, "/admin/workflow/messagetemplatelist.aspx", "txtMTName=" + id).GetRow(1).GetCell(1).StringCellValue, "the toolbar's 导出");
             StringAssert.Contains("<td>" + id + "</td>", Site.Get("/admin/workflow/messagesendlist.aspx", cookies, out status));
         }
 

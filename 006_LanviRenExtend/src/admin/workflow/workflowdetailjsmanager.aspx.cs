@@ -170,7 +170,7 @@ namespace LanviRen.Extend.admin.workflow
             for (int i = 0; i < iLength; i++)
             {
                 DataRow dr = dt.Rows[i];
-                sReturn = sAdd;
+                sReturn = ",{[#Name#]\\\"],\\\"pos\\\" : \\\"[#TopH#]\\\",\\\"titleColor\\\": \\\"black\\\",\\\"title\\\" : \\\"[#UserID#]\\\",\\\"isMeet\\\" : \\\"[#IsMeet#]\\\",\\\"type\\\" : \\\"[#FDetailType#]\\\"}";
                 sYB = dr["sFDetailType"].ToString();
                 // Type code yb is passed on as abort and fb as block; any other code is passed on
                 // unchanged.

@@ -133,7 +133,6 @@ namespace LanviRen.Extend.admin.workflow
 
             string sMsg = StringTable.StringLookup.GetString(80348);
             Log(default(Us.FrameWork.FuncID), sMsg, wTB_WorkFlowGeneral);
-            BindRepeater();
 
             //finish end this step
             TB_WorkFlowActivityDetail iTB_WorkFlowActivityDetail = new TB_WorkFlowActivityDetail();
@@ -147,6 +146,7 @@ namespace LanviRen.Extend.admin.workflow
             sFAuditInfo = LoginUserInfo.sUserName + StringTable.StringLookup.GetString(80366) + iTB_WorkFlowActivityDetail.iID;
             iTB_WorkFlowActivityDetail.sFShow = sFAuditInfo;
             iTB_WorkFlowGeneralService.EntityMapper.AddByEntity(iTB_WorkFlowActivityDetail);
+            BindRepeater();
 
             UsToolMessage(sMsg);
         }

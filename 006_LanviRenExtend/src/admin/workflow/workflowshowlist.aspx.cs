@@ -29,7 +29,7 @@ namespace LanviRen.Extend.admin.workflow
             // Headers and column expressions pair up in order; here two headers match two
             // expressions, so keep both lists the same length when editing either.
             pDefault.sExcelTitle = "名称,简介";
-            pDefault.sExcelValue = "(select val from TB_SignUpBox where typeID='FlowName' and boxID=FlowName),(select val from TB_SignUpBox where typeID='FlowName' and boxID=FlowName)";
+            pDefault.sExcelValue = "sFLowName,sFlowInfo";
 
             // The table name comes from the entity's class name, so renaming TB_WorkFlow changes
             // what the delete at UsDeleteList receives.
