@@ -29,7 +29,6 @@ namespace LanviRen.Extend.admin.extcourse
             sClassID = base.Request.Params["SkyClassID"] ?? "";
             sUserID = base.Request.Params["UserID"] ?? "";
             string sUserIDSql = sUserID.Replace("'", "''");
-            string sClassIDSql = sClassID.Replace("'", "''");
             string sCourseIDSql = sCourseID.Replace("'", "''");
             string strSQL = "";
             DataTable dt = new DataTable();

@@ -147,6 +147,8 @@ namespace LanviRen.Extend.admin.workflow
                         + "\\\"id\\\" : \\\"step1\\\",\\\"titleColor\\\": \\\"black\\\",\\\"title\\\" : \\\"开始\\\",\\\"content\\\" : \\\"节点开始\\\",\\\"type\\\" : \\\"start round\\\" ,"
                         + "\\\"nextSteps\\\" : ["
                         + "]			}";
+            // A step node: its targetIDs fragment and ID, position, title, meeting flag and type, filled per row below.
+            string sStep = ",{[#Name#]\\\"],\\\"pos\\\" : \\\"[#TopH#]\\\",\\\"titleColor\\\": \\\"black\\\",\\\"title\\\" : \\\"[#UserID#]\\\",\\\"isMeet\\\" : \\\"[#IsMeet#]\\\",\\\"type\\\" : \\\"[#FDetailType#]\\\"}";
             string sN = "";
             string sT = "";
             string sUserT = "\\\"targetIDs\\\" : [\\\"";
@@ -170,7 +172,7 @@ namespace LanviRen.Extend.admin.workflow
             for (int i = 0; i < iLength; i++)
             {
                 DataRow dr = dt.Rows[i];
-                sReturn = ",{[#Name#]\\\"],\\\"pos\\\" : \\\"[#TopH#]\\\",\\\"titleColor\\\": \\\"black\\\",\\\"title\\\" : \\\"[#UserID#]\\\",\\\"isMeet\\\" : \\\"[#IsMeet#]\\\",\\\"type\\\" : \\\"[#FDetailType#]\\\"}";
+                sReturn = sStep;
                 sYB = dr["sFDetailType"].ToString();
                 // Type code yb is passed on as abort and fb as block; any other code is passed on
                 // unchanged.
