@@ -109,6 +109,19 @@ namespace LanviRen.Tests
         }
 
         [Test]
+        public void StudentListHoldsStudentsOfAnyClass()
+        {
+            Student("l" + Run, "L", "C" + Run);
+            // The study states no page writes.
+            Sql("update SkyStudent set sS_ST = 0, sS_STATE = 0 where sUserID = 'l" + Run + "'");
+            var page = new PaginationPage { sKeyID = "iID", sOrder = "desc", iPageSize = 1000 };
+            Assert.AreEqual(0, Service.GetList(new SkyStudent { sSkyDID = "", sSkyPID = "", sSkyCID = "", sSAdd1 = "", sUserID = "", sSAdd2 = "", sSAdd3 = "", sSAdd4 = "" }, ref page));
+            string listed = "";
+            foreach (System.Data.DataRow row in page.dt.Rows) listed += row["sUserID"] + ",";
+            StringAssert.Contains("l" + Run + ",", listed);
+        }
+
+        [Test]
         public void CoursePlanManagerAddsAMajor()
         {
             var cookies = Site.SignedIn();

@@ -105,6 +105,11 @@ namespace LanviRen.Tests
             page = Page("iID");
             Assert.AreEqual(0, service.GetListHistoryBig(new TB_EvaluationDetail { iID = small }, ref page));
             Assert.AreEqual(id, page.dt.Rows[0]["sEUserID"].ToString());
+
+            // Narrowed to another department: the department filter reaches the query.
+            page = Page("iID");
+            Assert.AreEqual(0, service.GetListHistoryBig(new TB_EvaluationDetail { iID = small, sPostID = "D" + id }, ref page));
+            Assert.AreEqual(0, page.iRecordCount);
         }
     }
 }

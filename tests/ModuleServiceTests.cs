@@ -83,6 +83,19 @@ namespace LanviRen.Tests
         }
 
         [Test]
+        public void MenuOfAUserWithTwoRolesHoldsTheMenusOfBoth()
+        {
+            string run = NewNumber().ToString();
+            // Roles and menus: no page of the ten parts writes them.
+            Sql("insert into TB_UserRole (sRoleID, sRMenuID) values (@p0, @p1), (@p2, @p3)", "r" + run, "m" + run, "s" + run, "n" + run);
+            Sql("insert into TB_Menu (sMenuID, sMName, iShowID) values (@p0, @p1, 1), (@p2, @p3, 2)", "m" + run, "菜单甲" + run, "n" + run, "菜单乙" + run);
+
+            string js = new TB_MenuService().GetMenuJS(2, "r" + run + ",s" + run + ",");
+            StringAssert.Contains("'菜单甲" + run + "'", js);
+            StringAssert.Contains("'菜单乙" + run + "'", js);
+        }
+
+        [Test]
         public void DictionaryGroupDragSortSavesParentAndOrder()
         {
             string run = NewNumber().ToString();

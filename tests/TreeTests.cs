@@ -47,6 +47,16 @@ namespace LanviRen.Tests
         }
 
         [Test]
+        public void CoursePickerTreeShowsEachCourseWithItsIdAndClassType()
+        {
+            // A course and its plan row as the tree reads them (the plan manager writes no course name, which the tree needs).
+            Sql("insert into TB_ExtCourse (sCourseID, sCourseType, sCourseClass, sCourseClassType) values (@p0, 'A', 'B', @p1)", "K" + Run, "CT" + Run);
+            Sql("insert into TB_ExtCoursePlan (sCourseID, sCourseName, sCourseHours, sCourseCredit) values (@p0, @p1, '32', '2')", "K" + Run, "课" + Run);
+            string html = Page("/admin/extcourse/extcoursedefaultcourse.aspx?sid=K" + Run);
+            StringAssert.Contains("<li id='K" + Run + "'  onclick='menu_click(\"CT" + Run + "\",\"tj\",\"list.aspx\",event)' >01 A/32/2/B 课" + Run + "&nbsp;[ ]", html);
+        }
+
+        [Test]
         public void NavigationSortTreeShowsTheNavigationNames()
         {
             var cookies = Site.SignedIn();

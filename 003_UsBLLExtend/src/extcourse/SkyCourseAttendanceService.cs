@@ -231,9 +231,7 @@ namespace Us.BLL.Extend.extcourse
             {
                 sSearch = sSearch + " and SkyConcentration.sCC_ID = '" + SqlSafe(objType.sSAdd4) + "' ";
             }
-            sSearch += @" and sU_ID  in (select sU_ID from view_SkyStudent WHERE sS_ST!=33 and sS_STATE!=17
-                                    and sC_ID = '297557382' 
-                                    AND sD_ID='300578317' ) ";
+            sSearch += @" and sU_ID  in (select sU_ID from view_SkyStudent WHERE sS_ST!=33 and sS_STATE!=17 ) ";
             // 组合搜索条件
             sSQL += sSearch;
             pPage.sSQL = sSQL;

@@ -399,7 +399,7 @@ FROM [TB_TeaClassTeacher] ";
             res.ExecuteSQL(this.sSQL, ref dtMain);
             string strEnter = "\r\n";
             out_string = "<div id=\"container\" class=\"ztree\">" + strEnter;
-            string out_nodes = "\r\n" + @" <li id='|sID|'  onclick='menu_click(""|sCourseClassType|"",""tj"",""list.aspx"",event)' >|sName|";
+            string out_nodes = "\r\n" + @" <li id='{0}'  onclick='menu_click(""{9}"",""tj"",""list.aspx"",event)' >{2}{4}";
             //处理节点
             string out_childs = "";
             DataRow dr;
@@ -430,7 +430,7 @@ FROM [TB_TeaClassTeacher] ";
 
 
 
-                out_childs = string.Format(out_nodes, res.UsToolsIsDBNull(dr["sCourseID"]), "0", sJX, "true", sJXURL, sJXIDOnly, "", "", sTURL);
+                out_childs = string.Format(out_nodes, res.UsToolsIsDBNull(dr["sCourseID"]), "0", sJX, "true", sJXURL, sJXIDOnly, "", "", sTURL, res.UsToolsIsDBNull(dr["sCourseClassType"]));
                 out_childs = " <li id=''>" + out_childs + "</li> ";
                 if (!(dtMain.Rows.Count == i))
                 {

@@ -94,7 +94,7 @@ namespace Us.BLL.basic
             {
                 case 2:
                     sRoleID = sRoleID.Trim(new char[] { ',' });
-                    sRoleID = "'" + SqlEscape(sRoleID) + "'";
+                    sRoleID = "'" + SqlEscape(sRoleID).Replace(",", "','") + "'";
                     sSQL = "select sMenuIDList from V_TB_Role where sRoleID in(" + sRoleID + ")";
                     DataTable dt2 = new DataTable();
                     res.ExecuteSQL(sSQL, ref dt2);
@@ -251,7 +251,7 @@ myMenu = new dTree(""myMenu"",arrData,""/basic/pg_menu.aspx"");
             {
                 case 2:
                     sRoleID = sRoleID.Trim(new char[] { ',' });
-                    sRoleID = "'" + SqlEscape(sRoleID) + "'";
+                    sRoleID = "'" + SqlEscape(sRoleID).Replace(",", "','") + "'";
                     sSQL = "select sMenuIDList from V_TB_Role where sRoleID in(" + sRoleID + ")";
                     DataTable dt2 = new DataTable();
                     res.ExecuteSQL(sSQL, ref dt2);
@@ -331,7 +331,7 @@ myMenu = new dTree(""myMenu"",arrData,""/basic/pg_menu.aspx"");
                 return "";
             }
             sRoleID = sRoleID.Trim(new char[] { ',' });
-            sRoleID = "'" + SqlEscape(sRoleID) + "'";
+            sRoleID = "'" + SqlEscape(sRoleID).Replace(",", "','") + "'";
             sSQL = "select sMenuIDList from V_TB_Role where sRoleID in(" + sRoleID + ")";
             DataTable dt2 = new DataTable();
             res.ExecuteSQL(sSQL, ref dt2);
@@ -533,7 +533,7 @@ myMenu = new dTree(""myMenu"",arrData,""/basic/pg_menu.aspx"");
             {
                 case 2:
                     sRoleID = sRoleID.Trim(new char[] { ',' });
-                    sRoleID = "'" + SqlEscape(sRoleID) + "'";
+                    sRoleID = "'" + SqlEscape(sRoleID).Replace(",", "','") + "'";
                     sSQL = "select sMenuIDList from V_TB_Role where sRoleID in(" + sRoleID + ")";
                     DataTable dt2 = new DataTable();
                     res.ExecuteSQL(sSQL, ref dt2);

@@ -443,6 +443,7 @@ namespace Us.BLL.evaluation
             {
                 sSearch +=    " AND (sDeptID = '" + SqlSafe(objType.sPostID) + "')";
             }
+            sSQL += sSearch;
 
             //2.5.执行分页方法
             iRes = res.PaginationPage(sSQL, ref pPage);
