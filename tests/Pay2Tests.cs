@@ -32,6 +32,11 @@ namespace LanviRen.Tests
             StringAssert.StartsWith("SP", Scalar("select sSPID from TB_ExtStudentPay where iID=@v", id));
             StringAssert.Contains("成功", Save("/admin/extpay/extstudentpaymanager.aspx?sSysID=" + id, cookies, "txtSkyCID=B" + Run + "&txtSkyTID=2024"));
             Assert.AreEqual("B" + Run, Scalar("select sSkyCID from TB_ExtStudentPay where iID=@v", id));
+
+            // The list's begin and end dates bound the creation date.
+            string list = "/admin/extpay/extstudentpaylist.aspx", today = DateTime.Today.ToString("yyyy-MM-dd");
+            StringAssert.Contains("B" + Run, Site.Submit(cookies, list, "txtBeginDate=" + today + "&txtEndDate=" + today + "&btnSearch=x"));
+            StringAssert.DoesNotContain("B" + Run, Site.Submit(cookies, list, "txtEndDate=" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + "&btnSearch=x"));
         }
 
         [Test]

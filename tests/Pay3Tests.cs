@@ -105,6 +105,20 @@ namespace LanviRen.Tests
         }
 
         [Test]
+        public void ClassRuleListHoldsOnlyTheStudentsOfTheClass()
+        {
+            Course2Tests.Student("a" + R, "A", "A" + R);
+            Course2Tests.Student("b" + R, "B", "B" + R);
+            // Their fee classes: nothing in the program writes them.
+            Sql("insert into TB_ExtStudentSKTeacher (sStuID, sClassID) values (@p0, @p1), (@p2, @p3)", "a" + R, "ca" + R, "b" + R, "cb" + R);
+            Sql("insert into TB_ExtStudentClass (sClassID, sSkyCID) values (@p0, @p1), (@p2, @p3)", "ca" + R, "A" + R, "cb" + R, "B" + R);
+            var page = new PaginationPage { sKeyID = "sStuID" };
+            Assert.AreEqual(0, new TB_ExtStudentPayService().GetListStudentRule(new TB_ExtStudentPay { sSkyCID = "A" + R }, ref page));
+            Assert.AreEqual(1, page.dt.Rows.Count);
+            Assert.AreEqual("a" + R, page.dt.Rows[0]["sStuID"].ToString());
+        }
+
+        [Test]
         public void DetailListSavesTheNoteAndSubmitsTheBatch()
         {
             // The detail list saves only for a fee item in state 1 (已提交): the fee manager writes no state, and the one page

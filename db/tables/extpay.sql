@@ -120,7 +120,7 @@ CREATE TABLE IF NOT EXISTS TB_ExtStudentPay (
     iSPTime     integer,
     sSkyYID     text,
     sISExempt   text,
-    dCreateDate timestamp,
+    dCreateDate timestamp DEFAULT now(),
     sCreateBy   text,
     dUpdateDate timestamp,
     sUpdateBy   text,

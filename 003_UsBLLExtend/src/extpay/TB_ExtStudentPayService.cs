@@ -73,22 +73,22 @@ namespace Us.BLL.Extend.extpay
             {
                 if (!string.IsNullOrEmpty(entity.dCreateDate))
                 {
-                    sSearch += "and convert(varchar,dCreateDate,23) = '" + SafeSql(entity.dCreateDate) + "'  ";
+                    sSearch += "and convert(varchar,dCreateDate,23) >= '" + SafeSql(entity.dCreateDate) + "'  ";
                 }
                 if (!string.IsNullOrEmpty(entity.sSkyYID))
                 {
-                    sSearch += "and sSkyYID = '" + SafeSql(entity.sSkyYID) + "'  ";
+                    sSearch += "and convert(varchar,dCreateDate,23) <= '" + SafeSql(entity.sSkyYID) + "'  ";
                 }
             }
             else
             {
                 if (!string.IsNullOrEmpty(entity.dCreateDate))
                 {
-                    sSearch += "and DATE_FORMAT(dCreateDate,'%Y-%m-%d') = '" + SafeSql(entity.dCreateDate) + "'  ";
+                    sSearch += "and DATE_FORMAT(dCreateDate,'%Y-%m-%d') >= '" + SafeSql(entity.dCreateDate) + "'  ";
                 }
                 if (!string.IsNullOrEmpty(entity.sSkyYID))
                 {
-                    sSearch += "and sSkyYID = '" + SafeSql(entity.sSkyYID) + "'  ";
+                    sSearch += "and DATE_FORMAT(dCreateDate,'%Y-%m-%d') <= '" + SafeSql(entity.sSkyYID) + "'  ";
                 }
             }
 
@@ -173,7 +173,7 @@ namespace Us.BLL.Extend.extpay
      
             sSQL = @" select sSkyYID,TB_ExtStudent.* from TB_ExtStudent   
                     left join TB_ExtStudentSKTeacher on TB_ExtStudentSKTeacher.sStuID = TB_ExtStudent.sStuID
-                    left join TB_ExtStudentClass on TB_ExtStudentClass.sClassID = TB_ExtStudentSKTeacher.sClassID ";
+                    left join TB_ExtStudentClass on TB_ExtStudentClass.sClassID = TB_ExtStudentSKTeacher.sClassID where 1=1 ";
           
             if (!string.IsNullOrEmpty(entity.sSkyCID))
             {
@@ -461,7 +461,7 @@ namespace Us.BLL.Extend.extpay
             select sSkyYID,TB_ExtStudent.* 
             from TB_ExtStudent   
             left join TB_ExtStudentSKTeacher on TB_ExtStudentSKTeacher.sStuID = TB_ExtStudent.sStuID
-            left join TB_ExtStudentClass on TB_ExtStudentClass.sClassID = TB_ExtStudentSKTeacher.sClassID ";
+            left join TB_ExtStudentClass on TB_ExtStudentClass.sClassID = TB_ExtStudentSKTeacher.sClassID where 1=1 ";
             sSearch = "";
 
             if (!string.IsNullOrEmpty(entity.sSkyCID))
