@@ -428,7 +428,7 @@ namespace Us.FrameWork
             //
             iRow = 2;
             iColumn = 0;
-            sheet.GetRow(iRow).CreateCell(iColumn).SetCellValue("姓名");
+            sheet.GetRow(iRow).CreateCell(iColumn).SetCellValue("学号");
             // Widths are in 1/256 of a character: 3768 ≈ 14.7, 2232 ≈ 8.7, 952 ≈ 3.7, 1208 ≈ 4.7.
             sheet.SetColumnWidth(iColumn, 3768);
             sheet.GetRow(iRow).GetCell(iColumn).CellStyle = styleSub1;
@@ -439,7 +439,7 @@ namespace Us.FrameWork
             UsExcelSetCellMerge(sheet, iRow, iRow + 2, iColumn, iColumn);
 
             iColumn = 1;
-            sheet.GetRow(iRow).CreateCell(iColumn).SetCellValue("学号");
+            sheet.GetRow(iRow).CreateCell(iColumn).SetCellValue("姓名");
             sheet.SetColumnWidth(iColumn, 2232);
             sheet.GetRow(iRow).GetCell(iColumn).CellStyle = styleSub1;
             sheet.GetRow(iRow + 1).CreateCell(iColumn).CellStyle = styleSub1;

@@ -644,7 +644,7 @@ namespace Us.FrameWork
                 sheet.GetRow(iRow).GetCell(no).CellStyle = cStyleBottom;
                 UsExcelSetCellMerge(sheet, iRow, iRow, 1, 2);
                 no = 3;
-                sheet.GetRow(iRow).CreateCell(no).SetCellValue("中(70-79)");
+                sheet.GetRow(iRow).CreateCell(no).SetCellValue("良(80-89)");
                 sheet.GetRow(iRow).GetCell(no).CellStyle = cStyleBottom;
                 no = 4;
                 sheet.GetRow(iRow).CreateCell(no).SetCellValue("");
@@ -658,7 +658,7 @@ namespace Us.FrameWork
                 sheet.GetRow(iRow).GetCell(no).CellStyle = cStyleBottom;
                 UsExcelSetCellMerge(sheet, iRow, iRow, 5, 6);
                 no = 7;
-                sheet.GetRow(iRow).CreateCell(no).SetCellValue("及格(60)");
+                sheet.GetRow(iRow).CreateCell(no).SetCellValue("中(70-79)");
                 sheet.GetRow(iRow).GetCell(no).CellStyle = cStyleBottom;
                 no = 8;
                 sheet.GetRow(iRow).CreateCell(no).SetCellValue("");
@@ -676,7 +676,7 @@ namespace Us.FrameWork
                 sheet.CreateRow(iRow);
                 sheet.GetRow(iRow).Height = 16 * 25;
                 no = 0;
-                sheet.GetRow(iRow).CreateCell(no).SetCellValue("良(80-89)");
+                sheet.GetRow(iRow).CreateCell(no).SetCellValue("及格(60)");
                 sheet.GetRow(iRow).GetCell(no).CellStyle = cStyleBottom;
                 no = 1;
                 sheet.GetRow(iRow).CreateCell(no).SetCellValue(iCountD.ToString() + "人");

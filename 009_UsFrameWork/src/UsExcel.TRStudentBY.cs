@@ -491,7 +491,7 @@ namespace Us.FrameWork
                     string txt4 = sex4;
                     if (string.IsNullOrEmpty(txt4))
                     {
-                        txt4 = "每個科目0值";
+                        txt4 = "0"; //每個科目0值
                     }
                     dbSum += Convert.ToDouble(txt4);
 
@@ -548,11 +548,10 @@ namespace Us.FrameWork
                 string TextValue = "";
                 string TextValueCompare = "";
 
-                // Data rows are taken to start at row 7: title, subtitle, print date, two info
-                // rows and the two-row column header fill rows 0 to 6. That holds only when both
-                // sTitle and sTitleSub are non-empty. With either one empty, the data begins one
-                // or two rows higher.
-                int cellStart = 7;
+                // Data rows start under the two-row column header: row 7 when title, subtitle,
+                // print date and two info rows fill rows 0 to 4; one or two rows higher when
+                // sTitle or sTitleSub is empty. iNumberOrd is now the last data row.
+                int cellStart = iNumberOrd - rowCount + 1;
                 int start = cellStart;
                 int end = 2;
 
@@ -560,7 +559,7 @@ namespace Us.FrameWork
                 // Merges each run of equal consecutive texts in column 0. Example: rows 7 to 9
                 // holding A, A, B merge rows 7-8 when B is met, then rows 9-9 at the last row. A,
                 // A, A merges rows 7-9 in one step at the last row.
-                for (int ii = 7; ii < endCell; ii++)
+                for (int ii = cellStart; ii < endCell; ii++)
                 {
                     end = ii;
                     TextValue = sheet.GetRow(ii).GetCell(index).ToString();
@@ -596,7 +595,7 @@ namespace Us.FrameWork
                 // it at its last run.
                 index = 1;
                 start = cellStart;
-                for (int ii = 7; ii < endCell; ii++)
+                for (int ii = cellStart; ii < endCell; ii++)
                 {
                     end = ii;
                     TextValue = sheet.GetRow(ii).GetCell(index).ToString();

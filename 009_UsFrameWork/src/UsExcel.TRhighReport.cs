@@ -78,8 +78,8 @@ namespace Us.FrameWork
             string sExcelModuleFile = HttpContext.Current.Server.MapPath("/ExcelDefault/RClientReport_1.xls");
             if (File.Exists(sExcelModuleFile))
             {
-                // A FileStream opened this way shares for reading only. While it stays open, a
-                // second open of the same template for ReadWrite fails with IOException.
+                // HSSFWorkbook reads the whole template and closes the stream itself, so the next
+                // export can open the same template again.
                 FileStream fileTemp = new FileStream(sExcelModuleFile, FileMode.Open, FileAccess.ReadWrite);
                 workbook = new HSSFWorkbook(fileTemp);
                 isSetting = true;

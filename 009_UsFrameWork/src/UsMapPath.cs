@@ -41,12 +41,12 @@ namespace Us.FrameWork
             _HC = HttpContext.Current;
             if (_HC != null) //页面请求程序调用本类
             {
-                // Caches the latest request context. Other threads get the last one cached, or
-                // null if none was ever seen.
+                // Caches the latest request context. A request thread gets its own context; other
+                // threads get the last one cached, or null if none was ever seen.
                 _UsCurrent = _HC;
             }
 
-            return _UsCurrent;
+            return _HC != null ? _HC : _UsCurrent;
         }
     }
 }

@@ -73,9 +73,10 @@ namespace Us.FrameWork.Async
         /// <param name="_HCrt"></param>
         public void StartDelege(Page Page, UsEndEventHandler EndHandler, UsDelegateMethod d, HttpContext _HCrt)
         {
-            // The context goes into a static shared by all requests, so UsMapPath can fall back to
-            // it on worker threads.
-            UsMapPath._UsCurrent = _HCrt;//记录异步上下文
+            // The work item carries its own request's context: the worker thread runs the method
+            // with HttpContext.Current set to it, so UsMapPath maps paths for this request.
+            UsDelegateMethod dWork = d;
+            d = delegate(UsAsyncObject obj) { HttpContext.Current = _HCrt; try { return dWork(obj); } finally { HttpContext.Current = null; } };//记录异步上下文
 
             this.UsEndEvent = EndHandler;//异步委托方法
 
