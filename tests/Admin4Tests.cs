@@ -41,9 +41,13 @@ namespace LanviRen.Tests
             string found = Site.Submit(cookies, "/admin/work/worklist.aspx", "txtWorkName=" + b + "&btnSearch=q");
             StringAssert.Contains(b, found);
             StringAssert.DoesNotContain(a, found);
+            // The save wrote b's feedback under its work code; deleting b deletes that feedback with it.
+            string code = Scalar("select sWorkID from TB_Work where sWorkName='" + b + "'");
+            Assert.AreEqual("1", Scalar("select count(1) from TB_WorkFeedback where sWorkID='" + code + "'"));
             // The search keeps b as the only row: the first check box is b's.
             Event(cookies, "/admin/work/worklist.aspx", "txtWorkName=" + b + "&rptInfo%24ctl01%24chkSkyChoose=on", "LnkBDelete");
             Assert.AreEqual("0", Scalar("select count(1) from TB_Work where sWorkName='" + b + "'"));
+            Assert.AreEqual("0", Scalar("select count(1) from TB_WorkFeedback where sWorkID='" + code + "'"));
         }
 
         [Test]
@@ -143,6 +147,13 @@ namespace LanviRen.Tests
             StringAssert.EndsWith("{\"name\":\"绩效风险款\",\"data\":[7.0]}]}", json);
             json = Site.Get("/admin/workdaily/workajax.aspx?key=sumpie&userid=" + user + "&dateid=" + Month, cookies, out status);
             StringAssert.Contains("\"y\":7.0", json);
+            // The month sums of the listed user (TB_Polulation) by evaluation group and in total; no page writes either table.
+            Db.Sql("insert into TB_Polulation (sKeyID, sUserName, nOrder) values (@p0, @p1, 1)", user, user);
+            Db.Sql("insert into TB_InfoSetGroup (sName, iPID, sPostID, iStatus) values ('完成情况', 0, @p0, 1)", "," + user + ",");
+            json = Site.Get("/admin/workdaily/workajax.aspx?key=evalsumallb&userid=" + user + "&dateid=" + Month + "&postid=" + user, cookies, out status);
+            Assert.AreEqual(HttpStatusCode.OK, status, json);
+            foreach (string series in new[] { "完成情况\"", "TotalFXC\"" })
+                StringAssert.Contains("[7.0]", Regex.Match(json, "\\{[^{}]*" + series + "[^{}]*\\}").Value, json);
         }
 
         [Test]

@@ -10,6 +10,8 @@ namespace LanviRen.admin.work
         #region 全局变量定义：
         Us.BLL.work.TB_WorkService serviceInfo = new Us.BLL.work.TB_WorkService();
         Us.Entity.TB_Work userInfo = new Us.Entity.TB_Work();
+        //选中记录的工作编号（iID → sWorkID），删除前记下：反馈按工作编号记
+        System.Collections.Generic.Dictionary<string, string> dWorkIDs = new System.Collections.Generic.Dictionary<string, string>();
         #endregion
 
         #region 加载UI：
@@ -164,6 +166,18 @@ namespace LanviRen.admin.work
         /// <param name="sLogInfo">删除信息，指导人、编辑人等删除时会输入原因</param>
         protected void UsDeleteList(string sTName, string sLogInfo)
         {
+            foreach (RepeaterItem item in rptInfo.Items)
+            {
+                CheckBox chk = item.FindControl("chkSkyChoose") as CheckBox;
+                if (chk != null && chk.Checked)
+                {
+                    System.Data.DataTable dt = UsQuery("select sWorkID from TB_Work where iID=@p0", chk.ToolTip);
+                    if (dt.Rows.Count > 0)
+                    {
+                        dWorkIDs[chk.ToolTip] = this.serviceInfo.dbTools.UsToolsIsDBNull(dt.Rows[0]["sWorkID"]);
+                    }
+                }
+            }
             UsDeleteList(Us.FrameWork.FuncID.工作维护, sTName, sLogInfo, rptInfo);
             BindRepeater();
         }
@@ -188,8 +202,12 @@ namespace LanviRen.admin.work
             sSQL = @"Delete TB_Resource where sMokuaiID =" + lID + " ";
             this.serviceInfo.dbTools.ExecuteSQL(sSQL);
 
-            sSQL = @"Delete TB_WorkFeedback where  sWorkID =" + lID + " ";
-            this.serviceInfo.dbTools.ExecuteSQL(sSQL);
+            string sWorkID;
+            if (dWorkIDs.TryGetValue(sID, out sWorkID))
+            {
+                sSQL = @"Delete TB_WorkFeedback where  sWorkID =@sWorkID ";
+                this.serviceInfo.dbTools.ExecuteSQL(sSQL, new System.Data.Common.DbParameter[] { new System.Data.SqlClient.SqlParameter("@sWorkID", sWorkID) });
+            }
 
 
         }

@@ -253,7 +253,7 @@ namespace LanviRen.admin.workdaily
             for (int i = 0; i < udw.Rows.Count; i++)
             {
                 Highcharts_Item_DetailV2 grpItem = new Highcharts_Item_DetailV2();
-                grpItem.name = UsExten.UsIsDBNull(udw.Rows[i]["sEval"]);
+                grpItem.name = UsExten.UsIsDBNull(udw.Rows[i]["sName"]);
                 grpItem.key = grpItem.name;
                 item.series.Add(grpItem);
             }
@@ -302,10 +302,10 @@ namespace LanviRen.admin.workdaily
         public float UsGetOnePJJJFValue_ALLB(DataTable dt, string sUserID, string sEvalName, AnalysisPara para, string sDate)
         {
             DataRow[] drs;
-            string ls = "rtCCBM=" + sUserID + " and rtName='" + sEvalName + "'";
+            string ls = "rtRiqi='1999-01-01' and rtCCBM='" + sUserID + "' and rtName='" + sEvalName + "'";
             if (sEvalName == "TotalFXC" || sEvalName == "TotalFS")
             {
-                ls = "rtCCBM=" + sUserID + "'";
+                ls = "rtRiqi='1999-01-01' and rtCCBM='" + sUserID + "'";
             }
             drs = dt.Select(ls);
             float result = 0;
