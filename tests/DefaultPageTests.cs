@@ -45,5 +45,15 @@ namespace LanviRen.Tests
             StringAssert.Contains("alert(", html);
             Assert.IsNull(cookies.GetCookies(new System.Uri(Site.Url))["SYS_USERINFO_COOKIES"]);
         }
+
+        /// <summary>The single sign-on session check answers the count it looks up, never the statement it runs.</summary>
+        [Test]
+        public void SsoSessionCheckAnswersNoStatement()
+        {
+            HttpStatusCode status;
+            string json = Site.Get("/vip/sso/automsg.aspx?sso_ses=1", new CookieContainer(), out status);
+            StringAssert.StartsWith("{\"recv\":\"ok\"", json);
+            StringAssert.DoesNotContain("js_sess", json);
+        }
     }
 }

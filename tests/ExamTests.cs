@@ -54,7 +54,10 @@ namespace LanviRen.Tests
             HttpStatusCode status;
             StringAssert.Contains("sort-" + Run, Site.Get("/admin/extexam/extexamsortlist.aspx", cookies, out status));
             StringAssert.Contains("q-" + Run, Site.Get("/admin/extexam/extexamdatalist.aspx", cookies, out status));
-            StringAssert.Contains("q-" + Run, Site.Get("/admin/extexam/extexamdatalist.aspx?sSid=S" + Run, cookies, out status));
+            string mine = Site.Get("/admin/extexam/extexamdatalist.aspx?sSid=S" + Run, cookies, out status);
+            StringAssert.Contains("q-" + Run, mine);
+            StringAssert.Contains("|q-" + Run + "|S" + Run + "|", BookTests.Cells(Site.File(cookies, "/admin/extexam/extexamdatalist.aspx?sSid=S" + Run, mine,
+                "__EVENTTARGET=LnkBExcel&__EVENTARGUMENT=", out _)), "the export's 所属课程类型 is the question's sort");
             StringAssert.DoesNotContain("q-" + Run, Site.Get("/admin/extexam/extexamdatalist.aspx?sSid=T" + Run, cookies, out status), "the sort filter keeps its own questions");
         }
 
@@ -112,13 +115,21 @@ namespace LanviRen.Tests
         public void ExamSortExportGivesItsWorkbookWithTheExchangeHeaders()
         {
             CookieContainer cookies = Site.SignedIn();
+            Db.Sql("insert into TB_ExtExamComment (sct_p_id1, sct_id1, sct_id7) values (@p0, @p1, @p2)", "P" + Run, "Q" + Run, "C" + Run);
+            Db.Sql("insert into TB_ExtExam (et_p8, et_p2, st_keshi_id) values (@p0, @p1, @p2)", "Q" + Run, "T" + Run, "K" + Run);
+            Db.Sql("insert into TB_SkyDataItemsSubject (stsc_id0, stsc_id1) values (@p0, @p1)", "C" + Run, "U" + Run);
             HttpStatusCode status;
             string form = Site.Get("/admin/extexport/exportexamsort.aspx", cookies, out status);
             using (var file = new System.IO.MemoryStream(Site.File(cookies, "/admin/extexport/exportexamsort.aspx", form, "oi=radOutput&fmt=radCVS&btnSubmit=ok", out _)))
             {
-                var row = new NPOI.HSSF.UserModel.HSSFWorkbook(file).GetSheetAt(0).GetRow(0);
+                var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(file).GetSheetAt(0);
+                var row = sheet.GetRow(0);
                 Assert.AreEqual("考试补充表主ID", row.GetCell(0).ToString());
                 Assert.AreEqual("是否是特殊处理", row.GetCell(40).ToString());
+                for (int i = 1; i <= sheet.LastRowNum; i++)
+                    if (sheet.GetRow(i).GetCell(0).ToString() == "P" + Run) row = sheet.GetRow(i);
+                Assert.AreEqual("K" + Run + "|U" + Run + "|T" + Run, row.GetCell(8) + "|" + row.GetCell(11) + "|" + row.GetCell(37),
+                    "归属老师课程课程ID, 升级方向课程ID and 教研确定题目类型ID each come from their own column");
             }
         }
     }

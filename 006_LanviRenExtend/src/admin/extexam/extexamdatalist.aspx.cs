@@ -56,7 +56,7 @@ namespace LanviRen.Extend.admin.extexam
             // Titles and field names are paired by position, seventeen of each. A new column must
             // go into both lists at the same place.
             pDefault.sExcelTitle = "序号,试卷名称,所属课程类型,分类,等级,开启时间段,限制次数,下载限制积分,缺考允许考试数,缺考考试限制时间,引用试卷,使用状态,排序ID,创建人,创建时间,最后修改人,最后修改时间";
-            pDefault.sExcelValue = "SkyIndex,sDTitle,uUpdateDate,sTID,sDGrade,uUpdateDate,sDLimit,iDScore,iAbsent,iAbsentLimit,sQPoolId,sEnableState,iShowID,sCreator,dCreateDate,sUpDater,dUpdateDate";
+            pDefault.sExcelValue = "SkyIndex,sDTitle,sSID,sTID,sDGrade,uUpdateDate,sDLimit,iDScore,iAbsent,iAbsentLimit,sQPoolId,sEnableState,iShowID,sCreator,dCreateDate,sUpDater,dUpdateDate";
             // The entity's class name is passed to the delete as the table name, so renaming the
             // class changes which table is used.
             pDefault.sTName = SkyETB_ExtExamData.GetType().Name;

@@ -89,11 +89,11 @@ namespace LanviRen.Extend.admin.extexport
             // joins keep those rows with NULLs, and a left join matching several rows repeats the
             // row. Only TB_ExtExam is read with NOLOCK.
             sql = @" select  
- sct_p_id1 as '考试补充表主ID',sct_id1 AS '考试试题表ID',TB_SkyDataItemsSubject.stsc_name  as '当前课程类型' , TB_SkyDataItemsSubject.stsc_id0  as '课程ID',et_p3 as '当前难易度',et_p5 as '知识点',et_p6 as '考察点',et_p7 as '题目类型', TB_SkyDataItemsSubject.stsc_id1 as '归属老师课程课程ID', st_p27 as '归属老师课程（完整名称）',et_p8 as '题目ID', TB_SkyDataItemsSubject.stsc_id1 as '升级方向课程ID',et_p9 as '升级方向',et_p10 as '升级方向备注',et_p11 as '概括题意ID' 
+ sct_p_id1 as '考试补充表主ID',sct_id1 AS '考试试题表ID',TB_SkyDataItemsSubject.stsc_name  as '当前课程类型' , TB_SkyDataItemsSubject.stsc_id0  as '课程ID',et_p3 as '当前难易度',et_p5 as '知识点',et_p6 as '考察点',et_p7 as '题目类型', st_keshi_id as '归属老师课程课程ID', st_p27 as '归属老师课程（完整名称）',et_p8 as '题目ID', TB_SkyDataItemsSubject.stsc_id1 as '升级方向课程ID',et_p9 as '升级方向',et_p10 as '升级方向备注',et_p11 as '概括题意ID' 
  , et_p12 as '概括题意',et_p13 as '讲解改造ID',et_p14 as '讲解改造',et_p15 as '题目组成修饰ID',et_p16 as '题目组成修饰',et_p17 as '时间分配ID'
  , et_p18 as '时间分配',et_p19 as '编程基础ID',et_p20 as '编程基础',et_p21 as '要点匹配ID',et_p22 as '要点匹配',et_p23 as '概括自己的意见ID',et_p24 as '概括自己的意见'
  , et_p_lt as '试题难度',sct_name  as '归属考试类型名称',sct_id1 as '考试分类ID',sct_p1 as '归属考试类型大类',sct_p2 as '归属考试类型分数模式', sct_name9 as '状态名称' ,sct_id9 as '状态', stssu_id0 as '教研确定科目ID', stssu_name as '教研确定科目'
- , stssu_id0 as '教研确定题目类型ID', stssu_name0 as '教研确定题目类型', sct_p3 as '是否已拒绝',sct_p4 as '是否是特殊处理'
+ , et_p2 as '教研确定题目类型ID', stssu_name0 as '教研确定题目类型', sct_p3 as '是否已拒绝',sct_p4 as '是否是特殊处理'
  from TB_ExtExamComment  
   inner join  TB_ExtExam WITH(NOLOCK) on   et_p8=sct_id1
   left join   TB_SkyDataItemsSystems on   sct_id9=stdis_typeDict  and stdis_typeNum=3

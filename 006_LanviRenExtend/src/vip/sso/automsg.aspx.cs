@@ -16,7 +16,10 @@ namespace LanviRen.Extend.vip.sso{
             }
             else
             {
-                sSQLPHPJA32 = "select count(*) from js_sess where sesid=" + Server.UrlDecode(sSSO_Session) + "";
+                System.Data.DataTable dt = new System.Data.DataTable();
+                new Us.BLL.BaseService().ExecuteSQL("select count(*) from js_sess where sesid=@sesid",
+                    new System.Data.Common.DbParameter[] { new System.Data.SqlClient.SqlParameter("@sesid", Server.UrlDecode(sSSO_Session)) }, ref dt);
+                sSQLPHPJA32 = dt.Rows.Count > 0 ? Convert.ToString(dt.Rows[0][0]) : "";
             }
 
             String strJSONEnd = "{\"recv\":\"ok\",\"jaid32\":\"" + HttpUtility.JavaScriptStringEncode(sSQLPHPJA32) + "\"}";
