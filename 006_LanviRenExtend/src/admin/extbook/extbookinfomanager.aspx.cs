@@ -142,8 +142,8 @@ namespace LanviRen.Extend.admin.extbook
                     iReturn = tb_extbookinfoService.UpdateByEntity(tb_extbookinfo);
                 }
                 sMsgTemp += this.pDefault.sTInfo;
-                // The services return 0 on failure and anything else on success.
-                if (iReturn == 0)
+                // The services return 0 on success and anything else on failure.
+                if (iReturn != 0)
                 {
                     sMsgTemp += TextCodeSky.Us_Submit_Error_Msg;
                 }
@@ -152,8 +152,8 @@ namespace LanviRen.Extend.admin.extbook
                     sMsgTemp += TextCodeSky.Us_Submit_Sucess_Msg;
                 }
                 this.Log(FuncID.图书信息管理2, sMsgTemp, tb_extbookinfo);
-                // The alert takes 1 for failure and 2 for success, so the service result is
-                // remapped after logging.
+                // The service result is remapped after logging: 0 (success) to alert type 1, any
+                // other value to 2.
                 if (iReturn == 0)
                 {
                     iReturn = 1;
