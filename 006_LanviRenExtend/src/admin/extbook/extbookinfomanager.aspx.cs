@@ -198,16 +198,18 @@ namespace LanviRen.Extend.admin.extbook
                
 
                 JsonData jdata = JsonMapper.ToObject(resultHtml);
-                txtBName.Text = jdata.ContainsKey("title") ? jdata["title"].ToString() : "";
-                txtBookInfo.Text = jdata.ContainsKey("catalog") ? jdata["catalog"].ToString() : "";
+                // A field missing from the answer reads as "".
+                string Field(string sKey) { return jdata.ContainsKey(sKey) ? jdata[sKey].ToString() : ""; }
+                txtBName.Text = Field("title");
+                txtBookInfo.Text = Field("catalog");
                 // A price such as "35.00元" becomes "35.00".
-                txtBookPrice.Text = jdata.ContainsKey("price") ? jdata["price"].ToString().Replace("元","") : "";
-                txtBookPage.Text = jdata.ContainsKey("pages") ? jdata["pages"].ToString() : "";
-                txtPressDate.Text = jdata.ContainsKey("pubdate") ? jdata["pubdate"].ToString() : "";
+                txtBookPrice.Text = Field("price").Replace("元","");
+                txtBookPage.Text = Field("pages");
+                txtPressDate.Text = Field("pubdate");
 
                 string sAuthor = "";
                 // "author" is an array joined with commas, e.g. ["A","B"] gives "A,B". An empty
-                // array, or none (a field missing from the answer reads as ""), leaves the field "".
+                // array, or none, leaves the field "".
                 int count_author = jdata.ContainsKey("author") ? jdata["author"].Count : 0;
                 for (int i = 0;i < count_author;i++)
                 {
@@ -216,7 +218,7 @@ namespace LanviRen.Extend.admin.extbook
                 sAuthor = sAuthor.Trim(",".ToCharArray());
                 txtBookAuthor.Text = sAuthor;
                 // The publisher only selects a matching existing press item; no new item is added.
-                this.UsToolsDropDownListInitStr(this.drpBookPress, jdata.ContainsKey("publisher") ? jdata["publisher"].ToString() : "");
+                this.UsToolsDropDownListInitStr(this.drpBookPress, Field("publisher"));
             }
 
 
