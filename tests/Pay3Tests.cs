@@ -123,12 +123,15 @@ namespace LanviRen.Tests
         {
             // The detail list saves only for a fee item in state 1 (已提交): the fee manager writes no state, and the one page
             // that sets it (extstudentpaymanagerlist's 提交) stops on its hidden strings; nothing writes the detail rows.
-            new TB_ExtStudentPayService().AddByEntity(new TB_ExtStudentPay { sSPID = "H" + R, sSPName = "mx-" + R, sSPState = "1", sSkyCID = "0101" });
+            new TB_ExtStudentPayService().AddByEntity(new TB_ExtStudentPay { sSPID = "H" + R, sSPName = "mx-" + R, sSPState = "1", sSkyCID = "0101", sSkyTID = "T" + R });
             string id = Scalar("select iID from TB_ExtStudentPay where sSPID=@v", "H" + R);
+            // The class names by class and term: nothing writes TB_SkyClass. The header names the fee item's class.
+            Sql("insert into TB_SkyClass (sSkyCID, sSkyTID, sSkyCName) values ('0101', @p0, @p1)", "T" + R, "cls" + R);
             Scalar("insert into TB_ExtStudentPayDetail (iID,sSPID,sPSStateName,sIsDel) values (" + int.Parse(id) + ",@v,'未缴费','0')", "H" + R);
             string path = "/admin/extpay/extstudentpayeditmxgllist.aspx?iID=" + id, row = "rptInfo%24ctl01%24txt";
             string fields = "&" + row + Uri.EscapeDataString("应缴费用") + "=9&" + row + Uri.EscapeDataString("实缴费用") + "=8&"
                 + row + Uri.EscapeDataString("应退费用") + "=1&" + row + Uri.EscapeDataString("备注") + "=note" + R;
+            StringAssert.Contains("cls" + R + " / 学员缴费明细", Site.Get(path, cookies, out HttpStatusCode status));
             Site.Submit(cookies, path, "btnSave=save" + fields);
             Assert.AreEqual("note" + R, Scalar("select sPSRemark from TB_ExtStudentPayDetail where sSPID=@v", "H" + R));
             Site.Submit(cookies, path, "btnNext=next" + fields);

@@ -150,8 +150,10 @@ namespace LanviRen.Tests
             StringAssert.Contains("成功", Post("/admin/exttrain/extrewardmanager.aspx", cookies, null,
                 "txtRID=P" + Run + "&txtRName=p" + Run + "&drpRewardType=2&btnSubmit=save"));
             const string manager = "/admin/exttrain/extrewardcfdetailmanager.aspx";
-            StringAssert.Contains("成功", Post(manager, cookies, null, "drpRID=P" + Run + "&txtRDName=d" + Run + "&btnSubmit=save"));
+            string added = Post(manager, cookies, null, "drpRID=P" + Run + "&txtRDName=d" + Run + "&btnSubmit=save");
+            StringAssert.Contains("成功", added);
             string id = Scalar("select iID from TB_ExtRewardDetail where sRID=@v", "P" + Run);
+            StringAssert.Contains("标识：" + id + "<br/>", added);
             StringAssert.Contains("成功", Post(manager + "?iID=" + id, cookies, null, "drpRID=P" + Run + "&txtRDName=e" + Run + "&btnSubmit=save"));
 
             const string bills = "/admin/exttrain/extrewardcfdetailbilllist.aspx";

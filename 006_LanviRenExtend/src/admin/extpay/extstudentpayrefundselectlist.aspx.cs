@@ -196,7 +196,7 @@ namespace LanviRen.Extend.admin.extpay {
             }
             sMoneyinfo = sMoneyinfo.Trim(",".ToCharArray());
             sSPID = model.sSPID;
-            sSQL = @"update TB_ExtStudentPay set sSPState=5,sReviewDate=getdate() where sSPType=1 and sRID='wageid'";
+            sSQL = @"update TB_ExtStudentPay set sSPState=5,sReviewDate=getdate() where sSPType=1 and sSPID='{0}'";
             sSQL = string.Format(sSQL, model.sSPID);
             bllTB_ExtStudentPayService.dbTools.ExecuteSQLScalar(sSQL);
             sInfo += "校服费审核";

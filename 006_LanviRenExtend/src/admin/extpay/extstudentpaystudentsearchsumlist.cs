@@ -251,7 +251,7 @@ namespace LanviRen.Extend.admin.extpay
                         sSQL = string.Format(sExist, "count(1)", base.UsToolsBadCharSQL(chkItem.ToolTip.ToString()));
                         SkyBLL.dbTools.ExecuteSQL(sSQL);
                         iCount++;
-                        str += chkItem.ToolTip.ToString() + ",";
+                        str += "'" + base.UsToolsBadCharSQL(chkItem.ToolTip.ToString()) + "',";
                     }
                 }
                 if (iCount == 0)
@@ -267,8 +267,8 @@ namespace LanviRen.Extend.admin.extpay
             }
             str = str.Trim(",".ToCharArray());
             sSPID = SkyEntity.sSPID;
-            sSQL = "update TB_ExtStudentPay set sSPState = '05',dUpdateDate= GETDATE() where sSPID ='{0}' and isnull(sIsDel,'0')='0'";
-            sSQL = string.Format(sSQL, base.UsToolsBadCharSQL(SkyEntity.sSPID));
+            sSQL = "update TB_ExtStudentPay set sSPState = '05',dUpdateDate= GETDATE() where sSPID ='{0}' and iID in ({1}) and isnull(sIsDel,'0')='0'";
+            sSQL = string.Format(sSQL, base.UsToolsBadCharSQL(SkyEntity.sSPID), str);
             SkyBLL.dbTools.ExecuteSQLScalar(sSQL);
 
             sChangeInfo += Const.LogUpdate;
